@@ -1,0 +1,29 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+using System;
+
+namespace Field.DTOs.ChangeManagement.JsonConverters
+{
+    /// <summary>
+    /// Writes dates as calendar days only, with no time or offset. Reading is overridden and does
+    /// not use the base ISO parsing.
+    /// </summary>
+    public class CustomDateTimeConverter : IsoDateTimeConverter
+    {
+        public CustomDateTimeConverter()
+        {
+            // Any time part is dropped on write, so a value holding a time loses that time in
+            // JSON.
+            DateTimeFormat = "yyyy-MM-dd";
+        }
+
+        public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+        {
+            // A JSON null, or a missing token value, gives null, which suits DateTime? targets.
+            if (reader.Value == null) { return null; }
+            // Parsed with the current culture, then converted to UTC. A value with no kind is
+            // treated as local, so the resulting day can shift by the machine's offset.
+            return DateTime.Parse(reader.Value.ToString()).ToUniversalTime();
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+using Field.Mobile.Common.Services.Interfaces;
+using Field.Mobile.Common.Sync;
+using Field.Models;
+
+namespace Field.Mobile.Common.Repositories
+{
+    /// <summary>
+    /// Subcontracts for one vendor within a project.
+    /// </summary>
+    public interface IPCOLookupSubcontractRepository : IRepository<PCOLookupSubcontract>
+    {
+        Task<List<PCOLookupSubcontract>> ReadByVendorId(ProjectIdentifier projectIdentifier, System.Guid vendorId, CancellationToken token = default(CancellationToken));
+    }
+}

@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Threading;
+using System.Threading.Tasks;
+using Field.Mobile.Common.Models;
+using Field.Mobile.Common.Services.Interfaces;
+using Field.Models;
+
+namespace Field.Mobile.Common.Repositories
+{
+    public class TeamErrorRepository : BaseRepository<TeamError, Guid>, ITeamErrorRepository
+    {
+        /// <summary>
+        /// Runs a DELETE through Query; the result list is discarded.
+        /// </summary>
+        public async Task DeleteItemTeamErrors(Guid clientId, CancellationToken token)
+        {
+            const string sql = @"DELETE
+                        FROM TeamError
+                        WHERE ItemClientId = ?";
+            await Query<TeamError>(sql, token, clientId).ConfigureAwait(false);
+        }
+
+        public async Task<List<TeamError>> GetItemTeamErrors(Guid rfiClientId, CancellationToken token)
+        {
+            // Only Message and MemberName are selected, so other properties of the returned errors
+            // keep default values.
+            const string sql = @"SELECT t.Message, t.MemberName   
+                      FROM TeamError t 
+                      WHERE t.ItemClientId == ?";
+            var results = await Query<TeamError>(sql, token, rfiClientId).ConfigureAwait(false);
+            if(results == null || !results.Any())
+            {
+                return new List<TeamError>();
+            }
+            return new List<TeamError>(results);
+        }
+
+        public async Task InsertItemTeamErrors(List<TeamError> errors, CancellationToken token)
+        {
+            await CreateAll(errors, token);
+        }
+
+        public async Task UpsertItemTeamErrors(List<TeamError> errors, CancellationToken token)
+        {
+            await UpsertAll(errors, token);
+        }
+
+        /// <summary>
+        /// Errors are matched by ItemClientId, so an upsert overwrites the single row found for
+        /// that item rather than adding another.
+        /// </summary>
+        protected override Expression<Func<TeamError, bool>> FindQuery(TeamError item)
+        {
+            return FindQueryById(item.ItemClientId);
+        }
+
+        protected override Expression<Func<TeamError, bool>> FindQueryById(Guid id)
+        {
+            return te => te.ItemClientId == id;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Field.Mobile.Common.Services.Interfaces
+{
+	/// <summary>
+	/// Debug-only extension of the local database.
+	/// </summary>
+	public interface IDebugLocalDatabase : ILocalDatabase
+	{
+		void RerunCurrentMigration();
+	}
+}

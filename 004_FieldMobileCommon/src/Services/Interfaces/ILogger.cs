@@ -1,0 +1,14 @@
+using Prism.Navigation;
+
+namespace Field.Mobile.Common.Services.Interfaces
+{
+	public interface ILogger
+	{
+		string LogFilePath { get; }
+		void Log(string message);
+		/// <summary>
+		/// Returns a LogTimer started with the message.
+		/// </summary>
+		LogTimer LogTimer(string message);
+	}
+}

@@ -1,0 +1,16 @@
+using Field.Models;
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Field.Mobile.Common.Services.Interfaces
+{
+	public interface IProfileService
+	{
+		/// <summary>
+		/// Marks the profile to be sent on the next send.
+		/// </summary>
+		Task MarkProfileForSending(Profile profile, CancellationToken token);
+		Task<Profile> GetProfile(Guid globalUserId, CancellationToken token);
+	}
+}

@@ -1,0 +1,12 @@
+#if !NET45
+using System;
+
+
+namespace System.Runtime.CompilerServices
+{
+    internal sealed class IsReadOnlyAttribute : Attribute
+    {
+    }
+}
+
+#endif

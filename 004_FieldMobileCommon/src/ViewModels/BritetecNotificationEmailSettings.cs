@@ -1,0 +1,10 @@
+namespace Field.Mobile.Common.ViewModels
+{
+    /// <summary>
+    /// Declares no members, so an instance carries no settings.
+    /// </summary>
+    public class BritetecNotificationEmailSettings
+    {
+
+    }
+}

@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace Field.Mobile.Common.Views.Controls
+{
+    public class NoSelectionList : ListView
+    {
+        public NoSelectionList() : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,71 @@
+using System.Linq;
+using Field.Mobile.Common.Style;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Field.Mobile.Common.Views.Controls
+{
+    public class SkeletonListView : ListView
+    {
+        public static readonly BindableProperty SkeletonCountProperty = BindableProperty.Create(
+            nameof(SkeletonCount),
+            typeof(int),
+            typeof(SkeletonListView),
+            2,
+            BindingMode.OneWay,
+            null,
+            OnSkeletonCountChanged);
+
+        public SkeletonListView()
+        {
+            InitializeComponent();
+        }
+
+        public SkeletonListView(ListViewCachingStrategy cachingStrategy) : base(cachingStrategy)
+        {
+            InitializeComponent();
+        }
+        
+        /// <summary>
+        /// Rows ignore touch, have no separators, and size to their own content, so the placeholder
+        /// cells can have differing heights.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            SeparatorVisibility = SeparatorVisibility.None;
+            HasUnevenRows = true;
+            InputTransparent = true;
+            BackgroundColor = Colors.BritetecWhite;
+        }
+
+        public int SkeletonCount
+        {
+            get => (int) GetValue(SkeletonCountProperty);
+            set
+            {
+                if (SkeletonCount == value) return;
+
+                SetValue(SkeletonCountProperty, value);
+                OnPropertyChanged();
+            }
+        }
+
+        /// <summary>
+        /// Runs only when the stored value actually changes, and each run replaces ItemsSource with
+        /// a new list.
+        /// </summary>
+        private static void OnSkeletonCountChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            ((SkeletonListView) bindable).SetConstantItemsSource((int) newValue);
+        }
+
+        private void SetConstantItemsSource(int elementCount)
+        {
+            // Builds elementCount copies of the int 0, for example 3 gives [0, 0, 0], so the
+            // number of rows matches the count. Zero gives an empty list; a negative count throws
+            // ArgumentOutOfRangeException.
+            var skeletonElements =  Enumerable.Repeat(0, elementCount).ToList();
+            ItemsSource = skeletonElements;
+        }
+    }
+}

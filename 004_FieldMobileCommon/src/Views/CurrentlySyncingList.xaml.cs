@@ -1,0 +1,19 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Field.Mobile.Common.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class CurrentlySyncingList : ContentPage
+    {
+        public CurrentlySyncingList()
+        {
+            InitializeComponent();
+
+            // The native bar is hidden because the page's TeamNavigationBar supplies the title and
+            // back button.
+            NavigationPage.SetHasBackButton(this, false);
+            NavigationPage.SetHasNavigationBar(this, false);
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using Field.Mobile.DailyLogModule.Views.Controls;
+using Xamarin.Forms;
+
+namespace Field.Mobile.DailyLogModule.Views
+{
+    public partial class ActivityList : ContentPage
+    {
+        public ActivityList()
+        {
+            InitializeComponent();
+            SetupListViews();
+        }
+
+        /// <summary>
+        /// Each list is a bindable layout rather than a ListView, so a fresh ActivityDetailCell is
+        /// created per item with no recycling. Accidents, deliveries and visitors therefore share
+        /// one row layout.
+        /// </summary>
+        private void SetupListViews()
+        {
+            // The template must be set after InitializeComponent, because the named layouts are
+            // null before it runs.
+            BindableLayout.SetItemTemplate(ActivityAccidentsList, new DataTemplate(() =>
+            {
+                var cell = new ActivityDetailCell();
+                return cell;
+            }));
+
+            BindableLayout.SetItemTemplate(ActivityDeliveriesList, new DataTemplate(() =>
+            {
+                var cell = new ActivityDetailCell();
+                return cell;
+            }));
+
+            BindableLayout.SetItemTemplate(ActivityVisitorsList, new DataTemplate(() =>
+            {
+                var cell = new ActivityDetailCell();
+                return cell;
+            }));
+        }
+
+    }
+}

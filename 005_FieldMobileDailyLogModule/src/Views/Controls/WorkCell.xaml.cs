@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Field.Mobile.DailyLogModule.Views.Controls
+{
+    public partial class WorkCell : ContentView 
+    {
+        public WorkCell()
+        {
+            // The layout and bindings come entirely from WorkCell.xaml.
+            InitializeComponent();
+        }
+    }
+}

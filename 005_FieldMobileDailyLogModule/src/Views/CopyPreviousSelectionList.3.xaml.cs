@@ -1,0 +1,17 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using Field.Mobile.Common;
+using Field.Mobile.Common.Views.Controls;
+using Field.Mobile.DailyLogModule.Services;
+using Field.Mobile.DailyLogModule.ViewModels;
+using Field.DTOs;
+using Field.Models.PMWeb;
+using Field.Mobile.DailyLogModule.Models;
+
+namespace Field.Mobile.DailyLogModule.Views
+{
+	[XamlCompilation(XamlCompilationOptions.Compile)]
+	public partial class CopyPreviousSelectionList : ContentPage
+	{
+	}
+}

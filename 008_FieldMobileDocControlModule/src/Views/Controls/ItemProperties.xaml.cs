@@ -1,0 +1,19 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Field.Mobile.DocControlModule.Views.Controls
+{
+	[XamlCompilation(XamlCompilationOptions.Compile)]
+    [XamlFilePath("Views\\Controls\\ItemProperties.xaml")]
+    public partial class ItemProperties : ContentView
+    {
+        /// <summary>
+        /// Sets no BindingContext; the inherited one must expose CurrentSelectedGridItem and
+        /// IsFolder.
+        /// </summary>
+        public ItemProperties()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Field.Mobile.PhotoModule.Views.Templates
+{
+	[XamlCompilation(compilationOptions: XamlCompilationOptions.Compile)]
+    public partial class EmptyListItemView : ContentView
+    {
+        public EmptyListItemView()
+        {
+            // Builds the fixed XAML layout; nothing in this view is data-bound.
+            InitializeComponent();
+		}
+
+
+	}
+}

@@ -1,0 +1,506 @@
+using System;
+using SQLite;
+
+namespace Field.Models
+{
+    /// <summary>
+    /// The table name comes from the constant, so renaming the class does not move rows to a new
+    /// SQLite table.
+    /// </summary>
+    [SQLite.Table(TableName)]
+    public class DailyLogCapturedWeatherSummary : ModelBase, IEquatable<DailyLogCapturedWeatherSummary>, System.ComponentModel.INotifyPropertyChanged
+    {
+        /// <summary>
+        /// This hides the base type's member of the same name. OnPropertyChanged raises only this
+        /// event, so handlers attached through a ModelBase-typed reference reach the base event
+        /// instead.
+        /// </summary>
+        public new event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        /// <summary>
+        /// Kept public and const so queries can refer to the same name used by the Table attribute.
+        /// </summary>
+        public const string TableName = "DailyLogCapturedWeatherSummary";
+        /// <summary>
+        /// The handler is copied to a local before the null check so that a handler removed by
+        /// another thread between the check and the call cannot leave a null to invoke.
+        /// </summary>
+        protected void OnPropertyChanged(System.ComponentModel.PropertyChangedEventArgs eventArgs) { System.ComponentModel.PropertyChangedEventHandler handler = PropertyChanged; if (handler != null) handler(this, eventArgs); }
+        
+        /// <summary>
+        /// Hidden from the debugger so only the Id property shows while inspecting an instance.
+        /// </summary>
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private string gt; 
+        public string Id
+        {
+            get
+            {
+                return gt;
+            }
+            set
+            {
+                // The comparison is ordinal, so an Id differing only in case counts as a change.
+                // Null to null is equal and returns before any event is raised.
+                var objectWeaverVariable_0 = this; if ((string.Equals(gt, value, StringComparison.Ordinal))) return; gt = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Id);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Id);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Id);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Id);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long gu; 
+        public long DailyLogId
+        {
+            get
+            {
+                return gu;
+            }
+            set
+            {
+                // Equal numbers return before any event is raised.
+                var objectWeaverVariable_0 = this; if ((gu == (value))) return; gu = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DailyLogId);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DailyLogId);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DailyLogId);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DailyLogId);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private bool gv; 
+        /// <summary>
+        /// This flag only records which unit system applies. Both metric and imperial fields are
+        /// stored whatever its value.
+        /// </summary>
+        public bool UseImperialUnits
+        {
+            get
+            {
+                return gv;
+            }
+            set
+            {
+                var objectWeaverVariable_0 = this; if ((gv == (value))) return; gv = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.UseImperialUnits);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.UseImperialUnits);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.UseImperialUnits);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.UseImperialUnits);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private System.DateTimeOffset gw; 
+        /// <summary>
+        /// Inside this class the name DateTime means this property, which is why the type is
+        /// written as System.DateTimeOffset.
+        /// </summary>
+        public System.DateTimeOffset DateTime
+        {
+            get
+            {
+                return gw;
+            }
+            set
+            {
+                // DateTimeOffset.Equals compares the instant and ignores the offset. Assigning
+                // 10:00+02:00 over a stored 08:00+00:00 therefore counts as no change, so the
+                // setter returns early and the old offset is kept.
+                var objectWeaverVariable_0 = this; if ((global::System.DateTimeOffset.Equals(gw, value))) return; gw = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DateTime);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DateTime);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DateTime);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DateTime);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private string gx; 
+        public string Description
+        {
+            get
+            {
+                return gx;
+            }
+            set
+            {
+                var objectWeaverVariable_0 = this; if ((string.Equals(gx, value, StringComparison.Ordinal))) return; gx = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Description);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Description);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Description);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Description);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private Field.DTOs.Enums.WeatherConditionCode gy; 
+        public Field.DTOs.Enums.WeatherConditionCode ConditionCode
+        {
+            get
+            {
+                return gy;
+            }
+            set
+            {
+                // Enum values compare by their underlying number, so assigning the same code
+                // raises nothing.
+                var objectWeaverVariable_0 = this; if ((gy == (value))) return; gy = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.ConditionCode);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.ConditionCode);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.ConditionCode);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.ConditionCode);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? gz; 
+        /// <summary>
+        /// Each Celsius value is independent of its Fahrenheit partner. Setting one never updates
+        /// the other, so callers must set both to keep them consistent.
+        /// </summary>
+        public double ? MinTemperatureC
+        {
+            get
+            {
+                return gz;
+            }
+            set
+            {
+                // Nullable.Equals treats two nulls as equal and null against 0 as different.
+                // Clearing a reading to null is a real change, while reassigning the same number,
+                // including NaN, does not write the field.
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinTemperatureC, value)) { gz = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureC); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureC);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? ha; 
+        /// <summary>
+        /// Min and max Fahrenheit are whole numbers while the Celsius values are doubles. A value
+        /// such as 71.6 cannot be held here, although AvgTemperatureF is a double.
+        /// </summary>
+        public long ? MinTemperatureF
+        {
+            get
+            {
+                return ha;
+            }
+            set
+            {
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinTemperatureF, value)) { ha = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureF); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureF);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? hb; 
+        public double ? MaxTemperatureC
+        {
+            get
+            {
+                return hb;
+            }
+            set
+            {
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxTemperatureC, value)) { hb = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureC); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureC);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? hc; 
+        public long ? MaxTemperatureF
+        {
+            get
+            {
+                return hc;
+            }
+            set
+            {
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxTemperatureF, value)) { hc = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureF); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureF);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? hd; 
+        public double ? AvgTemperatureC
+        {
+            get
+            {
+                return hd;
+            }
+            set
+            {
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgTemperatureC, value)) { hd = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureC); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureC);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? he; 
+        /// <summary>
+        /// Unlike the min and max Fahrenheit values, the average keeps a fractional part.
+        /// </summary>
+        public double ? AvgTemperatureF
+        {
+            get
+            {
+                return he;
+            }
+            set
+            {
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgTemperatureF, value)) { he = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureF); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureF);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? hf; 
+        /// <summary>
+        /// Precipitation has separate millimetre and inch fields that are not derived from each
+        /// other.
+        /// </summary>
+        public double ? PrecipitationMM
+        {
+            get
+            {
+                return hf;
+            }
+            set
+            {
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(PrecipitationMM, value)) { hf = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationMM); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationMM);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationMM);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationMM);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? hg; 
+        public double ? PrecipitationIN
+        {
+            get
+            {
+                return hg;
+            }
+            set
+            {
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(PrecipitationIN, value)) { hg = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationIN); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationIN);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationIN);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationIN);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? hh; 
+        /// <summary>
+        /// Wind speeds are kept in both km/h and mph. Neither field is derived from the other, so
+        /// each must be set on its own.
+        /// </summary>
+        public double ? MinWindSpeedKPH
+        {
+            get
+            {
+                return hh;
+            }
+            set
+            {
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinWindSpeedKPH, value)) { hh = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedKPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedKPH);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? hi; 
+        public double ? MinWindSpeedMPH
+        {
+            get
+            {
+                return hi;
+            }
+            set
+            {
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinWindSpeedMPH, value)) { hi = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedMPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedMPH);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? hj; 
+        public double ? MaxWindSpeedKPH
+        {
+            get
+            {
+                return hj;
+            }
+            set
+            {
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxWindSpeedKPH, value)) { hj = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedKPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedKPH);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? hk; 
+        public double ? MaxWindSpeedMPH
+        {
+            get
+            {
+                return hk;
+            }
+            set
+            {
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxWindSpeedMPH, value)) { hk = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedMPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedMPH);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? hl; 
+        public double ? AvgWindSpeedKPH
+        {
+            get
+            {
+                return hl;
+            }
+            set
+            {
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgWindSpeedKPH, value)) { hl = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedKPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedKPH);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? hm; 
+        public double ? AvgWindSpeedMPH
+        {
+            get
+            {
+                return hm;
+            }
+            set
+            {
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgWindSpeedMPH, value)) { hm = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedMPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedMPH);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? hn; 
+        /// <summary>
+        /// Humidity is stored as a whole number, so fractional readings cannot be represented.
+        /// </summary>
+        public long ? MinHumidity
+        {
+            get
+            {
+                return hn;
+            }
+            set
+            {
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinHumidity, value)) { hn = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinHumidity); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinHumidity);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? ho; 
+        public long ? MaxHumidity
+        {
+            get
+            {
+                return ho;
+            }
+            set
+            {
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxHumidity, value)) { ho = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxHumidity); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxHumidity);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? hp; 
+        public long ? AvgHumidity
+        {
+            get
+            {
+                return hp;
+            }
+            set
+            {
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgHumidity, value)) { hp = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgHumidity); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgHumidity);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? hq; 
+        /// <summary>
+        /// Cloud coverage is stored as a whole number, so fractional readings cannot be
+        /// represented.
+        /// </summary>
+        public long ? MinCloudCoverage
+        {
+            get
+            {
+                return hq;
+            }
+            set
+            {
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinCloudCoverage, value)) { hq = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinCloudCoverage); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinCloudCoverage);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? hr; 
+        public long ? MaxCloudCoverage
+        {
+            get
+            {
+                return hr;
+            }
+            set
+            {
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxCloudCoverage, value)) { hr = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxCloudCoverage); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxCloudCoverage);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? hs; 
+        public long ? AvgCloudCoverage
+        {
+            get
+            {
+                return hs;
+            }
+            set
+            {
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgCloudCoverage, value)) { hs = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgCloudCoverage); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgCloudCoverage);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private string ht; 
+        /// <summary>
+        /// The value comes from the station's location in the server record. It is null whenever
+        /// the station or its location is missing.
+        /// </summary>
+        public string LocationDescription
+        {
+            get
+            {
+                return ht;
+            }
+            set
+            {
+                // The comparison is ordinal, so a description differing only in case or whitespace
+                // counts as a change.
+                var objectWeaverVariable_0 = this; if ((string.Equals(ht, value, StringComparison.Ordinal))) return; ht = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.LocationDescription);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.LocationDescription);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.LocationDescription);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.LocationDescription);
+            }
+        }
+        /// <summary>
+        /// Builds a new local model from the server record. A null dto throws when its first member
+        /// is read. Each setter raises change events here, but a fresh object has no handlers yet,
+        /// so nothing is notified.
+        /// </summary>
+        public static DailyLogCapturedWeatherSummary MapFromDto(Field.DTOs.DailyLogCapturedWeatherSummaryDto dto)
+        {
+            // Metric and imperial values are copied side by side exactly as received. No
+            // conversion happens, so a missing value on one side stays null even when the other
+            // side has a number.
+            return new DailyLogCapturedWeatherSummary
+            {
+                Id = dto.WeatherSummaryId,
+                DailyLogId = dto.DailyLogId,
+                UseImperialUnits = dto.UseImperialUnits,
+                DateTime = dto.DateTime,
+                Description = dto.Description,
+                ConditionCode = dto.ConditionCode,
+                MinTemperatureC = dto.MinTemperatureC,
+                MinTemperatureF = dto.MinTemperatureF,
+                MaxTemperatureC = dto.MaxTemperatureC,
+                MaxTemperatureF = dto.MaxTemperatureF,
+                AvgTemperatureC = dto.AvgTemperatureC,
+                AvgTemperatureF = dto.AvgTemperatureF,
+                PrecipitationMM = dto.PrecipitationMM,
+                PrecipitationIN = dto.PrecipitationIN,
+                MinWindSpeedKPH = dto.MinWindSpeedKPH,
+                MinWindSpeedMPH = dto.MinWindSpeedMPH,
+                MaxWindSpeedKPH = dto.MaxWindSpeedKPH,
+                MaxWindSpeedMPH = dto.MaxWindSpeedMPH,
+                AvgWindSpeedKPH = dto.AvgWindSpeedKPH,
+                AvgWindSpeedMPH = dto.AvgWindSpeedMPH,
+                MinHumidity = dto.MinHumidity,
+                MaxHumidity = dto.MaxHumidity,
+                AvgHumidity = dto.AvgHumidity,
+                MinCloudCoverage = dto.MinCloudCoverage,
+                MaxCloudCoverage = dto.MaxCloudCoverage,
+                AvgCloudCoverage = dto.AvgCloudCoverage,
+                LocationDescription = dto.Station?.Location?.Description
+            };
+        }
+
+        /// <summary>
+        /// Identity is the Id alone, compared ordinally by string ==, and every weather field is
+        /// ignored. Two entries whose Id is still null compare equal to each other.
+        /// </summary>
+        public bool Equals(DailyLogCapturedWeatherSummary other)
+        {
+            return other != null && this.Id == other.Id;
+        }
+        
+        public override bool Equals(object obj)
+        {
+            // "as" yields null for any other type, so a non-matching object is unequal rather than
+            // an exception. Instances of derived types still compare by Id.
+            var x = obj as DailyLogCapturedWeatherSummary;
+            return x != null && Equals(x);
+        }
+
+        public override int GetHashCode()
+        {
+            return ClientId.GetHashCode();
+        }
+        
+        public override string ToString()
+        {
+            // Interpolation uses the current culture and prints null as empty. Id "abc",
+            // DailyLogId 42, Description "Sunny" and AvgTemperatureF 71.5 give "<ClientId>:abc:42
+            // -- Sunny:71.5F" in an invariant-style culture. A missing average leaves just
+            // "Sunny:F", and some cultures print 71,5.
+            return $"{ClientId}:{Id}:{DailyLogId} -- {Description}:{AvgTemperatureF}F";
+        }
+    }
+}

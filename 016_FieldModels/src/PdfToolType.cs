@@ -1,0 +1,36 @@
+namespace Field.Models
+{
+    public enum PdfToolType
+    {
+        /// <summary>
+        /// Pan is 0, so a default-initialised tool means plain navigation with no markup active.
+        /// </summary>
+        Pan = 0,
+        Selection = 1,
+        TextSelect = 2,
+        Freehand = 3,
+        Ellipse = 4,
+        Rectangle = 5,
+        Cloud = 6,
+        Polygon = 7,
+        Arrow = 8,
+        Line = 9,
+        Polyline = 10,
+        FreeText = 11,
+        TextHightlight = 12,
+        TextSquiggle = 13,
+        TextStrikeout = 14,
+        TextUnderline = 15,
+        ToolSave = 16,
+        ToolCancel = 17,
+        Reset = 18,
+        /// <summary>
+        /// Ruler, Perimeter, Area and Calibrate are the measuring tools, separate from the markup
+        /// tools above.
+        /// </summary>
+        Ruler = 19,
+        Perimeter = 20,
+        Area = 21,
+        Calibrate = 22,
+    }
+}

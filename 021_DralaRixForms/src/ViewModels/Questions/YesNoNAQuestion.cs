@@ -1,0 +1,22 @@
+using Field.DTOs.Forms;
+using Field.DTOs.Forms.Values;
+
+namespace DralaRix.Forms.ViewModels.Questions
+{
+    public class YesNoNAQuestion : FormQuestion
+    {
+        public override ResponseTypeEnumDto Type => ResponseTypeEnumDto.YesNoNA;
+
+        public override object ValueDto => new YesNoNAFormElementValueDto() { YesNoNA = Value == null ? YesNoTypeEnumDto.NotSet : (YesNoTypeEnumDto)Value };
+
+        public override bool HasValue()
+        {
+            // The direct cast requires Value to be boxed as YesNoTypeEnumDto; NotSet counts as
+            // unanswered.
+            if (Value != null)
+                return (YesNoTypeEnumDto)Value != YesNoTypeEnumDto.NotSet;
+
+            return false;
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using Field.DTOs.Forms;
+using Field.DTOs.Forms.Values;
+
+namespace DralaRix.Forms.ViewModels.Questions
+{
+    public class YesNoQuestion : FormQuestion
+    {
+        public override ResponseTypeEnumDto Type => ResponseTypeEnumDto.YesNo;
+
+        public override object ValueDto => new YesNoFormElementValueDto() { YesNo = Value == null ? YesNoTypeEnumDto.NotSet : (YesNoTypeEnumDto)Value };
+
+        public override bool HasValue()
+        {
+            // The direct cast requires Value to be boxed as YesNoTypeEnumDto; NotSet counts as
+            // unanswered.
+            if (Value != null)
+                return (YesNoTypeEnumDto)Value != YesNoTypeEnumDto.NotSet;
+
+            return false;
+        }
+    }
+}
