@@ -22,7 +22,6 @@ using XF.Material.Forms;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using DralaRix.Common.ExceptionHandling;
 using Syncfusion.Licensing;
 using Field.Mobile.Common.Login.ViewModels;
 using Field.Mobile.Common.Login.Views;

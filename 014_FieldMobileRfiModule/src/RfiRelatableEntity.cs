@@ -14,7 +14,6 @@ using Field.Mobile.RfiModule.Services.Interfaces;
 using Field.Models;
 using Field.Models.PullQueryParams;
 using Field.Strings;
-using DralaRix.Common.Services.Interfaces;
 
 namespace Field.Mobile.RfiModule
 {

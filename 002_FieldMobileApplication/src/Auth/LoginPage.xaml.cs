@@ -3,7 +3,6 @@ using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Services.Interfaces;
 using Prism.Mvvm;
 using DralaRix.Common;
-using DralaRix.Common.Extensions;
 
 namespace Field.Mobile.Application.Auth
 {

@@ -1,7 +1,6 @@
 using Field.Strings;
 using Prism.Mvvm;
 using Prism.Unity;
-using DralaRix.Common.Interfaces;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

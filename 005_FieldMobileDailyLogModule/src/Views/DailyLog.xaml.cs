@@ -3,7 +3,6 @@ using Field.Mobile.Common.Views;
 using Field.Mobile.DailyLogModule.ViewModels;
 using Prism.Navigation;
 using System;
-using DralaRix.Common.Navigation;
 using Xamarin.Forms;
 
 namespace Field.Mobile.DailyLogModule.Views

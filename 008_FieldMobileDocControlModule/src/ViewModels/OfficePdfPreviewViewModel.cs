@@ -23,7 +23,6 @@ using Prism.Commands;
 using Prism.Events;
 using Prism.Navigation;
 using Unity;
-using DralaRix.Common.Services;
 using DralaRix.DocumentCache;
 using Xamarin.Forms;
 

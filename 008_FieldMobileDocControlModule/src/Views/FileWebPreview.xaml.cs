@@ -7,7 +7,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Field.Strings.Interfaces;
 using Field.Mobile.Common.Events;
-using DralaRix.CrossCutting.Telemetry;
 using Field.Models;
 
 namespace Field.Mobile.DocControlModule.Views

@@ -10,7 +10,6 @@ using Field.Mobile.DrawingModule.Services.Interfaces;
 using Field.Models;
 using Field.Models.Drawings;
 using Unity;
-using DralaRix.Common.Interfaces;
 
 namespace Field.Mobile.DrawingModule.Services
 {

@@ -21,7 +21,6 @@ using System.Threading.Tasks;
 using Unity;
 using BRITETEC.DrawingMgmt.Parsing.Drawings;
 using BRITETEC.DrawingMgmt.Parsing.Models;
-using DralaRix.DocumentCache.DataSource;
 using DralaRix.Storage;
 using DralaRix.Telemetry;
 

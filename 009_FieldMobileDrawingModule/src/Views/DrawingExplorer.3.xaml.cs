@@ -1,6 +1,5 @@
 using Prism;
 using Prism.Ioc;
-using DralaRix.Common.ViewModels;
 using Field.Mobile.Common.Views;
 using Field.Mobile.DrawingModule.ViewModels;
 using Field.Mobile.DrawingModule.Views.Cells;

@@ -20,7 +20,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Unity;
 using DralaRix.Storage;
-using DralaRix.Common.Services.Crud;
 using FormsCommand = Xamarin.Forms.Command;
 using Device = Xamarin.Forms.Device;
 using System.Diagnostics.CodeAnalysis;

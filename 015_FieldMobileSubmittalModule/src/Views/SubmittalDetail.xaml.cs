@@ -3,7 +3,6 @@ using Xamarin.Forms;
 using Plugin.Media;
 using Xamarin.Essentials;
 using Field.Mobile.Common.Views.Controls;
-using DralaRix.Common.Services.Logger.Models;
 using DeviceInfo = DralaRix.Common.Helpers.DeviceInfo;
 using Field.Mobile.SubmittalModule.ViewModels;
 using Field.Mobile.Common.ViewModels;

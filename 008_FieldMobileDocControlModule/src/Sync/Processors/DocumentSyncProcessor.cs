@@ -20,7 +20,6 @@ using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
 using Unity;
-using DralaRix.Common.Services;
 using DralaRix.Telemetry;
 using DTO = Field.DTOs;
 using Models = Field.Models;

@@ -30,7 +30,6 @@ using Field.Mobile.FormModule.Sync.Interfaces;
 using Field.Strings;
 using Prism.Events;
 using Unity;
-using DralaRix.Common.Portable.Rest;
 using DralaRix.Telemetry;
 
 namespace Field.Mobile.FormModule.Sync.Processors

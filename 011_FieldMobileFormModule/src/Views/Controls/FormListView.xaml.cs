@@ -1,8 +1,6 @@
 using Field.Mobile.Common.Helpers;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Style;
-using DralaRix.Common.Helpers;
-using DralaRix.Common.Style;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

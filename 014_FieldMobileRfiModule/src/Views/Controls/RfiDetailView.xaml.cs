@@ -6,8 +6,6 @@ namespace Field.Mobile.RfiModule.Views.Controls
     using Field.Mobile.RfiModule.ViewModels.Controls;
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
-    using DralaRix.Common.Logging;
-    using DralaRix.Common.Utilities;
     using Xamarin.Essentials;
     using DralaRix.Telemetry;
     using Field.Mobile.RfiModule.Interfaces.Services;

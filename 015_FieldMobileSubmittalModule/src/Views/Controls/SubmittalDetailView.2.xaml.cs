@@ -3,7 +3,6 @@ using Field.Mobile.Common.Models;
 using Field.Mobile.Models;
 using Field.Mobile.SubmittalModule.Views.Pages;
 using Prism.Events;
-using DralaRix.Common.Models;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
