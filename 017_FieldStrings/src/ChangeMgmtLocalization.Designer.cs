@@ -1131,7 +1131,7 @@ namespace Field.Strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Are you sure you want to transfer the PCO into a {CONTRACT CHANGE}?.
+        ///   Looks up a localized string similar to Are you sure you want to transfer the PCO into {0}?.
         /// </summary>
         public static string TransferToERPConfirmation {
             get {
@@ -1140,7 +1140,7 @@ namespace Field.Strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The {CHANGE MANAGEMENT} could not be transferred. Please contact your administrator..
+        ///   Looks up a localized string similar to The PCO could not be transferred to {0}. Please contact your administrator..
         /// </summary>
         public static string TransferToERPErrorMessage {
             get {

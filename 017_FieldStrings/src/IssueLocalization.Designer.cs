@@ -222,7 +222,7 @@ namespace Field.Strings {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to {ISSUE} will appear here..
+        ///   Looks up a localized string similar to {0} will appear here..
         /// </summary>
         public static string EmptyIssuesText_Format {
             get {
@@ -231,7 +231,7 @@ namespace Field.Strings {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to No {issues} found.
+        ///   Looks up a localized string similar to No {0} found.
         /// </summary>
         public static string EmptyIssuesTitle_Format {
             get {

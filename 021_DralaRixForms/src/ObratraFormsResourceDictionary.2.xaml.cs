@@ -34,13 +34,13 @@ namespace DralaRix.Forms
             this.Add("BritetecSteelDark", (object) Color.FromRgba(199, 206, 208, (int) byte.MaxValue));
             this.Add("BritetecGravel", (object) Color.FromRgba(113, 120, 122, (int) byte.MaxValue));
             this.Add("BritetecRed300", (object) Color.FromRgba(250, 146, 154, (int) byte.MaxValue));
-            Style forResult = new Style(typeof (BoxView));
+            Xamarin.Forms.Style forResult = new Xamarin.Forms.Style(typeof (BoxView));
             Setter setter1 = new Setter();
             setter1.Property = VisualElement.HeightRequestProperty;
             setter1.Value = (object) 1.0;
             forResult.Setters.Add(setter1);
             Setter setter2 = new Setter();
-            setter2.Property = View.HorizontalOptionsProperty;
+            setter2.Property = Xamarin.Forms.View.HorizontalOptionsProperty;
             setter2.Value = (object) LayoutOptions.FillAndExpand;
             forResult.Setters.Add(setter2);
             Setter setter3 = new Setter();
@@ -48,12 +48,12 @@ namespace DralaRix.Forms
             setter3.Value = this["BritetecSteelDark"];
             forResult.Setters.Add(setter3);
             Setter setter4 = new Setter();
-            setter4.Property = View.MarginProperty;
+            setter4.Property = Xamarin.Forms.View.MarginProperty;
             setter4.Value = (object) new Thickness(0.0, 0.0, -15.0, 0.0);
             forResult.Setters.Add(setter4);
             this.Add("RowSpacingStyle", (object) forResult);
             ControlTemplate controlTemplate = new ControlTemplate();
-            ((IDataTemplate) controlTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.a
+            ((IDataTemplate) controlTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.QuestionTemplateLoader
             {
                 parentValues = new object[] { controlTemplate, this },
                 root = this

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 namespace DralaRix.Forms
 {
     [XamlFilePath("ObratraFormsResourceDictionary.xaml")]
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ObratraFormsResourceDictionary : global::Xamarin.Forms.ResourceDictionary
     {
         /// <summary>

@@ -1,18 +1,13 @@
 using DralaRix.Forms.Controls.QuestionViews;
 using DralaRix.Forms.Views.Controls;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 
 namespace DralaRix.Forms
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class ObratraFormsResourceDictionary : ResourceDictionary
 	{
-		public ObratraFormsResourceDictionary()
-		{
-			InitializeComponent();
-		}
-
 		/// <summary>
 		/// Throws if the key is missing or the resource isn't a ControlTemplate.
 		/// </summary>

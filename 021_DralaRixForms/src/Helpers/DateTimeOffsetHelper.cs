@@ -8,7 +8,7 @@ namespace DralaRix.Forms.Helpers
         /// Only DateTimeOffset or DateTime values convert. Any other type, including strings,
         /// yields null rather than throwing.
         /// </summary>
-        public static DateTimeOffset? ToNullableDateTimeOffset(object value)
+        public static DateTimeOffset? ToNullableDateTimeOffset(this object value)
         {
             if (value == null)
             {

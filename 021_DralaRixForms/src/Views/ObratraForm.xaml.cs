@@ -7,6 +7,8 @@ using Xamarin.Forms.Xaml;
 
 namespace DralaRix.Forms.Views
 {
+    using View = Xamarin.Forms.View;
+
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ObratraForm : ContentView
     {

@@ -7,6 +7,7 @@ namespace DralaRix.Forms.Models.Interfaces
     /// </summary>
     public interface IForm
     {
+        Guid ClientId { get; set; }
         int ContextId { get; set; }
         string TemplateName { get; set; }
         string Description { get; set; }

@@ -2,15 +2,13 @@ using System;
 using Field.DTOs.Forms;
 using Field.DTOs.Forms.Values;
 using DralaRix.Forms.Helpers;
-using DralaRix.Forms.ViewModels.Common;
-using DralaRix.Forms.Views.FormElements;
 using Xamarin.Forms;
 
 namespace DralaRix.Forms.ViewModels.Questions
 {
     public class CheckboxQuestion : FormQuestion
     {
-        public override ResponseTypeEnumDto Type => ResponseTypeEnumDto.CheckBox;
+        public override ResponseTypeEnumDto Type => ResponseTypeEnumDto.Checkbox;
 
         /// <summary>
         /// A null Value is sent as unchecked. A non-null Value that is not a boxed bool throws

@@ -3,8 +3,6 @@ using Field.DTOs.Forms;
 using Field.DTOs.Forms.Values;
 using SignaturePad.Forms;
 using DralaRix.Forms.Helpers;
-using DralaRix.Forms.ViewModels.Common;
-using DralaRix.Forms.Views.FormElements;
 using Xamarin.Forms;
 
 namespace DralaRix.Forms.ViewModels.Questions

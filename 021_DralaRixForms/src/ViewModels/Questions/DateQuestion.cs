@@ -2,8 +2,6 @@ using System;
 using Field.DTOs.Forms;
 using Field.DTOs.Forms.Values;
 using DralaRix.Forms.Helpers;
-using DralaRix.Forms.ViewModels.Common;
-using DralaRix.Forms.Views.FormElements;
 using Xamarin.Forms;
 
 namespace DralaRix.Forms.ViewModels.Questions

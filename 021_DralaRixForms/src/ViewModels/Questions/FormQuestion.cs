@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using PropertyChanged;
 using Field.DTOs.Forms;
 using Xamarin.Forms;
@@ -23,7 +24,7 @@ namespace DralaRix.Forms.ViewModels.Questions
         public virtual object ValueDto { get; }
 
         public virtual ResponseTypeEnumDto Type { get; set; }
-        public bool IsMultiSelectQuestion => Type == ResponseTypeEnumDto.MultipleChoice;
+        public bool IsMultiSelectQuestion => Type == ResponseTypeEnumDto.CheckboxList;
         public int MaxLength { get; set; }
         public string ValidationRegex { get; set; }
 
@@ -43,6 +44,11 @@ namespace DralaRix.Forms.ViewModels.Questions
         /// PropertyChanged.Fody weaves raising this event into the property setters.
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
+
+        protected void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
 
         public bool HasRequiredFields()
         {

@@ -6,7 +6,7 @@ namespace DralaRix.Forms.ViewModels.Questions
 {
     public class MultilineTextQuestion : FormQuestion
     {
-        public override ResponseTypeEnumDto Type => ResponseTypeEnumDto.MultiLineText;
+        public override ResponseTypeEnumDto Type => ResponseTypeEnumDto.MultilineText;
 
         public override object ValueDto => new MultiLineTextFormElementValueDto() { MultilineText = (string)Value };
 

@@ -8,7 +8,7 @@ namespace DralaRix.Forms.ViewModels.Questions
     {
         public override ResponseTypeEnumDto Type => ResponseTypeEnumDto.PassFail;
 
-        public override object ValueDto => new PassFailFormElementValueDto() { PassFail = Value == null ? PassFailTypeEnumDto.NotSet : (PassFailTypeEnumDto)Value };
+        public override object ValueDto => new PassFailFormElementValueDto() { PassFail = Value == null ? PassFailTypeEnumDto.None : (PassFailTypeEnumDto)Value };
 
         public override bool HasValue()
         {
@@ -16,8 +16,8 @@ namespace DralaRix.Forms.ViewModels.Questions
             // be boxed as the enum type.
             if (Value != null && Enum.TryParse(Value.ToString(), out PassFailTypeEnumDto result))
             {
-                // NotSet counts as unanswered even though it parses.
-                return result != PassFailTypeEnumDto.NotSet;
+                // None counts as unanswered even though it parses.
+                return result != PassFailTypeEnumDto.None;
             };
 
             return false;

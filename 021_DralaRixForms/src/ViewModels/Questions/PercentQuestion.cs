@@ -6,7 +6,7 @@ namespace DralaRix.Forms.ViewModels.Questions
 {
     public class PercentQuestion : FormQuestion
     {
-        public override ResponseTypeEnumDto Type => ResponseTypeEnumDto.Percent;
+        public override ResponseTypeEnumDto Type => ResponseTypeEnumDto.Percentage;
 
         /// <summary>
         /// A null Value gives a null percentage; Value must be a boxed double or null.

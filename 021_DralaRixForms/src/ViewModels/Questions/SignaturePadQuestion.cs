@@ -6,7 +6,7 @@ namespace DralaRix.Forms.ViewModels.Questions
 {
     public class SignaturePadQuestion : FormQuestion
     {
-        public override ResponseTypeEnumDto Type => ResponseTypeEnumDto.Signature;
+        public override ResponseTypeEnumDto Type => ResponseTypeEnumDto.FullSignature;
 
         /// <summary>
         /// A null Value still sends an empty SignatureData, so the payload is never null.

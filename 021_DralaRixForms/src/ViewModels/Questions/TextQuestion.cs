@@ -6,7 +6,7 @@ namespace DralaRix.Forms.ViewModels.Questions
 {
     public class TextQuestion : FormQuestion
     {
-        public override ResponseTypeEnumDto Type => ResponseTypeEnumDto.Text;
+        public override ResponseTypeEnumDto Type => ResponseTypeEnumDto.SingleLineText;
 
         public override object ValueDto => new SingleLineTextFormElementValueDto() { SingleLineText = (string)Value };
 

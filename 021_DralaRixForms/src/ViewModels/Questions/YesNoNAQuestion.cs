@@ -7,14 +7,14 @@ namespace DralaRix.Forms.ViewModels.Questions
     {
         public override ResponseTypeEnumDto Type => ResponseTypeEnumDto.YesNoNA;
 
-        public override object ValueDto => new YesNoNAFormElementValueDto() { YesNoNA = Value == null ? YesNoTypeEnumDto.NotSet : (YesNoTypeEnumDto)Value };
+        public override object ValueDto => new YesNoNAFormElementValueDto() { YesNoNA = Value == null ? YesNoTypeEnumDto.None : (YesNoTypeEnumDto)Value };
 
         public override bool HasValue()
         {
-            // The direct cast requires Value to be boxed as YesNoTypeEnumDto; NotSet counts as
+            // The direct cast requires Value to be boxed as YesNoTypeEnumDto; None counts as
             // unanswered.
             if (Value != null)
-                return (YesNoTypeEnumDto)Value != YesNoTypeEnumDto.NotSet;
+                return (YesNoTypeEnumDto)Value != YesNoTypeEnumDto.None;
 
             return false;
         }

@@ -11,14 +11,14 @@ namespace DralaRix.Forms.Views.Controls
 
         /// <summary>Backing storage for the <see cref="Value" /> property.</summary>
         public static BindableProperty ValueProperty =
-            BindableProperty.Create(nameof(Value), typeof(DateTimeOffset?), typeof(Date), null, BindingMode.TwoWay);
+            BindableProperty.Create(nameof(Value), typeof(TimeSpan?), typeof(Time), null, BindingMode.TwoWay);
 
         #endregion
         #region Properties
 
-        public DateTimeOffset? Value
+        public TimeSpan? Value
         {
-            get => (DateTimeOffset?)GetValue(ValueProperty);
+            get => (TimeSpan?)GetValue(ValueProperty);
             set
             {
                 // Nullable Equals also copes with an unset value, so setting the same time or null
@@ -45,7 +45,7 @@ namespace DralaRix.Forms.Views.Controls
             Device.BeginInvokeOnMainThread(() =>
             {
                 // Every tap replaces any existing value with the current time.
-                Value = Helpers.TimeProvider.Current.Now;
+                Value = Helpers.TimeProvider.Current.Now.TimeOfDay;
                 NullableTimePicker.IsVisible = true;
                 // This comes after the picker is made visible, because a hidden picker would not
                 // open.

@@ -1,0 +1,20 @@
+using DralaRix.Forms.ViewModels.Interfaces;
+using DralaRix.Forms.Views.Controls;
+using Xamarin.Forms;
+
+namespace DralaRix.Forms.Controls.QuestionViews
+{
+    /// <summary>
+    /// The input of a date question. Question is what the shared FormQuestionTemplate frame shows around it.
+    /// </summary>
+    public class DateQuestionView : Date
+    {
+        public static readonly BindableProperty QuestionProperty = BindableProperty.Create(nameof(Question), typeof(IFormQuestion), typeof(DateQuestionView));
+
+        public IFormQuestion Question
+        {
+            get => (IFormQuestion)GetValue(QuestionProperty);
+            set => SetValue(QuestionProperty, value);
+        }
+    }
+}

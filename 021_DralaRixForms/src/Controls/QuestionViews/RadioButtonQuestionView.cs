@@ -1,0 +1,20 @@
+using DralaRix.Forms.ViewModels.Interfaces;
+using DralaRix.Forms.Views.Controls;
+using Xamarin.Forms;
+
+namespace DralaRix.Forms.Controls.QuestionViews
+{
+    /// <summary>
+    /// The input of a radio button question. Question is what the shared FormQuestionTemplate frame shows around it.
+    /// </summary>
+    public class RadioButtonQuestionView : SingleSelect
+    {
+        public static readonly BindableProperty QuestionProperty = BindableProperty.Create(nameof(Question), typeof(IFormQuestion), typeof(RadioButtonQuestionView));
+
+        public IFormQuestion Question
+        {
+            get => (IFormQuestion)GetValue(QuestionProperty);
+            set => SetValue(QuestionProperty, value);
+        }
+    }
+}
