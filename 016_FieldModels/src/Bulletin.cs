@@ -1,6 +1,3 @@
-using Field.Enums;
-using Field.Resources;
-using Field.Services;
 using Field.Strings;
 using System;
 using System.Diagnostics;

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using Field.Constants;
 using Field.DTOs;
 using SQLite;
 

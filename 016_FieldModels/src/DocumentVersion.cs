@@ -1,7 +1,6 @@
 using Field.DTOs;
 using Field.Models.Enums;
 using Field.Models.Interfaces;
-using Field.Strings.Resources;
 using System;
 using System.Diagnostics;
 using SQLite;

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using Field.DTOs;
-using Field.General;
 using Newtonsoft.Json;
 using SQLite;
 

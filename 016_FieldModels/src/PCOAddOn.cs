@@ -1,5 +1,4 @@
 using System;
-using Field.DTOs.ChangeManagement.AddOns;
 using Field.Models.Constants;
 using SQLite;
 

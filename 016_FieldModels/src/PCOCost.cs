@@ -1,7 +1,6 @@
 using Field.Models.Constants;
 using SQLite;
 using System;
-using Obratra.Models;
 
 namespace Field.Models
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using Field.DTOs;
-using Field.DTOs.Versioning;
 using Field.Models.Enums;
 using SQLite;
 

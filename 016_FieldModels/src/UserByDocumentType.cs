@@ -6,8 +6,6 @@ using Field.DTOs;
 using Field.DTOs.Enums;
 using Field.Models.Enums;
 using Newtonsoft.Json;
-using DralaRix.Shared;
-using Field.DTOs.ValueTypes;
 
 namespace Field.Models {
   /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using Field.DTOs.Drawings;
-using DralaRix.Forms.Data.Attributes;
 
 namespace Field.Models.Drawings
 {

@@ -8,7 +8,7 @@ namespace Field.Models.TagManagement
     /// and each setter returns early on an equal value so no notice is raised when nothing changed.
     /// </summary>
     [SQLite.Table("Tag")]
-    public class Tag : Field.Models.TagManagement.SyncModelBase, System.IEquatable<Field.Models.TagManagement.Tag>, Field.Models.Interfaces.IProjectItemModel, Field.Models.Interfaces.IAuditedModel
+    public class Tag : Field.Models.SyncModelBase, System.IEquatable<Field.Models.TagManagement.Tag>, Field.Models.Interfaces.IProjectItemModel, Field.Models.Interfaces.IAuditedModel
     {
         /// <summary>
         /// Matches the name in the Table attribute; keep the two in step if either is renamed.
@@ -98,7 +98,7 @@ namespace Field.Models.RelationshipManagement
     /// Guid and entity type on each side.
     /// </summary>
     [SQLite.Table("Relationship")]
-    public class Relationship : Field.Models.TagManagement.SyncModelBase, System.IEquatable<Field.Models.RelationshipManagement.Relationship>, Field.Models.Interfaces.IProjectItemModel, Field.Models.Interfaces.IAuditedModel
+    public class Relationship : Field.Models.SyncModelBase, System.IEquatable<Field.Models.RelationshipManagement.Relationship>, Field.Models.Interfaces.IProjectItemModel, Field.Models.Interfaces.IAuditedModel
     {
         /// <summary>
         /// Matches the name in the Table attribute above.
