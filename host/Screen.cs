@@ -1,0 +1,516 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Text;
+using Syncfusion.ListView.XForms;
+using SelectionMode = Xamarin.Forms.SelectionMode;
+using Xamarin.Forms;
+
+namespace Field.Host
+{
+    /// <summary>
+    /// One thing on the screen: a label, a button, an entry, a list row, a place to tap ...
+    /// Texts are what it shows; labels inside a row or a tappable view are shown on its line.
+    /// </summary>
+    public sealed class ScreenItem
+    {
+        public string Kind;
+        public string AutomationId;
+        public List<string> Texts = new List<string>();
+        public string Hint;
+        public string State;
+        public int Depth;
+        public ScreenItem Parent;
+        public Action Tap;
+        public Action<string> Type;
+
+        public override string ToString()
+        {
+            var line = new StringBuilder(new string(' ', 2 * Depth)).Append(Kind);
+            if (!string.IsNullOrEmpty(AutomationId))
+            {
+                line.Append(" #").Append(AutomationId);
+            }
+            if (Texts.Count > 0)
+            {
+                line.Append(' ').Append(string.Join(" | ", Texts.Select(text => "\"" + text + "\"")));
+            }
+            if (!string.IsNullOrEmpty(Hint))
+            {
+                line.Append(" (").Append(Hint).Append(')');
+            }
+            if (!string.IsNullOrEmpty(State))
+            {
+                line.Append(" [").Append(State).Append(']');
+            }
+            return line.ToString();
+        }
+    }
+
+    /// <summary>
+    /// What the phone shows: the page on top (following navigation, modal, tabbed, carousel and
+    /// flyout pages to the page in view), its toolbar, what its content shows, and an open alert.
+    /// </summary>
+    public sealed class Screen
+    {
+        static readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> rowViews = new ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
+        static readonly ConditionalWeakTable<CarouselView, object> followed = new ConditionalWeakTable<CarouselView, object>();
+
+        /// <summary>
+        /// The pages in view, from the main page (or the top modal page) to the page on top.
+        /// </summary>
+        public List<Page> Pages { get; } = new List<Page>();
+
+        public List<ScreenItem> Items { get; } = new List<ScreenItem>();
+
+        public Dialog Dialog { get; private set; }
+
+        public bool CanGoBack { get; private set; }
+
+        public Page Page => Pages.LastOrDefault();
+
+        /// <summary>
+        /// Reads the screen as the phone draws it; as the platform does for what it draws, the
+        /// pages in view are marked platform-enabled (a page's alerts wait for that) and web views
+        /// load their source.
+        /// </summary>
+        public static Screen Read(Application application)
+        {
+            var screen = new Screen();
+            var root = application?.MainPage;
+            var modal = root?.Navigation.ModalStack.LastOrDefault();
+            screen.CanGoBack = modal != null;
+            for (var page = modal ?? root; page != null; page = InView(page))
+            {
+                page.IsPlatformEnabled = true;
+                screen.Pages.Add(page);
+            }
+            foreach (var page in screen.Pages)
+            {
+                screen.AddChrome(page);
+            }
+            if (screen.Page != null)
+            {
+                screen.Walk(screen.Page, null);
+            }
+            screen.Dialog = HostPlatform.Dialogs.FirstOrDefault();
+            return screen;
+        }
+
+        static Page InView(Page page)
+        {
+            switch (page)
+            {
+                case FlyoutPage flyout:
+                    return flyout.IsPresented ? flyout.Flyout : flyout.Detail;
+                case IPageContainer<Page> container:
+                    return container.CurrentPage;
+                default:
+                    return null;
+            }
+        }
+
+        void AddChrome(Page page)
+        {
+            switch (page)
+            {
+                case NavigationPage navigation:
+                    CanGoBack |= navigation.Navigation.NavigationStack.Count > 1;
+                    break;
+                case FlyoutPage flyout:
+                    Add(null, "menu", flyout, null, flyout.IsPresented ? "open" : "closed", () => flyout.IsPresented = !flyout.IsPresented).Texts.Add("menu");
+                    break;
+                case MultiPage<Page> tabs:
+                    foreach (var child in tabs.Children)
+                    {
+                        Add(null, "tab", child, child.Title, child == tabs.CurrentPage ? "current" : null, () => tabs.CurrentPage = child);
+                    }
+                    break;
+            }
+            foreach (var toolbarItem in page.ToolbarItems)
+            {
+                Add(null, "toolbar", toolbarItem, toolbarItem.Text, toolbarItem.IsEnabled ? null : "disabled", ((IMenuItemController)toolbarItem).Activate);
+            }
+        }
+
+        ScreenItem Add(ScreenItem parent, string kind, Element element, string text, string state = null, Action tap = null, Action<string> type = null)
+        {
+            var item = new ScreenItem { Kind = kind, AutomationId = element?.AutomationId, State = state, Parent = parent, Depth = parent == null ? 0 : parent.Depth + 1, Tap = tap, Type = type };
+            if (!string.IsNullOrEmpty(text))
+            {
+                item.Texts.Add(text);
+            }
+            Items.Add(item);
+            return item;
+        }
+
+        void Walk(Element element, ScreenItem container)
+        {
+            var visual = element as VisualElement;
+            if (visual != null && !visual.IsVisible)
+            {
+                WatchWebViews(element);
+                return;
+            }
+            var disabled = visual != null && !visual.IsEnabled ? "disabled" : null;
+            ScreenItem item = null;
+            switch (element)
+            {
+                case Label label:
+                    var text = label.FormattedText?.ToString() ?? label.Text;
+                    if (!string.IsNullOrEmpty(text) && (container == null || HasTaps(label)))
+                    {
+                        item = Add(container, "label", label, text);
+                    }
+                    else if (!string.IsNullOrEmpty(text))
+                    {
+                        container.Texts.Add(text);
+                    }
+                    break;
+                case Button button:
+                    item = Add(container, "button", button, button.Text, disabled, Enabled(button, ((IButtonController)button).SendClicked));
+                    break;
+                case ImageButton imageButton:
+                    item = Add(container, "button", imageButton, (imageButton.Source as FileImageSource)?.File, disabled, Enabled(imageButton, ((IButtonController)imageButton).SendClicked));
+                    break;
+                case Entry entry:
+                    item = Add(container, "entry", entry, entry.IsPassword && !string.IsNullOrEmpty(entry.Text) ? new string('*', entry.Text.Length) : entry.Text ?? string.Empty, disabled, null, text =>
+                    {
+                        entry.Text = text;
+                        entry.SendCompleted();
+                    });
+                    item.Hint = entry.Placeholder;
+                    break;
+                case Editor editor:
+                    item = Add(container, "editor", editor, editor.Text ?? string.Empty, disabled, null, text => editor.Text = text);
+                    item.Hint = editor.Placeholder;
+                    break;
+                case SearchBar searchBar:
+                    item = Add(container, "search", searchBar, searchBar.Text ?? string.Empty, disabled, null, text =>
+                    {
+                        searchBar.Text = text;
+                        searchBar.OnSearchButtonPressed();
+                    });
+                    item.Hint = searchBar.Placeholder;
+                    break;
+                case Switch toggle:
+                    item = Add(container, "switch", toggle, null, toggle.IsToggled ? "on" : "off", Enabled(toggle, () => toggle.IsToggled = !toggle.IsToggled));
+                    break;
+                case CheckBox checkBox:
+                    item = Add(container, "checkbox", checkBox, null, checkBox.IsChecked ? "checked" : "unchecked", Enabled(checkBox, () => checkBox.IsChecked = !checkBox.IsChecked));
+                    break;
+                case Picker picker:
+                    item = Add(container, "picker", picker, picker.SelectedIndex >= 0 && picker.SelectedIndex < picker.Items.Count ? picker.Items[picker.SelectedIndex] : string.Empty,
+                        string.Join(", ", picker.Items), null, text => picker.SelectedIndex = picker.Items.ToList().FindIndex(choice => string.Equals(choice, text, StringComparison.OrdinalIgnoreCase)));
+                    item.Hint = picker.Title;
+                    break;
+                case DatePicker datePicker:
+                    item = Add(container, "date", datePicker, datePicker.Date.ToString(datePicker.Format, CultureInfo.CurrentCulture), disabled, null, text => datePicker.Date = DateTime.Parse(text, CultureInfo.CurrentCulture));
+                    break;
+                case TimePicker timePicker:
+                    item = Add(container, "time", timePicker, DateTime.Today.Add(timePicker.Time).ToString(timePicker.Format, CultureInfo.CurrentCulture), disabled, null, text => timePicker.Time = TimeSpan.Parse(text, CultureInfo.CurrentCulture));
+                    break;
+                case ActivityIndicator indicator:
+                    if (indicator.IsRunning)
+                    {
+                        item = Add(container, "busy", indicator, null);
+                    }
+                    break;
+                case WebView webView:
+                    WebViewLoader.Watch(webView);
+                    item = Add(container, "web", webView, WebViewLoader.Shown(webView));
+                    break;
+                case ListView listView:
+                    ListRows(listView, Add(container, "list", listView, null));
+                    return;
+                case SfListView sfListView:
+                    item = Add(container, "list", sfListView, null);
+                    break;
+                case CarouselView carousel:
+                    Follow(carousel);
+                    ItemRows(carousel, Add(container, "carousel", carousel, null, carousel.Position.ToString(CultureInfo.InvariantCulture), null,
+                        text => carousel.Position = int.Parse(text, CultureInfo.InvariantCulture)));
+                    return;
+                case ItemsView itemsView:
+                    ItemRows(itemsView, Add(container, "list", itemsView, null));
+                    return;
+            }
+            if (item == null && element is View view && HasTaps(view))
+            {
+                // SfListView's rows are views that take a tap.
+                var kind = view is ListViewItem ? "row" : view is GroupHeaderItem ? "group" : "tap";
+                item = Add(container, kind, view, null, disabled, Enabled(view, () =>
+                {
+                    foreach (var recognizer in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
+                    {
+                        recognizer.SendTapped(view);
+                    }
+                }));
+                if (view is ListViewItem row && string.IsNullOrEmpty(item.AutomationId))
+                {
+                    item.AutomationId = row.Content?.AutomationId;
+                }
+            }
+            foreach (var child in ((IElementController)element).LogicalChildren)
+            {
+                Walk(child, item ?? container);
+            }
+        }
+
+        // A phone's web view loads its source whether it is shown or not.
+        static void WatchWebViews(Element element)
+        {
+            if (element is WebView webView)
+            {
+                WebViewLoader.Watch(webView);
+            }
+            foreach (var child in ((IElementController)element).LogicalChildren)
+            {
+                WatchWebViews(child);
+            }
+        }
+
+        static bool HasTaps(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>().Any();
+
+        static Action Enabled(VisualElement element, Action tap) => () =>
+        {
+            if (element.IsEnabled)
+            {
+                tap();
+            }
+            else
+            {
+                Console.WriteLine("(not enabled)");
+            }
+        };
+
+        // ListView's rows are its cells, made by the list from its templates; a tap is a row tap.
+        void ListRows(ListView listView, ScreenItem list)
+        {
+            foreach (var child in ((IElementController)listView).LogicalChildren)
+            {
+                Walk(child, list);
+            }
+            var templatedItems = ((ITemplatedItemsView<Cell>)listView).TemplatedItems;
+            if (!listView.IsGroupingEnabled)
+            {
+                for (var index = 0; index < templatedItems.Count; index++)
+                {
+                    var cell = templatedItems[index];
+                    var row = index;
+                    Row(list, "row", cell, () => listView.NotifyRowTapped(row, cell));
+                }
+                return;
+            }
+            for (var groupIndex = 0; groupIndex < templatedItems.Count; groupIndex++)
+            {
+                var group = templatedItems.GetGroup(groupIndex);
+                var header = Row(list, "group", group.HeaderContent, null);
+                for (var index = 0; index < group.Count; index++)
+                {
+                    var cell = group[index];
+                    var section = groupIndex;
+                    var row = index;
+                    Row(header, "row", cell, () => listView.NotifyRowTapped(section, row, cell));
+                }
+            }
+        }
+
+        ScreenItem Row(ScreenItem parent, string kind, Cell cell, Action tap)
+        {
+            var row = Add(parent, kind, cell, null, cell != null && !cell.IsEnabled ? "disabled" : null, tap);
+            switch (cell)
+            {
+                case TextCell textCell:
+                    row.Texts.AddRange(new[] { textCell.Text, textCell.Detail }.Where(text => !string.IsNullOrEmpty(text)));
+                    break;
+                case SwitchCell switchCell:
+                    row.Texts.Add(switchCell.Text);
+                    row.State = switchCell.On ? "on" : "off";
+                    row.Tap = () => switchCell.On = !switchCell.On;
+                    break;
+                case EntryCell entryCell:
+                    row.Texts.AddRange(new[] { entryCell.Label, entryCell.Text ?? string.Empty });
+                    row.Hint = entryCell.Placeholder;
+                    row.Type = text => entryCell.Text = text;
+                    break;
+                case ViewCell viewCell when viewCell.View != null:
+                    if (string.IsNullOrEmpty(row.AutomationId))
+                    {
+                        row.AutomationId = viewCell.View.AutomationId;
+                    }
+                    Walk(viewCell.View, row);
+                    break;
+            }
+            return row;
+        }
+
+        // CollectionView and CarouselView: each item is shown as its template renders it (a
+        // carousel shows its current item); a tap selects it where the view lets items be selected.
+        // As a carousel's renderer does: the current item and the position follow each other (a
+        // swipe, here typing a position, moves both), and the item at the position is current.
+        static void Follow(CarouselView carousel)
+        {
+            var items = carousel.ItemsSource?.Cast<object>().ToList() ?? new List<object>();
+            if (!followed.TryGetValue(carousel, out _))
+            {
+                followed.Add(carousel, carousel);
+                carousel.PropertyChanged += (sender, e) =>
+                {
+                    var current = carousel.ItemsSource?.Cast<object>().ToList() ?? new List<object>();
+                    if (e.PropertyName == CarouselView.CurrentItemProperty.PropertyName && current.IndexOf(carousel.CurrentItem) >= 0)
+                    {
+                        carousel.Position = current.IndexOf(carousel.CurrentItem);
+                    }
+                    else if (e.PropertyName == CarouselView.PositionProperty.PropertyName && carousel.Position >= 0 && carousel.Position < current.Count)
+                    {
+                        carousel.CurrentItem = current[carousel.Position];
+                    }
+                };
+            }
+            if (items.Count > 0 && items.IndexOf(carousel.CurrentItem) < 0)
+            {
+                carousel.CurrentItem = items[Math.Max(0, Math.Min(carousel.Position, items.Count - 1))];
+            }
+        }
+
+        void ItemRows(ItemsView itemsView, ScreenItem list)
+        {
+            var source = itemsView.ItemsSource?.Cast<object>().ToList() ?? new List<object>();
+            if (itemsView is CarouselView carousel)
+            {
+                source = source.Where(data => Equals(data, carousel.CurrentItem)).Take(1).ToList();
+            }
+            if (source.Count == 0 && itemsView.EmptyView is string empty)
+            {
+                list.Texts.Add(empty);
+            }
+            var groupable = itemsView as GroupableItemsView;
+            foreach (var data in source)
+            {
+                if (groupable != null && groupable.IsGrouped)
+                {
+                    var header = Add(list, "group", null, null);
+                    Walk(RowView(itemsView, groupable.GroupHeaderTemplate, data), header);
+                    foreach (var member in (IEnumerable)data)
+                    {
+                        ItemRow(itemsView, header, member);
+                    }
+                }
+                else
+                {
+                    ItemRow(itemsView, list, data);
+                }
+            }
+        }
+
+        void ItemRow(ItemsView itemsView, ScreenItem parent, object data)
+        {
+            var selectable = itemsView as SelectableItemsView;
+            Action tap = null;
+            if (selectable != null && selectable.SelectionMode == SelectionMode.Single)
+            {
+                tap = () => selectable.SelectedItem = data;
+            }
+            else if (selectable != null && selectable.SelectionMode == SelectionMode.Multiple)
+            {
+                tap = () =>
+                {
+                    if (!selectable.SelectedItems.Remove(data))
+                    {
+                        selectable.SelectedItems.Add(data);
+                    }
+                };
+            }
+            var view = RowView(itemsView, itemsView.ItemTemplate, data);
+            var selected = selectable != null && (Equals(selectable.SelectedItem, data) || selectable.SelectedItems?.Contains(data) == true);
+            var row = Add(parent, "row", view, null, selected ? "selected" : null, tap);
+            Walk(view, row);
+        }
+
+        // The views made for a list's items are kept, so that what a tap changes in one stays.
+        static View RowView(ItemsView itemsView, DataTemplate template, object data)
+        {
+            var views = rowViews.GetOrCreateValue(itemsView);
+            var key = data ?? itemsView;
+            if (!views.TryGetValue(key, out var view))
+            {
+                if (template is DataTemplateSelector selector)
+                {
+                    template = selector.SelectTemplate(data, itemsView);
+                }
+                view = template?.CreateContent() as View ?? new Label { Text = data?.ToString() };
+                view.BindingContext = data;
+                view.Parent = itemsView;
+                views[key] = view;
+            }
+            return view;
+        }
+
+        /// <summary>
+        /// The item that a tap (or typed text) reaches: the first item whose AutomationId is the
+        /// target, else whose text, placeholder or title is the target (exactly, then in any case),
+        /// or the nearest item around it that takes the tap. While an alert is open, only its
+        /// buttons can be reached.
+        /// </summary>
+        public ScreenItem Find(string target, bool typing)
+        {
+            var matches = new Func<ScreenItem, bool>[]
+            {
+                item => item.AutomationId == target,
+                item => item.Texts.Contains(target) || item.Hint == target,
+                item => item.Texts.Concat(new[] { item.Hint }).Any(text => string.Equals(text, target, StringComparison.OrdinalIgnoreCase)),
+            };
+            foreach (var match in matches)
+            {
+                foreach (var found in Items.Where(match))
+                {
+                    for (var item = found; item != null; item = item.Parent)
+                    {
+                        if (typing ? item.Type != null : item.Tap != null)
+                        {
+                            return item;
+                        }
+                    }
+                }
+            }
+            return null;
+        }
+
+        public override string ToString()
+        {
+            var text = new StringBuilder();
+            text.Append("== ").Append(Page?.Title ?? string.Empty).Append(" (").Append(Page?.GetType().Name ?? "no page").Append(")");
+            if (CanGoBack)
+            {
+                text.Append(" [back]");
+            }
+            text.AppendLine();
+            foreach (var item in Items)
+            {
+                text.AppendLine(item.ToString());
+            }
+            if (Dialog != null)
+            {
+                text.Append("-- alert");
+                if (!string.IsNullOrEmpty(Dialog.Title))
+                {
+                    text.Append(" \"").Append(Dialog.Title).Append('"');
+                }
+                if (!string.IsNullOrEmpty(Dialog.Message))
+                {
+                    text.Append(": ").Append(Dialog.Message);
+                }
+                text.AppendLine();
+                foreach (var button in Dialog.Buttons)
+                {
+                    text.Append("  button \"").Append(button).AppendLine("\"");
+                }
+            }
+            return text.ToString();
+        }
+    }
+}
