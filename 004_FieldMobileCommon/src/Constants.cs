@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Field.Interfaces;
 using Xamarin.Essentials;
 using Field.Mobile.Common.Models;
 using System;

@@ -19,5 +19,6 @@ namespace Field.Models
         Author = 7,   // deprecated
         Responsible = 8,   // deprecated
         IssuedTo = 9,
+        Closed = 10,
     }
 }

@@ -32,5 +32,20 @@ namespace Field.Models
         Perimeter = 20,
         Area = 21,
         Calibrate = 22,
+        /// <summary>
+        /// The pseudo tools stand for a rectangle being drawn to highlight or select, or a tap,
+        /// before the real tool takes over.
+        /// </summary>
+        Pseudo_Rectangular_Highlighter = 23,
+        Pseudo_Rectangular_Selection = 24,
+        Pseudo_Tapping = 25,
+        /// <summary>
+        /// A sticky note, and a cloud drawn as a rectangle; the drawing viewer commits both on
+        /// leaving, like a cloud.
+        /// </summary>
+        StickyNote = 26,
+        CloudRectangle = 27,
+        LinkCreation = 28,
+        TextForm = 29,
     }
 }

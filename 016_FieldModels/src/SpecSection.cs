@@ -122,6 +122,12 @@ namespace Field.Models
         }
 
         /// <summary>
+        /// Whether the section is shown in large text; a display setting, not stored.
+        /// </summary>
+        [Ignore]
+        public bool LargeText { get; set; }
+
+        /// <summary>
         /// A null dto throws NullReferenceException at the first member read.
         /// </summary>
         public static SpecSection MapFromDto( SpecSectionDto dto ) =>

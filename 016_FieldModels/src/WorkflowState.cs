@@ -17,5 +17,12 @@ namespace Field.Models
         /// </summary>
         Pending = 7,   // Deprecated
         Unsent = 8,    // Deprecated
+        /// <summary>
+        /// States that RFI filters and ball-in-court rules name; the server sends none of them.
+        /// </summary>
+        Open = 9,
+        Hold = 10,
+        Reviewed = 11,
+        VOID = 12,
     }
 }

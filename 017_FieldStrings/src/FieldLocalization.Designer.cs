@@ -2031,6 +2031,15 @@ namespace Field.Strings {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Do you want to sign out.
+        /// </summary>
+        public static string SignOut_BackNavigation_Message {
+            get {
+                return ResourceManager.GetString("SignOut_BackNavigation_Message", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Items that have not synced will be lost. Are you sure you want to sign out?.
         /// </summary>
         public static string SignOut_Warning_Message {
@@ -2423,6 +2432,24 @@ namespace Field.Strings {
         public static string Wed {
             get {
                 return ResourceManager.GetString("Wed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No.
+        /// </summary>
+        public static string No {
+            get {
+                return ResourceManager.GetString("No", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Yes.
+        /// </summary>
+        public static string Yes {
+            get {
+                return ResourceManager.GetString("Yes", resourceCulture);
             }
         }
     }

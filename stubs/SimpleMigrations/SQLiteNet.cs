@@ -15,6 +15,11 @@ namespace SimpleMigrations
     {
         protected SQLiteConnection Connection { get; private set; }
 
+        /// <summary>
+        /// Where a migration may write what it skipped; unset (null) unless a runner gives one.
+        /// </summary>
+        protected IMigrationLogger Logger { get; set; }
+
         public abstract void Up();
 
         public abstract void Down();
@@ -39,6 +44,11 @@ namespace SimpleMigrations
                 Down();
             }
         }
+    }
+
+    public interface IMigrationLogger
+    {
+        void Info(string message);
     }
 
     public class SQLiteNetDatabaseProvider : IDatabaseProvider<SQLiteConnection>

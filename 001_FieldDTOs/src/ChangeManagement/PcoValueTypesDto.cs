@@ -11,6 +11,10 @@ namespace Field.DTOs.ChangeManagement
     {
         [MaxLength(int.MaxValue)]
         public string Value;
+
+        public StringValue() { }
+
+        public StringValue(string value) { Value = value; }
     }
 
     /// <summary>
@@ -20,20 +24,36 @@ namespace Field.DTOs.ChangeManagement
     public class GuidValue
     {
         public Guid? Value;
+
+        public GuidValue() { }
+
+        public GuidValue(Guid? value) { Value = value; }
     }
 
     public class DecimalValue
     {
         public decimal? Value;
+
+        public DecimalValue() { }
+
+        public DecimalValue(decimal? value) { Value = value; }
     }
 
     public class DateValue
     {
         public DateTime? Value;
+
+        public DateValue() { }
+
+        public DateValue(DateTime? value) { Value = value; }
     }
 
     public class IntValue
     {
         public int? Value;
+
+        public IntValue() { }
+
+        public IntValue(int? value) { Value = value; }
     }
 }

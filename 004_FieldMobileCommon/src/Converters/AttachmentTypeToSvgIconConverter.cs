@@ -2,7 +2,7 @@ namespace Field.Mobile.Common.Converters
 {
   using System;
   using System.Globalization;
-  using Field.Models.Settings;
+  using Field.Mobile.Common.Enums;
   using Field.Strings;
   using Xamarin.Forms;
 
@@ -32,21 +32,15 @@ namespace Field.Mobile.Common.Converters
 
           switch (attachmentType)
           {
-              case AttachmentType.File:
+              case AttachmentType.Other:
                   return "Files.svg";
-              // Drawings show the same generic file icon as plain files.
-              case AttachmentType.Drawing:
+              // Word documents show the same generic file icon as other files.
+              case AttachmentType.Word:
                   return "Files.svg";
               case AttachmentType.Image:
                   return "Photo.svg";
-              case AttachmentType.PDF:
+              case AttachmentType.Pdf:
                   return "PDF.svg";
-              case AttachmentType.Text:
-                  return "EditLine.svg";
-              case AttachmentType.Audio:
-                  return "Microphone.svg";
-              case AttachmentType.Video:
-                  return "Camera.svg";
               // Any enum value not listed above, including ones added later, falls back to the
               // generic file icon.
               default:

@@ -18,6 +18,16 @@ namespace Field.Mobile.Common.Enums
         /// <summary>
         /// Current project id is invalid for current user
         /// </summary>
-        InvalidProjectIdentifier
+        InvalidProjectIdentifier,
+
+        /// <summary>
+        /// The server refused the project to the user
+        /// </summary>
+        Forbidden,
+
+        /// <summary>
+        /// The module is not known for the project
+        /// </summary>
+        UnknownModule
     }
 }

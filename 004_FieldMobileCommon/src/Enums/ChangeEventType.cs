@@ -32,6 +32,10 @@ namespace Field.Mobile.Common.Enums
         /// <summary>
         /// PCO comment change event type
         /// </summary>
-        PCOComment
+        PCOComment,
+        /// <summary>
+        /// The shorter names the change management module publishes and compares with.
+        /// </summary>
+        Item = PCOItem, Cost = PCOCost, AddOn = PCOAddOn, Markup = PCOMarkup, Comment = PCOComment
     }
 }

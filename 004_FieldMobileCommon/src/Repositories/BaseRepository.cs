@@ -514,7 +514,7 @@ namespace Field.Mobile.Common.Repositories
                 // contact's GlobalUserId.
                 leftJoin =
                     onlyAssignedTo ?
-                $"LEFT JOIN {nameof(Contact)} cTo ON {entityTable}.AssignedToAssignmentType == {0} AND cTo.{nameof(ModelBase.GlobalUserId)} == {entityTable}.AssignedToAssignmentId" :
+                $"LEFT JOIN {nameof(Contact)} cTo ON {entityTable}.AssignedToAssignmentType == {0} AND cTo.{nameof(Contact.GlobalUserId)} == {entityTable}.AssignedToAssignmentId" :
                 defaultLeftJoin;
             }
 
@@ -543,15 +543,15 @@ namespace Field.Mobile.Common.Repositories
                     whereClause += $" AND ({dateField} IS NULL OR {dateField} >= {startDate.Ticks})";
                     break;
                 case DateFilterType.Before:
-                    // Before and On compare raw ticks, so the column must hold DateTimeOffset
+                    // Before and Exact compare raw ticks, so the column must hold DateTimeOffset
                     // ticks.
                     whereClause += $" AND {dateField} <= {endDate.Ticks}";
                     break;
-                case DateFilterType.On:
+                case DateFilterType.Exact:
                     whereClause += $" AND {dateField} >= {startDate.Ticks} AND {dateField} <= {endDate.Ticks}";
                     break;
-                case DateFilterType.Between:
-                    // Without toDate, Between adds no filter at all.
+                case DateFilterType.Range:
+                    // Without toDate, Range adds no filter at all.
                     if (toDate.HasValue)
                     {
                         // Example: toDate 5 March 10:30 gives 5 March 23:59:59 in toDate's own
@@ -572,7 +572,7 @@ namespace Field.Mobile.Common.Repositories
             where T : new()
         {
             // Table name is inserted into the SQL text, not bound, so it must come from code.
-            var sql = $"SELECT * FROM {entityTableName} WHERE {nameof(ModelBase.HasSendError)} == 1";
+            var sql = $"SELECT * FROM {entityTableName} WHERE {nameof(OfflineModelBase.HasSendError)} == 1";
             var results = await Query<T>(sql, token).ConfigureAwait(false);
             return results;
         }

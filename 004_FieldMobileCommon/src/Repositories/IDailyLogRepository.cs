@@ -21,9 +21,9 @@ namespace Field.Mobile.Common.Repositories
         /// </summary>
         Task<List<DailyLog>> ReadAllDailyLogsWithChildError(int projectId, CancellationToken token);
 
-        Task<DailyLog> ReadDailyLogById(long dailyLogId, CancellationToken token);
+        Task<DailyLog> ReadDailyLogById(long dailyLogId, CancellationToken token = default);
 
-        Task<DailyLog> ReadDailyLogByClientId(Guid dailyLogClientId, CancellationToken token);
+        Task<DailyLog> ReadDailyLogByClientId(Guid dailyLogClientId, CancellationToken token = default);
 
         /// <summary>
         /// Reads the daily log before the given one in its series.

@@ -12,7 +12,7 @@ namespace Field.Mobile.Common.Repositories
 	/// </summary>
 	public interface IFolderMetaDataRepository : IRepository<FolderMetaData>
 	{
-		Task<FolderMetaData> ReadRootFolderByProjectId(long projectId, CancellationToken token);
+		Task<FolderMetaData> ReadRootFolderByProjectId(long projectId, CancellationToken token = default);
 
 		Task<List<FolderMetaData>> GetFolderStructureByProjectAsync(
 			long projectId,

@@ -48,7 +48,7 @@ namespace Field.Mobile.Common.Repositories
 
 		Task<Issue> ReadExpandedIssue(
 			ProjectItemIdentifier issueIdentifier,
-			CancellationToken token);
+			CancellationToken token = default);
 
 		/// <summary>
 		/// Deletes by client Guid and returns an Issue.

@@ -1,5 +1,4 @@
 using Field.DTOs.Enums;
-using Field.Mobile.Common.Models.Enums;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Models;
 using MappableEnums = Field.Models.Enums;

@@ -36,7 +36,7 @@ namespace Field.Mobile.Common.Repositories
         /// </summary>
         Task MergeProjectDtos(List<ProjectDto> projectDtos, CancellationToken token);
 
-        Task<Project> GetProjectWithInfo(int projectId, CancellationToken token);
+        Task<Project> GetProjectWithInfo(int projectId, CancellationToken token = default);
 
         /// <summary>
         /// Returns a single project, not a list.

@@ -14,7 +14,7 @@ namespace Field.Mobile.Common.Repositories
 		Task<List<Response>> ReadRfiResponses(long rfiId, CancellationToken token);
 		Task<List<Response>> GetAllRecordsPendingSend(CancellationToken token);
 		Task<List<Response>> GetAllRecordsWithSendError(CancellationToken token);
-		Task<List<Response>> GetAllRecordsPendingSendForRfi(long id, CancellationToken token);
+		Task<List<Response>> GetAllRecordsPendingSendForRfi(long id, CancellationToken token = default);
 		/// <summary>
 		/// Applies the server's copy of a response sent from this device.
 		/// </summary>

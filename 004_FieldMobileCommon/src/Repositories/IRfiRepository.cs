@@ -21,7 +21,7 @@ namespace Field.Mobile.Common.Repositories
         Task UpsertByClientId(Rfi rfi, CancellationToken token);
         Task UpdateFromServer(Rfi rfi, CancellationToken token);
 
-        Task<Rfi> ReadExpandedRfi(ProjectItemIdentifier rfiIdentifier, CancellationToken token);
+        Task<Rfi> ReadExpandedRfi(ProjectItemIdentifier rfiIdentifier, CancellationToken token = default);
 
         Task<List<Rfi>> GetAllRecordsPendingSend(CancellationToken token);
         Task<List<Rfi>> GetRfiPendingSend(long rfiId, CancellationToken token);

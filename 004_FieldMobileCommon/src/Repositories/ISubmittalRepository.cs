@@ -22,7 +22,7 @@ namespace Field.Mobile.Common.Repositories
         /// Finds every submittal tied to one package by the package's client id.
         /// </summary>
         Task<List<Submittal>> GetAllRecordsWithPackageClientId(Guid packageClientId, CancellationToken token);
-        Task<Submittal> ReadExpandedSubmittal(ProjectItemIdentifier submittalIdentifier, CancellationToken token);
+        Task<Submittal> ReadExpandedSubmittal(ProjectItemIdentifier submittalIdentifier, CancellationToken token = default);
         /// <summary>
         /// The document type id is nullable so number matching can cover submittals with no
         /// document type.

@@ -59,7 +59,7 @@ namespace Field.Mobile.Common.Services
                                 DistributionGroup =  distributionGroup
                             };
                             break;
-                        case AssignmentType.Contact:
+                        case AssignmentType.User:
                             var contact = await ContactRepository.Read(id, linkedCts.Token).ConfigureAwait(false);
                             // As with groups, a contact that is not found still gives an
                             // assignment carrying the id with null contact fields.
@@ -106,7 +106,7 @@ namespace Field.Mobile.Common.Services
                     var contactAssignments = contacts.Select(c => new Assignment
                     {
                         AssignmentId = c.GlobalUserId,
-                        AssignmentType = AssignmentType.Contact,
+                        AssignmentType = AssignmentType.User,
                         Trade = c.Trade,
                         OrgName = c.OrganizationName,
                         Contact = c,
@@ -150,7 +150,7 @@ namespace Field.Mobile.Common.Services
                     var contactAssignments = contacts.Select(c => new Assignment
                     {
                         AssignmentId = c.GlobalUserId,
-                        AssignmentType = AssignmentType.Contact,
+                        AssignmentType = AssignmentType.User,
                         OrgName = c.OrganizationName,
                         Contact = c,
                         Name = c.Name
@@ -197,7 +197,7 @@ namespace Field.Mobile.Common.Services
                     return new Assignment
                     {
                         AssignmentId = currentUserId,
-                        AssignmentType = AssignmentType.Contact,
+                        AssignmentType = AssignmentType.User,
                         Trade = contact?.Trade,
                         OrgName = contact?.OrganizationName,
                         Name = contact?.Name,
@@ -225,13 +225,13 @@ namespace Field.Mobile.Common.Services
 					// The key reads Contact or DistributionGroup directly, so every item must
 					// carry the object matching its AssignmentType or the sort throws.
 					assignmentList = isDescendingSort ? 
-						assignmentList.OrderByDescending(x=> x.AssignmentType == AssignmentType.Contact ? x.Contact.FirstName : x.DistributionGroup.Description).ToList() : 
-						assignmentList.OrderBy(x=> x.AssignmentType == AssignmentType.Contact ? x.Contact.FirstName : x.DistributionGroup.Description).ToList();
+						assignmentList.OrderByDescending(x=> x.AssignmentType == AssignmentType.User ? x.Contact.FirstName : x.DistributionGroup.Description).ToList() : 
+						assignmentList.OrderBy(x=> x.AssignmentType == AssignmentType.User ? x.Contact.FirstName : x.DistributionGroup.Description).ToList();
 					break;
 				case ContactSortOption.LastName:
 					assignmentList = isDescendingSort ? 
-						assignmentList.OrderByDescending(x=> x.AssignmentType == AssignmentType.Contact ? x.Contact.LastName : x.DistributionGroup.Description).ToList() : 
-						assignmentList.OrderBy(x=> x.AssignmentType == AssignmentType.Contact ? x.Contact.LastName : x.DistributionGroup.Description).ToList();
+						assignmentList.OrderByDescending(x=> x.AssignmentType == AssignmentType.User ? x.Contact.LastName : x.DistributionGroup.Description).ToList() : 
+						assignmentList.OrderBy(x=> x.AssignmentType == AssignmentType.User ? x.Contact.LastName : x.DistributionGroup.Description).ToList();
 					break;
 				case ContactSortOption.None:
 				default:

@@ -37,7 +37,7 @@ namespace Field.Mobile.Common.Services
         {
             // Both branches key the cache entry by ClientId, so one attachment maps to the same
             // cache file whichever method is called.
-            if (attachment.EntityType == AttachmentEntityType.FormResponse)
+            if (attachment.EntityType == AttachmentEntityType.Forms)
             {
                 return new DocumentCacheFormAttachment(_restService)
                 {

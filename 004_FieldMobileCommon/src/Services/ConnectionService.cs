@@ -98,7 +98,7 @@ namespace Field.Mobile.Common.Services
             // type returns null, so callers must handle a null link.
             switch (itemIdentifier.ItemEntityType)
             {
-                case WorkItemEntityType.RFI:
+                case WorkItemEntityType.Rfi:
                     uri.Append($"pc/{itemIdentifier.EnterpriseId}/{"rfis"}/");
                     uri.Append($"{itemIdentifier.ProjectId}/{itemId};buid={itemIdentifier.BusinessUnitId}");
                     break;
@@ -297,17 +297,21 @@ namespace Field.Mobile.Common.Services
             // the mobile host. First throws if no entry is named exactly "Development", so
             // renaming that entry breaks this lookup.
             var development = dataCenters.First(x => x.Name == "Development");
+            // FIELD_SERVER_URL (for example http://127.0.0.1:5080/) points this entry at a server
+            // on this machine: sign-in under identity/, attachment storage under storage/, the
+            // mobile API and the portal at its root. Without it the entry stays as written.
+            var localServer = Environment.GetEnvironmentVariable("FIELD_SERVER_URL")?.TrimEnd('/');
             dataCenters.Add(new DataCenter
             {
                 Name = "Mobile localhost/Team develop",
                 AuthClientId = development.AuthClientId,
                 AuthClientSecret = development.AuthClientSecret,
                 SubscriptionKey = "<subscription-key>",
-                IdentityHost = development.IdentityHost,
+                IdentityHost = localServer != null ? localServer + "/identity" : development.IdentityHost,
                 UserHost = development.UserHost,
-                PortalHost = development.PortalHost,
-                AttachmentStorageHost = development.AttachmentStorageHost,
-                MobileHost = "http://localhost:40358/",
+                PortalHost = localServer ?? development.PortalHost,
+                AttachmentStorageHost = localServer != null ? localServer + "/storage" : development.AttachmentStorageHost,
+                MobileHost = localServer ?? "http://localhost:40358/",
                 ShortName = "LocalHost"
             });
 

@@ -81,11 +81,11 @@ namespace Field.Mobile.Common.Services
             {
                 if (_enterpriseCustomResources.TryGetValue(EnterpriseId, out var customResource))
                 {
-                    return customResource.GetModuleName(entityType, singular);
+                    return customResource.GetModuleName(entityType, !singular);
                 }
             }
 
-            return Constants.CustomResources.Modules.GetModuleName(entityType, singular);
+            return Constants.CustomResources.Modules.GetModuleName(entityType, !singular);
         }
 
         public string GetCustomModuleNameForEnterprise(int EnterpriseId, ModuleName module, bool singular = true)
@@ -94,11 +94,11 @@ namespace Field.Mobile.Common.Services
             {
                 if (_enterpriseCustomResources.TryGetValue(EnterpriseId, out var customResource))
                 {
-                    return customResource.GetModuleName(module, singular);
+                    return customResource.GetModuleName(module, !singular);
                 }
             }
 
-            return Constants.CustomResources.Modules.GetModuleName(module, singular);
+            return Constants.CustomResources.Modules.GetModuleName(module, !singular);
         }
 
         public void SaveModuleNamesForStateRestore()

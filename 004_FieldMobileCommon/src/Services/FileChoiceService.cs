@@ -17,7 +17,6 @@ using XF.Material.Forms.UI.Dialogs.Configurations;
 using XF.Material.Forms.UI.Dialogs.ProgressDialog;
 using XF.Material.Forms.UI.Dialogs.SelectionDialog;
 using Xamarin.Forms;
-using FileAccess = Field.Mobile.Common.Enums.FileAccess.FileAccess;
 using Path = System.IO.Path;
 
 namespace Field.Mobile.Common.Services

@@ -53,7 +53,7 @@ namespace Field.Mobile.Common.Services
 
                     // A Requested status carries no result, so it neither updates the session nor
                     // raises a bulletin.
-                    if (session != null && pdfMessage != null && (PdfSessionStatus)pdfMessage.Status != PdfSessionStatus.Requested)
+                    if (session != null && pdfMessage != null && (PdfSessionStatus)pdfMessage.Status != PdfSessionStatus.Generating)
                     {
                         session.Status = (PdfSessionStatus)pdfMessage.Status;
                         session.FileName = pdfMessage.FileName;
@@ -117,7 +117,7 @@ namespace Field.Mobile.Common.Services
             Bulletin bulletin;
             
             // Any status other than Completed is reported as a failure.
-            if (session.Status == PdfSessionStatus.Completed)
+            if (session.Status == PdfSessionStatus.Succeeded)
             {
                bulletin = GetSucceededBulletin(session);
             }
@@ -172,7 +172,7 @@ namespace Field.Mobile.Common.Services
             //Always make sure SignalR is connected before we start the PDF generation
             await SignalRService.Connect().ConfigureAwait(false);
 
-            var endpoint = RequestUriBuilder.BuildEndpoint(generatePdfItemIdentifier, RequestUriEnum.GeneratePdf);
+            var endpoint = RequestUriBuilder.BuildEndpoint(generatePdfItemIdentifier, "GeneratePdf");
             var response = await RestService.Post<PdfGenerationOptionsDto, MobileResponse<Guid>>(endpoint, options, token).ConfigureAwait(false);
 
             if (response?.Result == null || response.Result == Guid.Empty || response.HasError)
@@ -192,7 +192,7 @@ namespace Field.Mobile.Common.Services
                 ItemId = generatePdfItemIdentifier.ItemId,
                 ItemClientId = generatePdfItemIdentifier.ItemClientId,
                 ItemType = generatePdfItemIdentifier.ItemEntityType,
-                Status = PdfSessionStatus.Requested
+                Status = PdfSessionStatus.Generating
             };
 
             // A notification that arrives before this insert finds no session and is dropped.

@@ -2,6 +2,7 @@ using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Models;
 using Field.Models.Enums;
+using Field.Models.PullQueryParams;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -43,7 +44,7 @@ namespace Field.Mobile.Common.Services
                 // A new row starts with SortBy None and descending order, which marks it as having
                 // no custom sort.
                 var filter = await FilterRepository.ReadFilterForList(projectId, entityType, linkedCts.Token).ConfigureAwait(false) ??
-                             new ListFilter { ProjectId = projectId, EntityType = entityType, SortBy = (int)FilterSortType.None, IsDecendingSort = true };
+                             new ListFilter { ProjectId = projectId, EntityType = entityType, SortBy = (int)SortOption.None, IsDecendingSort = true };
 
                 filter.Filter = JsonConvert.SerializeObject(listFilter);
                 await FilterRepository.Upsert(filter, linkedCts.Token).ConfigureAwait(false);
@@ -86,7 +87,7 @@ namespace Field.Mobile.Common.Services
                 var organizationFilter = new List<int>();
                 // Only organization metrics produce IDs; every other filter type gives an empty
                 // list.
-                if (filterProperties.FilterType == ProjectMetricType.Organization)
+                if (filterProperties.FilterType == ProjectMetricType.ByOrganization)
                 {
                     var projectOrganizations = await ProjectService.GetProjectOrganizations(projectIdentifier.ProjectId, linkedCts.Token);
                     // Names are compared exactly and case-sensitively; several organizations
@@ -127,11 +128,11 @@ namespace Field.Mobile.Common.Services
                 var sort = await FilterRepository.ReadFilterForList(projectId, entityType, linkedCts.Token).ConfigureAwait(false);
                 // A missing row defaults to Created, but a cancelled read returns None, so the two
                 // cases give different sorts.
-                return sort == null ? (int)FilterSortType.Created : sort.SortBy;
+                return sort == null ? (int)SortOption.Created : sort.SortBy;
             }
             catch (OperationCanceledException)
             {
-                return (int)FilterSortType.None;
+                return (int)SortOption.None;
             }
         }
 
@@ -183,7 +184,7 @@ namespace Field.Mobile.Common.Services
                 {
                     // A row with no custom sort holds nothing else worth keeping, so it is
                     // deleted; otherwise only the filter is cleared and the sort survives.
-                    if (filter.SortBy == (int)FilterSortType.None)
+                    if (filter.SortBy == (int)SortOption.None)
                     {
                         await FilterRepository.Delete(filter, linkedCts.Token).ConfigureAwait(false);
                     }
@@ -211,7 +212,7 @@ namespace Field.Mobile.Common.Services
         /// Sub-list rows are keyed by sub-list type as well as project and entity type, so they are
         /// stored apart from the main list filter.
         /// </summary>
-        public async Task SaveFilterForSubList(int projectId, object filter, SubListType subListType, WorkItemEntityType entityType = WorkItemEntityType.None, CancellationToken token = default)
+        public async Task SaveFilterForSubList(int projectId, object filter, SubListType subListType, WorkItemEntityType entityType = WorkItemEntityType.Default, CancellationToken token = default)
         {
             if (filter == null)
                 return;
@@ -221,7 +222,7 @@ namespace Field.Mobile.Common.Services
             try
             {
                 var listFilter = await FilterRepository.ReadFilterForSubList(projectId, subListType, entityType, linkedCts.Token).ConfigureAwait(false) ??
-                             new ListFilter { ProjectId = projectId, EntityType = entityType, SubListType = subListType, SortBy = (int)FilterSortType.None, IsDecendingSort = true };
+                             new ListFilter { ProjectId = projectId, EntityType = entityType, SubListType = subListType, SortBy = (int)SortOption.None, IsDecendingSort = true };
 
                 listFilter.Filter = JsonConvert.SerializeObject(filter);
                 await FilterRepository.Upsert(listFilter, linkedCts.Token).ConfigureAwait(false);
@@ -236,7 +237,7 @@ namespace Field.Mobile.Common.Services
 
         #region Retrieve
 
-        public async Task<T> GetFilterForSubList<T>(int projectId, SubListType subListType, WorkItemEntityType entityType = WorkItemEntityType.None, CancellationToken token = default)
+        public async Task<T> GetFilterForSubList<T>(int projectId, SubListType subListType, WorkItemEntityType entityType = WorkItemEntityType.Default, CancellationToken token = default)
         {
             using var linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, Token);
 
@@ -255,7 +256,7 @@ namespace Field.Mobile.Common.Services
 
         #region Clear
 
-        public async Task ClearFilterForSubList(int projectId, SubListType subListType, WorkItemEntityType entityType = WorkItemEntityType.None, CancellationToken token = default)
+        public async Task ClearFilterForSubList(int projectId, SubListType subListType, WorkItemEntityType entityType = WorkItemEntityType.Default, CancellationToken token = default)
         {
             using var linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, Token);
 
@@ -267,7 +268,7 @@ namespace Field.Mobile.Common.Services
                 {
                     // Same rule as ClearFilterForList: delete when no sort is set, otherwise keep
                     // the row's sort.
-                    if (filter.SortBy == (int)FilterSortType.None)
+                    if (filter.SortBy == (int)SortOption.None)
                     {
                         await FilterRepository.Delete(filter, linkedCts.Token).ConfigureAwait(false);
                     }

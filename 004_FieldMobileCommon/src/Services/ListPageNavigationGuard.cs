@@ -1,9 +1,6 @@
 using Common.Events;
-using Common.Events.LogEvents;
-using Common.Events.SyncEvents;
 using Field.DTOs.Enums;
 using Field.Mobile.Common.Events;
-using Field.Mobile.Common.Resources;
 using Field.Mobile.Common.Services;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Sync;

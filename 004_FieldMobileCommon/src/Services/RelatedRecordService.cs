@@ -135,7 +135,7 @@ namespace Field.Mobile.Common.Services
         {
             // The linked source cancels when either the caller's token or the service-wide token
             // fires. It is disposed when the method returns.
-            using(var linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, base.Token))
+            using(var linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, Token))
             {
                 bool shouldDelete = true;
                 try
@@ -180,7 +180,7 @@ namespace Field.Mobile.Common.Services
         /// <returns>Task&lt;RelatedRecord&gt;.</returns>
         public async Task<RelatedRecord> GetRelatedRecord(string entityId, WorkItemEntityType entityType, string otherEntityId, WorkItemEntityType otherEntityType, CancellationToken token = default)
         {
-            using (CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, base.Token))
+            using (CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, Token))
             {
                 try
                 {
@@ -204,7 +204,7 @@ namespace Field.Mobile.Common.Services
         /// <returns>The found related record entity.</returns>
         public async Task<RelatedRecord> GetSingleEntityByClientId(Guid clientId, WorkItemEntityType entityType, ProjectIdentifier identifier, CancellationToken token = default(CancellationToken))
         {
-            using (CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, base.Token))
+            using (CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, Token))
             {
                 try
                 {
@@ -235,7 +235,7 @@ namespace Field.Mobile.Common.Services
         /// <returns>Task&lt;RelatedRecord&gt;.</returns>
         public async Task<RelatedRecord> GetRelatedRecordByEntityClientId(Guid clientId, CancellationToken token = default(CancellationToken))
         {
-            using (CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, base.Token))
+            using (CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, Token))
             {
                 try
                 {
@@ -262,7 +262,7 @@ namespace Field.Mobile.Common.Services
         /// <returns></returns>
         public async Task<List<RelatedRecord>> GetEntityRelatedRecords(ProjectItemIdentifier entityIdentifier, WorkItemEntityType otherEntityType, bool includedDeleted, CancellationToken token)
         {
-            using (CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, base.Token))
+            using (CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, Token))
             {
                 try
                 {
@@ -289,7 +289,7 @@ namespace Field.Mobile.Common.Services
         /// <returns></returns>
         public async Task<List<RelatedRecord>> GetEntityRelatedRecords(ProjectItemIdentifier entityIdentifier, bool includedDeleted, CancellationToken token)
         {
-            using (CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, base.Token))
+            using (CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, Token))
             {
                 try
                 {
@@ -306,14 +306,14 @@ namespace Field.Mobile.Common.Services
 
         public async Task<List<RelatedRecord>> ReadRelatedRecordsForEntity(string entityId, WorkItemEntityType entityType, bool includeDeleted, CancellationToken token)
         {
-            using (CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, base.Token))
+            using (CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, Token))
             {
                 try
                 {
                     // Drawing and drawing revision links are excluded. Those are listed through
                     // the drawing-specific methods instead.
-                    List<RelatedRecord> recordsForEntity = await RelatedRecordRepository.ReadRelatedRecordsForEntity(entityId.ToString(), WorkItemEntityType.RelatedRecord, true, token).ConfigureAwait(false);
-                    IEnumerable<RelatedRecord> relatedRecords = recordsForEntity.Where(r => r.OtherEntityTypeId != (int)WorkItemEntityType.Drawing && r.OtherEntityTypeId != (int)WorkItemEntityType.DrawingRev);
+                    List<RelatedRecord> recordsForEntity = await RelatedRecordRepository.ReadRelatedRecordsForEntity(entityId.ToString(), entityType, true, token).ConfigureAwait(false);
+                    IEnumerable<RelatedRecord> relatedRecords = recordsForEntity.Where(r => r.OtherEntityTypeId != (int)WorkItemEntityType.Drawing && r.OtherEntityTypeId != (int)WorkItemEntityType.DrawingRevision);
 
                     return relatedRecords.ToList();
                 }
@@ -329,8 +329,8 @@ namespace Field.Mobile.Common.Services
             List<RelatedRecord> recordsForEntity = new List<RelatedRecord>();
 
             // An ItemId of 0 means the item has no server id yet, so it can only be found by
-            // client id. Relationship items always take the else branch, even with ItemId 0.
-            if (entityIdentifier.ItemId == 0 && entityIdentifier.ItemEntityType != WorkItemEntityType.Relationship)
+            // client id.
+            if (entityIdentifier.ItemId == 0)
             {
                 recordsForEntity = await RelatedRecordRepository.ReadRelatedRecordsForEntityByClientId(entityIdentifier.ItemClientId, entityIdentifier.ItemEntityType, includeDeleted, token);
             }
@@ -364,14 +364,14 @@ namespace Field.Mobile.Common.Services
         /// <returns></returns>
         public async Task<List<RelatedRecord>> GetEntityRelatedRecordDrawings(ProjectItemIdentifier entityIdentifier, CancellationToken token = default(CancellationToken))
         {
-            using (CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, base.Token))
+            using (CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, Token))
             {
                 try
                 {
                     List<RelatedRecord> relatedRecords = await ReadRelatedRecordsForItemIdentifier(entityIdentifier, false, token).ConfigureAwait(false);
 
                     //Drawing Revision Records
-                    List<RelatedRecord> drawingRevRecords = relatedRecords.Where(r => r.OtherEntityTypeId == (int)WorkItemEntityType.DrawingRev).ToList();
+                    List<RelatedRecord> drawingRevRecords = relatedRecords.Where(r => r.OtherEntityTypeId == (int)WorkItemEntityType.DrawingRevision).ToList();
 
                     // Only revision links without a display string need a lookup. A null
                     // OtherEntityId becomes revision id 0, which matches only a revision whose Id
@@ -432,7 +432,7 @@ namespace Field.Mobile.Common.Services
         /// <returns>Task&lt;List&lt;DrawingItem&gt;&gt;.</returns>
         public async Task<List<DrawingItem>> GetEntityRelatedDrawings(string entityId, WorkItemEntityType entityType, CancellationToken token = default(CancellationToken))
         {
-            using (CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, base.Token))
+            using (CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, Token))
             {
                 try
                 {
@@ -474,7 +474,7 @@ namespace Field.Mobile.Common.Services
         /// <returns>Task.</returns>
         public async Task RelateEntityToDrawings(string entityId, WorkItemEntityType entityType, List<DrawingItem> drawings, CancellationToken token = default(CancellationToken))
         {
-            using (CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, base.Token))
+            using (CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, Token))
             {
                 try
                 {
@@ -527,7 +527,7 @@ namespace Field.Mobile.Common.Services
 		/// <param name="token">Cancellation token.</param>
 		public async Task CreateRelationshipForAnnotation(ProjectItemIdentifier identifier, Guid annotationId, CancellationToken token = default)
         {
-            using (CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, base.Token))
+            using (CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, Token))
             {
                 try
                 {
@@ -536,7 +536,7 @@ namespace Field.Mobile.Common.Services
                         RelatedEntityType = EntityTypeToWorkItemEntityType(identifier.ItemEntityType),
                         RelatedEntityId = identifier.ItemId,
                         RelatedEntityClientId = identifier.ItemClientId,
-                        EntityType = EntityType.Annotation,
+                        EntityType = EntityType.DrawingMarkup,
                         EntityClientId = annotationId
                     };
                     // The relationship is only stored locally. This method starts no background
@@ -557,17 +557,17 @@ namespace Field.Mobile.Common.Services
         /// <returns></returns>
         public EntityType EntityTypeToWorkItemEntityType(WorkItemEntityType entityType)
         {
-            // Types not listed here map to EntityType.Invalid.
+            // Types not listed here map to EntityType.Undefined.
             switch(entityType)
             {
-                case WorkItemEntityType.ActionLog:
-                    return EntityType.ActionLog;
-                case WorkItemEntityType.ProjectItem:
-                    return EntityType.ProjectItem;
-                case WorkItemEntityType.SiteLog:
-                    return EntityType.SiteLog;
+                case WorkItemEntityType.Rfi:
+                    return EntityType.RFI;
+                case WorkItemEntityType.Submittal:
+                    return EntityType.Submittal;
+                case WorkItemEntityType.Issue:
+                    return EntityType.Issue;
             }
-            return EntityType.Invalid;
+            return EntityType.Undefined;
         }
 
         /// <summary>
@@ -613,7 +613,7 @@ namespace Field.Mobile.Common.Services
         /// </summary>
         public async Task CreateRelatedRecords(ProjectItemIdentifier entityIdentifier, IEnumerable<RelatedRecord> relatedRecords, CancellationToken token)
         {
-            using(CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, base.Token))
+            using(CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, Token))
             {
                 try
                 {
@@ -651,17 +651,12 @@ namespace Field.Mobile.Common.Services
         }
 
         /// <summary>
-        /// RelatedRecord and Relationship items are always keyed by client id. All other types use
-        /// the numeric ItemId.
+        /// Items are keyed by their numeric ItemId.
         /// </summary>
         string GetEntityId(ProjectItemIdentifier entityIdentifier)
         {
             switch(entityIdentifier.ItemEntityType)
             {
-                case WorkItemEntityType.RelatedRecord:
-                case WorkItemEntityType.Relationship:
-                    return entityIdentifier.ItemClientId.ToString();
-
                 default:
                     return entityIdentifier.ItemId.ToString();
             }
@@ -669,7 +664,7 @@ namespace Field.Mobile.Common.Services
 
         public async Task CreateRelatedRecordFromIdentifiers(ProjectItemIdentifier fromIdentifier, ProjectItemIdentifier toIdentifier, CancellationToken token)
         {
-            using(CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, base.Token))
+            using(CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, Token))
             {
                 try
                 {

@@ -6,6 +6,7 @@ using Field.DTOs.Enums;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Models;
+using Field.Models.Interfaces;
 using Field.Models.RelationshipManagement;
 using Unity;
 
@@ -15,6 +16,31 @@ namespace Field.Mobile.Common.Services
     {
         [Dependency]
         public IRelationshipRepository RelationshipRepository { get; set; }
+
+        /// <summary>
+        /// One relationship per pair, linking the records by their client ids (known before the
+        /// server gives ids) in the project of the key record.
+        /// </summary>
+        public Task<List<Relationship>> MapRelationships<TEntity, TOtherEntity>(Dictionary<TEntity, IEnumerable<TOtherEntity>> entities,
+            CancellationToken token) where TEntity : OfflineModelBase where TOtherEntity : OfflineModelBase
+        {
+            var relationships = new List<Relationship>();
+            foreach (var pair in entities)
+            {
+                foreach (var other in pair.Value)
+                {
+                    var relationship = new Relationship { EntityClientId = pair.Key.ClientId, RelatedEntityClientId = other.ClientId };
+                    if (pair.Key is IProjectItemModel projectItem)
+                    {
+                        relationship.EnterpriseId = projectItem.EnterpriseId;
+                        relationship.BusinessUnitId = projectItem.BusinessUnitId;
+                        relationship.ProjectId = projectItem.ProjectId;
+                    }
+                    relationships.Add(relationship);
+                }
+            }
+            return Task.FromResult(relationships);
+        }
 
         /// <summary>
         /// Chooses the lookup key by whether the record has a server id: a nonzero entityId queries

@@ -7,6 +7,7 @@ using Prism.Events;
 using DralaRix.Telemetry;
 using System;
 using Field.Mobile.Common.Sync;
+using Field.Mobile.Common.Models;
 
 namespace Field.Mobile.Common.Services
 {

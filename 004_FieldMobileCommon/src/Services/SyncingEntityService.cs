@@ -45,7 +45,7 @@ namespace Field.Mobile.Common.Services
                     return await BuildDailyLogWorkItem(syncingEntity);
                 case WorkItemEntityType.Submittal:
                     return await BuildSubmittalWorkItem(syncingEntity);
-                case WorkItemEntityType.Form:
+                case WorkItemEntityType.ProjectForm:
                     return await BuildFormWorkItem(syncingEntity);
                 default:
                     return null;
@@ -68,7 +68,7 @@ namespace Field.Mobile.Common.Services
                 EnterpriseId       = form.EnterpriseId,
                 BusinessUnitId     = form.BusinessUnitId,
                 ProjectId          = form.ProjectId,
-                CustomModuleName   = CustomResourceStringService.GetCustomModuleNameForEnterprise(form.EnterpriseId, WorkItemEntityType.Form),
+                CustomModuleName   = CustomResourceStringService.GetCustomModuleNameForEnterprise(form.EnterpriseId, WorkItemEntityType.ProjectForm),
                 WorkItemProperties = DictionaryToPropertyList(new Dictionary<string, string>
                 {
                     { "ContextId", form.ContextId.ToString() },

@@ -140,7 +140,7 @@ namespace Field.Mobile.Common.Settings
 
         public BackgroundDownloadState DrawingDownloadState
         {
-            get { return (BackgroundDownloadState)AppSettings.GetValueOrDefault(DrawingDownloadStateKey, (int)BackgroundDownloadState.NotStarted); }
+            get { return (BackgroundDownloadState)AppSettings.GetValueOrDefault(DrawingDownloadStateKey, (int)BackgroundDownloadState.None); }
             set { AppSettings.AddOrUpdateValue(DrawingDownloadStateKey, (int)value); }
         }
 

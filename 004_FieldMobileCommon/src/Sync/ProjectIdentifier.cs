@@ -1,6 +1,4 @@
-using Common.Extensions;
 using Field.DTOs.Enums;
-using Field.DTOs.Stream;
 using Field.Models;
 using Field.Models.Interfaces;
 using System;

@@ -4,7 +4,6 @@ using Field.Models.Drawings;
 using Field.Models.Interfaces;
 using Field.Models.PhotoManagement;
 using System;
-using Field.DTOs.Stream;
 
 namespace Field.Mobile.Common.Sync
 {
@@ -28,7 +27,7 @@ namespace Field.Mobile.Common.Sync
         /// <param name="clientId">The client identifier.</param>
         /// <param name="entityType">Type of the entity.</param>
         /// <param name="projectIdentifier">The project identifier.</param>
-        public ProjectItemIdentifier(long id, Guid clientId, WorkItemEntityType entityType, ProjectIdentifier projectIdentifier)
+        public ProjectItemIdentifier(long id, Guid clientId, WorkItemEntityType entityType = default, ProjectIdentifier projectIdentifier = default)
         {
             ItemId = id;
             ItemClientId = clientId;
@@ -119,7 +118,7 @@ namespace Field.Mobile.Common.Sync
             // forms.
             ItemId = 0;
             ItemClientId = form.ClientId;
-            ItemEntityType = WorkItemEntityType.Form;
+            ItemEntityType = WorkItemEntityType.ProjectForm;
         }
 
         /// <summary>
@@ -280,7 +279,7 @@ namespace Field.Mobile.Common.Sync
             // folder id; otherwise the document's ParentId is used and the parentId value itself
             // is ignored.
             ItemId = parentId == 0 ? document.ProjectId : document.ParentId;
-            ItemEntityType = WorkItemEntityType.DocumentFolder;
+            ItemEntityType = WorkItemEntityType.Folder;
             ItemClientId = document.ClientId;
         }
 
@@ -333,7 +332,7 @@ namespace Field.Mobile.Common.Sync
 
             ProjectIdentifier = new ProjectIdentifier(album);
             ItemId = album.Id;
-            ItemEntityType = WorkItemEntityType.PhotoFolder;
+            ItemEntityType = WorkItemEntityType.Album;
             ItemClientId = album.ClientId;
         }
 
@@ -350,7 +349,7 @@ namespace Field.Mobile.Common.Sync
 
             ProjectIdentifier = new ProjectIdentifier(albumContent);
             ItemId = albumContent.Id;
-            ItemEntityType = WorkItemEntityType.PhotoFolder;
+            ItemEntityType = WorkItemEntityType.Album;
             ItemClientId = albumContent.ClientId;
         }
 
@@ -369,7 +368,7 @@ namespace Field.Mobile.Common.Sync
             ProjectIdentifier = new ProjectIdentifier(album);
             // A zero parentId points at the project root folder, otherwise at the album's parent.
             ItemId = parentId == 0 ? album.ProjectId : album.ParentId;
-            ItemEntityType = WorkItemEntityType.PhotoFolder;
+            ItemEntityType = WorkItemEntityType.Album;
             ItemClientId = album.ClientId;
         }
 
@@ -393,7 +392,7 @@ namespace Field.Mobile.Common.Sync
                 if (content.FolderId.HasValue)
                 {
                     ItemId = content.FolderId.GetValueOrDefault();
-                    ItemEntityType = WorkItemEntityType.DocumentFolder;
+                    ItemEntityType = WorkItemEntityType.Folder;
                 }
                 else
                 {
@@ -404,7 +403,7 @@ namespace Field.Mobile.Common.Sync
             else
             {
                 ItemId = pd.Id;
-                ItemEntityType = WorkItemEntityType.DocumentFolder;
+                ItemEntityType = WorkItemEntityType.Folder;
             }
 
             // The client id always comes from the folder metadata, even when content picks a
@@ -430,7 +429,7 @@ namespace Field.Mobile.Common.Sync
             if (gridItem.FolderId.HasValue)
             {
                 ItemId = gridItem.FolderId.GetValueOrDefault();
-                ItemEntityType = WorkItemEntityType.DocumentFolder;
+                ItemEntityType = WorkItemEntityType.Folder;
             }
             else
             {

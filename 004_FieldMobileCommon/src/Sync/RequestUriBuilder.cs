@@ -1,4 +1,3 @@
-using Common.Extensions;
 using Field.DTOs.Enums;
 using Field.Models.Drawings;
 using System;
@@ -154,7 +153,7 @@ namespace Field.Mobile.Common.Sync
                 case WorkItemEntityType.DailyLog:
                     request += "/dailylogs";
                     break;
-                case WorkItemEntityType.DocumentFolder:
+                case WorkItemEntityType.Folder:
                     request += "/folders";
                     break;
                 case WorkItemEntityType.Document:
@@ -176,18 +175,18 @@ namespace Field.Mobile.Common.Sync
                     // /drawingManagement/7/versions.
                     endpoint = "versions";
                     break;
-                case WorkItemEntityType.Markup:
+                case WorkItemEntityType.DrawingRevision:
                     request += "/drawingManagement";
                     endpoint = "revisions";
                     break;
-                case WorkItemEntityType.Form:
+                case WorkItemEntityType.ProjectForm:
                     request += "/Forms";
                     break;
             }
 
             // Forms are addressed by client id in the path; every other type by the numeric
             // ItemId, which may be zero.
-            if(itemIdentifier.ItemEntityType == WorkItemEntityType.Form)
+            if(itemIdentifier.ItemEntityType == WorkItemEntityType.ProjectForm)
             {
                 request += $"/{itemIdentifier.ItemClientId}";
             }

@@ -120,13 +120,13 @@ namespace Field.Mobile.Common.Sync
                 case WorkItemEntityType.Submittal:
                     tempUriBuilder = tempUriBuilder.Submittals(itemIdentifier.ItemId);
                     break;
-                case WorkItemEntityType.Incident:
+                case WorkItemEntityType.Issue:
                     tempUriBuilder = tempUriBuilder.Issues(itemIdentifier.ItemId);
                     break;
                 case WorkItemEntityType.Drawing:
                     tempUriBuilder = tempUriBuilder.Drawings(itemIdentifier.ItemId);
                     break;
-                case WorkItemEntityType.Sheet:
+                case WorkItemEntityType.DrawingVersion:
                     // Sheets go through the drawing path with no version id, giving
                     // ".../drawingManagement/{id}/versions".
                     tempUriBuilder = tempUriBuilder.Drawings(itemIdentifier.ItemId).Versions();

@@ -66,7 +66,7 @@ namespace Field.Mobile.Common.ViewModels
         /// </summary>
         public System.Windows.Input.ICommand AttachmentSelectedCommand => _attachmentSelectedCommand ?? (_attachmentSelectedCommand = new DelegateCommand(OnAttachmentSelected));
 
-        public AttachmentCellViewModel(Attachment a, ProjectItemIdentifier itemIdentifier, IRuntimePlatformService runtimePlatformService, ITeamNavigationService teamNavigationService, bool canRemove)
+        public AttachmentCellViewModel(Attachment a, ProjectItemIdentifier itemIdentifier, IRuntimePlatformService runtimePlatformService, ITeamNavigationService teamNavigationService, bool canRemove = false)
         {
             Attachment = a;
             IsPendingSend = Attachment.IsPendingSend;

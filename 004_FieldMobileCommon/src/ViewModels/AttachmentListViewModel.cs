@@ -466,7 +466,7 @@ namespace Field.Mobile.Common.ViewModels
 				var identifierForAttachmentTarget = new Dictionary<AttachmentEntityType, string>();
 				// Request-for-information targets are keyed by client id; all others by server
 				// ItemId. The dictionary always holds exactly one entry.
-				if (AttachmentTarget.ItemEntityType == Field.DTOs.Enums.WorkItemEntityType.RequestForInformation)
+				if (AttachmentTarget.ItemEntityType == Field.DTOs.Enums.WorkItemEntityType.Rfi)
 				{
 					identifierForAttachmentTarget.Add(_targetEntityType, AttachmentTarget.ItemClientId.ToString());
 				}

@@ -33,7 +33,7 @@ namespace Field.Mobile.Common.ViewModels
         IListFilterService filterService;
         IProjectService projectService;
         ProjectIdentifier projectIdentifier;
-        SortOption currentSort = SortOption.CreatedAt;
+        SortOption currentSort = SortOption.Created;
         bool isDescendingSort = true;
         bool isListSyncing = true;
         bool canCreateEntity = true;
@@ -685,6 +685,19 @@ namespace Field.Mobile.Common.ViewModels
         }
         
         protected abstract Type SyncingContentType { get;}
+
+        protected override void AddEventSubscriptions(IEventSubscriber subscriber)
+        {
+            base.AddEventSubscriptions(subscriber);
+            subscriber.Subscribe<PostProjectItemEvent, ProjectItemPostStateChanged>(OnPostStateChanged);
+        }
+
+        /// <summary>
+        /// A record of a project was sent or failed to send; lists that show it update its cell.
+        /// </summary>
+        protected virtual void OnPostStateChanged(ProjectItemPostStateChanged postStateChanged)
+        {
+        }
 
         protected abstract WorkItemEntityType WorkItemEntityType { get; }
 

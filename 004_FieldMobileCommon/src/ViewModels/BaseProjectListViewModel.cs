@@ -273,7 +273,7 @@ namespace Field.Mobile.Common.ViewModels
 
 		public async Task TryUpdateProjectsFromSyncChange(ProjectSyncKey syncCompletedKey)
 		{
-			if(syncCompletedKey != ProjectsUpdated)
+			if(syncCompletedKey != None)
 				return;
 
 			// Reload after sync passes no identifiers, so every project comes back unselected.

@@ -40,10 +40,11 @@ namespace Field.Mobile.Common.ViewModels
             // with the current culture, so a culture change afterwards does not relabel them.
             DateTypes = new ObservableCollection<SelectableListItemViewModel>
             {
-                new SelectableListItemViewModel(DateFilterType.Day,   (string)dateFilterTypeToStringConverter.Convert(DateFilterType.Day,   typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)),
-                new SelectableListItemViewModel(DateFilterType.Week,  (string)dateFilterTypeToStringConverter.Convert(DateFilterType.Week,  typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)),
-                new SelectableListItemViewModel(DateFilterType.Month, (string)dateFilterTypeToStringConverter.Convert(DateFilterType.Month, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)),
-                new SelectableListItemViewModel(DateFilterType.All,   (string)dateFilterTypeToStringConverter.Convert(DateFilterType.All,   typeof(string), null, System.Globalization.CultureInfo.CurrentCulture))
+                new SelectableListItemViewModel(DateFilterType.Exact,  (string)dateFilterTypeToStringConverter.Convert(DateFilterType.Exact,  typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)),
+                new SelectableListItemViewModel(DateFilterType.Before, (string)dateFilterTypeToStringConverter.Convert(DateFilterType.Before, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)),
+                new SelectableListItemViewModel(DateFilterType.After,  (string)dateFilterTypeToStringConverter.Convert(DateFilterType.After,  typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)),
+                new SelectableListItemViewModel(DateFilterType.Range,  (string)dateFilterTypeToStringConverter.Convert(DateFilterType.Range,  typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)),
+                new SelectableListItemViewModel(DateFilterType.None,   (string)dateFilterTypeToStringConverter.Convert(DateFilterType.None,   typeof(string), null, System.Globalization.CultureInfo.CurrentCulture))
             };
         }
 

@@ -339,7 +339,7 @@ namespace Field.Mobile.Common.ViewModels
             // collections below are cleared instead of left stale.
             var relatedDrawings = await RelatedRecordService.GetEntityRelatedRecordDrawings(_currentItem) ?? new List<RelatedRecord>();
 
-            var relatedRecords = await RelatedRecordService.GetEntityRelatedRecords(_currentItem, cancellationToken: Cts.Token) ?? new List<RelatedRecord>();
+            var relatedRecords = await RelatedRecordService.GetEntityRelatedRecords(_currentItem, false, Cts.Token) ?? new List<RelatedRecord>();
             // Related records are ordered by display string using StringsAsNumbersComparer. A null
             // display string sorts as an empty string.
             relatedRecords = relatedRecords.OrderBy(relatedRecord => relatedRecord.OtherEntityDisplayString ?? string.Empty, new StringsAsNumbersComparer()).ToList();
@@ -388,7 +388,7 @@ namespace Field.Mobile.Common.ViewModels
         private async void OpenRichTextEditor()
         {
             EventAggregator.GetEvent<StartCommentEvent>().Publish(_currentItem);
-            await TeamNavigationService.PushRichTextEditor(CommentRichText?.HtmlText, "CommentRichTextString", header: true);
+            await TeamNavigationService.PushRichTextEditor(CommentRichText?.HtmlText, "CommentRichTextString", hasTextLimit: true);
         }
 
         protected virtual async Task OpenRelatedRecordSelection(WorkItemEntityType? entityType)
@@ -398,12 +398,12 @@ namespace Field.Mobile.Common.ViewModels
                 return;
             }
 
-            if (entityType == WorkItemEntityType.DrawingPage)
+            if (entityType == WorkItemEntityType.Drawing)
             {
                 // Drawings are picked one at a time, with no option to create a new one. The ids
                 // already linked are passed to the selection page.
-                var currentRelatedDrawings = RelatedRecords.Where(x => x.RelatedRecord.OtherEntityTypeId == (int)WorkItemEntityType.DrawingPage).ToList();
-                await ((ITeamNavigationService)TeamNavigationService).PushRelatedRecordSelection(ProjectIdentifier, (WorkItemEntityType)entityType, isModal: false, allowNewRecord: false, allowMultiSelect: false, otherEntityIds: currentRelatedDrawings?.Select(x => x.RelatedRecord.OtherEntityId).ToList() ?? new List<string>());
+                var currentRelatedDrawings = RelatedRecords.Where(x => x.RelatedRecord.OtherEntityTypeId == (int)WorkItemEntityType.Drawing).ToList();
+                await ((ITeamNavigationService)TeamNavigationService).PushRelatedRecordSelection(ProjectIdentifier, (WorkItemEntityType)entityType, isSingleSelect: true, allowCreate: false, filteredAlreadyRelatedItemIds: currentRelatedDrawings?.Select(x => x.RelatedRecord.OtherEntityId).ToList() ?? new List<string>());
             }
             else
             {
@@ -416,13 +416,13 @@ namespace Field.Mobile.Common.ViewModels
                     currentRelated.Add(_currentItem.ItemId.ToString());
                 }
 
-                await TeamNavigationService.PushRelatedRecordSelection(ProjectIdentifier, (WorkItemEntityType)entityType, isModal: false, allowNewRecord: true, allowMultiSelect: true, otherEntityIds: currentRelated);
+                await TeamNavigationService.PushRelatedRecordSelection(ProjectIdentifier, (WorkItemEntityType)entityType, isSingleSelect: false, allowCreate: true, filteredAlreadyRelatedItemIds: currentRelated);
             }
         }
 
         public async Task OpenAddDrawingSelectionList()
         {
-            var currentRelatedDrawings = RelatedRecords.Where(x => x.RelatedRecord.OtherEntityTypeId == (int)WorkItemEntityType.DrawingPage).ToList();
+            var currentRelatedDrawings = RelatedRecords.Where(x => x.RelatedRecord.OtherEntityTypeId == (int)WorkItemEntityType.Drawing).ToList();
             await TeamNavigationService.PushSelectionListModal(ProjectIdentifier, SelectionListType.Drawing, new List<DrawingItem>(), null, true, null, currentRelatedDrawings, "SelectedRelatedRecords", false);
         }
 

@@ -345,7 +345,7 @@ namespace Field.Mobile.Common.ViewModels
         {
             foreach (var project in syncProjects)
             {
-                SyncManager.StartBackgroundPull<DrawingItem>(true, projectIdentifier: new ProjectIdentifier(project));
+                SyncManager.StartBackgroundPull<DrawingItem>(true, new ProjectIdentifier(project));
             }
         }
 

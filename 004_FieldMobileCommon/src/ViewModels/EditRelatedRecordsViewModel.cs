@@ -2,7 +2,6 @@ using Field.Mobile.Common.Exceptions;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Helpers;
 using Field.Mobile.Common.Models;
-using Field.Mobile.Common.Resources;
 using Field.Mobile.Common.Services;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
@@ -241,7 +240,7 @@ namespace Field.Mobile.Common.ViewModels
                     break;
                 default:
                     // Anything that's not overridden here should be a valid Selection List Option for related items directly
-                    await _teamNavigationService.PushRelatedRecordSelection(_projectIdentifier, entityType.Value, multiSelect: false, showNoneOption: true, isNewMultiValue: true);
+                    await _teamNavigationService.PushRelatedRecordSelection(_projectIdentifier, entityType.Value, isSingleSelect: true);
                     break;
             }
         }

@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
-using Field.Mobile.Common.Views.Controls.TeamNavigationBar;
+using static Field.Mobile.Common.Views.Controls.TeamNavigationBar;
 using Field.Strings;
 using Prism.Events;
 using Prism.Navigation;
@@ -117,7 +117,7 @@ namespace Field.Mobile.Common.ViewModels
             Title = parameters["EditTextTitle"]?.ToString();
             CompleteText = parameters["EditTextCompleteText"]?.ToString();
             // Only the presence of the key matters, not its value.
-            LeftButtonType = parameters.ContainsKey("EditTextAllowCancel") ? LeftButtonType.Cancel : LeftButtonType.Back;
+            LeftButtonType = parameters.ContainsKey("EditTextAllowCancel") ? LeftButtonType.Close : LeftButtonType.Back;
 
             //use previous state if available
             if (parameters.ShouldRestoreState())

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Input;
 using Field.DTOs.Enums;
-using Field.Mobile.Common.Components;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
 using Field.Mobile.Common.Sync;

@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Field.DTOs;
 using Field.DTOs.Enums;
-using Field.Mobile.Common.Components;
 using Field.Mobile.Common.Events;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Services;

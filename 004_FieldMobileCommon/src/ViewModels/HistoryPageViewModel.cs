@@ -7,10 +7,10 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Common.Events;
 using Field.DTOs.Enums;
-using Field.Mobile.Common.Components;
 using Field.Mobile.Common.Events;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
+using Field.Mobile.Common.Sync;
 using Field.Models;
 using Field.Models.Enums;
 using Prism.Commands;
@@ -158,7 +158,7 @@ namespace Field.Mobile.Common.ViewModels
 
         private async void OnCancel()
         {
-            await TeamNavigationService.Pop(animated: true);
+            await TeamNavigationService.Pop(animate: true);
         }
 
         private async Task OnUpdatedEvent(ProjectItemIdentifier identifier)
@@ -191,7 +191,7 @@ namespace Field.Mobile.Common.ViewModels
                     {
                         switch (_itemIdentifier.ItemEntityType)
                         {
-                            case WorkItemEntityType.WorkflowItem:
+                            case WorkItemEntityType.Rfi:
                                 // Enum.TryParse also accepts numeric strings, so a number with no
                                 // matching member still parses and prints as that number.
                                 log.PropertyValueStateChange = Enum.TryParse(log.PropertyValue,

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Input;
 using Field.Mobile.Common.Extensions;
-using Field.Mobile.Common.Models.DTOs;
 using Xamarin.Forms;
 
 namespace Field.Mobile.Common.ViewModels

@@ -119,7 +119,7 @@ namespace Field.Mobile.Common.ViewModels
 			if (SelectedEnterprise != null)
 			{
 				await TeamNavigationService.PushSelectionListModal(
-					new ProjectIdentifier(SelectedEnterprise.Id), // this is guessing, because it is not coming from a project
+					new ProjectIdentifier(SelectedEnterprise.Id, 0, 0), // this is guessing, because it is not coming from a project
 					SelectionListType.ContactForImpersonation,
 					new List<Contact> { SelectedUser }
 				);

@@ -269,7 +269,7 @@ namespace Field.Mobile.Common.ViewModels
         {
             // The current role is preselected when there is one. Otherwise the modal opens with no
             // selection.
-            await TeamNavigationService.PushSelectionListModal(_projectIdentifier, SelectionListType.ContactRoles, Role.HasValue ? new List<ContactRoles> { Role.Value } : new List<ContactRoles>());
+            await TeamNavigationService.PushSelectionListModal(_projectIdentifier, SelectionListType.ContactsRoles, Role.HasValue ? new List<ContactRoles> { Role.Value } : new List<ContactRoles>());
         }
 
         private async Task OpenUserSelection()
@@ -277,12 +277,12 @@ namespace Field.Mobile.Common.ViewModels
             // The contact list is filtered by organization id, where 0 means no organization. A
             // contact is preselected only when an organization is chosen, and that entry may
             // itself be null.
-            await TeamNavigationService.PushSelectionListModal(_projectIdentifier, SelectionListType.ProjectContactList, SelectedOrganization != null ? new List<Contact> { SelectedUser } : new List<Contact>(), organization:SelectedOrganization?.Id ?? 0);
+            await TeamNavigationService.PushSelectionListModal(_projectIdentifier, SelectionListType.OrganizationContacts, SelectedOrganization != null ? new List<Contact> { SelectedUser } : new List<Contact>(), listParameter: SelectedOrganization?.Id ?? 0);
         }
 
         private async Task OpenOrganizationSelection()
         {
-            await TeamNavigationService.PushSelectionListModal(_projectIdentifier, SelectionListType.SubClientOrganization, SelectedOrganization != null ? new List<Organization> { SelectedOrganization } : new List<Organization>());
+            await TeamNavigationService.PushSelectionListModal(_projectIdentifier, SelectionListType.Organization, SelectedOrganization != null ? new List<Organization> { SelectedOrganization } : new List<Organization>());
         }
 
         /// <summary>

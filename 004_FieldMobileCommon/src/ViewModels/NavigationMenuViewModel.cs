@@ -150,9 +150,9 @@ namespace Field.Mobile.Common.ViewModels
 
         private async Task RefreshMenuProjects(ProjectSyncKey syncCompletedKey)
         {
-            // Only a full sync (ProjectSyncKey.All) reloads the menu. Syncs for other keys are
+            // Only a full sync (ProjectSyncKey.Full) reloads the menu. Syncs for other keys are
             // ignored.
-            if (syncCompletedKey != ProjectSyncKey.All)
+            if (syncCompletedKey != ProjectSyncKey.Full)
             {
                 return;
             }

@@ -400,7 +400,7 @@ namespace Field.Mobile.Common.ViewModels
             var assignment = itemDetail?.Assignment;
             if (assignment != null)
             {
-                if (assignment.AssignmentType == AssignmentType.Member)
+                if (assignment.AssignmentType == AssignmentType.User)
                 {
                     await TeamNavigationService.PushContactDetailPage(itemDetail.Assignment.AssignmentId, ProjectIdentifier);
                 }

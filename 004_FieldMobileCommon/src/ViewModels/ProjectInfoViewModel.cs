@@ -315,10 +315,10 @@ namespace Field.Mobile.Common.ViewModels
             var projectPhoneNumbers = await ProjectService.GetProjectPhoneNumbers(projectId).ConfigureAwait(false);
             if (projectPhoneNumbers.Any())
             {
-                // The first number is taken from the ProjectPrimaryFax entry and the second from
-                // ProjectSecondaryNumber. A list holding neither type leaves both null, and only
+                // The first number is taken from the Office entry and the second from the Fax
+                // entry. A list holding neither type leaves both null, and only
                 // the first match of each type is used.
-                FirstNumber = projectPhoneNumbers.FirstOrDefault(x => x.PhoneNumberTypeId == PhoneNumberType.ProjectPrimaryFax);
+                FirstNumber = projectPhoneNumbers.FirstOrDefault(x => x.PhoneNumberTypeId == Field.Models.Enums.PhoneNumberType.Office);
 
                 if (FirstNumber != null && !string.IsNullOrEmpty(FirstNumber.Number))
                 {
@@ -346,11 +346,11 @@ namespace Field.Mobile.Common.ViewModels
                 }
 
                 // The second number is looked for only when the list has at least two entries. A
-                // lone ProjectSecondaryNumber entry is therefore never shown.
+                // lone Fax entry is therefore never shown.
                 if (projectPhoneNumbers.Count > 1)
                 {
                     SecondNumber = projectPhoneNumbers
-                    .FirstOrDefault(x => x.PhoneNumberTypeId == PhoneNumberType.ProjectSecondaryNumber);
+                    .FirstOrDefault(x => x.PhoneNumberTypeId == Field.Models.Enums.PhoneNumberType.Fax);
 
                     if (SecondNumber != null && !string.IsNullOrEmpty(SecondNumber.Number))
                     {
@@ -379,7 +379,7 @@ namespace Field.Mobile.Common.ViewModels
                 // FirstAddress holds the billing address and SecondAddress holds the site
                 // (project) address. Each is the first entry of its type.
                 FirstAddress = projectAddresses.FirstOrDefault(x => (x.AddressTypeId) ==
-                    AddressType.BillingAddress);
+                    AddressType.Mailing);
                 if (FirstAddress != null)
                 {
                     // Any missing part shows as blank, leaving the comma and spaces in place, for
@@ -392,7 +392,7 @@ namespace Field.Mobile.Common.ViewModels
                 if (projectAddresses.Count > 1)
                 {
                     SecondAddress = projectAddresses.FirstOrDefault(x => (x.AddressTypeId) ==
-                        AddressType.ProjectAddress);
+                        AddressType.Site);
                     if (SecondAddress != null)
                     {
                         SecondAddressCityStateZip = $"{SecondAddress.City}, {SecondAddress.StateCode} {SecondAddress.PostalCode}";

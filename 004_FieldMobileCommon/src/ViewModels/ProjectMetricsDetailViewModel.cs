@@ -229,14 +229,14 @@ namespace Field.Mobile.Common.ViewModels
 
 				// ReplaceRange swaps the contents of the existing collection, so the bound chart
 				// keeps the same instance. An empty result leaves it empty and its Has flag false.
-				OrgSubMetrics.ReplaceRange(subMetrics.Where(x => x.MetricType == ProjectMetricType.OrganizationName));
+				OrgSubMetrics.ReplaceRange(subMetrics.Where(x => x.MetricType == ProjectMetricType.ByOrganization));
 				HasOrgMetrics = OrgSubMetrics.Any();
 
-				StateSubMetrics.ReplaceRange(subMetrics.Where(x => x.MetricType == ProjectMetricType.StateOrProvinceName));
+				StateSubMetrics.ReplaceRange(subMetrics.Where(x => x.MetricType == ProjectMetricType.ByState));
 				HasStateMetrics = StateSubMetrics.Any();
 
 				ImpactSubMetrics.Clear();
-				ImpactSubMetrics.AddRange(subMetrics.Where(x => x.MetricType == ProjectMetricType.Impact));
+				ImpactSubMetrics.AddRange(subMetrics.Where(x => x.MetricType == ProjectMetricType.ByImpact));
 				HasImpactMetrics = ImpactSubMetrics.Any();
 			});
 		}
@@ -251,7 +251,7 @@ namespace Field.Mobile.Common.ViewModels
 			var moduleName = EntityType switch
 			{
 				WorkItemEntityType.Issue => ModuleName.Issue,
-				WorkItemEntityType.RFI => ModuleName.Rfi,
+				WorkItemEntityType.Rfi => ModuleName.Rfi,
 				WorkItemEntityType.Submittal => ModuleName.Submittal,
 				WorkItemEntityType.DailyLog => ModuleName.DailyLog,
 				_ => ModuleName.None

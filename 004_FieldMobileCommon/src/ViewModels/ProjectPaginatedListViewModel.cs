@@ -12,7 +12,6 @@ using Field.Mobile.Common.Services.Navigation;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.Sync.Interfaces;
 using Field.Mobile.Common.Sync.Processors;
-using Field.Mobile.Common.Sync.SyncRequests;
 using Field.Mobile.Common.ViewModels.Controls;
 using Field.Mobile.Common.Views.Controls.Cells;
 using Field.Models;
@@ -67,7 +66,7 @@ namespace Field.Mobile.Common.ViewModels
         }
 
         protected override Type SyncingContentType => typeof(Project);
-        protected override WorkItemEntityType WorkItemEntityType => WorkItemEntityType.Project;
+        protected override WorkItemEntityType WorkItemEntityType => WorkItemEntityType.Default;
 
         public override DataTemplate EntityDataTemplate
         {
@@ -139,7 +138,7 @@ namespace Field.Mobile.Common.ViewModels
                    eventAggregator,
                    navigationMenuViewModel,
                    logger,
-                   initialPullDataOnCreation: true)
+                   isMasterDetailAllowed: false)
         {
             ProjectSyncProcessor = projectSyncProcessor;
             ProjectService = projectService;

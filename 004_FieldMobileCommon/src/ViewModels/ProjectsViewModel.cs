@@ -162,7 +162,7 @@ namespace Field.Mobile.Common.ViewModels
             await ProjectService.UpdateProject(project, Cts.Token).ConfigureAwait(false);
 
             // if project is the Recent Project, or was the Recent Project then clear the cached recent project
-            if (project.IsRecentProject != IsRecentProject.None)
+            if (project.IsRecentProject != 0)
             {
                 await ProjectService.ClearCachedRecentProject().ConfigureAwait(false);
             }

@@ -70,7 +70,7 @@ namespace Field.Mobile.Common.ViewModels
 
 			// EntityType is stored as an int, so each enum value is cast for the comparison.
 			if(RecentRecord.EntityType == (int)WorkItemEntityType.Document || 
-				RecentRecord.EntityType == (int) WorkItemEntityType.DocumentFolder)
+				RecentRecord.EntityType == (int) WorkItemEntityType.Folder)
 			{
 				HideDetailsForDocument = true;
 			}

@@ -100,13 +100,13 @@ namespace Field.Mobile.Common.ViewModels
                     case (WorkItemEntityType.Issue):
                         g = SVGResourcePaths.Issue;
                         break;
-                    case (WorkItemEntityType.RFI):
+                    case (WorkItemEntityType.Rfi):
                         g = SVGResourcePaths.RFIs;
                         break;
                     case (WorkItemEntityType.Submittal):
                         g = SVGResourcePaths.Submittals;
                         break;
-                    case (WorkItemEntityType.Form):
+                    case (WorkItemEntityType.ProjectForm):
                         g = SVGResourcePaths.Form;
                         break; 
                         case (WorkItemEntityType.PCO):

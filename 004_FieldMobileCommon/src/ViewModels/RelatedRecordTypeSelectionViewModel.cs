@@ -223,7 +223,7 @@ namespace Field.Mobile.Common.ViewModels
 				? new List<string>()
 				: AlreadyRelatedEntities.Where(x => x.TypeId == (int)relatable.RelatableEntity.EntityType).Select(x => x.Id).ToList();
 
-				await TeamNavigationService.PushRelatedRecordSelection(Identifier, relatable.RelatableEntity.EntityType, relateable: true, isSingleSelect: IsSingleSelect, allowCreate: _allowCreate, alreadyRelatedEntities: alreadyRelatedRecordIdsFilteredByDesiredEntityType);
+				await TeamNavigationService.PushRelatedRecordSelection(Identifier, relatable.RelatableEntity.EntityType, isSingleSelect: IsSingleSelect, allowCreate: _allowCreate, filteredAlreadyRelatedItemIds: alreadyRelatedRecordIdsFilteredByDesiredEntityType);
 			}
 		}
 
@@ -237,7 +237,7 @@ namespace Field.Mobile.Common.ViewModels
 
 				if (item != null)
 				{
-					await item.NavigateToWorkItemCreate(Identifier, PrismNavigationService, relateable: true, isSingleSelect: IsSingleSelect);
+					await item.NavigateToWorkItemCreate(Identifier, PrismNavigationService, removeCurrentPage: true, relateFromDrawing: false);
 				}
 			}
 		}

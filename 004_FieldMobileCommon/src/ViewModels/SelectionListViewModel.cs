@@ -4,7 +4,6 @@ using Field.Mobile.Common.Services;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
 using Field.Mobile.Common.Sync;
-using Field.Mobile.Common.Telemetry;
 using Prism.Commands;
 using Prism.Navigation;
 using System;

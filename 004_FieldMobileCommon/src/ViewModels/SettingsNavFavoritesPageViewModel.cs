@@ -17,7 +17,6 @@ using Field.Mobile.Common.Enums;
 using Field.Mobile.Common.Services;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Strings;
-using Field.Mobile.Common.Models.AppSettings;
 using Field.Mobile.Common.Views;
 
 namespace Field.Mobile.Common.ViewModels

@@ -6,7 +6,6 @@ using Field.Mobile.Common.Events;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Helpers;
 using Field.Mobile.Common.Models;
-using Field.Mobile.Common.Models.Menu;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
 using Field.Mobile.Common.Sync;

@@ -50,11 +50,11 @@ namespace Field.Mobile.Common.ViewModels
 
         private void SetCellViewByEntity(Field.Models.WorkItem workItem)
         {
-            // Property names match case-sensitively, and the first match wins. Undefined, Daily,
-            // Forum and any kind without a branch here leave every display field null.
+            // Property names match case-sensitively, and the first match wins. Default, DailyLog
+            // and any kind without a branch here leave every display field null.
             switch ((WorkItemEntityType)workItem.EntityTypeId)
             {
-                case WorkItemEntityType.PhotoAndDocument:
+                case WorkItemEntityType.PCO:
                     // A missing property still yields a bare "#". A Number of "42" gives "#42".
                     NumberOrDate = "#" + workItem.WorkItemProperties.FirstOrDefault(prop => prop.Name.Equals("Number"))?.Value;
                     SubjectOrTitle = workItem.WorkItemProperties.FirstOrDefault(prop => prop.Name.Equals("Subject"))?.Value;
@@ -63,27 +63,15 @@ namespace Field.Mobile.Common.ViewModels
                     Type = workItem.WorkItemProperties.FirstOrDefault(prop => prop.Name.Equals("DocumentTypeDescription"))?.Value;
                     TypeIsVisible = Type != null;
                     break;
-                case WorkItemEntityType.ListItem:
+                case WorkItemEntityType.ProjectForm:
                     // List items show ContextId as their number and never show a type.
                     NumberOrDate = "#" + workItem.WorkItemProperties.FirstOrDefault(prop => prop.Name.Equals("ContextId"))?.Value;
                     SubjectOrTitle = workItem.WorkItemProperties.FirstOrDefault(prop => prop.Name.Equals("TemplateName"))?.Value;
                     TypeIsVisible = false;
                     break;
-                case WorkItemEntityType.Team:
-                    var assignedDate = workItem.WorkItemProperties.FirstOrDefault(prop => prop.Name.Equals("AssignedDate"));
-                    // Parse uses the current culture and throws on text it cannot read. The cell
-                    // shows only the abbreviated month and the day.
-                    if (assignedDate != null && !string.IsNullOrEmpty(assignedDate.Value))
-                    {
-                        var sentDateOffset = System.DateTimeOffset.Parse(assignedDate.Value);
-                        NumberOrDate = sentDateOffset.ToString("MMM dd");
-                    }
-                    SubjectOrTitle = workItem.WorkItemProperties.FirstOrDefault(prop => prop.Name.Equals("Title"))?.Value;
-                    TypeIsVisible = false;
+                case WorkItemEntityType.Default:
                     break;
-                case WorkItemEntityType.Undefined:
-                    break;
-                case WorkItemEntityType.RFI:
+                case WorkItemEntityType.Rfi:
                     NumberOrDate = "#" + workItem.WorkItemProperties.FirstOrDefault(prop => prop.Name.Equals("Number"))?.Value;
                     SubjectOrTitle = workItem.WorkItemProperties.FirstOrDefault(prop => prop.Name.Equals("Title"))?.Value;
 
@@ -107,13 +95,11 @@ namespace Field.Mobile.Common.ViewModels
                     // Get State
                     State = workItem.WorkItemProperties.FirstOrDefault(prop => prop.Name.Equals("State"))?.Value.ToUpper();
                     break;
-                case WorkItemEntityType.Daily:
+                case WorkItemEntityType.DailyLog:
                     break;
-                case WorkItemEntityType.PunchItem:
-                    // Only the title is set, so punch items show no number, type or state.
+                case WorkItemEntityType.Issue:
+                    // Only the title is set, so issues show no number, type or state.
                     SubjectOrTitle = workItem.WorkItemProperties.FirstOrDefault(prop => prop.Name.Equals("Path"))?.Value;
-                    break;
-                case WorkItemEntityType.Forum:
                     break;
             }
             return;

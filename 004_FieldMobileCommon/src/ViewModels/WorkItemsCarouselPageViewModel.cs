@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Common.Events;
 using Field.DTOs.Enums;
 using Field.Mobile.Common.Events;
-using Field.Mobile.Common.Events.Search;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Helpers;
 using Field.Mobile.Common.Services.Interfaces;

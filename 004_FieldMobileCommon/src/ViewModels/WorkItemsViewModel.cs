@@ -9,7 +9,6 @@ using Prism.Navigation;
 using Syncfusion.SfListView.XForms;
 using System;
 using System.Collections.Generic;
-using Field.Mobile.Common.Views.Cells;
 using Common.Events;
 using System.Threading;
 using Field.Mobile.Common.Services;

@@ -1,4 +1,3 @@
-using Field.Mobile.Common.Interfaces.Services;
 using Field.Mobile.Common.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -13,12 +12,5 @@ namespace Field.Mobile.Common.Views
         /// AboutPageViewModel updates it.
         /// </summary>
         public static string ImplementingViewModelName => nameof(AboutPageViewModel);
-
-        public AboutPage()
-        {
-            // Builds the XAML tree, including the TeamNavigationBar named NavigationBar; that
-            // field is unset before this call.
-            InitializeComponent();
-        }
     }
 }

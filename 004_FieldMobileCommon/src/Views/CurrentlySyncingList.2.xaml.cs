@@ -8,14 +8,8 @@ using Xamarin.Forms.Xaml;
 
 namespace Field.Mobile.Common.Views
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class CurrentlySyncingList : ContentPage
 	{
-		public CurrentlySyncingList ()
-		{
-			InitializeComponent ();
-		}
-
 		/// <summary>
 		/// Looks the key up in the page's own resources first, then the application's. The
 		/// page-level step is skipped when Resources is null. The application dictionary indexer

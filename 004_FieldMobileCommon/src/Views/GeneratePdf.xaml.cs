@@ -1,4 +1,3 @@
-using Field.Mobile.Common.Shared.ViewModels;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,7 +1,6 @@
 using System;
 using Field.Mobile.Common.Style;
 using Field.Mobile.Common.ViewModels;
-using Field.Mobile.Common.Views.Elements;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using SlideOverKit;

@@ -1,6 +1,5 @@
 using FFImageLoading.Forms;
 using Field.DTOs;
-using Field.Mobile.Common.Enumerations;
 using Field.Mobile.Common.ViewModels;
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms;
@@ -10,19 +9,12 @@ using Field.Mobile.Common.Services;
 using Unity;
 using Field.Mobile.Common.Models;
 using Field.Models;
-using Field.Mobile.Common.SlideOvers.Views;
-using Field.Mobile.Common.Util;
 using SlideOverKit;
 
 namespace Field.Mobile.Common.Views
 {
     public partial class ProjectHome : TelemetryMenuContainerPage
     {
-        
-        public ProjectHome()
-        {
-            InitializeComponent();
-        }
 
         private DataTemplate CreateRecentRecordTemplate()
         {

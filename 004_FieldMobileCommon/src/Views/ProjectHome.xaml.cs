@@ -18,6 +18,7 @@ namespace Field.Mobile.Common.Views
 
             SlideMenu = NavigationBar.SlideMenu;
             NavigationBar.MenuContainer = this;
+            BindableLayout.SetItemTemplate(RecentRecordsList, CreateRecentRecordTemplate());
 
             NavigationPage.SetHasNavigationBar(this, false);
 

@@ -136,7 +136,7 @@ namespace Field.Mobile.Common.Views
             ByOrgCharts = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand };
             ByOrgCharts.SetBinding(BindableLayout.ItemsSourceProperty, "OrgSubMetrics");
             ByOrgCharts.SetBinding(VisualElement.IsVisibleProperty, "HasOrgMetrics");
-            BindableLayout.SetItemTemplate(ByOrgCharts, new DataTemplate(new OrgSubMetricsTemplate { root = this }.LoadDataTemplate));
+            BindableLayout.SetItemTemplate(ByOrgCharts, CreateOrgSubMetricsChartTemplate());
             content.Children.Add(ByOrgCharts);
 
             content.Children.Add(CreateNoMetricsLabel("HasOrgMetrics", metricLabelStyle));
@@ -149,7 +149,7 @@ namespace Field.Mobile.Common.Views
             var byStateLayout = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand };
             byStateLayout.SetBinding(BindableLayout.ItemsSourceProperty, "StateSubMetrics");
             byStateLayout.SetBinding(VisualElement.IsVisibleProperty, "HasStateMetrics");
-            BindableLayout.SetItemTemplate(byStateLayout, new DataTemplate(new StateSubMetricsTemplate { root = this }.LoadDataTemplate));
+            BindableLayout.SetItemTemplate(byStateLayout, CreateStateSubMetricsChartTemplate());
             content.Children.Add(byStateLayout);
 
             content.Children.Add(CreateNoMetricsLabel("HasStateMetrics", metricLabelStyle));
@@ -172,7 +172,7 @@ namespace Field.Mobile.Common.Views
                 HeightRequest = 150,
                 Margin = new Thickness(5, -10, 20, 10)
             };
-            impactChart.SelectionChanging += SfChart_OnSelectionChanging;
+            impactChart.SelectionChanging += cht_SelectionChanged;
 
             impactChart.PrimaryAxis = new CategoryAxis
             {

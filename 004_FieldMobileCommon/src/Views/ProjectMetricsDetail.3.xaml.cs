@@ -59,7 +59,7 @@ namespace Field.Mobile.Common.Views
                 // no due-date filter is applied.
                 FilterProperties filterProperties = new FilterProperties()
                 {
-                    FilterType = ProjectMetricType.ImpactSectionDeficiencies,
+                    FilterType = ProjectMetricType.ByImpact,
                     FilterName = selectedSubMetric.Label,
                     DueDateState = DueDateState.None
                 };

@@ -17,8 +17,8 @@ namespace Field.Mobile.Common.Views {
             
             // The page supplies its own close button in TeamNavigationBar, so the stock bar and
             // back button are hidden to avoid a duplicate.
-            NavigationPage.SetHasNavigationBar(this, false);
-            NavigationPage.SetHasBackButton(this, false);
+            Xamarin.Forms.NavigationPage.SetHasNavigationBar(this, false);
+            Xamarin.Forms.NavigationPage.SetHasBackButton(this, false);
          }
 	}
 }

@@ -16,5 +16,11 @@ namespace Field.Models.Enums
         /// and ToString may return either name.
         /// </summary>
         DistributionGroup = 1,
+        /// <summary>
+        /// Company stands in when no person or group is assigned; None marks an assignment that
+        /// names no one.
+        /// </summary>
+        Company = 2,
+        None = 3,
     }
 }

@@ -20,5 +20,8 @@ namespace Field.Models.Enums
         Drawing = 8,
         InactivePublicFolder = 9,
         InactivePrivateFolder = 10,
+        DailyLog = 11,
+        Document = 12,
+        SUB = 13,
     }
 }

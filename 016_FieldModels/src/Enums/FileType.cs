@@ -11,5 +11,13 @@ namespace Field.Models.Enums
         PowerPoint = 3,
         Image = 4,
         Other = 5,
+        /// <summary>
+        /// Office documents (Ms), iWork documents (Iw) and drawings (Cad) are shown converted to
+        /// PDF; WebPage files are shown as they are in a web view.
+        /// </summary>
+        Ms = 6,
+        Iw = 7,
+        Cad = 8,
+        WebPage = 9,
     }
 }

@@ -16,5 +16,6 @@ namespace Field.Models.PhotoManagement
         CanCreateChild = 8,
         CanCreatePhoto = 16,
         CanShare = 32,
+        CreateAnnotation = 64,
     }
 }

@@ -7,5 +7,9 @@ namespace Field.Models.PhotoManagement
         /// </summary>
         Inactive = 0,
         Active = 1,
+        /// <summary>
+        /// Taken on the device and stored there, its file not yet uploaded.
+        /// </summary>
+        InStore = 2,
     }
 }

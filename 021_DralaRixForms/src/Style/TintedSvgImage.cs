@@ -17,6 +17,7 @@ namespace DralaRix.Forms.Style
     {
         public static readonly BindableProperty SourceProperty = BindableProperty.Create(nameof(Source), typeof(string), typeof(TintedSvgImage), null, propertyChanged: OnSourceChanged);
         public static readonly BindableProperty TintColorProperty = BindableProperty.Create(nameof(TintColor), typeof(Color), typeof(TintedSvgImage), Color.Default, propertyChanged: OnTintChanged);
+        public static readonly BindableProperty PaddingProperty = BindableProperty.Create(nameof(Padding), typeof(Thickness), typeof(TintedSvgImage), default(Thickness), propertyChanged: OnTintChanged);
         public static readonly BindableProperty ImageRotationProperty = BindableProperty.Create(nameof(ImageRotation), typeof(double), typeof(TintedSvgImage), 0.0, propertyChanged: OnTintChanged);
 
         public string Source
@@ -38,6 +39,15 @@ namespace DralaRix.Forms.Style
         {
             get => (double)GetValue(ImageRotationProperty);
             set => SetValue(ImageRotationProperty, value);
+        }
+
+        /// <summary>
+        /// Space kept clear around the drawing inside the view.
+        /// </summary>
+        public Thickness Padding
+        {
+            get => (Thickness)GetValue(PaddingProperty);
+            set => SetValue(PaddingProperty, value);
         }
 
         private SKSvg _svg;
@@ -84,13 +94,15 @@ namespace DralaRix.Forms.Style
             if (_svg?.Picture == null || _svg.CanvasSize.Width <= 0 || _svg.CanvasSize.Height <= 0)
                 return;
 
-            // Scaled to fit inside the view, keeping the drawing's proportions.
-            float scale = Math.Min(e.Info.Width / _svg.CanvasSize.Width, e.Info.Height / _svg.CanvasSize.Height);
+            // Scaled to fit inside the view less its padding, keeping the drawing's proportions.
+            float pixels = Width > 0 ? (float)(e.Info.Width / Width) : 1f;
+            float scale = Math.Max(0f, Math.Min((e.Info.Width - (float)Padding.HorizontalThickness * pixels) / _svg.CanvasSize.Width, (e.Info.Height - (float)Padding.VerticalThickness * pixels) / _svg.CanvasSize.Height));
             var matrix = SKMatrix.CreateScale(scale, scale).PostConcat(SKMatrix.CreateRotationDegrees((float)ImageRotation, _svg.CanvasSize.Width * scale / 2, _svg.CanvasSize.Height * scale / 2));
             using (var paint = new SKPaint())
             {
                 if (TintColor != Color.Default)
                     paint.ColorFilter = SKColorFilter.CreateBlendMode(new SKColor((byte)(TintColor.R * 255), (byte)(TintColor.G * 255), (byte)(TintColor.B * 255), (byte)(TintColor.A * 255)), SKBlendMode.SrcIn);
+                canvas.Translate((float)Padding.Left * pixels, (float)Padding.Top * pixels);
                 canvas.DrawPicture(_svg.Picture, ref matrix, paint);
             }
         }

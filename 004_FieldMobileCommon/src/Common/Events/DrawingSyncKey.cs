@@ -52,6 +52,10 @@ namespace Common.Events
         /// <summary>
         /// Areas attached to a drawing changed
         /// </summary>
-        Areas
+        Areas,
+        /// <summary>
+        /// The server rejected the drawing changes that were sent
+        /// </summary>
+        ChangesRejected
     }
 }

@@ -33,6 +33,34 @@ namespace Common.Events
         /// <summary>
         /// Event was raised because resource action is forbidden
         /// </summary>
-        Forbidden
+        Forbidden,
+
+        /// <summary>
+        /// Event was raised because posting a daily log, or one of its attachments, failed
+        /// </summary>
+        PostDailyLog,
+        PostDailyLogAttachment,
+
+        /// <summary>
+        /// Event was raised because the server refused to delete the record: it is still linked to
+        /// another record, or the record it belonged to is gone
+        /// </summary>
+        ErrorDeletingBecauseAssociatedWithField,
+        ErrorDeletingOrphanEntity,
+
+        /// <summary>
+        /// Event was raised because the server refused a new record (post) or a change to one
+        /// (update)
+        /// </summary>
+        HttpCallPostError,
+        HttpCallUpdateError,
+
+        /// <summary>
+        /// Event was raised because a new record could not be created, failed for another reason,
+        /// or conflicts with the server's copy
+        /// </summary>
+        CreateFailed,
+        GenericFailure,
+        ConflictFailure
     }
 }

@@ -4,7 +4,6 @@ using Prism.Events;
 using Field.Mobile.Common.Sync;
 using Field.Models;
 using Field.Models.PhotoManagement;
-using static Common.Constants.GeneralConstants;
 
 namespace Common.Events
 {

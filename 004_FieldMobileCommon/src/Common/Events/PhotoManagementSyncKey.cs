@@ -48,6 +48,20 @@ namespace Common.Events
         /// <summary>
         /// Get Tags from PhotoMgmt
         /// </summary>
-        Tags
+        Tags,
+
+        /// <summary>
+        /// Photos pushed and pulled back; no photo was waiting to be pushed (on a refresh the user
+        /// asked for, or in the background)
+        /// </summary>
+        PushSuccessful,
+        Record_NoPendingPush,
+        Record_NoPendingPush_UserRequested,
+
+        /// <summary>
+        /// The timeline's photos were pulled from the server; more of them are to be paged in
+        /// </summary>
+        TimelineSync,
+        LoadMore
     }
 }

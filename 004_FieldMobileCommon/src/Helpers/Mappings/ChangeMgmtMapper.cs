@@ -14,7 +14,7 @@ namespace Field.Mobile.Common.Helpers.Mappings
     /// Registers every conversion between the stored change-order models and the server transfer
     /// objects, in both directions, for the app's mapper configuration.
     /// </summary>
-    public class ChangeMgmtMapper
+    public partial class ChangeMgmtMapper
     {
         /// <summary>
         /// Must run while the mapper configuration is being built. Any pair left unregistered here
@@ -62,13 +62,13 @@ namespace Field.Mobile.Common.Helpers.Mappings
             // wrapped values. Other members map by name.
             cfg.CreateMap<PCOAddOn, PcoAddOnUpdateDto>()
                 .ForMember(x => x.AddOnAmount, opts => opts.MapFrom(src => new DecimalValue(src.AddOnAmount)))
-                .ForMember(x => x.ProjectAddOnId, opts => opts.MapFrom(src => new GuidValue(src.ProjectAddOnId)))
+                .ForMember(x => x.ProjectAddOnId, opts => opts.MapFrom(src => new GuidValue(src.AddOnCodeId)))
                 .ForMember(x => x.AddOnPercent, opts => opts.MapFrom(src => new DecimalValue(src.AddOnPercent)))
-                .ForMember(x => x.PhaseCostTypeId, opts => opts.MapFrom(src => new GuidValue(src.PhaseCostTypeId)))
+                .ForMember(x => x.PhaseCostTypeId, opts => opts.MapFrom(src => new GuidValue(src.CostTypeId)))
                 ;
-            // Here the cost's Id comes from ClientId and the phase cost type from PhaseCostTypeId.
-            // The registration of the same pair further down takes both from different source
-            // members.
+            // Here the cost's Id comes from ClientId and the phase cost type from CostTypeId.
+            // The registration of the same pair further down takes the Id from a different source
+            // member.
             cfg.CreateMap<PCOCost, PcoCostUpdateDto>()
                 .ForMember(x => x.SubcontractItemId, opts => opts.MapFrom(src => new GuidValue(src.SubcontractItemId)))
                 .ForMember(x => x.SubcontractId, opts => opts.MapFrom(src => new GuidValue(src.SubcontractId)))
@@ -84,24 +84,24 @@ namespace Field.Mobile.Common.Helpers.Mappings
                 .ForMember(x => x.Estimate, opts => opts.MapFrom(src => new DecimalValue(src.Estimate)))
                 .ForMember(x => x.CostPerUnit, opts => opts.MapFrom(src => new DecimalValue(src.CostPerUnit)))
                 .ForMember(x => x.CostPerHour, opts => opts.MapFrom(src => new DecimalValue(src.CostPerHour)))
-                .ForMember(x => x.PhaseCostTypeId, opts => opts.MapFrom(src => new GuidValue(src.PhaseCostTypeId)))
+                .ForMember(x => x.PhaseCostTypeId, opts => opts.MapFrom(src => new GuidValue(src.CostTypeId)))
                 .ForMember(x => x.VendorId, opts => opts.MapFrom(src => new GuidValue(src.VendorId)))
                 ;
 
             // ScheduleImpact is wrapped as an integer value, unlike the decimal and date fields
             // around it.
             cfg.CreateMap<PCOItem, PcoItemUpdateDto>()
-                .ForMember(x => x.ApprovalDate, opts => opts.MapFrom(src => new DateValue(src.ApprovalDate)))
+                .ForMember(x => x.ApprovalDate, opts => opts.MapFrom(src => new DateValue(src.ApprovedDate)))
                 .ForMember(x => x.Description, opts => opts.MapFrom(src => new StringValue(src.Description)))
-                .ForMember(x => x.FixedTotal, opts => opts.MapFrom(src => new DecimalValue(src.FixedTotal)))
+                .ForMember(x => x.FixedTotal, opts => opts.MapFrom(src => new DecimalValue((decimal?)src.FixedTotal)))
                 .ForMember(x => x.Notes, opts => opts.MapFrom(src => new StringValue(src.Notes)))
                 .ForMember(x => x.NotesHtml, opts => opts.MapFrom(src => new StringValue(src.NotesHtml)))
-                .ForMember(x => x.Quantity, opts => opts.MapFrom(src => new DecimalValue(src.Quantity)))
+                .ForMember(x => x.Quantity, opts => opts.MapFrom(src => new DecimalValue((decimal?)src.Quantity)))
                 .ForMember(x => x.ScheduleImpact, opts => opts.MapFrom(src => new IntValue(src.ScheduleImpact)))
-                .ForMember(x => x.ScheduleOfValuesId, opts => opts.MapFrom(src => new GuidValue(src.ScheduleOfValuesId)))
+                .ForMember(x => x.ScheduleOfValuesId, opts => opts.MapFrom(src => new GuidValue(src.ContractBillingItemId)))
                 .ForMember(x => x.StatusId, opts => opts.MapFrom(src => new GuidValue(src.StatusId)))
                 .ForMember(x => x.UnitOfMeasureId, opts => opts.MapFrom(src => new GuidValue(src.UnitOfMeasureId)))
-                .ForMember(x => x.UnitPrice, opts => opts.MapFrom(src => new DecimalValue(src.UnitPrice)))
+                .ForMember(x => x.UnitPrice, opts => opts.MapFrom(src => new DecimalValue((decimal?)src.UnitPrice)))
                 ;
 
             // Nested reference objects are flattened into a display text and an id. When the
@@ -243,17 +243,17 @@ namespace Field.Mobile.Common.Helpers.Mappings
                     // AfterMap runs after member mapping, so the fixed lookup type always
                     // overwrites any Type filled in by name. Every lookup DTO shares the PCOLookup
                     // table and is told apart only by this value.
-                    destination.Type = ChangeLookupTypes.ProjectAddOns;
+                    destination.Type = ChangeLookupTypes.AddOn;
                 });
             cfg.CreateMap<PcoLookupContractDto, PCOLookup>()
                 .AfterMap((source, destination) =>
                 {
-                    destination.Type = ChangeLookupTypes.BillingItems;
+                    destination.Type = ChangeLookupTypes.Contract;
                 });
             cfg.CreateMap<PcoLookupScheduleOfValueDto, PCOLookup>()
                 .AfterMap((source, destination) =>
                 {
-                    destination.Type = ChangeLookupTypes.ScheduleOfValues;
+                    destination.Type = ChangeLookupTypes.ScheduleOfValue;
                 });
             cfg.CreateMap<PcoLookupStatusDto, PCOLookup>()
                 .AfterMap((source, destination) =>
@@ -268,12 +268,12 @@ namespace Field.Mobile.Common.Helpers.Mappings
             cfg.CreateMap<PcoLookupUnitOfMeasureDto, PCOLookup>()
                 .AfterMap((source, destination) =>
                 {
-                    destination.Type = ChangeLookupTypes.UnitsOfMeasure;
+                    destination.Type = ChangeLookupTypes.UnitOfMeasure;
                 });
             cfg.CreateMap<PcoLookupVendorDto, PCOLookup>()
                 .AfterMap((source, destination) =>
                 {
-                    destination.Type = ChangeLookupTypes.Vendors;
+                    destination.Type = ChangeLookupTypes.Vendor;
                 });
 
             // These lookup maps rely on matching names. Each gets its own local type instead of

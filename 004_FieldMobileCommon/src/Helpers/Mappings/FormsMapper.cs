@@ -26,18 +26,18 @@ namespace Field.Mobile.Common.Helpers.Mappings
             var result = TemplateActionAuthorization.None;
             if (permissions != null)
             {
-                if (permissions.CanCreateInstances) result |= TemplateActionAuthorization.Create;
-                if (permissions.CanEditInstances) result |= TemplateActionAuthorization.Edit;
-                if (permissions.CanViewInstances) result |= TemplateActionAuthorization.View;
-                if (permissions.CanViewAnalysis) result |= TemplateActionAuthorization.Analysis;
-                if (permissions.CanDeleteInstances) result |= TemplateActionAuthorization.Delete;
-                if (permissions.CanPrintInstances) result |= TemplateActionAuthorization.Print;
+                if (permissions.CanCreateInstances) result |= TemplateActionAuthorization.CanCreateInstance;
+                if (permissions.CanEditInstances) result |= TemplateActionAuthorization.CanEditInstance;
+                if (permissions.CanViewInstances) result |= TemplateActionAuthorization.CanViewInstance;
+                if (permissions.CanViewAnalysis) result |= TemplateActionAuthorization.CanViewAnalysis;
+                if (permissions.CanDeleteInstances) result |= TemplateActionAuthorization.CanDeleteInstance;
+                if (permissions.CanPrintInstances) result |= TemplateActionAuthorization.CanPrintInstance;
                 if (permissions.CanDeleteOtherUsersAttachments)
-                    result |= TemplateActionAuthorization.DeleteOtherUserAttachments;
-                if (permissions.CanDeleteOwnAttachments) result |= TemplateActionAuthorization.DeleteOwnAttachment;
+                    result |= TemplateActionAuthorization.CanDeleteOtherUsersAttachment;
+                if (permissions.CanDeleteOwnAttachments) result |= TemplateActionAuthorization.CanDeleteOwnAttachment;
                 if (permissions.CanDeleteOtherUsersComments)
-                    result |= TemplateActionAuthorization.DeleteOtherUsersComments;
-                if (permissions.CanDeleteOwnComments) result |= TemplateActionAuthorization.DeleteOwnComment;
+                    result |= TemplateActionAuthorization.CanDeleteOtherUsersComment;
+                if (permissions.CanDeleteOwnComments) result |= TemplateActionAuthorization.CanDeleteOwnComment;
             }
 
             // Each granted permission sets its own flag, so the value is the sum of the distinct
@@ -119,7 +119,7 @@ namespace Field.Mobile.Common.Helpers.Mappings
 
             cfg.CreateMap<SignatureDto, SignatureData>().ForMember(x => x.ImageData, opts => opts.MapFrom(src => src.DataUrl));
             cfg.CreateMap<FormElementAttachment, Attachment>()
-                .ForMember(x => x.EntityType, opts => opts.MapFrom(src => AttachmentEntityType.FormElementAttachment))
+                .ForMember(x => x.EntityType, opts => opts.MapFrom(src => AttachmentEntityType.Forms))
                 .ForMember(x => x.ClientId, opts => opts.MapFrom(src => src.StorageId))
                 .ForMember(x => x.FileType, opts => opts.MapFrom(src => FormElementAttachmentHelper.FileTypeFromFileName(src.FileName)));
             cfg.CreateMap<Attachment, FormElementAttachment>()

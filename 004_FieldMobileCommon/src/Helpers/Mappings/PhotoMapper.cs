@@ -35,7 +35,7 @@ namespace Field.Mobile.Common.Helpers.Mappings
                 .ForMember(x => x.AlbumId, opt => opt.MapFrom(src => src.ParentId))
                 .ForMember(x => x.PhotoId, opt => opt.MapFrom(src => src.Id))
                 .ForMember(x => x.PhotoClientId, opt => opt.MapFrom(src => src.ClientId))
-                .ForMember(x => x.ObjectTypeId, opt => opt.MapFrom(src => (int)ObjectType.PhotoMgmt))
+                .ForMember(x => x.ObjectTypeId, opt => opt.MapFrom(src => (int)ObjectType.Photo))
                 .ForMember(x => x.LocalThumbnailFilePath, opt => opt.MapFrom(src => src.LocalThumbnailFilePath))
                 .ForMember(x => x.ClientId, opt => opt.MapFrom(src => ModelBase.GetOrCreateClientId(src.ClientId)))
                 .ReverseMap();
@@ -55,7 +55,7 @@ namespace Field.Mobile.Common.Helpers.Mappings
                 .ForMember(x => x.AlbumClientId, opt => opt.MapFrom(src => src.ClientId));
             cfg.CreateMap<AlbumContentDto, AlbumContent>()
                .ForMember(x => x.FileSize, opt => opt.Ignore())
-               .ForMember(x => x.AlbumType, opt => opt.MapFrom(src => src.ItemTypeId == null ? AlbumType.Photo :(AlbumType)src.ItemTypeId.Value))
+               .ForMember(x => x.AlbumType, opt => opt.MapFrom(src => src.ItemTypeId == null ? default(AlbumType) :(AlbumType)src.ItemTypeId.Value))
                 .ForMember(x => x.ClientId, opt => opt.MapFrom(src => ModelBase.GetOrCreateClientId(src.ClientId)))
                .ReverseMap();
             cfg.CreateMap<AlbumContent, AlbumContent>();
@@ -68,7 +68,7 @@ namespace Field.Mobile.Common.Helpers.Mappings
             cfg.CreateMap<PhotoTagRelation, Relationship>()
                 .ForMember(x => x.Id, opt => opt.MapFrom(src => src.Id))
                 .ForMember(x => x.EntityId, opt => opt.MapFrom(src => src.PhotoId))
-                .ForMember(x => x.EntityType, opt => opt.MapFrom(src => EntityType.PhotoMgmt))
+                .ForMember(x => x.EntityType, opt => opt.MapFrom(src => EntityType.Photo))
                 .ForMember(x => x.RelatedEntityId, opt => opt.MapFrom(src => src.TagId))
                 .ForMember(x => x.RelatedEntityType, opt => opt.MapFrom(src => EntityType.Tag))
                 .ReverseMap();

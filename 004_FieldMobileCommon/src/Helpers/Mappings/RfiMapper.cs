@@ -9,7 +9,7 @@ namespace Field.Mobile.Common.Helpers.Mappings
     {
         public static void CreateMap(IMapperConfigurationExpression cfg)
         {
-            // Every incoming RFI is marked NotSynced, whatever its state was on the server.
+            // Every incoming RFI is marked OK, whatever its state was on the server.
             cfg.CreateMap<RfiDto, Rfi>()
                 .ForMember(x => x.ClientId, opts => opts.MapFrom(src => ModelBase.GetOrCreateClientId(src.ClientId)))
                 .ForMember(x => x.WorkflowState, opts => opts.MapFrom(src => (WorkflowState)src.State))
@@ -19,7 +19,7 @@ namespace Field.Mobile.Common.Helpers.Mappings
                 .ForMember(x => x.AssignedToAssignmentType, opts => opts.MapFrom(src => (AssignmentType)src.AssignedToAssignmentType))
                 .ForMember(x => x.FromAssignmentType, opts => opts.MapFrom(src => (AssignmentType)src.FromAssignmentType))
                 .ForMember(x => x.ToAssignmentType, opts => opts.MapFrom(src => (AssignmentType)src.ToAssignmentType))
-                .ForMember(x => x.SyncStatus, opts => opts.MapFrom(src => (SyncState)SyncState.NotSynced));
+                .ForMember(x => x.SyncStatus, opts => opts.MapFrom(src => (SyncState)SyncState.OK));
 
             // Reverse of the map above: enums go back to their numeric codes and the renamed
             // author and due-date members are paired again.

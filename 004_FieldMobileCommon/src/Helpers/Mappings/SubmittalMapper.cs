@@ -38,7 +38,7 @@ namespace Field.Mobile.Common.Helpers.Mappings
                 .ForMember(x => x.DescriptionHtml, opt => opt.MapFrom(src => src.DescriptionHTML))
                 .ForMember(x => x.NotesHtml, opt => opt.MapFrom(src => src.NotesHTML))
                 .ForMember(x => x.State, opt => opt.MapFrom(src => (SubmittalState)src.State))
-                .AfterMap((x, y) => y.SyncStatus = SyncState.Synced);
+                .AfterMap((x, y) => y.SyncStatus = SyncState.OK);
 
             // The view-model DTO names submitter and issuer differently, so those members are
             // mapped by hand onto the assigned-from and issuer fields.
@@ -58,7 +58,7 @@ namespace Field.Mobile.Common.Helpers.Mappings
                    if (destination.ClientId.Equals(System.Guid.Empty))
                        destination.ClientId = System.Guid.NewGuid();
 
-                   destination.SyncStatus = SyncState.Synced;
+                   destination.SyncStatus = SyncState.OK;
                });
 
             // Same-type map, used to copy one submittal onto another.

@@ -392,7 +392,7 @@ namespace Field.Mobile.Common.Services.BackgroundDownload
             var pageName = currentPage?.GetType().Name;
 
             // MOB-3893 Notify user when the download is started
-            if (AppSettingService.DrawingDownloadState == BackgroundDownloadState.DownloadNotStarted
+            if (AppSettingService.DrawingDownloadState == BackgroundDownloadState.None
                     || AppSettingService.DrawingDownloadState == BackgroundDownloadState.DownloadCompleted)
             {
                 AppSettingService.DrawingDownloadState = BackgroundDownloadState.DownloadStarted;

@@ -70,7 +70,7 @@ namespace Field.Mobile.Common.Services.DocumentCache
 
             // Change order attachments use their own endpoint, which returns a link string rather
             // than an attachment record.
-            if (coreAttachment.EntityType == AttachmentEntityType.ChangeOrder)
+            if (coreAttachment.EntityType == AttachmentEntityType.PCO)
             {
                 var attachmentUri = RequestUriBuilder.BuildEndpoint(identifier, $"Change/ChangeOrders/{coreAttachment.EntityId}/attachments/{coreAttachment.AttachmentId}");
                 var attachmentResponse = await _restService.Get<DTOs.MobileResponse<string>>(attachmentUri);

@@ -14,6 +14,6 @@ namespace Field.Mobile.Common.Services.Interfaces
 		/// Returns a success flag together with the authorization result, so callers can tell a
 		/// failed check from a denied one.
 		/// </summary>
-		Task<(bool success, AuthorizationResult AuthResult)> HasProjectAccess(ProjectIdentifier projectIdentifier, CancellationToken token);
+		Task<(bool HasAccess, AuthorizationResult ReasonCode)> HasProjectAccess(ProjectIdentifier projectIdentifier, CancellationToken token);
 	}
 }

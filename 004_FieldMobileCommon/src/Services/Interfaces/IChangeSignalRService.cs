@@ -1,5 +1,4 @@
 using Field.DTOs.Enums;
-using Field.Mobile.Common.Services.SignalR.DTOs;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.ViewModels;
 using Field.Models;

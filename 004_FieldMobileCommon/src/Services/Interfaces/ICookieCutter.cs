@@ -1,10 +1,8 @@
 using Field.Models.Drawings;
-using Field.Mobile.Common.Models.JsonPatch;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.ViewModels;
 using Field.Models;
 using Field.Mobile.Common.Models;
-using Field.Mobile.Common.Services.MatrixModels.DTOs;
 
 namespace Field.Mobile.Common.Services.Interfaces
 {

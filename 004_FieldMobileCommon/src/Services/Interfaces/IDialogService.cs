@@ -13,7 +13,7 @@ namespace Field.Mobile.Common.Services.Interfaces
         /// Fire-and-forget variant; use DisplayAlertAsync to await the dialog.
         /// </summary>
         void DisplayAlert(string title, string message, string accept, string cancel, Action acceptAction, Action cancelAction);
-        Task DisplayAlertAsync(string title, string message, string accept, string cancel, Action acceptAction, Action cancelAction);
+        Task DisplayAlertAsync(string title, string message, string accept, string cancel = null, Action acceptAction = null, Action cancelAction = null);
         Task DisplaySnackbar(string message, int duration = 2750, bool isShowingQuickNav = true, MaterialSnackbarConfiguration configuration = null);
         /// <summary>
         /// Adds an action button that runs buttonAction when tapped.

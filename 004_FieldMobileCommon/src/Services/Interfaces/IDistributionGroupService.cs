@@ -2,14 +2,12 @@ using Field.Mobile.Common.Exceptions;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.ViewModels;
-using Field.Mobile.Common.Models.JsonPatch;
 using Field.Models;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using System;
-using Field.Mobile.Common.ViewModels.Drawings;
 
 namespace Field.Mobile.Common.Services.Interfaces
 {

@@ -16,7 +16,7 @@ namespace Field.Mobile.Common.Services.Interfaces
         /// <summary>
         /// Returns the Guid of the started generation.
         /// </summary>
-        Task<Guid> StartPdfGenerationAsync(ProjectItemIdentifier generatePdfItemIdentifier, PdfGenerationOptionsDto options, CancellationToken token);
+        Task<Guid> StartPdfGenerationAsync(ProjectItemIdentifier generatePdfItemIdentifier, PdfGenerationOptionsDto options, CancellationToken token = default);
 
         /// <summary>
         /// While set, bulletins for this item are held back.

@@ -1,6 +1,5 @@
 using Field.DTOs.Enums;
 using Field.Mobile.Common.ViewModels;
-using Field.Mobile.Common.ViewModels.Drawings;
 using Field.Models;
 using System.Collections.Generic;
 using Unity;

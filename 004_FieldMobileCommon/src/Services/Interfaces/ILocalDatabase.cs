@@ -1,5 +1,4 @@
 using Field.DTOs.Enums;
-using Field.Mobile.Common.Services.Patch;
 using Field.Mobile.Common.Sync;
 using Field.Models;
 using Microsoft.Data.Sqlite;

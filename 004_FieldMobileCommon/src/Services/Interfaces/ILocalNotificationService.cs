@@ -1,4 +1,3 @@
-using Field.Mobile.Common.ViewModels.Observations;
 using Prism.AppModel;
 using Prism.Logging;
 using Unity;

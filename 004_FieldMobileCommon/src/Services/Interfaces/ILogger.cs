@@ -2,7 +2,7 @@ using Prism.Navigation;
 
 namespace Field.Mobile.Common.Services.Interfaces
 {
-	public interface ILogger
+	public interface ILogger : DralaRix.Logging.Interfaces.ILogger
 	{
 		string LogFilePath { get; }
 		void Log(string message);

@@ -10,7 +10,7 @@ namespace Field.Mobile.Common.Services.Interfaces
 		/// <summary>
 		/// Marks the profile to be sent on the next send.
 		/// </summary>
-		Task MarkProfileForSending(Profile profile, CancellationToken token);
-		Task<Profile> GetProfile(Guid globalUserId, CancellationToken token);
+		Task MarkProfileForSending(Profile profile, CancellationToken token = default);
+		Task<Profile> GetProfile(Guid globalUserId, CancellationToken token = default);
 	}
 }

@@ -1,7 +1,6 @@
 using Field.Models;
 using Field.Models.Drawings;
 using Field.Models.PullQueryParams;
-using Field.Models.RepositoryModels.PullQueries;
 using Field.Mobile.Common.Enums;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Sync;
@@ -29,7 +28,7 @@ namespace Field.Mobile.Common.Services.Interfaces
         Task<string> GetProjectName(int projectId, CancellationToken token = default(CancellationToken));
         Task<List<Organization>> GetProjectOrganizations(int projectId, CancellationToken token = default(CancellationToken));
         Task<List<Project>> GetAllProjectNamesAsync(CancellationToken ct);
-        Task<IEnumerable<ProjectGroup<string, Project>>> GetAllProjectsByCompanyAsync(bool accessibleOnly, CancellationToken ct);
+        Task<IEnumerable<ProjectGroup<string, Project>>> GetAllProjectsByCompanyAsync(bool accessibleOnly = false, CancellationToken ct = default);
         Task<List<Project>> GetAllProjectsWithCompanyInfoAsync(bool accessibleOnly, CancellationToken ct);
 
         // Local calls
@@ -117,7 +116,7 @@ namespace Field.Mobile.Common.Services.Interfaces
         /// <summary>
         /// Same as above, but for the single project named by projectIdentifier.
         /// </summary>
-        void StartBackgroundFetch(ProjectIdentifier projectIdentifier, bool userRequested);
+        void StartBackgroundFetch(ProjectIdentifier projectIdentifier, bool userRequested = false);
         Task<List<Contact>> GetProjectTakenBy(int projectId, ContactSortOption sortBy, bool isDescendingSort, bool activeOnly = true, CancellationToken token = default);
         Task<string> GetHeaderImageUrl(int enterpriseId, int projectId, CancellationToken token = default(CancellationToken));
     }

@@ -23,8 +23,8 @@ namespace Field.Mobile.Common.Services.Interfaces
         /// <summary>
         /// The id is typed object because the primary key type differs from model to model.
         /// </summary>
-        Task<TModel> Read(object id, CancellationToken token);
-        Task<TModel> ReadByClientId(Guid clientId, CancellationToken token);
+        Task<TModel> Read(object id, CancellationToken token = default);
+        Task<TModel> ReadByClientId(Guid clientId, CancellationToken token = default);
         Task<List<TModel>> ReadAll(CancellationToken token);
         #endregion
 
@@ -33,7 +33,7 @@ namespace Field.Mobile.Common.Services.Interfaces
         /// <summary>
         /// Upsert inserts the row when it is missing and updates it otherwise.
         /// </summary>
-        Task<int> Upsert(TModel item, CancellationToken token);
+        Task<int> Upsert(TModel item, CancellationToken token = default);
         Task<int> UpsertAll(List<TModel> items, CancellationToken token);
         #endregion
 

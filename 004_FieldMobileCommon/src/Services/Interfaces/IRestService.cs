@@ -24,12 +24,12 @@ namespace Field.Mobile.Common.Services.Interfaces
         /// <summary>
         /// Requests go to the Portal base URI unless another one is given.
         /// </summary>
-        Task<TModel> Get<TModel>(string requestUri, CancellationToken cancellationToken, BaseUriType baseUriType = BaseUriType.Portal);
+        Task<TModel> Get<TModel>(string requestUri, CancellationToken cancellationToken = default, Services.BaseUriType baseUriType = Services.BaseUriType.Portal);
 
         /// <summary>
         /// Unlike Get, this returns the MobileResponse wrapper instead of only the model.
         /// </summary>
-        Task<MobileResponse<TModel>> GetMobileResponse<TModel>(string requestUri, CancellationToken cancellationToken, BaseUriType baseUriType = BaseUriType.Portal);
+        Task<MobileResponse<TModel>> GetMobileResponse<TModel>(string requestUri, CancellationToken cancellationToken, Services.BaseUriType baseUriType = Services.BaseUriType.Portal);
 
         #endregion
 
@@ -41,7 +41,7 @@ namespace Field.Mobile.Common.Services.Interfaces
         /// <summary>
         /// Takes the connection service so it can check connectivity before downloading.
         /// </summary>
-        Task<Stream> GetFile(ExpandedAttachmentDto attachment, IConnectionService connectionService);
+        Task<Stream> GetFile(ExpandedAttachmentDto attachment, IConnectionService connectionService = null);
         Task<Stream> GetFile(DocumentBlobDto documentBlob);
         Task<Stream> GetFile(BlobDto drawingBlob);
         /// <summary>

@@ -21,6 +21,6 @@ namespace Field.Mobile.Common.Services.Rest
         /// sync enterprises dto for user
         /// </summary>
         /// <param name="token">cancellation token</param>
-        Task SyncEnterprises(CancellationToken token);
+        Task SyncEnterprises(CancellationToken token = default);
     }
 }

@@ -18,7 +18,7 @@ namespace Field.Mobile.Common.Sync.Interfaces
         /// <summary>
         /// The generic argument picks the model type to pull; shouldPush defaults to true.
         /// </summary>
-        void StartBackgroundPull<TSyncableModel>(bool userRequested, object parameter, bool shouldPush = true)
+        void StartBackgroundPull<TSyncableModel>(bool userRequested = false, object parameter = null, bool shouldPush = true)
             where TSyncableModel : ISyncableModel;
 
         Task<DateTimeOffset?> GetLastSyncDate<TSyncableModel>(object parameter) where TSyncableModel : ISyncableModel;
@@ -26,7 +26,7 @@ namespace Field.Mobile.Common.Sync.Interfaces
         /// <summary>
         /// Pulls one record by key; forceIgnoreSyncTimer defaults to false.
         /// </summary>
-        void StartBackgroundPull<TSyncableModel, TKey>(TKey id, bool userRequestedRefresh, bool shouldPush = true,
+        void StartBackgroundPull<TSyncableModel, TKey>(TKey id, bool userRequestedRefresh = false, bool shouldPush = true,
             bool forceIgnoreSyncTimer = false)
             where TSyncableModel : ISyncableModel;
 

@@ -50,7 +50,22 @@ namespace Field.Mobile.Common.Sync.Interfaces
         /// differently.
         /// </summary>
         PartialSuccess,
-        Conflict
+        Conflict,
+
+        /// <summary>
+        /// Other names the processors use for the outcomes above; each has the value of the
+        /// outcome it names, so a comparison with either name gives the same answer.
+        /// </summary>
+        None = NotAttempted, Skipped = NotAttempted, Ignored = NotAttempted, InProgress = NotAttempted,
+        NoPush = NotAttempted, NoRecords = NotAttempted, NoRecordsToPush = NotAttempted, NothingToPush = NotAttempted,
+        Success = Succeeded, Successful = Succeeded, Complete = Succeeded, Completed = Succeeded, Good = Succeeded,
+        AllSynced = Succeeded, PushComplete = Succeeded, PushOk = Succeeded, SyncSuccessfull = Succeeded,
+        Failure = Failed, Fail = Failed, Error = Failed, AllFailed = Failed, FailedToPush = Failed,
+        PushError = Failed, UnknownError = Failed, RetriableFailure = Failed,
+        Abort = Cancelled,
+        Partial = PartialSuccess, Incomplete = PartialSuccess, SomeFailed = PartialSuccess,
+        FinishedWithError = PartialSuccess, FinishedWithErrors = PartialSuccess,
+        NameConflict = Conflict
     }
 }
 

@@ -82,27 +82,24 @@ namespace Field.Mobile.Common.Sync.Processors
 			List<WorkItemEntityType> workItemtypes = new List<WorkItemEntityType>();
 
 			// These types limit which local logs are read and compared with the server list. For
-			// example, a Contract pull also covers Workspace and BudgetItem logs.
+			// example, a Document pull also covers its DocumentVersion logs.
 			switch (projectItem.ItemEntityType)
 			{
-				case WorkItemEntityType.Contract:
-					workItemtypes.Add(WorkItemEntityType.Contract);
-					workItemtypes.Add(WorkItemEntityType.Workspace);
-					workItemtypes.Add(WorkItemEntityType.BudgetItem);
+				case WorkItemEntityType.Document:
+					workItemtypes.Add(WorkItemEntityType.Document);
+					workItemtypes.Add(WorkItemEntityType.DocumentVersion);
 					break;
-				case WorkItemEntityType.Solicitation:
-					workItemtypes.Add(WorkItemEntityType.Solicitation);
-					workItemtypes.Add(WorkItemEntityType.SolicitationWorkspace);
-					workItemtypes.Add(WorkItemEntityType.Proposal);
+				case WorkItemEntityType.Folder:
+					workItemtypes.Add(WorkItemEntityType.Folder);
+					workItemtypes.Add(WorkItemEntityType.ChildFolder);
 					break;
-				case WorkItemEntityType.ChangeOrderRequest:
-					workItemtypes.Add(WorkItemEntityType.ChangeOrderRequest);
-					break;
-				case WorkItemEntityType.CostChange:
-					workItemtypes.Add(WorkItemEntityType.CostChange);
-					break;
-				case WorkItemEntityType.Budget:
-					workItemtypes.Add(WorkItemEntityType.Budget);
+				case WorkItemEntityType.Rfi:
+				case WorkItemEntityType.Submittal:
+				case WorkItemEntityType.Issue:
+				case WorkItemEntityType.DailyLog:
+				case WorkItemEntityType.ProjectForm:
+				case WorkItemEntityType.PCO:
+					workItemtypes.Add(projectItem.ItemEntityType);
 					break;
 				// An unsupported type stops here, so no activity logs are merged and no success
 				// event is published.

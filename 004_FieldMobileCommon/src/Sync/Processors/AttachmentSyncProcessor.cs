@@ -104,30 +104,34 @@ namespace Field.Mobile.Common.Sync.Processors
 			var itemEntityType = default(WorkItemEntityType);
 			switch (attachmentType)
 			{
-				case AttachmentEntityType.ChangeOrderRequestAttachment:
-					itemEntityType = WorkItemEntityType.ChangeOrderRequest;
+				case AttachmentEntityType.Rfi:
+					itemEntityType = WorkItemEntityType.Rfi;
 					break;
 
-				case AttachmentEntityType.ContractMeeting:
-				case AttachmentEntityType.ContractMeetingLineItem:
-				case AttachmentEntityType.ContractMeetingItemImage:
-				case AttachmentEntityType.ContractMeetingClosingComment:
-				case AttachmentEntityType.ContractMeetingItemDocument:
-				case AttachmentEntityType.ContractWorkItemComment:
-				case AttachmentEntityType.Daily:
-					itemEntityType = WorkItemEntityType.Daily;
+				case AttachmentEntityType.DailyLog:
+				case AttachmentEntityType.DailyLogWork:
+				case AttachmentEntityType.DailyLogActivity:
+				case AttachmentEntityType.DailyLogEquipment:
+				case AttachmentEntityType.DailyLogNote:
+				case AttachmentEntityType.DailyLogCallLog:
+				case AttachmentEntityType.DailyLogWeather:
+					itemEntityType = WorkItemEntityType.DailyLog;
 					break;
 
-				case AttachmentEntityType.DailyAttachment:
-					itemEntityType = WorkItemEntityType.CostChange;
+				case AttachmentEntityType.Submittal:
+					itemEntityType = WorkItemEntityType.Submittal;
 					break;
 
-				case AttachmentEntityType.EntityComment:
-					itemEntityType = WorkItemEntityType.Budget;
+				case AttachmentEntityType.Issue:
+					itemEntityType = WorkItemEntityType.Issue;
 					break;
 
-				case AttachmentEntityType.ChangeOrderAttachment:
-					itemEntityType = WorkItemEntityType.PotentialChangeOrder;
+				case AttachmentEntityType.Forms:
+					itemEntityType = WorkItemEntityType.ProjectForm;
+					break;
+
+				case AttachmentEntityType.PCO:
+					itemEntityType = WorkItemEntityType.PCO;
 					break;
 			}
 
@@ -147,7 +151,7 @@ namespace Field.Mobile.Common.Sync.Processors
 					var projectIdentifier = new ProjectIdentifier(attachment);
 					// Change-order attachments use their own endpoint, request DTO and response
 					// DTO. The type argument given to MapAndReadFileData must match this branch.
-					if (attachment.EntityType == AttachmentEntityType.ChangeOrderAttachment)
+					if (attachment.EntityType == AttachmentEntityType.PCO)
 					{
 						var attachmentDto = await MapAndReadFileData<PcoAttachmentCreateDto>(attachment).ConfigureAwait(false);
 						var requestUri = RequestUriBuilder.BuildEndpoint(projectIdentifier, $"Change/ChangeOrders/{attachment.EntityId}/attachments/Create");
@@ -197,7 +201,7 @@ namespace Field.Mobile.Common.Sync.Processors
 
 		private async Task<T> MapAndReadFileData<T>(Attachment attachment) where T : class
 		{
-			if (attachment.EntityType == AttachmentEntityType.ChangeOrderAttachment)
+			if (attachment.EntityType == AttachmentEntityType.PCO)
 			{
 				var dto = PCOAttachment.MapToCreateDto(attachment);
 
@@ -245,7 +249,7 @@ namespace Field.Mobile.Common.Sync.Processors
 					try
 					{
 						MobileResponse<object> deleteResult;
-						if (attachment.EntityType == AttachmentEntityType.ChangeOrderAttachment)
+						if (attachment.EntityType == AttachmentEntityType.PCO)
 						{
 							var dto = PCOAttachment.MapToDeleteDto(attachment);
 							var requestUri = RequestUriBuilder.BuildEndpoint(projectIdentifier, $"Change/ChangeOrders/{attachment.EntityId}/attachments/delete");

@@ -144,7 +144,7 @@ namespace Field.Mobile.Common.Sync.Processors
         {
           MemberId = x,
           DistributionGroupId = dg.DistributionGroupId,
-          Type = AssignmentType.ldapUser
+          Type = AssignmentType.User
         }).ToList() ?? new List<DistributionGroupMember>();
 
         distributionGroupMembers.AddRange(groupsAsldapUsers);
@@ -155,7 +155,7 @@ namespace Field.Mobile.Common.Sync.Processors
         {
           MemberId = x,
           DistributionGroupId = dg.DistributionGroupId,
-          Type = AssignmentType.distributionGroup
+          Type = AssignmentType.DistributionGroup
         }).ToList() ?? new List<DistributionGroupMember>();
 
         distributionGroupMembers.AddRange(groupsAsDistributionGroups);

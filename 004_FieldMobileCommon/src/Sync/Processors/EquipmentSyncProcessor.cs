@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Common.Constants;
 using Common.Events;
 using Field.DTOs;
 using Field.DTOs.Enums;
-using Field.Extensions;
 using Field.Mobile.Common.Events;
+using Field.Mobile.Common.Helpers;
+using Field.Mobile.Common.Services;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Repositories;
@@ -74,7 +74,7 @@ namespace Field.Mobile.Common.Sync.Processors
             return syncingPackages;
         }
         private SyncingEntity CreateSyncingEntityFromEquipment(Equipment equipment) =>
-            new SyncingEntity(equipment, equipment.Id, equipment.Description, SyncableEntityType.DailyLog, equipment.Id, equipment.ClientId, WorkItemEntityType.Equipment, equipment.EnterpriseId);
+            new SyncingEntity(equipment, equipment.Id, equipment.Description, SyncableEntityType.DailyLog, equipment.Id, equipment.ClientId, WorkItemEntityType.Default, equipment.EnterpriseId);
 
         public async Task<PushResult> Push(CancellationToken token)
         {
@@ -133,6 +133,41 @@ namespace Field.Mobile.Common.Sync.Processors
         }
 
         /// <summary>
+        /// Sends the new equipment one at a time to the enterprise's equipment list. Returns the
+        /// message of the first failure, which stops the push, or null when all were sent.
+        /// </summary>
+        private async Task<string> PushNewEquipment(List<Equipment> equipment, CancellationToken token)
+        {
+            foreach (var item in equipment)
+            {
+                try
+                {
+                    var requestUri = RequestUriBuilder.BuildEndpoint(item.EnterpriseId, "equipment");
+                    var dto = TeamMapper.Instance.Map<EquipmentDto>(item);
+                    var result = await RestService.Post<EquipmentDto, MobileResponse<EquipmentDto>>(requestUri, dto, token).ConfigureAwait(false);
+                    if (result?.Result == null)
+                    {
+                        await ProcessServerError(item, token).ConfigureAwait(false);
+                        return result?.ErrorMessage ?? "[EQUIPMENT.PUSH] No answer from the server";
+                    }
+
+                    await ProcessPushResult(result, "create", token).ConfigureAwait(false);
+                    if (result.HasError)
+                    {
+                        return result.ErrorMessage;
+                    }
+                }
+                catch (ServerErrorException e)
+                {
+                    await ProcessServerError(item, token).ConfigureAwait(false);
+                    return e.InternalServerErrorMessage?.Message ?? e.Message;
+                }
+            }
+
+            return null;
+        }
+
+        /// <summary>
         /// Server-side failures get a fixed "Server Internal Error" message instead of the server's
         /// own errors. They still publish the same error state as ProcessPushError.
         /// </summary>
@@ -155,7 +190,7 @@ namespace Field.Mobile.Common.Sync.Processors
             
             await TeamErrorRepository.InsertItemTeamErrors(errors, token).ConfigureAwait(false);
             
-            var identifier = new ProjectItemIdentifier(equipment.Id, equipment.ClientId, WorkItemEntityType.Equipment);
+            var identifier = new ProjectItemIdentifier(equipment.Id, equipment.ClientId, WorkItemEntityType.Default, new ProjectIdentifier(equipment.EnterpriseId, 0, 0));
             EventAggregator.GetEvent<PostProjectItemEvent>().Publish(new ProjectItemPostStateChanged(false, true, identifier));
         }
 
@@ -166,7 +201,7 @@ namespace Field.Mobile.Common.Sync.Processors
         private async Task ProcessPushResult(MobileResponse<EquipmentDto> result, string action, CancellationToken token)
         {
             var equipment = Equipment.MapFromDto(result.Result);
-            var identifier = new ProjectItemIdentifier(equipment.Id, equipment.ClientId, WorkItemEntityType.Equipment);
+            var identifier = new ProjectItemIdentifier(equipment.Id, equipment.ClientId, WorkItemEntityType.Default, new ProjectIdentifier(equipment.EnterpriseId, 0, 0));
 
             if (!result.HasError)
             {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using Common.Constants;
 using Common.Events;
 using Field.DTOs;
 using Field.Mobile.Common.Events;
@@ -43,6 +42,15 @@ namespace Field.Mobile.Common.Sync.Processors
             await Repository.DeleteAll(token).ConfigureAwait(false);
             await Repository.Create(Profile.MapFromDto(result), token).ConfigureAwait(false);
             EventAggregator.GetEvent<SyncSuccessfulEvent<Profile>>().Publish(SyncKey.None);
+        }
+
+        /// <summary>
+        /// The whole-model pull of a profile is the pull of the one profile kept: the identifier
+        /// is the user's GlobalUserId.
+        /// </summary>
+        public override Task Pull(bool userRequested, object identifier, CancellationToken token)
+        {
+            return PullItem((Guid)identifier, userRequested, token);
         }
 
         public async Task<PushResult> Push(CancellationToken token)

@@ -61,11 +61,11 @@ namespace Field.Mobile.Common.Sync.Processors
 						// Each metric fans out into three kinds of sub-metric rows, tagged State,
 						// Organization and Impact, with the parent's project and entity type.
 						subMetrics.AddRange(entityMetricDto.NumByState.Select(x =>
-							ProjectEntitySubMetrics.MapFromDto(x, projectId, ProjectMetricType.State, entityType)));
+							ProjectEntitySubMetrics.MapFromDto(x, projectId, ProjectMetricType.ByState, entityType)));
 						subMetrics.AddRange(entityMetricDto.NumByOrganization.Select(x =>
-							ProjectEntitySubMetrics.MapFromDto(x, projectId, ProjectMetricType.Organization, entityType)));
+							ProjectEntitySubMetrics.MapFromDto(x, projectId, ProjectMetricType.ByOrganization, entityType)));
 						subMetrics.AddRange(entityMetricDto.NumByImpact.Select(x =>
-							ProjectEntitySubMetrics.MapFromDto(x, projectId, ProjectMetricType.Impact, entityType)));
+							ProjectEntitySubMetrics.MapFromDto(x, projectId, ProjectMetricType.ByImpact, entityType)));
 					}
 
 					var currentMetrics =

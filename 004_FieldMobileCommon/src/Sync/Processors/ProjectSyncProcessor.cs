@@ -233,8 +233,8 @@ namespace Field.Mobile.Common.Sync.Processors
         private SyncingEntity CreateSyncingEntityFromProject(Project project)
         {
             // Projects carry no parent work item, so the parent fields use the fixed "-1000", null
-            // and WorkItemEntityType.None.
-            return new SyncingEntity(project, project.Id, project.ProjectDescription, SyncableEntityType.Project, "-1000", null, WorkItemEntityType.None, project.EnterpriseId);
+            // and WorkItemEntityType.Default.
+            return new SyncingEntity(project, project.Id, project.ProjectDescription, SyncableEntityType.Project, "-1000", null, WorkItemEntityType.Default, project.EnterpriseId);
         }
 
         /// <summary>

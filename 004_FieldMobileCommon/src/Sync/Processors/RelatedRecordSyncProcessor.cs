@@ -135,7 +135,7 @@ namespace Field.Mobile.Common.Sync.Processors
 						{
 							foreach (var relationshipDto in relationshipDtos)
 							{
-								var response = await RestService.Post<RelationshipDto, MobileResponse<RelatedEntityDto>>(requestUri, relationshipDto, token)
+								var response = await RestService.Post<Field.DTOs.Relations.RelationshipDto, MobileResponse<RelatedEntityDto>>(requestUri, relationshipDto, token)
 									.ConfigureAwait(false);
 
 								// Each response is stored as it arrives, so links already posted
@@ -180,7 +180,7 @@ namespace Field.Mobile.Common.Sync.Processors
 
 					try
 					{
-						var deleteResult = await RestService.Delete<RelationshipDto, MobileResponse<object>>(requestUri, relationshipDto, token)
+						var deleteResult = await RestService.Delete<Field.DTOs.Relations.RelationshipDto, MobileResponse<object>>(requestUri, relationshipDto, token)
 							.ConfigureAwait(false);
 
 						if (!deleteResult.HasError)

@@ -91,7 +91,7 @@ namespace Field.Mobile.Common.Sync.Processors
             var pendingSendList = pendingSend.ToList();
 
             // Everything after this step restores local intent that the merge may have replaced.
-            await Repository.Merge(localTags, remoteTags, token);
+            await Repository.SimpleMerge(localTags, remoteTags, token);
             
             // Writing the pre-merge copies back puts the delete mark again on tags the merge
             // overwrote.

@@ -61,15 +61,15 @@ namespace Field.Mobile.Common.Views.Controls
         /// </summary>
         public static readonly BindableProperty PropertiesProperty = BindableProperty.Create(
                                                         propertyName: nameof(Properties),
-                                                        returnType: typeof(System.Collections.Generic.List<Models.ActivityLogProperty>),
+                                                        returnType: typeof(System.Collections.Generic.List<Field.Models.ActivityLogProperty>),
                                                         declaringType: typeof(ActivityLogPropertiesItem),
-                                                        defaultValue: new System.Collections.Generic.List<Models.ActivityLogProperty>(),
+                                                        defaultValue: new System.Collections.Generic.List<Field.Models.ActivityLogProperty>(),
                                                         defaultBindingMode: BindingMode.TwoWay,
                                                         propertyChanged: HandleBindingPropertyChangedDelegate);
 
-        public System.Collections.Generic.List<Models.ActivityLogProperty> Properties 
+        public System.Collections.Generic.List<Field.Models.ActivityLogProperty> Properties 
         { 
-            get => (System.Collections.Generic.List<Models.ActivityLogProperty>)GetValue(PropertiesProperty);
+            get => (System.Collections.Generic.List<Field.Models.ActivityLogProperty>)GetValue(PropertiesProperty);
             set
             {
                 // List equality is by reference. A new list with the same items still counts as a
@@ -144,15 +144,15 @@ namespace Field.Mobile.Common.Views.Controls
                             // stays empty, and the converted empty string is still written.
                             switch (control.EntityType)
                             {
-                                case (int)DTOs.Enums.WorkItemEntityType.RFI:
+                                case (int)DTOs.Enums.WorkItemEntityType.Rfi:
                                     // Enum.TryParse takes a member name or a number. "2" gives the
                                     // member whose value is 2, and that member's name is passed
                                     // on. A number that matches no member still parses and stays
                                     // as digits. Text that fails to parse gives an empty string.
-                                    stateString = Enum.TryParse(x.Value, out Models.WorkflowState rfiState) ? rfiState.ToString() : string.Empty;
+                                    stateString = Enum.TryParse(x.Value, out Field.Models.WorkflowState rfiState) ? rfiState.ToString() : string.Empty;
                                     break;
                                 case (int)DTOs.Enums.WorkItemEntityType.Submittal:
-                                    stateString = Enum.TryParse(x.Value, out Models.SubmittalState submittalState) ? submittalState.ToString() : string.Empty;
+                                    stateString = Enum.TryParse(x.Value, out Field.Models.SubmittalState submittalState) ? submittalState.ToString() : string.Empty;
                                     break;
                                 case (int)DTOs.Enums.WorkItemEntityType.Issue:
                                     stateString = Enum.TryParse(x.Value, out Field.Models.Enums.IssueState issueState) ? issueState.ToString() : string.Empty;

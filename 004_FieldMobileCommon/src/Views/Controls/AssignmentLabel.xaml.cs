@@ -156,7 +156,7 @@ namespace Field.Mobile.Common.Views.Controls
             // a no-op.
             switch (TappableAssignment.AssignmentType)
             {
-                case AssignmentType.Person:
+                case AssignmentType.User:
                     await TeamNavigationService.PushContactDetailPage(TappableAssignment.AssignmentId, BindingProjectIdentifier);
                     break;
                 case AssignmentType.DistributionGroup:

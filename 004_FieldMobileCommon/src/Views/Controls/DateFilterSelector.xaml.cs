@@ -35,7 +35,7 @@ namespace Field.Mobile.Common.Views.Controls
         /// XAML must match the All state.
         /// </summary>
         public static BindableProperty DateFilterTypeProperty = BindableProperty.Create(nameof(DateFilterType), typeof(DateFilterType), 
-            typeof(DateFilterSelector), DateFilterType.All, BindingMode.TwoWay, propertyChanged: OnDateFilterTypeChanged);
+            typeof(DateFilterSelector), DateFilterType.None, BindingMode.TwoWay, propertyChanged: OnDateFilterTypeChanged);
 
         public DateFilterType DateFilterType
         {
@@ -140,7 +140,7 @@ namespace Field.Mobile.Common.Views.Controls
             {
                 // Only All counts as unset. Range is the one type that also shows the end date
                 // row.
-                var dateFilterSet = dateFilterSelector.DateFilterType != DateFilterType.All;
+                var dateFilterSet = dateFilterSelector.DateFilterType != DateFilterType.None;
                 dateFilterSelector.DateFilterLayout.IsVisible = dateFilterSet;
                 dateFilterSelector.ClearButton.IsVisible = dateFilterSet;
                 dateFilterSelector.ChevronImage.IsVisible = !dateFilterSet;

@@ -112,6 +112,20 @@ namespace Field.Mobile.Common.Views.Controls
             be.ContentGrid.Children.Insert(0, be.DisplayContent);
         }
 
+        private static void OnMinimzedHeightChanged(BindableObject bindable, object oldvalue, object newvalue)
+        {
+            var be = (GradientExpander)bindable;
+            // Only a collapsed expander takes the new preview height at once.
+            if (be.CurrentContentHeight != -1)
+                be.CurrentContentHeight = be.MinimizedHeight + be.MoreLessLabel.Height;
+        }
+
+        private void OnMoreLessTapped(object sender, System.EventArgs e)
+        {
+            // Expanded (-1) collapses, collapsed expands.
+            UpdateUiState(CurrentContentHeight == -1);
+        }
+
         private static void OnShowMoreLessChanged(BindableObject bindable, object oldvalue, object newValue)
         {
             var be = (GradientExpander)bindable;

@@ -17,7 +17,7 @@ namespace Field.Mobile.Common.Views.Controls
         /// </summary>
         private void InitializeComponent()
         {
-            var secondaryTextStyle = new Style(typeof(Label));
+            var secondaryTextStyle = new Xamarin.Forms.Style(typeof(Label));
             secondaryTextStyle.Setters.Add(new Setter { Property = Label.FontSizeProperty, Value = 14d });
             secondaryTextStyle.Setters.Add(new Setter { Property = Label.TextColorProperty, Value = Application.Current.Resources["BritetecAsphaltDark"] });
             secondaryTextStyle.Setters.Add(new Setter { Property = Label.FontFamilyProperty, Value = Application.Current.Resources["FiraSansLight"] });

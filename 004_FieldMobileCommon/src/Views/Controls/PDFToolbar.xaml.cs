@@ -36,7 +36,7 @@ namespace Field.Mobile.Common.Views.Controls
         {
             #region Resources
 
-            var mainToolButtonStyle = new Style(typeof(Button));
+            var mainToolButtonStyle = new Xamarin.Forms.Style(typeof(Button));
             mainToolButtonStyle.Setters.Add(new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.Center });
             mainToolButtonStyle.Setters.Add(new Setter { Property = VisualElement.HeightRequestProperty, Value = 60d });
             mainToolButtonStyle.Setters.Add(new Setter { Property = VisualElement.WidthRequestProperty, Value = 150d });
@@ -51,22 +51,22 @@ namespace Field.Mobile.Common.Views.Controls
             });
             mainToolButtonStyle.Setters.Add(new Setter { Property = Button.FontSizeProperty, Value = Device.GetNamedSize(NamedSize.Micro, typeof(Button)) });
 
-            var subToolButtonStyle = new Style(typeof(Button)) { BasedOn = mainToolButtonStyle };
+            var subToolButtonStyle = new Xamarin.Forms.Style(typeof(Button)) { BasedOn = mainToolButtonStyle };
             subToolButtonStyle.Setters.Add(new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand });
 
-            var actionButtonStyle = new Style(typeof(ActionButton));
+            var actionButtonStyle = new Xamarin.Forms.Style(typeof(ActionButton));
             actionButtonStyle.Setters.Add(new Setter { Property = VisualElement.WidthRequestProperty, Value = 150d });
             actionButtonStyle.Setters.Add(new Setter { Property = ActionButton.ActionTextColorProperty, Value = FindAppResource("BritetecWhite") });
             actionButtonStyle.Setters.Add(new Setter { Property = ActionButton.ActionTintColorProperty, Value = FindAppResource("BritetecWhite") });
 
-            var rowStyle = new Style(typeof(FlexLayout));
+            var rowStyle = new Xamarin.Forms.Style(typeof(FlexLayout));
             rowStyle.Setters.Add(new Setter { Property = FlexLayout.DirectionProperty, Value = FlexDirection.Row });
             rowStyle.Setters.Add(new Setter { Property = FlexLayout.JustifyContentProperty, Value = FlexJustify.Center });
             rowStyle.Setters.Add(new Setter { Property = VisualElement.BackgroundColorProperty, Value = FindAppResource("InactiveToolbarIconColor") });
             rowStyle.Setters.Add(new Setter { Property = VisualElement.IsVisibleProperty, Value = true });
             rowStyle.Setters.Add(new Setter { Property = VisualElement.HeightRequestProperty, Value = 60d });
 
-            var subRowStyle = new Style(typeof(FlexLayout)) { BasedOn = rowStyle };
+            var subRowStyle = new Xamarin.Forms.Style(typeof(FlexLayout)) { BasedOn = rowStyle };
             subRowStyle.Setters.Add(new Setter { Property = VisualElement.IsVisibleProperty, Value = false });
 
             var resources = new ResourceDictionary();
@@ -135,12 +135,12 @@ namespace Field.Mobile.Common.Views.Controls
         /// StyleId carries the row's name so it can be told apart at runtime; the style decides
         /// whether it starts visible.
         /// </summary>
-        private static FlexLayout CreateRow(string name, Style style)
+        private static FlexLayout CreateRow(string name, Xamarin.Forms.Style style)
         {
             return new FlexLayout { StyleId = name, Style = style };
         }
 
-        private static ActionButton CreateActionButton(string name, Style style, string textKey, string imageSource)
+        private static ActionButton CreateActionButton(string name, Xamarin.Forms.Style style, string textKey, string imageSource)
         {
             var button = new ActionButton { StyleId = name, Style = style };
             button.ActionText = Localize(textKey);

@@ -9,9 +9,9 @@ namespace Field.Mobile.Common.Views.Controls
 	public partial class PublicPrivateSwitch : ContentView
 	{
 		private static readonly Color UnselectedBackgroundColor = Color.FromHex("#B3B0AF");
-		private static readonly Color UnselectedTextColor = Style.Colors.BritetecWhite;
+		private static readonly Color UnselectedTextColor = Common.Style.Colors.BritetecWhite;
 		private static readonly Color SelectedBackgroundColor = Color.FromHex("#00437B");
-		private static readonly Color SelectedTextColor = Style.Colors.BritetecWhite;
+		private static readonly Color SelectedTextColor = Common.Style.Colors.BritetecWhite;
 
 		/// <summary>
 		/// Two-way by default, so a tap writes the choice back to the bound source.

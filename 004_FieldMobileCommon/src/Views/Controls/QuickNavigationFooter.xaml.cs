@@ -1,6 +1,5 @@
 using Field.Mobile.Common.Enums;
 using Field.Mobile.Common.Models;
-using Field.Mobile.Common.Navigation;
 using Field.Mobile.Common.Style;
 using Field.Mobile.Common.ViewModels;
 using System;

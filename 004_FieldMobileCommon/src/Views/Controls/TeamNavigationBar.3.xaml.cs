@@ -3,7 +3,6 @@ using Prism.Services;
 using System.Windows.Input;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using static Field.Mobile.Common.Style;
 
 namespace Field.Mobile.Common.Views.Controls
 {

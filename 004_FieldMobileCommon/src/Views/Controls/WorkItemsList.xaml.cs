@@ -1,4 +1,3 @@
-using DralaRix.Common.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Field.Mobile.Common.Helpers;
+using DralaRix.Forms.Helpers;
 using DralaRix.Forms.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

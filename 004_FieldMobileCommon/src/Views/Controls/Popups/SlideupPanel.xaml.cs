@@ -413,6 +413,46 @@ namespace Field.Mobile.Common.Views.Controls.Popups
 			}
 		}
 
+		/// <summary>
+		/// Opens the panel at the height for the current orientation and lets it be dragged when
+		/// CanSlide allows.
+		/// </summary>
+		public void SlideUp()
+		{
+			_isShowing = true;
+			canSlideUp = CanSlide;
+			_panelHeight = PanelHeightForOrientation(_height);
+			SlideUpFrame.HeightRequest = MyDraggableView.HeightRequest = _panelHeight;
+			MyDraggableView.TranslateTo(0, 0, length, easing);
+		}
+
+		/// <summary>
+		/// In landscape the panel is no taller than the space given (see HandleOrientationChanged);
+		/// in portrait it is MaxSlideupHeight. A height not yet laid out (0) does not limit it.
+		/// </summary>
+		double PanelHeightForOrientation(double height)
+		{
+			var orientation = CrossDeviceOrientation.Current.CurrentOrientation;
+			var landscape = orientation == DeviceOrientations.Landscape || orientation == DeviceOrientations.InvertedLandscape;
+			return landscape && height > 0 && height < MaxSlideupHeight ? height : MaxSlideupHeight;
+		}
+
+		/// <summary>
+		/// True while the panel is hidden or already has the height its orientation asks for.
+		/// </summary>
+		bool IsCorrectSizeForOrientation(double height)
+		{
+			return !_isShowing || _panelHeight == PanelHeightForOrientation(height);
+		}
+
+		static void OnMaxSlideupHeightChanged(BindableObject bindable, object oldValue, object newValue)
+		{
+			// A hidden panel keeps its offset at the new height; a shown one is resized on the next
+			// size allocation, which sees the height no longer fits.
+			if (bindable is SlideupPanel control && !control._isShowing)
+				control._panelHeight = (double)newValue;
+		}
+
 		public void SlideDown()
 		{
 			// SlideupContent is reattached on every close. AddContentToPanel clears first, so the

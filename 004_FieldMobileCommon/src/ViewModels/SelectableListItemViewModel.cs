@@ -1,0 +1,32 @@
+using Prism.Mvvm;
+
+namespace Field.Mobile.Common.ViewModels
+{
+    /// <summary>
+    /// One row of a selection list: the item it stands for, the text shown and whether it is
+    /// selected. An expander row stands for no item and shows more rows when tapped.
+    /// </summary>
+    public class SelectableListItemViewModel : BindableBase
+    {
+        private bool _isSelected;
+
+        public SelectableListItemViewModel(object item, string display, bool isExpander = false)
+        {
+            Item = item;
+            Display = display;
+            IsExpander = isExpander;
+        }
+
+        public object Item { get; }
+
+        public string Display { get; }
+
+        public bool IsExpander { get; }
+
+        public bool IsSelected
+        {
+            get => _isSelected;
+            set => SetProperty(ref _isSelected, value);
+        }
+    }
+}
