@@ -7,12 +7,9 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using Field.DTOs.Enums;
-using Field.Mobile.Common.Container;
-using Field.Mobile.Common.DeepLinks;
 using Field.Mobile.Common.Enums;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Models;
-using Field.Mobile.Common.Navigation;
 using Field.Mobile.Common.Services;
 using Field.Mobile.Common.Services.DocumentCache;
 using Field.Mobile.Common.Services.Interfaces;
@@ -95,9 +92,9 @@ namespace Field.Mobile.PhotoModule
             if (projectRequested == null) return false;
 
             var featureEnabled = await _featureService.IsFeatureEnabled(projectRequested.EnterpriseId, "PhotosEnabled");
-            // The authorization array is indexed by the ResourceActionType value, so it must be at
+            // The authorization array is indexed by the ProjectAuthorizationType value, so it must be at
             // least that long or this throws.
-            var canAccessPhotos = projectRequested.ActionAuthorizationArray[(int)ResourceActionType.AccessPhoto];
+            var canAccessPhotos = projectRequested.ActionAuthorizationArray[(int)Field.Models.Enums.ProjectAuthorizationType.CanAccessPhotos];
             return featureEnabled && canAccessPhotos;
         }
 
@@ -121,6 +118,18 @@ namespace Field.Mobile.PhotoModule
         {
             return Task.FromResult(false);        
         }
+
+        /// <summary>
+        /// Photos have no work item detail and no create page; these give nothing.
+        /// </summary>
+        public Task<ContentView> GetWorkItemDetailView(ProjectItemIdentifier itemIdentifier) => Task.FromResult<ContentView>(null);
+
+        public Task<ITeamNavigationViewModel> GetWorkItemDetailViewModel(ProjectItemIdentifier itemIdentifier,
+            System.Windows.Input.ICommand changeDetailCommand, IUnityContainer container, INavigationService navigationService) => Task.FromResult<ITeamNavigationViewModel>(null);
+
+        public Task NavigateToWorkItemCreate(ProjectIdentifier projectIdentifier, INavigationService prismService, bool removeCurrentPage, bool relateFromDrawing) => Task.CompletedTask;
+
+        public Task SetListFilter(FilterProperties filterProperties, ProjectIdentifier projectIdentifier) => Task.CompletedTask;
 
         /// <summary>
         /// A new deep link service is built on each call, sharing this builder's services.

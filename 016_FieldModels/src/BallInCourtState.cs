@@ -20,5 +20,9 @@ namespace Field.Models
         Responsible = 8,   // deprecated
         IssuedTo = 9,
         Closed = 10,
+        // Issues: the user's own draft, the user's turn, someone else's turn.
+        YouDraft = 11,
+        You = 12,
+        Others = 13,
     }
 }

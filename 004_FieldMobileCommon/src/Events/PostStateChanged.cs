@@ -11,18 +11,18 @@ namespace Field.Mobile.Common.Events
     public class ProjectItemPostStateChanged
     {
         public ProjectItemPostStateChanged(bool stillPosting, bool hasError = false,
-            ProjectItemIdentifier? projectItemIdentifier = null, bool isDelete = false)
+            ProjectItemIdentifier? projectItemIdentifier = null, bool shouldAutoNavigateTo = false)
         {
             IsPosting = stillPosting;
             HasError = hasError;
             ProjectItemIdentifier = projectItemIdentifier ?? default;
-            IsDelete = isDelete;
+            ShouldAutoNavigateTo = shouldAutoNavigateTo;
         }
 
         public bool IsPosting { get; set; }
         public bool HasError { get; set; }
         public ProjectItemIdentifier ProjectItemIdentifier { get; set; }
-        public bool IsDelete { get; set; }
+        public bool ShouldAutoNavigateTo { get; set; }
     }
 
     /// <summary>

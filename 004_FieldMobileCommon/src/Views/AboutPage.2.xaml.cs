@@ -11,6 +11,8 @@ namespace Field.Mobile.Common.Views
 	[XamlFilePath("Views\\AboutPage.xaml")]
 	public partial class AboutPage : ContentPage
 	{
+		private TeamNavigationBar NavigationBar;
+
 		/// <summary>
 		/// Builds the page in code; styles go into Resources before any lookup.
 		/// </summary>

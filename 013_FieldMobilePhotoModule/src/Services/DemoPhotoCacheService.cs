@@ -1,7 +1,7 @@
 using System.Threading;
 using System.Threading.Tasks;
 using Field.Mobile.Common.Services;
-using Field.Mobile.Common.Services.FileCacheService;
+using static Field.Mobile.Common.Services.FileCacheService;
 using Field.Mobile.PhotoModule.Services.Interfaces;
 using Field.Models.PhotoManagement;
 

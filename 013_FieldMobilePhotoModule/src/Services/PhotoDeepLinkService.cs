@@ -10,7 +10,6 @@ using Field.Mobile.Common.Services.DeepLink;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
 using Field.Mobile.Common.Sync;
-using Field.Mobile.PhotoModule.Screens.Views;
 using Field.Mobile.PhotoModule.Services.Interfaces;
 using Field.Models.PhotoManagement;
 using Prism.Navigation;
@@ -45,7 +44,7 @@ namespace Field.Mobile.PhotoModule.Services
             _photoService = photoService;
             // One parser serves every check below, so the "photos" segment, File entity type and
             // "register" value apply to list, photo and album links alike.
-            _teamUrlParser = new TeamUrlParser("photos", WorkItemEntityType.File, "register");
+            _teamUrlParser = new TeamUrlParser("photos", WorkItemEntityType.Photo, "register");
         }
         public bool CanHandleUrl(string url)
         {

@@ -113,7 +113,7 @@ namespace Field.Mobile.PhotoModule.Services
         {
             // Only image items can open in the viewer; null or non-image content is logged and
             // ignored.
-            if (albumContent == null || albumContent.ObjectTypeId != ObjectType.Image)
+            if (albumContent == null || albumContent.ObjectTypeId != (int)ObjectType.Photo)
             {
                 Telemetry.TrackLog("Rejecting navigation - albumContent is invalid");
 

@@ -509,7 +509,7 @@ namespace Field.Mobile.PhotoModule.Services
                                         // are published so subscribers can load album thumbnails
                                         // separately, for example through
                                         // CreateThumbnailUrisWithIdentifier.
-                                        if (album.ObjectTypeId == ObjectType.Album)
+                                        if (album.ObjectTypeId == (int)ObjectType.Album)
                                         {
                                             var albumIdentifier = new ProjectItemIdentifier(album);
                                             albumIdentifiers.Add(albumIdentifier);
@@ -678,7 +678,7 @@ namespace Field.Mobile.PhotoModule.Services
                 // set yet, the content row would point at default ids.
                 albumContent.PhotoId = photo.Id;
                 albumContent.ClientId = photo.ClientId;
-                albumContent.ObjectTypeId = Common.ObjectType.Photo;
+                albumContent.ObjectTypeId = (int)ObjectType.Photo;
                 albumContent.ActionAuthorization = FlagAuthorization.GrantAllPermissions<AlbumContentsAuthorization>();
                 albumContent.MarkForSending();
 
@@ -839,12 +839,12 @@ namespace Field.Mobile.PhotoModule.Services
                     {
                         await MarkAlbumContentItemAsDeleted(item, token);
 
-                        if (item.ObjectTypeId == ObjectType.Album)
+                        if (item.ObjectTypeId == (int)ObjectType.Album)
                         {
                             await MarkAlbumItemAsDeleted(item, token);
 
                         }
-                        else if (item.ObjectTypeId == ObjectType.Photo)
+                        else if (item.ObjectTypeId == (int)ObjectType.Photo)
                         {
                             await MarkPhotoItemAsDeleted(item, token);
                         }
@@ -986,7 +986,7 @@ namespace Field.Mobile.PhotoModule.Services
                     foreach (var albumContent in albumContents)
                     {
                         var thumbnailUri = new TeamUriBuilder();
-                        if (albumContent.ObjectTypeId == ObjectType.Album)
+                        if (albumContent.ObjectTypeId == (int)ObjectType.Album)
                         {
                             var photo = new AlbumContent();
                             // A local most-recent photo is preferred. The server is asked only
@@ -1786,7 +1786,7 @@ namespace Field.Mobile.PhotoModule.Services
                 }
 
                 EventAggregator.GetEvent<PhotoSyncSuccessfulEvent>()
-                .Publish(PhotoManagementSyncKey.PhotoSync);
+                .Publish(PhotoManagementSyncKey.Photos);
             }
             else
             {

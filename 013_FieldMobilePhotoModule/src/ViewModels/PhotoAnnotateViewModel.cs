@@ -523,7 +523,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
 
                 // The push ignores the last sync time so the new photo is pushed right away, not
                 // on the next scheduled sync.
-                SyncManager.StartBackgroundPush(ignoreLastSync: true);
+                SyncManager.StartBackgroundPush(shouldPush: true);
                 // CurrentPhoto is switched to the new photo before Close, so the page below
                 // receives the new ClientId as "DisplayPhotoClientId".
                 CurrentPhoto = TeamMapper.Instance.Map<AlbumContent>(createdPhoto);
@@ -613,7 +613,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
             // plus the extension.
             if (filename.Length > 180)
             {
-                filename = filename.Truncate(180);
+                filename = filename.TruncateAndSuffix(180, string.Empty);
             }
 
             return filename;
@@ -643,7 +643,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
                     SessionId = _syncSession,
                     RecordType = typeof(Photo),
                     WasOnline = ConnectionService.IsOnline(),
-                    SyncType = SyncEventType.Push
+                    SyncType = SyncEventType.ADDED
                 });
             }
         }

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Helpers;
-using Field.Mobile.Common.Resources;
 using Field.Mobile.Common.Services;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
@@ -223,7 +222,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
                 {
                     if (newPhotosAdded)
                     {
-                        await TeamNavigationService.Pop(parameters, animated: true);
+                        await TeamNavigationService.Pop(parameters, animate: true);
                     }
                 }
                 else
@@ -309,7 +308,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
             // the photos placed under parentAlbum.
             if (!newPhotos.IsNullOrEmpty())
             {
-                await TeamNavigationService.NavigateToTaggingPage(ProjectIdentifier, new ObservableCollection<AlbumContent>(), parentAlbum: parentAlbum, newPhotos: newPhotos);
+                await TeamNavigationService.NavigateToTaggingPage(ProjectIdentifier, new ObservableCollection<AlbumContent>(), parentAlbum: parentAlbum, progressivePhotos: newPhotos);
             }
         }
 

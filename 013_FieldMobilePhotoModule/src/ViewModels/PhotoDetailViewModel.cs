@@ -358,8 +358,8 @@ namespace Field.Mobile.PhotoModule.ViewModels
                 // reading the file.
                 if (photo.Latitude.HasValue && photo.Longitude.HasValue)
                 {
-                    Latitude = photo.Latitude.Value;
-                    Longitude = photo.Longitude.Value;
+                    Latitude = (double)photo.Latitude.Value;
+                    Longitude = (double)photo.Longitude.Value;
 
                     SetLocation($"{photo.Latitude}, {photo.Longitude}", true);
 

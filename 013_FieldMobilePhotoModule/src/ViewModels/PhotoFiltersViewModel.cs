@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Field.DTOs.Enums;
-using Field.Mobile.Common.Context;
 using Field.Mobile.Common.Enums;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Services.Interfaces;
@@ -206,7 +205,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
 			}
 		}
 
-		private string _selectedTimeline = TimelineFilterType.CreatedOn.ToString();
+		private string _selectedTimeline = TimelineFilterType.Week.ToString();
 
 		public string SelectedTimeline
 		{
@@ -430,14 +429,14 @@ namespace Field.Mobile.PhotoModule.ViewModels
 			// ApplyFilters all compare the stored Timeline string against these names.
 			TimelineTypes = new ObservableCollection<SelectableListItemViewModel>
 			{
-				new SelectableListItemViewModel(TimelineFilterType.DueDate,TimelineFilterType.DueDate.ToString()),
-				new SelectableListItemViewModel(TimelineFilterType.CreatedOn,TimelineFilterType.CreatedOn.ToString()),
-				new SelectableListItemViewModel(TimelineFilterType.StartDate,TimelineFilterType.StartDate.ToString()),
-				new SelectableListItemViewModel(TimelineFilterType.CompleteDate,TimelineFilterType.CompleteDate.ToString()),
+				new SelectableListItemViewModel(TimelineFilterType.Day,TimelineFilterType.Day.ToString()),
+				new SelectableListItemViewModel(TimelineFilterType.Week,TimelineFilterType.Week.ToString()),
+				new SelectableListItemViewModel(TimelineFilterType.Month,TimelineFilterType.Month.ToString()),
+				new SelectableListItemViewModel(TimelineFilterType.Year,TimelineFilterType.Year.ToString()),
 			};
 
 			//Default
-			TimelineTypes.ToList().Find(x => x.Display == TimelineFilterType.CreatedOn.ToString()).IsSelected = true;
+			TimelineTypes.ToList().Find(x => x.Display == TimelineFilterType.Week.ToString()).IsSelected = true;
 		}
 
 		/// <summary>
@@ -486,7 +485,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
 				// by ClientId. Contacts no longer returned for the project drop out of the
 				// selection.
 				var takenBy = await ProjectService.GetProjectTakenBy(_projectIdentifier.ProjectId,
-					ContactSortOption.ContactNameAscending, includeContactImage: true);
+					ContactSortOption.FirstName, false);
 				
 				SelectedTakenBy = takenBy?.Where(x => _currentFilter.TakenBy.Contains(x.ClientId.ToString())).ToList() ?? new List<Contact>();
 				CanClear = true;
@@ -543,7 +542,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
 			var currentDateTo = _currentFilter.DueDate?.ToDate?.Date;
 			if (currentFilterType != SelectedDateFilterType ||
 				(currentFilterType != DateFilterType.None && currentDateFrom != DateDueFrom.Date) ||
-				(currentFilterType == DateFilterType.PastDueDates && currentDateTo != DateDueTo.Date))
+				(currentFilterType == DateFilterType.Range && currentDateTo != DateDueTo.Date))
 			{
 				canApply = true;
 			}
@@ -613,7 +612,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
 				// The default state deletes the stored filter instead of saving an empty one.
 				// After ClearFilters, SelectedTimeline is empty rather than CreatedOn, so this
 				// branch is skipped and a filter with the CreatedOn timeline is saved instead.
-				if (SelectedDateFilterType == DateFilterType.None && SelectedTimeline == TimelineFilterType.CreatedOn.ToString() && 
+				if (SelectedDateFilterType == DateFilterType.None && SelectedTimeline == TimelineFilterType.Week.ToString() && 
 					!SelectedTakenBy.Any() && !SelectedFileTypes.Any() && !SelectedTags.Any())						
 				{
 					//Clear the filter and use the default
@@ -630,11 +629,11 @@ namespace Field.Mobile.PhotoModule.ViewModels
 						{
 							FilterType = SelectedDateFilterType,
 							FromDate = DateDueFrom,
-							ToDate = SelectedDateFilterType == DateFilterType.PastDueDates ? DateDueTo : (DateTime?)null
+							ToDate = SelectedDateFilterType == DateFilterType.Range ? DateDueTo : (DateTime?)null
 						};
 					}
 
-					filter.Timeline = SelectedTimeline ?? TimelineFilterType.CreatedOn.ToString();
+					filter.Timeline = SelectedTimeline ?? TimelineFilterType.Week.ToString();
 					filter.TakenBy = SelectedTakenBy?.Select(x => x.ClientId.ToString()).ToList() ?? new List<string>();
 					filter.FileTypes = SelectedFileTypes?.Select(x => x).ToList() ?? new List<PhotoFileType>();
 					filter.Tags = SelectedTags?.Select(x => x).ToList() ?? new List<Tag>();
@@ -658,7 +657,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
 		private void ClearTimelineSelection()
 		{
 			TimelineTypes.ToList().Select(c => { c.IsSelected = false; return c; }).ToList();
-			TimelineTypes.ToList().Find(x => x.Display == TimelineFilterType.CreatedOn.ToString()).IsSelected = true;
+			TimelineTypes.ToList().Find(x => x.Display == TimelineFilterType.Week.ToString()).IsSelected = true;
 
 			// The CreatedOn row is shown as selected, but SelectedTimeline is left empty.
 			// ApplyFilters then saves CreatedOn through its null fallback only when the value is
@@ -710,8 +709,8 @@ namespace Field.Mobile.PhotoModule.ViewModels
 		/// </summary>
 		private async Task GoToTakenBySelection()
 		{
-			await TeamNavigationService.PushSelectionListModal(_projectIdentifier, SelectionListType.PhotoFilterTakenBy,
-				SelectedTakenBy, multiSelection: true);
+			await TeamNavigationService.PushSelectionListModal(_projectIdentifier, SelectionListType.TakenBy,
+				SelectedTakenBy, isMultiSelect: true);
 		}
 
 		/// <summary>
@@ -728,8 +727,8 @@ namespace Field.Mobile.PhotoModule.ViewModels
 		/// </summary>
 		private async Task GoToFileTypeSelection()
 		{
-			await TeamNavigationService.PushSelectionListModal(_projectIdentifier, SelectionListType.PhotoFilterFileTypes,
-				SelectedFileTypes, multiSelection: true);
+			await TeamNavigationService.PushSelectionListModal(_projectIdentifier, SelectionListType.PhotoFileType,
+				SelectedFileTypes, isMultiSelect: true);
 		}
 		
 

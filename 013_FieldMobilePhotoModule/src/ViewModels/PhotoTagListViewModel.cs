@@ -12,7 +12,6 @@ using Xamarin.Forms;
 using Common.Events;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Services.Interfaces;
-using Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Services.Navigation;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.ViewModels;

@@ -519,7 +519,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
 				// rotation.
 				await imageData.ReadAsync(originalImageData, 0, (int)fileSize, Cts.Token);
 
-				var thumbnail = await ThumbnailService.GenerateThumbnail(createdPhoto, EntityType.Photo, originalImageData, createdPhoto.Name, cancellationToken: token);
+				var thumbnail = await ThumbnailService.GenerateThumbnail(createdPhoto, EntityType.Photo, originalImageData, createdPhoto.Name, token: token);
 				if (thumbnail != null)
 				{
 					createdPhoto.LocalThumbnailFilePath = thumbnail.FilePath;
@@ -609,7 +609,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
 
 				if (!HasShownCopyDialogue)
 				{
-					await DialogService.DisplaySnackbar(FieldLocalization.TagsCopied, snackbarDuration: 2750);
+					await DialogService.DisplaySnackbar(FieldLocalization.TagsCopied, duration: 2750);
 					HasShownCopyDialogue = true;
 				}
 			}
@@ -653,7 +653,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
 						if (!HasShownPasteDialogue)
 						{
 							await DialogService.DisplaySnackbar(FieldLocalization.TagsPasted,
-								snackbarDuration: 2750);
+								duration: 2750);
 							HasShownPasteDialogue = true;
 						}
 					}
@@ -670,7 +670,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
 						if (!HasShownPasteDialogue)
 						{
 							await DialogService.DisplaySnackbar(FieldLocalization.TagsPasted,
-								snackbarDuration: 2750);
+								duration: 2750);
 							HasShownPasteDialogue = true;
 						}
 					}

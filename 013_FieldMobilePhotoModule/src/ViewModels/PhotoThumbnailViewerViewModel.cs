@@ -230,7 +230,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
                             // generation and is not stored anywhere.
                             Photo photo = new Photo() { CreatedDateTime = DateTimeOffset.UtcNow };
 
-                            Models.Thumbnail? thumbnail = await _thumbnailService
+                            Field.Models.Thumbnail? thumbnail = await _thumbnailService
                                 .GenerateThumbnail(photo,
                                     EntityType.Photo,
                                     buffer,

@@ -10,7 +10,6 @@ using Field.Models;
 using Field.Models.Enums;
 using Field.Models.Interfaces;
 using Field.Models.PhotoManagement;
-using Field.Models.SyncErrors;
 using Field.Models.TagManagement;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.PhotoModule.Extensions;
@@ -798,7 +797,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
 
             if (CurrentFilter?.TakenBy != null && CurrentFilter.TakenBy.Any())
             {
-                List<Contact> takenBy = await ProjectService.GetProjectTakenBy(ProjectIdentifier.ProjectId, ContactSortOption.Project, false);
+                List<Contact> takenBy = await ProjectService.GetProjectTakenBy(ProjectIdentifier.ProjectId, ContactSortOption.None, false);
                 // TakenBy stores contact ClientIds as strings, so contacts are matched on their
                 // ClientId's ToString value.
                 List<string> currentFilterTakenBy = takenBy.Where(x => CurrentFilter.TakenBy.Contains(x.ClientId.ToString())).Select(x => x.Name).ToList();

@@ -76,7 +76,7 @@ namespace Field.Mobile.PhotoModule.Views
 			var subtitleLayout = new StackLayout { Orientation = StackOrientation.Horizontal };
 
 			var subtitleLabel = new Label();
-			subtitleLabel.SetBinding(Label.TextProperty, "Tag_Subtitle");
+			subtitleLabel.SetBinding(Label.TextProperty, "TagSubtitle");
 			subtitleLabel.FontSize = 16;
 			subtitleLabel.TextColor = (Color)Resource("BritetecGravel");
 			subtitleLabel.FontFamily = (string)Resource("FiraSansBold");

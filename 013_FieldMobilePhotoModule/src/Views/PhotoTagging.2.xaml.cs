@@ -11,25 +11,14 @@ using iOSPage = Xamarin.Forms.PlatformConfiguration.iOSSpecific.Page;
 
 namespace Field.Mobile.PhotoModule.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PhotoTagging : TelemetryMenuContainerPage
     {
-        public PhotoTagging()
-        {
-            InitializeComponent();
-        }
-
-        protected override void ChangeTheme(bool isDark)
-        {
-            (NavigationBar as Common.Views.Controls.NavigationBar).ChangeTheme(isDark);
-            BackgroundColor = isDark ? (Color)Resources["BritetecSuperDark"] : (Color)Resources["BritetecAluminum"];
-            PhotosListView.BackgroundColor = isDark ? (Color)Resources["BritetecSuperDark"] : (Color)Resources["BritetecAluminum"];
-        }
+        private TeamNavigationBar NavigationBar;
+        private FlexLayout PhotosListView;
 
         /// <summary>
         /// Builds the whole page in code. The photo grid and the upload notice bind to opposite
-        /// values of NewPhotosAdded, so only one of them shows at a time. PhotosListView is
-        /// assigned here so ChangeTheme can recolor it.
+        /// values of NewPhotosAdded, so only one of them shows at a time.
         /// </summary>
         private void InitializeComponent()
         {
@@ -144,7 +133,7 @@ namespace Field.Mobile.PhotoModule.Views
             PhotosListView = photosLayout;
             photosLayout.SetBinding(VisualElement.IsVisibleProperty, new Binding("NewPhotosAdded", converter: AppResource<IValueConverter>("BooleanNegatedConverter")));
             photosLayout.SetBinding(BindableLayout.ItemsSourceProperty, "PhotosForTagging");
-            BindableLayout.SetItemTemplate(photosLayout, new DataTemplate(LoadPhotoTemplate));
+            BindableLayout.SetItemTemplate(photosLayout, new DataTemplate(LoadDataTemplate));
             scrollContent.Children.Add(photosLayout);
 
             var newPhotosPanel = new StackLayout

@@ -1,5 +1,4 @@
 using Field.Mobile.Common.Views;
-using Field.Mobile.Common.Views.Templates;
 using Field.Mobile.PhotoModule.ViewModels;
 using Prism.Navigation;
 using System;
@@ -47,6 +46,25 @@ namespace Field.Mobile.PhotoModule.Views
 			frame.SetBinding(HeightRequestProperty, new Binding("BindingContext.PhotoHeight", source: PhotosListView));
 			frame.SetBinding(WidthRequestProperty, new Binding("BindingContext.PhotoWidth", source: PhotosListView));
 			return frame;
+		}
+
+		/// <summary>
+		/// Builds one removable chip per tag; its close image removes the tag through
+		/// MaterialChip_ActionImageTapped.
+		/// </summary>
+		internal object LoadTagTemplate()
+		{
+			var chip = new XF.Material.Forms.UI.MaterialChip
+			{
+				BackgroundColor = (Color)Application.Current.Resources["BritetecGray"],
+				TextColor = (Color)Application.Current.Resources["BritetecWhite"],
+				FontSize = 16d,
+				Margin = new Thickness(3),
+				ActionImage = ImageSource.FromFile("close_circle.png")
+			};
+			chip.SetBinding(XF.Material.Forms.UI.MaterialChip.TextProperty, new Binding("Name"));
+			chip.ActionImageTapped += MaterialChip_ActionImageTapped;
+			return chip;
 		}
 
 		/// <summary>

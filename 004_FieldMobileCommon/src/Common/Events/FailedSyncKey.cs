@@ -61,6 +61,9 @@ namespace Common.Events
         /// </summary>
         CreateFailed,
         GenericFailure,
-        ConflictFailure
+        ConflictFailure,
+        // An issue's attachment could not be created or its file uploaded.
+        CreateFieldAttachment,
+        UploadFileAttachment
     }
 }

@@ -1,7 +1,6 @@
 namespace Field.Mobile.Common.Views.Controls
 {
     using Field.Mobile.Common.Converters;
-    using Field.Mobile.Common.ItemTemplateSelectors;
     using Field.Mobile.Common.Models;
     using Field.Mobile.Common.ViewModels;
     using Field.Strings;
@@ -14,15 +13,15 @@ namespace Field.Mobile.Common.Views.Controls
     public partial class RelatedRecordListView : ContentView
     {
         /// <summary>
-        /// Bound by the host page. Each RelatedRecordGroup holds the linked records of one kind.
+        /// Bound by the host page: the detail's linked records, one tile each.
         /// </summary>
         public static readonly BindableProperty RelatedRecordListProperty = BindableProperty.Create(
             propertyName: nameof(RelatedRecordList),
-            returnType: typeof(ObservableCollection<RelatedRecordGroup>),
+            returnType: typeof(ObservableCollection<RelatedRecordCellViewModel>),
             declaringType: typeof(RelatedRecordListView));
-        public ObservableCollection<RelatedRecordGroup> RelatedRecordList
+        public ObservableCollection<RelatedRecordCellViewModel> RelatedRecordList
         {
-            get => (ObservableCollection<RelatedRecordGroup>)GetValue(RelatedRecordListProperty);
+            get => (ObservableCollection<RelatedRecordCellViewModel>)GetValue(RelatedRecordListProperty);
             set
             {
                 // Bindings and XAML write through SetValue directly and never reach this setter.

@@ -31,7 +31,7 @@ namespace Field.Mobile.Common.Views.Controls
 
         private void OnTapped()
         {
-            if (ButtonCommand?.CanExecute(null) == true)
+            if (IsEnabled && ButtonCommand?.CanExecute(null) == true)
             {
                 ButtonCommand.Execute(null);
             }

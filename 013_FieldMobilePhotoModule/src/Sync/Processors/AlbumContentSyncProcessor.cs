@@ -53,24 +53,24 @@ namespace Field.Mobile.PhotoModule.Sync.Processors
 			var result = await TryFetchRemoteEntities<List<AlbumContentDto>>(requestUri, nameof(AlbumContent), AppSettingService.SyncDelay.LookupListEntitiesSyncDelaySeconds, token, userRequested);
 			apiLogTimer.Log();
 
-			if (result.Key == FailedSyncKey.Unauthorized)
+			if (result.Key == FailedSyncKey.UnAuthorized)
 			{
 				Logger?.Log($"[UNAUTHORIZED] - Do not have permission to access item : {itemIdentifier}. Removing local entries");
 				// Refused access removes every local row for the whole project, not just this
 				// album.
 				var count = await Repository.DeleteByProjectId(itemIdentifier.ProjectId, token);
 				Logger?.Log($"{count} entries removed.");
-				EventAggregator.GetEvent<AlbumContentSyncFailedEvent>().Publish(PhotoManagementSyncKey.SecurityFailed);
+				EventAggregator.GetEvent<AlbumContentSyncFailedEvent>().Publish(PhotoManagementSyncKey.UnAuthorized);
 				return;
 			}
 
-			if (result.Key == FailedSyncKey.NotApplicable)
+			if (result.Key == FailedSyncKey.None)
 			{
 				var results = result.Result;
 				if (results is null)
 				{
 					Logger.Log("Not merging results from AlbumContents fetch since exception was thrown");
-					EventAggregator.GetEvent<AlbumContentSyncFailedEvent>().Publish(PhotoManagementSyncKey.SyncFailed);
+					EventAggregator.GetEvent<AlbumContentSyncFailedEvent>().Publish(PhotoManagementSyncKey.ErrorOccured);
 					return;
 				}
 
@@ -175,13 +175,13 @@ namespace Field.Mobile.PhotoModule.Sync.Processors
 					await Repository.DeleteAlbumContentsByParentId(itemIdentifier.ItemId, token);
 				}
 
-				EventAggregator.GetEvent<AlbumContentSyncSuccessfulEvent>().Publish(PhotoManagementSyncKey.SyncComplete);
+				EventAggregator.GetEvent<AlbumContentSyncSuccessfulEvent>().Publish(PhotoManagementSyncKey.AlbumContent);
 				upsertLogTimer.Log();
 			}
 			else
 			{
 				Logger?.Log($"Sync failed with sync key {result.Key}");
-				EventAggregator.GetEvent<AlbumContentSyncFailedEvent>().Publish(PhotoManagementSyncKey.SyncFailed);
+				EventAggregator.GetEvent<AlbumContentSyncFailedEvent>().Publish(PhotoManagementSyncKey.ErrorOccured);
 				return;
 			}
 		}

@@ -64,7 +64,7 @@ namespace Field.Mobile.PhotoModule.Sync.Processors
 
             // With an authentication error, every local album for the project is deleted before
             // the failure event is published. Nothing from the response is stored.
-            if (response.Key == FailedSyncKey.AuthenticationError)
+            if (response.Key == FailedSyncKey.UnAuthorized)
             {
                 Logger?.Log($"[UNAUTHORIZED] - Do not have permission to access item : {projectIdentifier}. Removing local entries");
                 var count = await Repository.DeleteByProjectId(projectIdentifier.ProjectId, token);
@@ -286,7 +286,7 @@ namespace Field.Mobile.PhotoModule.Sync.Processors
             var groupedAlbums = deletedAlbums.GroupBy(d => d.ProjectId);
             foreach (var albumsGroup in groupedAlbums)
             {
-                var project = await ProjectRepository.GetByIdAsync(albumsGroup.Key).ConfigureAwait(false);
+                var project = await ProjectRepository.Read(albumsGroup.Key).ConfigureAwait(false);
                 var identifier = new ProjectIdentifier(project);
                 var albumsUrl = $"{nameof(Album).CamelCasePlural()}/Delete";
                 var endpoint = RequestUriBuilder.BuildEndpoint(identifier, albumsUrl);

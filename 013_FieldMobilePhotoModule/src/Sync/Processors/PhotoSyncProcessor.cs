@@ -21,11 +21,9 @@ using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.Sync.Interfaces;
 using Field.Mobile.Common.Sync.Processors;
 using Field.Mobile.PhotoModule.Events;
-using Field.Mobile.PhotoModule.ExtensionMethods;
 using Field.Mobile.PhotoModule.Services.Interfaces;
 using Field.Mobile.PhotoModule.Sync.Interfaces;
 using Field.Models;
-using Field.Models.DatabaseManagement;
 using Field.Models.Interfaces;
 using Field.Models.PhotoManagement;
 using Field.Models.RelationshipManagement;
@@ -34,7 +32,6 @@ using Prism.Events;
 using Unity;
 using Field.Mobile.Common.Services;
 using Field.Mobile.PhotoModule.Events;
-using Common.Env;
 
 namespace Field.Mobile.PhotoModule.Sync.Processors
 {
@@ -109,7 +106,7 @@ namespace Field.Mobile.PhotoModule.Sync.Processors
             // When access is lost, every local photo for the project is deleted, not only those of
             // this album. A failure event is then published so listeners can drop the project's
             // photo list.
-            if (response.Key == FailedSyncKey.UnauthorizedAccess)
+            if (response.Key == FailedSyncKey.UnAuthorized)
             {
                 Logger?.Log($"[UNAUTHORIZED] - Do not have permission to access item : {projectIdentifier}. Removing local entries");
 
@@ -117,7 +114,7 @@ namespace Field.Mobile.PhotoModule.Sync.Processors
 
                 Logger?.Log($"{entriesCount} entries removed.");
 
-				EventAggregator.GetEvent<SyncFailedEvent<ProjectEntityListIdentifier>>().Publish(new ProjectEntityListIdentifier(projectIdentifier.ProjectIdentifier, WorkItemEntityType.Photos));
+				EventAggregator.GetEvent<SyncFailedEvent<ProjectEntityListIdentifier>>().Publish(new ProjectEntityListIdentifier(projectIdentifier.ProjectIdentifier, WorkItemEntityType.Photo));
 
                 return;
             }
@@ -229,9 +226,9 @@ namespace Field.Mobile.PhotoModule.Sync.Processors
 				// ran.
 				var (deletePushResult, failedDeleteIds) = await PushDeletedPhotos(deletedPhotos, token);
 
-			    var tagsPendingSend = await RelationshipRepository.GetAllPendingSendByEntityType(EntityType.Photos, token);
+			    var tagsPendingSend = await RelationshipRepository.GetAllPendingSendByEntityType(EntityType.Photo, token);
 
-                var tagsPendingUntag = await RelationshipRepository.GetAllPendingDeleteByEntityType(EntityType.Photos, token);
+                var tagsPendingUntag = await RelationshipRepository.GetAllPendingDeleteByEntityType(EntityType.Photo, token);
 
 			    if (!tagsPendingSend.IsNullOrEmpty())
 			    {
@@ -294,13 +291,13 @@ namespace Field.Mobile.PhotoModule.Sync.Processors
 			}
 			catch (OperationCanceledException e)
 			{
-				EventAggregator.GetEvent<PhotoSyncSuccessfulEvent>().Publish(PhotoManagementSyncKey.Error_Unknown);
+				EventAggregator.GetEvent<PhotoSyncSuccessfulEvent>().Publish(PhotoManagementSyncKey.ErrorOccured);
 				PublishProjectItemEvent(true, default);
 				return FinishPush(PushResultType.AllFailed, e.Message);
 			}
 			catch (Exception e)
 			{
-				EventAggregator.GetEvent<PhotoSyncSuccessfulEvent>().Publish(PhotoManagementSyncKey.Error_Unknown);
+				EventAggregator.GetEvent<PhotoSyncSuccessfulEvent>().Publish(PhotoManagementSyncKey.ErrorOccured);
 
 				Logger?.Log($"[EXCEPTION] - {nameof(PhotoSyncProcessor)}.{nameof(Push)} - {e}");
 				LogException(e);
@@ -684,11 +681,11 @@ namespace Field.Mobile.PhotoModule.Sync.Processors
 		    // SomeFailed and Cancelled results publish no tag event.
 		    if (finalResult.PushResultType == PushResultType.Success)
 		    {
-		        EventAggregator.GetEvent<PhotoTagSuccessfulEvent>().Publish(SyncKey.PushSuccessful);
+		        EventAggregator.GetEvent<PhotoTagSuccessfulEvent>().Publish(SyncKey.Succeeded);
             }
 		    else if (finalResult.PushResultType == PushResultType.AllFailed)
 		    {
-                EventAggregator.GetEvent<PhotoTagFailedEvent>().Publish(SyncKey.PushUnsuccessful);
+                EventAggregator.GetEvent<PhotoTagFailedEvent>().Publish(SyncKey.Failed);
             }
 
             return finalResult;

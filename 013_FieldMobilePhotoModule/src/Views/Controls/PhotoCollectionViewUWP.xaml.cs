@@ -1,17 +1,10 @@
 using Field.Mobile.Common.Style;
-using Field.Mobile.Common.Views.CustomViews;
-using Field.Mobile.PhotoModule.Annotations;
-using Field.Mobile.PhotoModule.Converter;
-using Field.Mobile.PhotoModule.Model;
 using Field.Mobile.PhotoModule.ViewModels;
-using Field.Strings.Core;
-using Field.Strings.Strings.Interface;
 using Syncfusion.XForms.BadgeView;
 using System.Runtime.CompilerServices;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using MediaType = Field.Mobile.PhotoModule.Model.MediaType;
 
 namespace Field.Mobile.PhotoModule.Views.Controls
 {

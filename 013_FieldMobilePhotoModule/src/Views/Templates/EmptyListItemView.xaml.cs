@@ -3,7 +3,7 @@ using Xamarin.Forms.Xaml;
 
 namespace Field.Mobile.PhotoModule.Views.Templates
 {
-	[XamlCompilation(compilationOptions: XamlCompilationOptions.Compile)]
+	[XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EmptyListItemView : ContentView
     {
         public EmptyListItemView()
