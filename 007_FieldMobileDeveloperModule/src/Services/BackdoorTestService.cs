@@ -38,9 +38,9 @@ namespace Field.Mobile.DeveloperModule.Services
             if (request == null)
                 return false;
 
-            // The connection is fetched before the switch, so even DropAndRecreate is refused when
+            // The connection is fetched before the switch, so even RestoreDemoData is refused when
             // none is available.
-            SQLiteAsyncConnection connection = await LocalDatabase.GetDbConnectionAsync();
+            SQLiteAsyncConnection connection = await LocalDatabase.GetDbConnectionAsync(System.Threading.CancellationToken.None);
             if (connection == null)
                 return false;
 
@@ -49,7 +49,7 @@ namespace Field.Mobile.DeveloperModule.Services
             {
                 // Rebuilding goes through LocalDatabase rather than the connection, so the schema
                 // comes out the same as at app start.
-                case DataChangeType.DropAndRecreate:
+                case DataChangeType.RestoreDemoData:
                     // Drop all tables and recreate schema
                     await LocalDatabase.InitializeDatabaseAsync(true);
                     break;
@@ -82,7 +82,7 @@ namespace Field.Mobile.DeveloperModule.Services
                     }
                     break;
 
-                case DataChangeType.Clear:
+                case DataChangeType.DeleteAll:
                     // Delete all rows from table
                     if (!string.IsNullOrEmpty(request.EntityTableName))
                     {

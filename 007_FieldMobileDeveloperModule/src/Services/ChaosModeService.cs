@@ -5,6 +5,7 @@ using Field.Mobile.Common.Services;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.DeveloperModule.Services.Interfaces;
 using Unity;
+using BaseUriType = Field.Mobile.Common.Services.BaseUriType;
 
 namespace Field.Mobile.DeveloperModule.Services
 {
@@ -78,7 +79,7 @@ namespace Field.Mobile.DeveloperModule.Services
             _innerService = innerService;
         }
 
-        public Task<TModel> Get<TModel>(string requestUri, CancellationToken cancellationToken, BaseUriType baseUriType = BaseUriType.ApiBaseUri)
+        public Task<TModel> Get<TModel>(string requestUri, CancellationToken cancellationToken, BaseUriType baseUriType = BaseUriType.Portal)
         {
             // Reads still work so the app loads data
             return _innerService.Get<TModel>(requestUri, cancellationToken, baseUriType);
@@ -89,7 +90,7 @@ namespace Field.Mobile.DeveloperModule.Services
         /// any behaviour specific to that method is bypassed.
         /// </summary>
         public Task<MobileResponse<TModel>> GetMobileResponse<TModel>(
-            string requestUri, CancellationToken cancellationToken, BaseUriType baseUriType = BaseUriType.ApiBaseUri)
+            string requestUri, CancellationToken cancellationToken, BaseUriType baseUriType = BaseUriType.Portal)
         {
             // Reads still work so the app loads data
             return _innerService.Get<MobileResponse<TModel>>(requestUri, cancellationToken, baseUriType);
