@@ -273,7 +273,7 @@ namespace Field.Mobile.DatabaseModule
                              Id)");
 
             runSQL.Add(@"CREATE INDEX IF NOT EXISTS index_Thumbnail on Thumbnail
-                            (SourceClientId");
+                            (SourceClientId)");
 
             using (var conn = new SQLiteConnection(storagePath, true))
             {

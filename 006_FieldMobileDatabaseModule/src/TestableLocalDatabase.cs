@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using Field.Mobile.Common.Settings;
-using Migration;
 using SQLite;
 
 namespace Field.Mobile.DatabaseModule

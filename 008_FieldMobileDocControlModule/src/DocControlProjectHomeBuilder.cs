@@ -10,6 +10,7 @@ using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.ViewModels;
+using Field.Mobile.DocControlModule.Extensions;
 using Field.Mobile.DocControlModule.Services;
 using Field.Mobile.DocControlModule.Services.Interfaces;
 using Field.Models;
@@ -38,16 +39,14 @@ namespace Field.Mobile.DocControlModule
         public DataTemplate DetailDataTemplate(object vm) =>
             new DataTemplate(() => new StackLayout());
             
-        public ModuleName ModuleName => ModuleName.DocumentControlModule;
+        public ModuleName ModuleName => ModuleName.DocumentControl;
 
         /// <summary>
         /// A new list is built on every access, so callers may change it without affecting later
         /// reads.
         /// </summary>
         public IEnumerable<WorkItemEntityType> WorkItemTypes => new List<WorkItemEntityType> {
-            WorkItemEntityType.Document, WorkItemEntityType.Picture, 
-            WorkItemEntityType.Photo, WorkItemEntityType.Video,
-            WorkItemEntityType.Audio
+            WorkItemEntityType.Document
         };
         public DocControlProjectHomeBuilder(IDocControlNavigationService docControlNavigationService, 
             IDocumentControlService navigationGridItemService, IRuntimePlatformService runtimePlatformService, ICustomResourceStringService customResourceStringService,
@@ -131,6 +130,19 @@ namespace Field.Mobile.DocControlModule
             // Creation from the module list is never offered.
             return Task.FromResult(false);
         }
+
+        /// <summary>
+        /// Documents give no work items (see FilterWorkItems), so there is no work item detail to
+        /// show, and nothing is created from here (see GetCanCreate) nor filtered.
+        /// </summary>
+        public Task<ContentView> GetWorkItemDetailView(ProjectItemIdentifier itemIdentifier) => Task.FromResult<ContentView>(null);
+
+        public Task<ITeamNavigationViewModel> GetWorkItemDetailViewModel(ProjectItemIdentifier itemIdentifier,
+            System.Windows.Input.ICommand changeDetailCommand, IUnityContainer container, INavigationService navigationService) => Task.FromResult<ITeamNavigationViewModel>(null);
+
+        public Task NavigateToWorkItemCreate(ProjectIdentifier projectIdentifier, INavigationService prismService, bool removeCurrentPage, bool relateFromDrawing) => Task.CompletedTask;
+
+        public Task SetListFilter(FilterProperties filterProperties, ProjectIdentifier projectIdentifier) => Task.CompletedTask;
 
         public void DemoModeUnitySetup(IContainerRegistry containerRegistry)
         {

@@ -38,7 +38,7 @@ namespace Field.Mobile.DocControlModule
         public Uri InitialUri()
         {
             // return highest order container uri that defines this module
-            var uri = new Uri("DocumentExplorer", UriKind.Absolute);
+            var uri = new Uri("DocumentExplorer", UriKind.Relative);
             return uri;
         }
     }

@@ -600,7 +600,7 @@ namespace Field.Mobile.DatabaseModule.Migrations
 			Connection.CreateTable<FolderContentItem>();
 
 			// drawings
-			Connection.CreateTable<Markup>();
+			Connection.CreateTable<CustomAnnotation>();
 			Connection.CreateTable<Drawing>();
 			Connection.CreateTable<DocumentVersion>();
 
@@ -620,7 +620,7 @@ namespace Field.Mobile.DatabaseModule.Migrations
 
 		public override void Up()
 		{
-			Connection.CreateTable<Markup>();
+			Connection.CreateTable<CustomAnnotation>();
 			Connection.CreateTable<DocumentVersion>();
 
 			// drawing area: wake up asset and work area combined

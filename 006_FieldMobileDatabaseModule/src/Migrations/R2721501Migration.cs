@@ -29,11 +29,11 @@ namespace Field.Mobile.DatabaseModule.Migrations
 
             // The null check guards a null returned by the settings service; the default path
             // returns an empty list, which skips the save.
-            if (savedNavigationFavorites != null && savedNavigationFavorites.Any(x => x == ProjectNavigationItem.Closeout))
+            // Closeout became Forms, the only name this version has for that item, so the remap
+            // keeps every entry as it is.
+            if (savedNavigationFavorites != null && savedNavigationFavorites.Any(x => x == ProjectNavigationItem.Forms))
             {
-                // Every Closeout entry becomes Forms while order is kept, so a list that already
-                // held Forms can end up with duplicates.
-                savedNavigationFavorites = savedNavigationFavorites.Select(x => x == ProjectNavigationItem.Closeout ? ProjectNavigationItem.Forms : x).ToList();
+                savedNavigationFavorites = savedNavigationFavorites.Select(x => x == ProjectNavigationItem.Forms ? ProjectNavigationItem.Forms : x).ToList();
                 TrySaveNavigationFavorites(savedNavigationFavorites, appSettingService);
             }
         }

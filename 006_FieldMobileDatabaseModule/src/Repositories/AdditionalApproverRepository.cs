@@ -63,7 +63,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
                 AssignmentId =  x.GlobalUserId,
                 Name =          x.Name,
                 Trade =         x.Trade,
-                AssignmentType = AssignmentType.Contact,
+                AssignmentType = AssignmentType.User,
                 Contact =        x
             });
             assignments.AddRange(contactAssignments);
@@ -103,7 +103,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
                           , dg.Description as Description
                           , o.OrganizationName as OrganizationName 
                       FROM AdditionalApprover a
-                          LEFT JOIN Contact c ON a.AssignmentType == {(short) AssignmentType.Contact} AND c.GlobalUserId == a.AssignmentId
+                          LEFT JOIN Contact c ON a.AssignmentType == {(short) AssignmentType.User} AND c.GlobalUserId == a.AssignmentId
                           LEFT JOIN DistributionGroup dg ON a.AssignmentType == {(short) AssignmentType.DistributionGroup} AND dg.DistributionGroupId == a.AssignmentId
                           LEFT JOIN Organization o ON o.Id == c.OrganizationId";
 
@@ -176,7 +176,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
         {
             var sql = $@"SELECT c.* 
                       FROM AdditionalApprover p 
-                      INNER JOIN Contact c ON p.AssignmentType == {(short)AssignmentType.Contact} AND c.GlobalUserId == p.AssignmentId 
+                      INNER JOIN Contact c ON p.AssignmentType == {(short)AssignmentType.User} AND c.GlobalUserId == p.AssignmentId 
                       WHERE p.{lookupKey} == ?";
             
             var contacts = await Query<Contact>(sql, token, args).ConfigureAwait(false);

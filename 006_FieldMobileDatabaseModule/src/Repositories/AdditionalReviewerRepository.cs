@@ -61,7 +61,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
                 AssignmentId = x.GlobalUserId,
                 Name = x.Name,
                 Trade = x.Trade,
-                AssignmentType = AssignmentType.Contact,
+                AssignmentType = AssignmentType.User,
                 Contact = x
             });
             assignments.AddRange(contactAssignments);
@@ -84,7 +84,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
                           , dg.Description as Description
                           , o.OrganizationName as OrganizationName 
                       FROM AdditionalReviewer r
-                          LEFT JOIN Contact c ON r.AssignmentType == {(short) AssignmentType.Contact} AND c.GlobalUserId == r.AssignmentId
+                          LEFT JOIN Contact c ON r.AssignmentType == {(short) AssignmentType.User} AND c.GlobalUserId == r.AssignmentId
                           LEFT JOIN DistributionGroup dg ON r.AssignmentType == {(short) AssignmentType.DistributionGroup} AND dg.DistributionGroupId == r.AssignmentId
                           LEFT JOIN Organization o ON o.Id == c.OrganizationId";
 
@@ -170,7 +170,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
         {
             var sql = $@"SELECT c.* 
                       FROM AdditionalReviewer r 
-                      INNER JOIN Contact c ON r.AssignmentType == {(short)AssignmentType.Contact} AND c.GlobalUserId == r.AssignmentId 
+                      INNER JOIN Contact c ON r.AssignmentType == {(short)AssignmentType.User} AND c.GlobalUserId == r.AssignmentId 
                       WHERE r.{lookupKey} == ?";
 
             var contacts = await Query<Contact>(sql, token, args).ConfigureAwait(false);

@@ -1,5 +1,6 @@
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Helpers;
+using Field.Models;
 using Field.Models.PhotoManagement;
 using System.Collections.Generic;
 using System.Linq;

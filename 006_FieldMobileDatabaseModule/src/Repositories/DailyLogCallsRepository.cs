@@ -94,7 +94,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
             var filteredRemoteList = remoteList.Where(x => !localCallLogs.Any(y => y.ClientId == x.ClientId && y.IsPendingDelete)).ToList();
             // The remote list has already been filtered here, so a call deleted on the device but
             // not yet synced is not brought back by the merge.
-            return await Merge(localCallLogs, filteredRemoteList, token).ConfigureAwait(false);
+            return await this.Merge(localCallLogs, filteredRemoteList, token).ConfigureAwait(false);
         }
 
         public async Task<DailyLogCallLog> ReadChildLogByClientId(Guid callClientId, CancellationToken token)

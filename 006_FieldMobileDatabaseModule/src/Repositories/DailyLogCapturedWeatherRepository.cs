@@ -23,7 +23,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
         {
             var localWeather = await ReadCapturedWeatherForDailyLog(dailyLogId, token).ConfigureAwait(false);
             var filteredRemoteList = remoteList.Where(x => !localWeather.Any(y => y.ClientId == x.ClientId)).ToList();
-            return await Merge(localWeather, filteredRemoteList, token).ConfigureAwait(false);
+            return await this.Merge(localWeather, filteredRemoteList, token).ConfigureAwait(false);
         }
 
         public async Task<List<DailyLogCapturedWeather>> ReadCapturedWeatherForDailyLog(long dailyLogId, CancellationToken token)

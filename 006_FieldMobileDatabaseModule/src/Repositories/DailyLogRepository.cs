@@ -1,3 +1,4 @@
+using Field.DTOs.Enums;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Services.Interfaces;
@@ -84,9 +85,9 @@ namespace Field.Mobile.DatabaseModule.Repositories
             // matches.
             var sql = $@"SELECT dl.* 
                       FROM {nameof(DailyLog)} dl
-                      LEFT JOIN {nameof(WorkItem)} wi ON dl.Id = wi.EntityId AND wi.EntityTypeId = {(int)TrackableEntityTypes.DailyLog}
+                      LEFT JOIN {nameof(WorkItem)} wi ON dl.Id = wi.EntityId AND wi.EntityTypeId = {(int)WorkItemEntityType.DailyLog}
                       WHERE wi.EntityId IS NULL
-                      AND (dl.State = {(int)DailyLogStates.Open} OR dl.State = {(int)DailyLogStates.Pending})";
+                      AND (dl.State = {(int)DailyLogState.Opened} OR dl.State = {(int)DailyLogState.Created})";
 
             var results = await this.Query<DailyLog>(sql, token).ConfigureAwait(false);
             return results ?? new List<DailyLog>();
@@ -99,9 +100,9 @@ namespace Field.Mobile.DatabaseModule.Repositories
             var sql = $@"SELECT wi.*
                       FROM {nameof(WorkItem)} wi
                       LEFT JOIN {nameof(DailyLog)} dl ON wi.EntityId = dl.Id
-                      WHERE wi.EntityTypeId = {(int)TrackableEntityTypes.DailyLog}
+                      WHERE wi.EntityTypeId = {(int)WorkItemEntityType.DailyLog}
                       AND (dl.Id IS NULL 
-                      OR (dl.State = {(int)DailyLogStates.Open} OR dl.State = {(int)DailyLogStates.Pending} OR wi.UpdatedDate > dl.UpdatedDate))";
+                      OR (dl.State = {(int)DailyLogState.Opened} OR dl.State = {(int)DailyLogState.Created} OR wi.UpdatedDate > dl.UpdatedDate))";
 
             var results = await this.Query<WorkItem>(sql, token).ConfigureAwait(false);
             return results ?? new List<WorkItem>();

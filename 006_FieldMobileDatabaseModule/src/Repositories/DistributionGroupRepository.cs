@@ -7,6 +7,7 @@ using System.Linq.Expressions;
 using System.Threading;
 using System.Threading.Tasks;
 using Field.Models;
+using Field.Models.Enums;
 
 namespace Field.Mobile.DatabaseModule.Repositories
 {
@@ -46,7 +47,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
             var sql = $@"SELECT d.*
                       FROM {"DistributionGroup"} d
                       INNER JOIN {"DistributionGroupMember"} m on m.MemberId == d.DistributionGroupId
-                      WHERE m.Type == {(int)MemberType.DistributionGroup} AND m.DistributionGroupId == ?";
+                      WHERE m.Type == {(int)AssignmentType.DistributionGroup} AND m.DistributionGroupId == ?";
 
             var result = await Query<DistributionGroup>(sql, token, distributionGroupId).ConfigureAwait(false);
             return result ?? new List<DistributionGroup>();

@@ -13,7 +13,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
     /// Document Discipline is a unique aspect of Drawings feature in Field.
     /// It is basically a categorization of drawings and exclusive to drawing PDF files.
     /// </summary>
-	class DrawingDisciplineRepository : BaseRepository<DrawingDiscipline, long>, IDrawingDisciplineRepository
+	public class DrawingDisciplineRepository : BaseRepository<DrawingDiscipline, long>, IDrawingDisciplineRepository
 	{
         /// <summary>
         /// Id selects at most one row in practice, so the ORDER BY has no effect; the method

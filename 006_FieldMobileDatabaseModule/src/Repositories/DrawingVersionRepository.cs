@@ -29,15 +29,14 @@ namespace Field.Mobile.DatabaseModule.Repositories
         }
 
         /// <summary>
-        /// Filters on a RevisionId column, while GetLatestDrawingVersionForRevision filters on
-        /// DrawingRevisionId.
+        /// Filters on DrawingRevisionId, as GetLatestDrawingVersionForRevision does.
         /// </summary>
         public async Task<List<DrawingVersion>> GetDrawingVersionsByRevisionId(long drawingId, long revisionId,
             CancellationToken token)
         {
             string sql = @"SELECT *
                       FROM DrawingVersion
-                      WHERE DrawingId == ? AND RevisionId == ?";
+                      WHERE DrawingId == ? AND DrawingRevisionId == ?";
 
             var versions = await Query<DrawingVersion>(sql, token, drawingId, revisionId).ConfigureAwait(false);
             return versions;
@@ -187,7 +186,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
                         // Taking the stored annotations before the copy keeps unsent local drawing
                         // edits from being overwritten.
                         version.Annotations = dbVersion.Annotations;
-                        version.CopySyncState(version);
+                        version.CopySyncState(dbVersion);
                         dbVersion.Copy(version);
                         trans.Update(dbVersion);
                     }

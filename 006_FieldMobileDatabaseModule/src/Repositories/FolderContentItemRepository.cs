@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Field.Mobile.Common.Enums;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Repositories;
-using Field.Mobile.Common.Services.Base;
 using Field.Models;
 using SQLite;
 

@@ -99,6 +99,11 @@ namespace Field.Mobile.DatabaseModule.Repositories
             return x => (x.ClientId == item.ClientId);
         }
 
+        protected override Expression<Func<FormElementAttachment, bool>> FindQueryById(Guid id)
+        {
+            return x => x.ClientId == id;
+        }
+
         public async Task<int> DeleteElementsAttachmentsByFormElementId(Guid formInstanceId, CancellationToken token, SQLiteConnection transaction = null)
         {
             var sql = $@"DELETE

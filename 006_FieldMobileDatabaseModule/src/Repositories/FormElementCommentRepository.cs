@@ -42,5 +42,10 @@ namespace Field.Mobile.DatabaseModule.Repositories
             // record.
             return x => (x.ClientId == item.ClientId);
         }
+
+        protected override Expression<Func<FormElementComment, bool>> FindQueryById(Guid id)
+        {
+            return x => x.ClientId == id;
+        }
     }
 }

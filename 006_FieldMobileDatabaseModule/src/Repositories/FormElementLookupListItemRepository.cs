@@ -67,5 +67,12 @@ namespace Field.Mobile.DatabaseModule.Repositories
         {
             return x => (x.LookupListId == item.LookupListId && x.Description == item.Description);
         }
+
+        protected override Expression<Func<FormElementLookupListItem, bool>> FindQueryById(string id)
+        {
+            // An item has no single id of its own (see FindQuery), so lookup by id alone is not
+            // supported, as for the template form elements.
+            throw new NotImplementedException();
+        }
     }
 }

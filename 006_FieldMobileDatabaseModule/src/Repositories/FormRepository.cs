@@ -73,9 +73,9 @@ namespace Field.Mobile.DatabaseModule.Repositories
                                 ")";
                 }
 
-                // IsClosed is compared as 1 or 0; All adds no condition, so both open and closed
+                // IsClosed is compared as 1 or 0; None adds no condition, so both open and closed
                 // forms come back.
-                if (filter.State != FormState.All)
+                if (filter.State != FormState.None)
                 {
                     int isClosed = filter.State == FormState.Closed ? 1 : 0;
                     sql += string.Format(" AND {0} == {1}", nameof(Form.IsClosed), isClosed);

@@ -1,7 +1,7 @@
 using Field.DTOs.Enums;
-using Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Sync;
+using Field.Mobile.Common;
 using Field.Mobile.Common.Helpers;
 using Field.Models;
 using Field.Models.Enums;
@@ -143,9 +143,9 @@ namespace Field.Mobile.DatabaseModule.Repositories
             if (!includeDeleted)
                 queryString += $" AND i.IsPendingDelete == 0";
 
-            // Sorting by Status also hides closed issues, so the same filter can count differently
+            // Sorting by due date also hides closed issues, so the same filter can count differently
             // depending on sort.
-            if (issuePaginatedPullQueryParams != null && issuePaginatedPullQueryParams.Sort == SortOption.Status)
+            if (issuePaginatedPullQueryParams != null && issuePaginatedPullQueryParams.Sort == SortOption.Due)
                 queryString += $" AND i.State != {(int)IssueState.Closed}";
 
             if (isIssueInFilteredListGuid != default(Guid))
@@ -209,7 +209,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
                 }
             }
 
-            Logger.LogInfo(queryString);
+            Logger.Log(queryString);
             return queryString;
         }
 
@@ -226,6 +226,9 @@ namespace Field.Mobile.DatabaseModule.Repositories
             {
                 case SortOption.Number:
                     orderByStr = "NumberFieldSortValueFunction(number)";
+                    break;
+                case SortOption.Due:
+                    orderByStr = nameof(Issue.DueByDate);
                     break;
             }
 

@@ -1,8 +1,5 @@
-using Field.Mobile.Common.Referentials;
 using Field.Mobile.Common.Repositories;
 using Field.Models;
-using Field.Mobile.Common.Constants;
-using Field.Mobile.Common.Services.Authentication;
 using System;
 using System.Linq;
 using System.Linq.Expressions;
@@ -42,10 +39,10 @@ namespace Field.Mobile.DatabaseModule.Repositories
 
         /// <summary>
         /// Like ReadFilterForList, but narrowed further by sub-list type; the entity type defaults
-        /// to None.
+        /// to Issue, as in the interface.
         /// </summary>
         public async Task<ListFilter> ReadFilterForSubList(int projectId, SubListType subListType, 
-            WorkItemEntityType entityType = WorkItemEntityType.None, CancellationToken token = default)
+            WorkItemEntityType entityType = WorkItemEntityType.Issue, CancellationToken token = default)
         {
             var sql = $@"SELECT *
                          FROM ListFilter

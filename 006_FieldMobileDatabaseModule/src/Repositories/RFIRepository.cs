@@ -1,6 +1,7 @@
 using Field.DTOs;
 using Field.DTOs.Enums;
 using Field.Mobile.Common.Exceptions;
+using Field.Mobile.Common;
 using Field.Mobile.Common.Helpers;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Sync;
@@ -178,11 +179,11 @@ namespace Field.Mobile.DatabaseModule.Repositories
                     , sc.StatusCodeDescription as {nameof(JoinedRfi.StatusCodeName)}
                     , ss.SpecSectionName as {nameof(JoinedRfi.SpecSectionName)}
                 FROM Rfi r 
-                    LEFT JOIN {nameof(Contact)} fromUser ON r.FromAssignmentType == {(int)ContactType.Contact} AND fromUser.{nameof(Contact.GlobalUserId)} == r.FromAssignmentId
-                    LEFT JOIN {nameof(DistributionGroup)} fromDg ON r.FromAssignmentType == {(int)ContactType.DistributionGroup} AND fromDg.{nameof(DistributionGroup.DistributionGroupId)} == r.FromAssignmentId
+                    LEFT JOIN {nameof(Contact)} fromUser ON r.FromAssignmentType == {(int)AssignmentType.User} AND fromUser.{nameof(Contact.GlobalUserId)} == r.FromAssignmentId
+                    LEFT JOIN {nameof(DistributionGroup)} fromDg ON r.FromAssignmentType == {(int)AssignmentType.DistributionGroup} AND fromDg.{nameof(DistributionGroup.DistributionGroupId)} == r.FromAssignmentId
                     LEFT JOIN {nameof(Organization)} fromOrg ON fromUser.{nameof(Contact.OrganizationId)} == fromOrg.Id
-                    LEFT JOIN {nameof(Contact)} toUser ON r.ToAssignmentType == {(int)ContactType.Contact} AND toUser.{nameof(Contact.GlobalUserId)} == r.ToAssignmentId
-                    LEFT JOIN {nameof(DistributionGroup)} toDg ON r.ToAssignmentType == {(int)ContactType.DistributionGroup} AND toDg.{nameof(DistributionGroup.DistributionGroupId)} == r.ToAssignmentId
+                    LEFT JOIN {nameof(Contact)} toUser ON r.ToAssignmentType == {(int)AssignmentType.User} AND toUser.{nameof(Contact.GlobalUserId)} == r.ToAssignmentId
+                    LEFT JOIN {nameof(DistributionGroup)} toDg ON r.ToAssignmentType == {(int)AssignmentType.DistributionGroup} AND toDg.{nameof(DistributionGroup.DistributionGroupId)} == r.ToAssignmentId
                     LEFT JOIN {nameof(Organization)} toOrg ON toUser.{nameof(Contact.OrganizationId)} == toOrg.Id
                     LEFT JOIN {nameof(Contact)} authorUser ON authorUser.{nameof(Contact.GlobalUserId)} == r.AuthorUserId
                     LEFT JOIN {nameof(Project)} p ON p.Id == r.ProjectId 
@@ -347,7 +348,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
         private string BuildRfiFilterQuery(PaginatedPullQueryParams<RfiListFilter> rfiPaginatedPullQueryParams, Guid isRfiInFilteredListGuid, bool withLimitOffset = true, bool includeDeleted = false)
         {
             var entityFilter = rfiPaginatedPullQueryParams?.EntityFilter;
-            var leftJoinForToAssignmentTypeContact = $"LEFT JOIN {nameof(Contact)} cTo ON r.{nameof(Rfi.ToAssignmentType)} == {(int)ContactType.Contact} AND cTo.{nameof(Contact.GlobalUserId)} == r.{nameof(Rfi.ToAssignmentId)}";
+            var leftJoinForToAssignmentTypeContact = $"LEFT JOIN {nameof(Contact)} cTo ON r.{nameof(Rfi.ToAssignmentType)} == {(int)AssignmentType.User} AND cTo.{nameof(Contact.GlobalUserId)} == r.{nameof(Rfi.ToAssignmentId)}";
 
 
             var sql =
@@ -356,9 +357,9 @@ namespace Field.Mobile.DatabaseModule.Repositories
                               , dt.DocumentTypeDescription as {nameof(JoinedRfi.DocumentTypeName)}
                               , dg.Description as {nameof(JoinedRfi.FromDescription)}
                          FROM {nameof(Rfi)} r 
-                              LEFT JOIN {nameof(Contact)} cFrom ON r.{nameof(Rfi.FromAssignmentType)} == {(int)ContactType.Contact} AND cFrom.{nameof(Contact.GlobalUserId)} == r.{nameof(Rfi.FromAssignmentId)}
+                              LEFT JOIN {nameof(Contact)} cFrom ON r.{nameof(Rfi.FromAssignmentType)} == {(int)AssignmentType.User} AND cFrom.{nameof(Contact.GlobalUserId)} == r.{nameof(Rfi.FromAssignmentId)}
                               {GetLeftJoinForContacts("r", leftJoinForToAssignmentTypeContact, entityFilter?.Organizations, entityFilter?.AssignedToOrganizationsOnly ?? false)}
-                              LEFT JOIN {nameof(DistributionGroup)} dg ON r.{nameof(Rfi.FromAssignmentType)} == {(int)ContactType.DistributionGroup} AND dg.{nameof(DistributionGroup.DistributionGroupId)} == r.{nameof(Rfi.FromAssignmentId)}
+                              LEFT JOIN {nameof(DistributionGroup)} dg ON r.{nameof(Rfi.FromAssignmentType)} == {(int)AssignmentType.DistributionGroup} AND dg.{nameof(DistributionGroup.DistributionGroupId)} == r.{nameof(Rfi.FromAssignmentId)}
                               LEFT JOIN {nameof(DocumentType)} dt on dt.Id == r.{nameof(Rfi.DocumentTypeId)}
                          WHERE r.{nameof(Rfi.ProjectId)} == {ProjectIdSQLParam}";
 
@@ -367,7 +368,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
                 sql += $@" AND r.{nameof(Rfi.IsPendingDelete)} == 0";
 
             // Sorting by workflow state and due date also drops rows whose WorkflowState is 0.
-            if (rfiPaginatedPullQueryParams?.Sort == SortOption.WorkflowStateDateDue)
+            if (rfiPaginatedPullQueryParams?.Sort == SortOption.Due)
                 sql += $@" AND r.{nameof(Rfi.WorkflowState)} != 0";
 
             // The default Guid adds no record filter. A real Guid narrows the query to that one
@@ -397,13 +398,13 @@ namespace Field.Mobile.DatabaseModule.Repositories
                     // The cTo alias comes from the contact join built above. With
                     // AssignedToOrganizationsOnly only the recipient's organization is matched.
                     // Otherwise a match on the sender's organization also qualifies.
-                    sql = sql + $@" AND (cTo.{nameof(Rfi.OrganizationId)} IN ({orgNumbers})" +
-                                    $"{(entityFilter?.AssignedToOrganizationsOnly == true ? string.Empty : $" OR cFrom.{nameof(Rfi.OrganizationId)} IN ({orgNumbers})")})";
+                    sql = sql + $@" AND (cTo.{nameof(Contact.OrganizationId)} IN ({orgNumbers})" +
+                                    $"{(entityFilter?.AssignedToOrganizationsOnly == true ? string.Empty : $" OR cFrom.{nameof(Contact.OrganizationId)} IN ({orgNumbers})")})";
                 }
 
                 if (entityFilter.DueDate != null)
                 {
-                    sql += GetWhereClauseForDate(nameof(SubmittalLog.DateDue), entityFilter.DueDate.FilterType, entityFilter.DueDate.FromDate, entityFilter.DueDate.ToDate);
+                    sql += GetWhereClauseForDate(nameof(Rfi.DateDue), entityFilter.DueDate.FilterType, entityFilter.DueDate.FromDate, entityFilter.DueDate.ToDate);
                 }
 
                 // Only one impact type can be filtered at a time. Any other value adds no
@@ -534,7 +535,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
                     // number rather than by the raw text.
                     columnName = "NumberFieldSortValueFunction(number)";
                     break;
-                case SortOption.WorkflowStateDateDue:
+                case SortOption.Due:
                     // This sort orders by due date. Rows with WorkflowState 0 are already filtered
                     // out when the query is built.
                     columnName = nameof(Rfi.DateDue);
@@ -602,7 +603,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
                 deleteCount += await AttachmentRepository.DeleteAttachmentsForItem(itemIdentifier, AttachmentEntityType.Rfi, token, trans).ConfigureAwait(false);
                 deleteCount += await CommentRepository.DeleteCommentsForEntity(rfi.Id, CommentEntityType.Rfi, token, trans).ConfigureAwait(false);
                 deleteCount += await ActivityLogRepository.DeleteActivityLogsForEntity(rfi.Id, new List<WorkItemEntityType>() { WorkItemEntityType.Rfi }, token, trans).ConfigureAwait(false);
-                deleteCount += await ParticipantRepository.DeleteParticipantsForEntity(itemIdentifier, ParticipantEntityType.RFI, token, trans).ConfigureAwait(false);
+                deleteCount += await ParticipantRepository.DeleteParticipantsForEntity(itemIdentifier, ParticipantEntityType.Rfi, token, trans).ConfigureAwait(false);
                 deleteCount += await AdditionalResponderRepository.DeleteAdditionalRespondersForRfi(rfi.Id, token, trans).ConfigureAwait(false);
                 deleteCount += await RelatedRecordRepository.DeleteRelatedRecordsForEntity(rfi.Id.ToString(), WorkItemEntityType.Rfi, token, trans).ConfigureAwait(false);
                 // The returned count is the total of rows removed across all child tables plus the

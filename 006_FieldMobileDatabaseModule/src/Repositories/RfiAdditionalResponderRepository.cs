@@ -7,6 +7,7 @@ using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Sync;
 using Field.Models;
+using Field.Models.Enums;
 using SQLite;
 using Unity;
 

@@ -6,18 +6,17 @@ using System.Linq.Expressions;
 using System.Threading;
 using System.Threading.Tasks;
 using AutoMapper;
-using Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Sync;
-using Field.Mobile.Common.Sync.Records;
 using Field.Mobile.Common.Helpers;
 using Field.Mobile.DatabaseModule.Helpers;
 using Field.DTOs;
 using Field.DTOs.Enums;
 using Field.Mobile.Common;
 using Field.Models;
+using Field.Models.Enums;
 using Field.Models.PullQueryParams;
 using SQLite;
 using Unity;
@@ -233,21 +232,21 @@ namespace Field.Mobile.DatabaseModule.Repositories
                     LEFT JOIN {RepositoryNames.StatusCode} sc ON sc.Id == s.StatusCodeId
                     LEFT JOIN {RepositoryNames.Project} p on p.Id == s.ProjectId
                     LEFT JOIN {RepositoryNames.DocumentType} dt on dt.Id == s.DocumentTypeId
-                    LEFT JOIN {RepositoryNames.Contact} toCt on s.AssignedToAssignmentType == {(int)GroupContactType.Contact} AND toCt.GlobalUserId == s.AssignedToAssignmentId
+                    LEFT JOIN {RepositoryNames.Contact} toCt on s.AssignedToAssignmentType == {(int)AssignmentType.User} AND toCt.GlobalUserId == s.AssignedToAssignmentId
                     LEFT JOIN {RepositoryNames.Organization} toOrg on toOrg.Id == toCt.OrganizationId
-                    LEFT JOIN {RepositoryNames.DistributionGroup} toDg on s.AssignedToAssignmentType == {(int)GroupContactType.DistributionGroup} AND toDg.DistributionGroupId == s.AssignedToAssignmentId
+                    LEFT JOIN {RepositoryNames.DistributionGroup} toDg on s.AssignedToAssignmentType == {(int)AssignmentType.DistributionGroup} AND toDg.DistributionGroupId == s.AssignedToAssignmentId
                     LEFT JOIN {RepositoryNames.Contact} issuerCt on issuerCt.GlobalUserId == s.IssuerContactId
                     LEFT JOIN {RepositoryNames.Organization} IssuerOrg on issuerOrg.Id == issuerCt.OrganizationId
-                    LEFT JOIN {RepositoryNames.Contact} ownerCt on s.ItemOwnerAssignmentType == {(int)GroupContactType.Contact} AND ownerCt.GlobalUserId == s.ItemOwnerAssignmentId
+                    LEFT JOIN {RepositoryNames.Contact} ownerCt on s.ItemOwnerAssignmentType == {(int)AssignmentType.User} AND ownerCt.GlobalUserId == s.ItemOwnerAssignmentId
                     LEFT JOIN {RepositoryNames.Organization} ownerOrg on ownerOrg.Id == ownerCt.OrganizationId
-                    LEFT JOIN {RepositoryNames.DistributionGroup} ownerDg on s.ItemOwnerAssignmentType == {(int)GroupContactType.DistributionGroup} AND ownerDg.DistributionGroupId == s.ItemOwnerAssignmentId
-                    LEFT JOIN {RepositoryNames.Contact} fromCt on s.AssignedFromAssignmentType == {(int)GroupContactType.Contact} AND fromCt.GlobalUserId == s.AssignedFromAssignmentId
-                    LEFT JOIN {RepositoryNames.Contact} downStreamCt on s.DownstreamAssignmentType == {(int)GroupContactType.Contact} AND downStreamCt.GlobalUserId == s.DownstreamAssignmentId
+                    LEFT JOIN {RepositoryNames.DistributionGroup} ownerDg on s.ItemOwnerAssignmentType == {(int)AssignmentType.DistributionGroup} AND ownerDg.DistributionGroupId == s.ItemOwnerAssignmentId
+                    LEFT JOIN {RepositoryNames.Contact} fromCt on s.AssignedFromAssignmentType == {(int)AssignmentType.User} AND fromCt.GlobalUserId == s.AssignedFromAssignmentId
+                    LEFT JOIN {RepositoryNames.Contact} downStreamCt on s.DownstreamAssignmentType == {(int)AssignmentType.User} AND downStreamCt.GlobalUserId == s.DownstreamAssignmentId
                     LEFT JOIN {RepositoryNames.Organization} downStreamOrg on downStreamOrg.Id == downStreamCt.OrganizationId
-                    LEFT JOIN {RepositoryNames.DistributionGroup} downStreamDg on s.DownstreamAssignmentType == {(int)GroupContactType.DistributionGroup} AND downStreamDg.DistributionGroupId == s.DownstreamAssignmentId
-                    LEFT JOIN {RepositoryNames.Contact} upStreamCt on s.UpstreamAssignmentType == {(int)GroupContactType.Contact} AND upStreamCt.GlobalUserId == s.UpstreamAssignmentId
+                    LEFT JOIN {RepositoryNames.DistributionGroup} downStreamDg on s.DownstreamAssignmentType == {(int)AssignmentType.DistributionGroup} AND downStreamDg.DistributionGroupId == s.DownstreamAssignmentId
+                    LEFT JOIN {RepositoryNames.Contact} upStreamCt on s.UpstreamAssignmentType == {(int)AssignmentType.User} AND upStreamCt.GlobalUserId == s.UpstreamAssignmentId
                     LEFT JOIN {RepositoryNames.Organization} upStreamOrg on upStreamOrg.Id == upStreamCt.OrganizationId
-                    LEFT JOIN {RepositoryNames.DistributionGroup} upStreamDg on s.UpstreamAssignmentType == {(int)GroupContactType.DistributionGroup} AND upStreamDg.DistributionGroupId == s.UpstreamAssignmentId
+                    LEFT JOIN {RepositoryNames.DistributionGroup} upStreamDg on s.UpstreamAssignmentType == {(int)AssignmentType.DistributionGroup} AND upStreamDg.DistributionGroupId == s.UpstreamAssignmentId
                     WHERE s.{whereProperty} = ?";
 
             List<JoinedSubmittal> results = await Query<JoinedSubmittal>(sql, token, args).ConfigureAwait(false);
@@ -310,7 +309,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
                 deleteCount += await AdditionalApproverRepository.DeleteAdditionalApproversForEntity(itemIdentifier, token, trans).ConfigureAwait(false);
                 deleteCount += await AdditionalReviewerRepository.DeleteAdditionalReviewersForEntity(itemIdentifier, token, trans).ConfigureAwait(false);
                 deleteCount += await RelatedRecordRepository.DeleteRelatedRecordsForEntity(submittal.Id.ToString(), 
-                    WorkItemEntityType.Submittals, token, trans).ConfigureAwait(false);
+                    WorkItemEntityType.Submittal, token, trans).ConfigureAwait(false);
                 deleteCount += await DeleteRevisions(submittal, token, trans).ConfigureAwait(false);
                 deleteCount += trans.Delete(submittal);
             }, token).ConfigureAwait(false);
@@ -406,10 +405,10 @@ namespace Field.Mobile.DatabaseModule.Repositories
             // conditions, with no ordering or paging.
             SubmittalListFilter filter = submittalPaginatedPullQueryParams?.EntityFilter;
 
-            string joinOnContact = $@"LEFT JOIN {RepositoryNames.Contact} cTo ON s.{nameof(Submittal.AssignedToAssignmentType)} == {(int)GroupContactType.Contact} AND cTo.{nameof(Contact.GlobalUserId)} == s.{nameof(Submittal.AssignedToAssignmentId)}
-                            LEFT JOIN {RepositoryNames.Contact} cDownstream ON s.{nameof(Submittal.DownstreamAssignmentType)} == {(int)GroupContactType.Contact} AND cDownstream.{nameof(Contact.GlobalUserId)} == s.{nameof(Submittal.DownstreamAssignmentId)}
-                            LEFT JOIN {RepositoryNames.Contact} cOwner On s.{nameof(Submittal.ItemOwnerAssignmentType)} == {(int)GroupContactType.Contact} AND cOwner.{nameof(Contact.GlobalUserId)} == s.{nameof(Submittal.ItemOwnerAssignmentId)}
-                            LEFT JOIN {RepositoryNames.Contact} cUpstream ON s.{nameof(Submittal.UpstreamAssignmentType)} == {(int)GroupContactType.Contact} AND cUpstream.{nameof(Contact.GlobalUserId)} == s.{nameof(Submittal.UpstreamAssignmentId)}";
+            string joinOnContact = $@"LEFT JOIN {RepositoryNames.Contact} cTo ON s.{nameof(Submittal.AssignedToAssignmentType)} == {(int)AssignmentType.User} AND cTo.{nameof(Contact.GlobalUserId)} == s.{nameof(Submittal.AssignedToAssignmentId)}
+                            LEFT JOIN {RepositoryNames.Contact} cDownstream ON s.{nameof(Submittal.DownstreamAssignmentType)} == {(int)AssignmentType.User} AND cDownstream.{nameof(Contact.GlobalUserId)} == s.{nameof(Submittal.DownstreamAssignmentId)}
+                            LEFT JOIN {RepositoryNames.Contact} cOwner On s.{nameof(Submittal.ItemOwnerAssignmentType)} == {(int)AssignmentType.User} AND cOwner.{nameof(Contact.GlobalUserId)} == s.{nameof(Submittal.ItemOwnerAssignmentId)}
+                            LEFT JOIN {RepositoryNames.Contact} cUpstream ON s.{nameof(Submittal.UpstreamAssignmentType)} == {(int)AssignmentType.User} AND cUpstream.{nameof(Contact.GlobalUserId)} == s.{nameof(Submittal.UpstreamAssignmentId)}";
 
             string sql = $@"SELECT s.*
                             , dt.DocumentTypeDescription as DocumentTypeDescription
@@ -426,7 +425,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
             }
 
             // Sorting by state and due date leaves out rows whose State is 0.
-            if (submittalPaginatedPullQueryParams != null && submittalPaginatedPullQueryParams.Sort == SortOption.StateAndDueDate) sql += " AND s.State != 0";
+            if (submittalPaginatedPullQueryParams != null && submittalPaginatedPullQueryParams.Sort == SortOption.Due) sql += " AND s.State != 0";
 
             if (isSubmittalInFilteredListGuid != Guid.Empty) sql += $" AND s.ClientId == {SubmittalClientIdSQLParam}";
 
@@ -490,7 +489,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
                 case SortOption.Number:
                     sort = "NumberFieldSortValueFunction(number)";
                     break;
-                case SortOption.StateAndDueDate:
+                case SortOption.Due:
                     sort = "AssigneeDueDate";
                     break;
             }

@@ -1,5 +1,6 @@
 using Field.Mobile.Common.Repositories;
 using Field.Models;
+using Field.Models.Enums;
 using Unity;
 using System;
 using System.Collections.Generic;
@@ -88,7 +89,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
                          nameof(WorkflowActionUpdateParticipant),
                          nameof(WorkflowActionUpdateParticipant.WorkflowActionUpdateClientId),
                          nameof(WorkflowActionUpdateParticipant.ParticipantType),
-                         (int)WorkflowActionUpdateParticipantType.Approver);
+                         (int)WorkflowActionUpdateParticipandType.Approver);
 
             var results = await Query<WorkflowActionUpdateParticipant>(sql, token, new object[] { submittalActionClientId }) ?? new List<WorkflowActionUpdateParticipant>();
             return results;
@@ -101,7 +102,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
                          nameof(WorkflowActionUpdateParticipant),
                          nameof(WorkflowActionUpdateParticipant.WorkflowActionUpdateClientId),
                          nameof(WorkflowActionUpdateParticipant.ParticipantType),
-                         (int)WorkflowActionUpdateParticipantType.Reviewer);
+                         (int)WorkflowActionUpdateParticipandType.Reviewer);
 
             var results = await Query<WorkflowActionUpdateParticipant>(sql, token, new object[] { submittalActionClientId }) ?? new List<WorkflowActionUpdateParticipant>();
             return results;
@@ -114,7 +115,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
                          nameof(WorkflowActionUpdateParticipant),
                          nameof(WorkflowActionUpdateParticipant.WorkflowActionUpdateClientId),
                          nameof(WorkflowActionUpdateParticipant.ParticipantType),
-                         (int)WorkflowActionUpdateParticipantType.CC);
+                         (int)WorkflowActionUpdateParticipandType.CC);
 
             var results = await Query<WorkflowActionUpdateParticipant>(sql, token, new object[] { submittalActionClientId }) ?? new List<WorkflowActionUpdateParticipant>();
             return results;

@@ -30,7 +30,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
                          FROM Thumbnail
                          WHERE SourceEntityType == ?";
 
-            return await Query(sql, token, entityType)
+            return await Query<Thumbnail>(sql, token, entityType)
                 .ConfigureAwait(false);
         }
 
@@ -56,7 +56,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
             // that is bound to the IN placeholder as one value.
             var ids = string.Join(",", clientIds.Select(id => id.ToString().SurroundWithQuotes()));
 
-            return await Query(sql, token, entityType, ids)
+            return await Query<Thumbnail>(sql, token, entityType, ids)
                 .ConfigureAwait(false);
         }
 
@@ -72,7 +72,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
                          WHERE SourceEntityType == ?
                          AND ProjectId == ?";
 
-            return await Query(sql, token, entityType, projectId)
+            return await Query<Thumbnail>(sql, token, entityType, projectId)
                 .ConfigureAwait(false);
         }
 

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Threading;
 using System.Threading.Tasks;
-using AutoMapper;
+using Field.Mobile.Common.Helpers;
 using Field.DTOs;
 using Field.DTOs.Enums;
 using Field.Mobile.Common.Models;
@@ -25,7 +25,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
                          FROM UserByDocumentType
                          WHERE ProjectSettingId == ? AND ProjectSettingType == ?";
 
-            return await Query(sql, token, projectSettingId, settingsType)
+            return await Query<UserByDocumentType>(sql, token, projectSettingId, settingsType)
                 .ConfigureAwait(false);
         }
 
@@ -51,7 +51,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
 
         /// <summary>
         /// Makes the stored rows for each project setting match the incoming DTOs. Rows whose
-        /// ClientId is absent from the DTOs are deleted, and the rest are upserted.
+        /// Id is absent from the DTOs are deleted, and the rest are upserted.
         /// </summary>
         public async Task MergeUserByDocumentTypeDtos(List<UserByDocumentTypeDto> dtos, WorkItemEntityType settingsType, CancellationToken token)
         {
@@ -63,22 +63,20 @@ namespace Field.Mobile.DatabaseModule.Repositories
                             FROM UserByDocumentType
                             WHERE ProjectSettingId == ? AND ProjectSettingType == ?";
 
-                List<UserByDocumentType> existing = await Query(sql, token, projectGroup.Key, settingsType)
+                List<UserByDocumentType> existing = await Query<UserByDocumentType>(sql, token, projectGroup.Key, settingsType)
                     .ConfigureAwait(false);
 
-                List<string> dtoClientIds = projectGroup.Select(x => x.ClientId).ToList();
+                List<long> dtoIds = projectGroup.Select(x => x.Id).ToList();
 
-                // The comparison is by ClientId string only, so an existing row with a ClientId
-                // that no DTO carries is removed.
-                List<UserByDocumentType> remove = existing.Where(x => !dtoClientIds.Contains(x.ClientId)).ToList();
+                // The comparison is by Id only, so an existing row with an Id that no DTO
+                // carries is removed.
+                List<UserByDocumentType> remove = existing.Where(x => !dtoIds.Contains(x.Id)).ToList();
 
-                Delete(remove);
+                await DeleteMany(remove, token);
 
-                // DTOs without a ClientId are skipped and never stored. Because of this, such a
-                // DTO also cannot protect an existing row from deletion.
-                List<UserByDocumentTypeDto> mergeDtos = projectGroup.Where(x => !string.IsNullOrEmpty(x.ClientId)).ToList();
+                List<UserByDocumentTypeDto> mergeDtos = projectGroup.ToList();
 
-                var mergeModels = Mapper.Map<List<UserByDocumentType>>(mergeDtos);
+                var mergeModels = TeamMapper.Instance.Map<List<UserByDocumentType>>(mergeDtos);
 
                 foreach (var userByDocumentType in mergeModels)
                 {

@@ -24,7 +24,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
 
             // Returns an empty list instead of null when the query gives nothing. The unqualified
             // ProjectId is resolved by SQLite, so it must exist in only one joined table.
-            return await Query(sql, token, projectId) ?? new List<WeatherCaptureTime>();
+            return await Query<WeatherCaptureTime>(sql, token, projectId) ?? new List<WeatherCaptureTime>();
         }
 
         protected override Expression<Func<WeatherCaptureTime, bool>> FindQuery(WeatherCaptureTime item)

@@ -23,7 +23,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
                          FROM WorkflowActionUpdate
                          WHERE EntityId == ? AND EntityType == ?";
 
-            var results = await Query(sql, token, entityId, entityType);
+            var results = await Query<WorkflowActionUpdate>(sql, token, entityId, entityType);
 
             return results.FirstOrDefault();
         }

@@ -4,6 +4,7 @@ using Field.Mobile.Common.Helpers;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Sync;
 using Field.Models;
+using Field.Models.Enums;
 using Field.Strings;
 
 namespace Field.Mobile.DocControlModule.Extensions
@@ -32,6 +33,22 @@ namespace Field.Mobile.DocControlModule.Extensions
 				TimeStamp = DateTimeOffset.Now,
 				EntityType = 23
 			};
+		}
+
+		/// <summary>
+		/// The kind of file, read from the extension of the item's name.
+		/// </summary>
+		public static FileType GetFileType(this FolderContentItem item, IRuntimePlatformService runtimePlatformService)
+		{
+			return FileHelper.GetFileType(FileHelper.GetFileExtension(item.Name), runtimePlatformService);
+		}
+
+		/// <summary>
+		/// Every kind of file but Other has a preview page.
+		/// </summary>
+		public static bool IsPreviewable(this FolderContentItem item, IRuntimePlatformService runtimePlatformService)
+		{
+			return item.GetFileType(runtimePlatformService) != FileType.Other;
 		}
 	}
 }

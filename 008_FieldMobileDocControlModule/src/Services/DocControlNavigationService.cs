@@ -13,6 +13,7 @@ using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Services;
 using Field.Mobile.DocControlModule.ViewModels;
 using Field.Mobile.DocControlModule.Views;
+using Field.Mobile.Common.Views;
 using Field.Mobile.DocControlModule.Extensions;
 using Field.Mobile.DocControlModule.Services.Interfaces;
 using Field.Mobile.Common.Services.Interfaces;
@@ -204,7 +205,7 @@ namespace Field.Mobile.DocControlModule.Services
             // lookup returns.
             var document = navParams.GetParameterWithTelemetry<FolderContentItem>(DocumentNavParams.Document);
             // Unlike OpenDocViewer, this routes on file type alone without checking
-            // previewability, and Photo goes to the web preview while every other unmatched type
+            // previewability, and Image goes to the web preview while every other unmatched type
             // goes to UnsupportedDocument.
             var fileType = document.GetFileType(RuntimePlatformService);
             switch (fileType)
@@ -219,7 +220,7 @@ namespace Field.Mobile.DocControlModule.Services
                     _navigationStack.Push(new NavigationStackItem(nameof(PdfPreview), navParams, false));
                     await PrismNavigationService.NavigateAsync(new NavigationUriBuilder().Build((nameof(PdfPreview))), navParams);
                     break;
-                case FileType.Photo:
+                case FileType.Image:
                     _navigationStack.Push(new NavigationStackItem(nameof(FileWebPreview), navParams, false));
                     await PrismNavigationService.NavigateAsync(new NavigationUriBuilder().Build((nameof(FileWebPreview))), navParams);
                     break;
@@ -331,7 +332,7 @@ namespace Field.Mobile.DocControlModule.Services
 
             // The root prefix depends on resetToRoot; the explorer view name is appended to it to
             // form one URI.
-            var viewUri = GetRootNav(resetToRoot, ProjectNavigationItem.Document);
+            var viewUri = GetRootNav(resetToRoot, ProjectNavigationItem.Documents);
 
             if (_usingMasterDetail)
             {

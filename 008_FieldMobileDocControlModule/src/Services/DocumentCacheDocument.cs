@@ -45,7 +45,7 @@ namespace Field.Mobile.DocControlModule.Services
         {
             // Versions are read by document id, so the current version is among them and is
             // filtered out below.
-            var existingVersions = await _documentVersionRepository.ReadAllForDocument(CoreDocument.Id);
+            var existingVersions = await _documentVersionRepository.ReadAllForDocument(CoreDocument.Id, default);
             
             if (existingVersions.IsNullOrEmpty())
             {
@@ -85,7 +85,7 @@ namespace Field.Mobile.DocControlModule.Services
             // by its client id instead.
             if (coreDocumentCurrentVersion.Id == 0)
             {
-                await _documentVersionRepository.UpsertByClientId(coreDocumentCurrentVersion);
+                await _documentVersionRepository.UpsertByClientId(coreDocumentCurrentVersion, default);
             }
             else
             {
@@ -114,7 +114,7 @@ namespace Field.Mobile.DocControlModule.Services
             {
                 case HttpStatusCode.Unauthorized:
                 case HttpStatusCode.Forbidden:
-                    errorResult.Key = FailedSyncKey.Unauthorized;
+                    errorResult.Key = FailedSyncKey.UnAuthorized;
                     _eventAggregator.GetEvent<SyncFailedEvent<SyncIdentifier<ProjectItemIdentifier>>>().Publish(errorResult);
                     break;
                 case HttpStatusCode.NotFound:
@@ -144,7 +144,7 @@ namespace Field.Mobile.DocControlModule.Services
         {
             // Looking up by BlobId reuses the file id of a version already cached with the same
             // blob, so identical content keeps one cache file. Otherwise a new id is generated.
-            var maybeExistingVersionRecord = await _documentVersionRepository.FindByBlobId(newCoreDocument.CurrentVersion.BlobId);
+            var maybeExistingVersionRecord = await _documentVersionRepository.FindByBlobId(newCoreDocument.CurrentVersion.BlobId, default);
 
             var fileId = maybeExistingVersionRecord?.VersionFileId ?? Guid.NewGuid();
 
@@ -167,7 +167,7 @@ namespace Field.Mobile.DocControlModule.Services
             var documentUriSegment = $"documents/{coreDocument.Id}";
             var projectIdentifier = new ProjectIdentifier(coreDocument);
             var requestUri = RequestUriBuilder.BuildEndpoint(projectIdentifier, documentUriSegment);
-            var response = await _restService.GetMobileResponse<ExpandedDocumentDto>(requestUri);
+            var response = await _restService.GetMobileResponse<ExpandedDocumentDto>(requestUri, default);
             return response;
         }
 
@@ -185,7 +185,7 @@ namespace Field.Mobile.DocControlModule.Services
             
             var versionUriSegment = $"documents/{coreDocument.Id}/versions/{coreDocument.CurrentVersion.Id}";
             var requestUri = RequestUriBuilder.BuildEndpoint(new ProjectIdentifier(coreDocument), versionUriSegment);
-            var versionResponse = await _restService.GetMobileResponse<ExpandedDocumentVersionDto>(requestUri);
+            var versionResponse = await _restService.GetMobileResponse<ExpandedDocumentVersionDto>(requestUri, default);
             // Size is taken from the version's blob metadata before the download, because the file
             // stream is requested separately.
             Size = versionResponse.Result.Blob.Size;

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Threading.Tasks;
 using Field.Mobile.Common.Repositories;
-using Field.Mobile.Common.Services.FileCacheService;
+using static Field.Mobile.Common.Services.FileCacheService;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.Sync.Interfaces;

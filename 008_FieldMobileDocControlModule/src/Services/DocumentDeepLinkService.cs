@@ -50,7 +50,7 @@ namespace Field.Mobile.DocControlModule.Services
 
             // One parser instance serves every URL shape, so CanHandleUrl and the navigation paths
             // must use the same parser to agree on what is handled.
-            _teamUrlParser = new TeamUrlParser("documents", WorkItemEntityType.File, "register");
+            _teamUrlParser = new TeamUrlParser("documents", WorkItemEntityType.Document, "register");
         }
 
         /// <summary>

@@ -363,5 +363,13 @@ namespace Field.Mobile.DocControlModule.Services
             }
             return folderMetaData;
         }
+
+        /// <summary>
+        /// The local contents of a folder known to the server.
+        /// </summary>
+        public async Task<IEnumerable<FolderContentItem>> GetFolderContentAsync(long folderId, CancellationToken token = default)
+        {
+            return await _folderContentItemRepository.GetContentsByFolderId(folderId, token).ConfigureAwait(false);
+        }
     }
 }

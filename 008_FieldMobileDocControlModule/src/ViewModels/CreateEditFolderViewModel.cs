@@ -4,7 +4,6 @@ using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.ViewModels;
 using Field.Mobile.DocControlModule.Helpers;
 using Field.Mobile.DocControlModule.Services.Interfaces;
-using Field.Mobile.Common.Messages;
 using Field.Models;
 using Field.Models.Authorization;
 using Field.Models.Enums;
@@ -82,7 +81,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
             }
         }
 
-        private TeamNavigationBar.LeftButtonType _leftButtonType = TeamNavigationBar.LeftButtonType.CLOSE;
+        private TeamNavigationBar.LeftButtonType _leftButtonType = TeamNavigationBar.LeftButtonType.Close;
         public TeamNavigationBar.LeftButtonType LeftButtonType
         {
             get => _leftButtonType;

@@ -1,6 +1,5 @@
 using Field.DTOs.Enums;
 using Field.Mobile.Common;
-using Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Events;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Services.Interfaces;
@@ -217,8 +216,8 @@ namespace Field.Mobile.DocControlModule.ViewModels
 
         private void OnFolderContentUpdatedEvent(global::Common.Events.DocumentControlSyncKey syncKey)
         {
-            if ((syncKey == global::Common.Events.DocumentControlSyncKey.Files
-                 || syncKey == global::Common.Events.DocumentControlSyncKey.Folders)
+            if ((syncKey == global::Common.Events.DocumentControlSyncKey.Contents
+                 || syncKey == global::Common.Events.DocumentControlSyncKey.FolderMetaData)
                 && _currentGridItem != null)
             {
                 SyncActivityLogs(true);
@@ -299,12 +298,10 @@ namespace Field.Mobile.DocControlModule.ViewModels
         {
             var entityType = itemIdentifier.ItemEntityType;
             switch (entityType) {
-                case WorkItemEntityType.FolderContentItem:
-                case WorkItemEntityType.WorkItem:                
+                case WorkItemEntityType.ChildFolder:
                 case WorkItemEntityType.Folder:
                 case WorkItemEntityType.Document:
-                case WorkItemEntityType.DocumentLog:
-                case WorkItemEntityType.DocumentVersionLog:
+                case WorkItemEntityType.DocumentVersion:
                     // Whatever item the event names, the refresh always loads the currently
                     // selected item.
                     await RefreshLocalActivityLogsAsync(_currentGridItem).ConfigureAwait(false);
@@ -327,18 +324,18 @@ namespace Field.Mobile.DocControlModule.ViewModels
             var entityTypes = new List<WorkItemEntityType>();
             switch ((DocControlObjectType)_navigationGridItem.ObjectTypeId)
             {
-                case DocControlObjectType.File:
+                case DocControlObjectType.DOCUMENTS:
                     // A file or folder without an id falls back to 0, and logs are then requested
                     // for entity id 0.
                     entityId = _navigationGridItem.DocumentId ?? 0;
-                    entityTypes.Add(WorkItemEntityType.DocumentLog);
-                    entityTypes.Add(WorkItemEntityType.DocumentVersionLog);
+                    entityTypes.Add(WorkItemEntityType.Document);
+                    entityTypes.Add(WorkItemEntityType.DocumentVersion);
                     entityTypes.Add(WorkItemEntityType.Document);
                     break;
-                case DocControlObjectType.Folder:
+                case DocControlObjectType.FOLDERS:
                     entityId = _navigationGridItem.FolderId ?? 0;
-                    entityTypes.Add(WorkItemEntityType.FolderContentItem);
-                    entityTypes.Add(WorkItemEntityType.WorkItem);
+                    entityTypes.Add(WorkItemEntityType.ChildFolder);
+                    entityTypes.Add(WorkItemEntityType.Folder);
                     entityTypes.Add(WorkItemEntityType.Folder);
                     break;
                 default:

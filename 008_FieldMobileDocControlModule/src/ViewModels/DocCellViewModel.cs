@@ -105,7 +105,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
         /// <summary>
         /// Only documents show size and date details. This throws if GridItem is null.
         /// </summary>
-        public bool HasDetails => GridItem.ObjectTypeId == (int)ObjectType.Document;
+        public bool HasDetails => GridItem.ObjectTypeId == (int)DocControlObjectType.DOCUMENTS;
 
         public string FileSize
         {
@@ -341,7 +341,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
 
         private void UpdateCellInformation()
         {
-            if (GridItem.ObjectTypeId == (int)ObjectType.Document)
+            if (GridItem.ObjectTypeId == (int)DocControlObjectType.DOCUMENTS)
             {
                 FileExtension = FileHelper.GetFileExtension(GridItem.Name);
                 // The byte count is handed to the formatter as its decimal string.

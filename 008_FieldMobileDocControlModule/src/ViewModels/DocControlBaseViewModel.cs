@@ -1,6 +1,5 @@
 using Common.Events;
 using Field.Mobile.Common.Events;
-using Field.Mobile.Common.Logging;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Sync.Interfaces;
 using Field.Mobile.Common.ViewModels;

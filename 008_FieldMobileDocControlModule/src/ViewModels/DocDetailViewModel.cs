@@ -1,4 +1,3 @@
-using Field.Mobile.Common.Logging;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
 using Field.Mobile.Common.ViewModels;

@@ -290,7 +290,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
 
             switch (fileType)
             {
-                case FileType.Office:
+                case FileType.Ms:
                 case FileType.Pdf:
                 case FileType.Word:
                     var officePdfPreviewViewModel = _container.ResolveViewModel<OfficePdfPreviewViewModel>(_navigationService, NavigationMenuViewModel);
@@ -348,10 +348,10 @@ namespace Field.Mobile.DocControlModule.ViewModels
             // other object type gets only the document and the project parameters.
             switch ((DocControlObjectType)navItem.ObjectTypeId)
             {
-                case DocControlObjectType.Folder:
+                case DocControlObjectType.FOLDERS:
                     navParams.Add(DocumentNavParams.LastVisitedFolder, navItem.FolderId);
                     break;
-                case DocControlObjectType.File:
+                case DocControlObjectType.DOCUMENTS:
                     navParams.Add(DocumentNavParams.LastVisitedFolder, navItem.ParentId);
                     navParams.Add(DocumentNavParams.LastVisitedDocument, navItem.DocumentId);
                     break;

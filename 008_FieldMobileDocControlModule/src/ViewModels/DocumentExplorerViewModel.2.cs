@@ -10,14 +10,12 @@ using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Field.Mobile.DocControlModule.ViewModels.Navigation;
 using Field.Models;
 using Field.Mobile.DocControlModule.Services.Interfaces;
 using Field.Mobile.Common.Events;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.ViewModels;
 using Xamarin.Forms;
-using Field.Models.DocControl;
 using Field.Mobile.Common.Extensions;
 using Common.Events;
 using Field.Mobile.Common.Services.Navigation;
@@ -124,7 +122,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
                                 _currentFolderId = CurrentNavigationItem.Id;
                             }
                             // check authorization
-                            this.SetEffectivePermissions(CurrentNavigationItem, FolderContentAuthorizationType.Write);
+                            this.SetEffectivePermissions(CurrentNavigationItem, FolderContentAuthorizationType.CanCreateDocument);
 
                         }
                         else
@@ -180,7 +178,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
                                 SessionId = _syncSession,
                                 RecordType = typeof(FolderMetaData),
                                 WasOnline = ConnectionService.IsOnline(),
-                                SyncType = SyncEventType.Created
+                                SyncType = SyncEventType.ADDED
                             });
                         }
 
@@ -276,8 +274,8 @@ namespace Field.Mobile.DocControlModule.ViewModels
                 {
                     var isDisplayingQuickNav = AppSettingService.FavoriteNavigationItems.Any();
 
-                    // The enum name is lowercased for the message, so SyncType Created reads
-                    // "Folder created".
+                    // The enum name is lowercased for the message, so SyncType ADDED reads
+                    // "Folder added".
                     await DialogService.DisplaySnackbar($"Folder {Enum.GetName(typeof(SyncEventType), (object)syncRecord.SyncType).ToLower()}", 2750, isDisplayingQuickNav);
                     _syncRecords.Remove(folderClientId);
                 }
@@ -417,19 +415,19 @@ namespace Field.Mobile.DocControlModule.ViewModels
                 return null;
             }
 
-            // At the root, the add button needs ManageProject rights; inside a subfolder, Write
+            // At the root, the add button needs CanCreateChildren rights; inside a subfolder, CanCreateDocument
             // rights on the folder are enough.
             if (CurrentNavigationItem == null || CurrentNavigationItem.Id == RootFolderMetaData.Id)
             {
                 _currentFolderId = RootFolderMetaData.Id;
                 _currentClientId = RootFolderMetaData.ClientId;
-                this.SetEffectivePermissions(RootFolderMetaData, FolderAuthorizationType.ManageProject);
+                this.SetEffectivePermissions(RootFolderMetaData, FolderAuthorizationType.CanCreateChildren);
             }
             else
             {
                 _currentFolderId = CurrentNavigationItem.Id;
                 _currentClientId = CurrentNavigationItem.ClientId;
-                this.SetEffectivePermissions(CurrentNavigationItem, FolderContentAuthorizationType.Write);
+                this.SetEffectivePermissions(CurrentNavigationItem, FolderContentAuthorizationType.CanCreateDocument);
 
             }
 
@@ -467,14 +465,14 @@ namespace Field.Mobile.DocControlModule.ViewModels
                 // Object types other than Document and Folder fall through without navigating.
                 switch ((DocControlObjectType)navItem.ObjectTypeId)
                 {
-                    case DocControlObjectType.Document:
+                    case DocControlObjectType.DOCUMENTS:
                         await TeamNavigationService.OpenDocViewer(ProjectIdentifier, navItem, false);
                         break;
-                    case DocControlObjectType.Folder:
+                    case DocControlObjectType.FOLDERS:
                         // The current item is set before the list update, so GetCurrentItems lists
                         // this folder's contents.
                         CurrentNavigationItem = navItem;
-                        this.SetEffectivePermissions(CurrentNavigationItem, FolderContentAuthorizationType.Write);
+                        this.SetEffectivePermissions(CurrentNavigationItem, FolderContentAuthorizationType.CanCreateDocument);
 
                         SetSelectedItem(false);
                         ResetLoadingState();
@@ -498,6 +496,15 @@ namespace Field.Mobile.DocControlModule.ViewModels
                 Debug.Write(
                     $"[EXCEPTION] [DocumentExplorerViewModel.NavigateToDetailAsync] \n- Message: {ex.Message} \n- Source: {ex.Source} \n- StackTrace: {ex.StackTrace}");
             }
+        }
+
+        /// <summary>
+        /// The list's open-details command opens the tapped cell's item as a tap on the cell does.
+        /// </summary>
+        protected override async Task<FolderContentItem> NavigateToDetailAsync(DocCellViewModel itemDetail)
+        {
+            await NavigateToDetailAsync(itemDetail?.GridItem);
+            return itemDetail?.GridItem;
         }
 
         protected override DocCellViewModel CreateItemViewModel(FolderContentItem item) =>
@@ -554,6 +561,14 @@ namespace Field.Mobile.DocControlModule.ViewModels
                 IsDeepLink = false;
             }
 
+        }
+
+        /// <summary>
+        /// Fills the footer's quick links from the user's favourite modules again.
+        /// </summary>
+        private void PopulateFavoritesList()
+        {
+            Device.BeginInvokeOnMainThread(() => QuickNavFooterViewModel.GenerateQuickTabs(ProjectNavigationItem.Documents));
         }
 
         public async Task PullToRefresh()

@@ -1,6 +1,4 @@
 using Common.Events;
-using DocCellViewModel = Field.Mobile.DocControlModule.Cells.DocCellViewModel;
-using Field.Mobile.Common.Logging.Interfaces;
 using Field.Mobile.Common.ViewModels;
 using Field.Mobile.Common.Views.Controls;
 using Field.Mobile.DocControlModule.Services.Interfaces;
@@ -16,9 +14,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Field.Mobile.Common.Extensions;
-using DralaRix.Common.Services.Configuration;
-using DralaRix.Common.Services.Privacy;
-using Field.DTOs.Attributes;
 using Field.Mobile.Common;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Sync;
@@ -27,18 +22,9 @@ using Field.Mobile.DocControlModule.Extensions;
 using Field.Mobile.DocControlModule.Helpers;
 using Field.Models;
 using Field.Models.Authorization;
-using Field.Models.DataPackages;
-using Field.Models.Exceptions;
-using Field.Models.WorkItemQueues;
 using System.IO;
-using Field.Mobile.Common.Constants;
-using Field.Mobile.Common.Datastore;
 using Field.Mobile.Common.Services;
-using Field.Mobile.Common.Sync.EntityEvents;
 using Field.Mobile.DocControlModule.Services;
-using Field.Mobile.DocControlModule.ViewModels.FolderProperties;
-using Field.Mobile.DocControlModule.Views.DocumentExplorer;
-using DralaRix.DocumentCache.Services.Interfaces;
 using DralaRix.Logging.Interfaces;
 using DralaRix.Telemetry;
 using Xamarin.Forms;
@@ -125,22 +111,22 @@ namespace Field.Mobile.DocControlModule.ViewModels
         {
             switch (syncKey)
             {
-                case DocumentControlSyncKey.RootFolder:
+                case DocumentControlSyncKey.FolderMetaData:
                     RootFolderMetaData = await DocumentControlService
                         .GetRootFolderMetaByProjectId(ProjectIdentifier.ProjectId, Cts.Token);
 
                     if (RootFolderMetaData != null)
                     {
                         SetFolderTitle(RootFolderMetaData.FolderName);
-                        this.SetEffectivePermissions<FolderAuthorizationType>(RootFolderMetaData, FolderAuthorizationType.CreateFolder | FolderAuthorizationType.CreateItem);
+                        this.SetEffectivePermissions<FolderAuthorizationType>(RootFolderMetaData, FolderAuthorizationType.CanCreateChildren | FolderAuthorizationType.CanCreateDocuments);
                         SyncDocumentsExplorer(true, false, false);
                     }
                     break;
-                case DocumentControlSyncKey.FolderContent: 
+                case DocumentControlSyncKey.Contents: 
                     // A null CurrentNavigationItem means the view is at the root folder.
                     var isRoot = CurrentNavigationItem == null;
                     SetSelectedItem(isRoot);
-                    this.SetEffectivePermissions<FolderContentAuthorizationType>(CurrentNavigationItem, FolderContentAuthorizationType.ModifyItem);
+                    this.SetEffectivePermissions<FolderContentAuthorizationType>(CurrentNavigationItem, FolderContentAuthorizationType.CanCreateDocument);
 
                     await LoadingState.NetworkFinished();
                     await UpdateListAsync("Updating list with folder content");
@@ -225,10 +211,10 @@ namespace Field.Mobile.DocControlModule.ViewModels
                     }
                 }
 
-                Device.BeginInvokeOnMainThread(() =>
+                Device.BeginInvokeOnMainThread(async () =>
                 {
-                    ItemList.ReplaceWith(folderContentCells);
-                    LoadingState.UpdatingStop();
+                    ItemList.ReplaceRange(folderContentCells);
+                    await NotifyLoadingStateOfDiskFinished(folderContentCells);
                 });
             }
             catch (OperationCanceledException e)
@@ -313,7 +299,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
             }
             else
             {
-                NavigationBarLeftButtonStyle = TeamNavigationBar.LeftButtonType.Up;
+                NavigationBarLeftButtonStyle = TeamNavigationBar.LeftButtonType.Back;
                 SetFolderTitle(CurrentNavigationItem?.Name);
             }
 
@@ -350,11 +336,11 @@ namespace Field.Mobile.DocControlModule.ViewModels
 
             if (CurrentNavigationItem == null)
             {
-                this.SetEffectivePermissions<FolderAuthorizationType>(RootFolderMetaData, FolderAuthorizationType.CreateItem);
+                this.SetEffectivePermissions<FolderAuthorizationType>(RootFolderMetaData, FolderAuthorizationType.CanCreateDocuments);
             }
             else
             {
-                this.SetEffectivePermissions<FolderContentAuthorizationType>(CurrentNavigationItem, FolderContentAuthorizationType.ModifyItem);
+                this.SetEffectivePermissions<FolderContentAuthorizationType>(CurrentNavigationItem, FolderContentAuthorizationType.CanCreateDocument);
             }
 
             ResetLoadingState();
@@ -403,7 +389,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
 
             if (CurrentNavigationItem != null)
             {
-                if (CurrentNavigationItem.HasEffectivePermission(FolderContentAuthorizationType.CreateItem))
+                if (CurrentNavigationItem.HasEffectivePermission(FolderContentAuthorizationType.CanCreateChild))
                 {
                     var revisedItemList = ItemList.Where(x => x.GridItem.IsFolder)
                         .ToObservableRangeCollection();
@@ -415,7 +401,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
                         });
                 }
                 
-                if (CurrentNavigationItem.HasEffectivePermission(FolderContentAuthorizationType.ModifyItem))
+                if (CurrentNavigationItem.HasEffectivePermission(FolderContentAuthorizationType.CanCreateDocument))
                 {
                     // The three upload buttons are written at fixed offsets from buttonIdx.
                     // buttonIdx is then moved past them so that cancel comes next.
@@ -431,7 +417,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
             }
             else if (RootFolderMetaData != null)
             {
-                if (RootFolderMetaData.HasEffectivePermission(FolderAuthorizationType.CreateFolder))
+                if (RootFolderMetaData.HasEffectivePermission(FolderAuthorizationType.CanCreateChildren))
                 {
                     var revisedItemList = ItemList.Where(x => x.GridItem.IsFolder)
                         .ToObservableRangeCollection();
@@ -444,7 +430,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
                 }
                 
                 
-                if (RootFolderMetaData.HasEffectivePermission(FolderAuthorizationType.CreateItem))
+                if (RootFolderMetaData.HasEffectivePermission(FolderAuthorizationType.CanCreateDocuments))
                 {
                     actionSheetButtons[buttonIdx] = ActionSheetButton.CreateButton(DocLocalization.TakePhoto,
                         async () => { await UploadFiles("Take a Photo"); });
@@ -488,7 +474,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
                 var currentFolderItemIdentifier = new ProjectItemIdentifier(
                     folderIdForCreate, 
                     clientIdForCreate, 
-                    WorkItemEntityType.FolderContentItem,
+                    WorkItemEntityType.Folder,
                     ProjectIdentifier);
                 
                 TelemetryHelper.AddTelemetryEvent(currentFolderItemIdentifier, "ItemDetail", "CreatingContentItem", documentName);
@@ -515,7 +501,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
                                 SessionId = _syncSession,
                                 RecordType = typeof(Document),
                                 WasOnline = ConnectionService.IsOnline(),
-                                SyncType = SyncEventType.Create
+                                SyncType = SyncEventType.ADDED
                             });
                         }
 
@@ -639,7 +625,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
                         SessionId = _syncSession,
                         RecordType = typeof(FolderContentItem),
                         WasOnline = ConnectionService.IsOnline(),
-                        SyncType = SyncEventType.Delete
+                        SyncType = SyncEventType.DELETED
                     });
                 }
 
@@ -669,9 +655,9 @@ namespace Field.Mobile.DocControlModule.ViewModels
 
         public bool HasAccess(FolderContentItem documentItem)
         {
-            // This is a bitwise test: access is granted only when every bit of ModifyItem is set.
+            // This is a bitwise test: access is granted only when every bit of CanUpdate is set.
             // A null item has no access.
-            return documentItem != null && (documentItem.ActionAuthorization & (int) FolderAuthorizationType.ModifyItem) == (int) FolderAuthorizationType.ModifyItem;
+            return documentItem != null && (documentItem.ActionAuthorization & (int) FolderAuthorizationType.CanUpdate) == (int) FolderAuthorizationType.CanUpdate;
         }
 
         /// <summary>

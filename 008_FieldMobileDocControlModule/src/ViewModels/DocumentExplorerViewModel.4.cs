@@ -17,12 +17,7 @@ using System.IO;
 using static Xamarin.Forms.Device;
 using Field.Mobile.Common.Services;
 using Plugin.Media.Abstractions;
-using DralaRix.Common.Exceptions;
-using Field.Mobile.Common.Validation;
-using DralaRix.Common.Services.Interfaces;
-using Field.Mobile.Common.Validation.Rules;
 using DocControlObjectType = Field.Models.DocControlObjectType;
-using Field.Mobile.Common.Models.PopupModels;
 using Common.Events;
 
 namespace Field.Mobile.DocControlModule.ViewModels
@@ -36,7 +31,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
         /// </summary>
         /// <returns>A unique name with a trailing counter that is not duplicate to any of the existing filenames.</returns>
         static string GetUniqueDisambiguatedName(List<string> existingFilenames, string filenameWithoutExtension, 
-            string extension, int n)
+            string extension, int n = 1)
         {
             // For example, "Plan" with ".pdf" and n = 1 gives "Plan (1).pdf"; if that name exists,
             // "Plan (2).pdf" is tried next.
@@ -77,7 +72,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
 
             // The background fetch starts after the blocking pull, so on first open the project is
             // already stored locally.
-            ProjectService.StartBackgroundFetch(ProjectIdentifier);
+            ProjectService.StartBackgroundFetch(ProjectIdentifier, false);
             
             SetEnterpriseModuleNames(ProjectIdentifier.EnterpriseId);
 
@@ -200,12 +195,12 @@ namespace Field.Mobile.DocControlModule.ViewModels
                 // Object types other than folder and document add no last-visited entries.
                 switch ((DocControlObjectType)navItem.ObjectTypeId)
                 {
-                    case DocControlObjectType.Folder:
+                    case DocControlObjectType.FOLDERS:
                         // Up arrow or parent folder required behaviors.  Do not remove.
                         long? parentFolderId = navItem.FolderId != null ? navItem.FolderId : 0;
                         parameters.Add(DocumentNavParams.LastVisitedFolder, parentFolderId);
                         break;
-                    case DocControlObjectType.Document:
+                    case DocControlObjectType.DOCUMENTS:
                         // Back button and tab button should retain last visited page.
                         parameters.Add(DocumentNavParams.LastVisitedFolder, navItem.ParentId);
                         // The document id is saved so that the tab button reopens the same

@@ -1,23 +1,16 @@
 using Azure.Storage.Blobs.Models;
-using Field.DTOs.Documents.Models;
-using Field.FileExtensionIcons;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Sync;
-using Field.Mobile.Common.Text;
 using Field.Mobile.Common.ViewModels;
-using Field.Mobile.Common.ViewModels.ItemRecords;
 using Field.Mobile.DocControlModule.Enums;
 using Field.Mobile.DocControlModule.Events;
 using Field.Mobile.DocControlModule.Extensions;
-using Field.Mobile.DocControlModule.ItemRecords;
 using Field.Mobile.DocControlModule.Services;
 using Field.Mobile.DocControlModule.Services.Interfaces;
 using Field.Mobile.DocControlModule.Views;
 using Field.Models;
 using Field.Models.Documents;
-using Field.Models.MetaData;
 using Field.Strings;
-using MobileCommonModule.Extensions;
 using Prism.Events;
 using SlideOverKit;
 using System;
@@ -26,7 +19,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Unity;
 using DralaRix.Common;
-using DralaRix.Common.Services.Interfaces;
 
 namespace Field.Mobile.DocControlModule.ViewModels
 {
@@ -57,7 +49,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
                         SessionId = _syncSession,
                         RecordType = typeof(FolderContentItem),
                         WasOnline = ConnectionService.IsOnline(),
-                        SyncType = Field.Models.Documents.SyncEventType.Delete,
+                        SyncType = Field.Models.Documents.SyncEventType.DELETED,
                     });
                 }
 

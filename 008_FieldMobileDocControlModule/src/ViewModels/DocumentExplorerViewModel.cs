@@ -649,7 +649,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
         /// The navigation bar starts with a back arrow until NavigationBarLeftButtonStyle is set to
         /// something else.
         /// </summary>
-        private TeamNavigationBar.LeftButtonType _navigationBarLeftButtonStyle = TeamNavigationBar.LeftButtonType.BackArrow;
+        private TeamNavigationBar.LeftButtonType _navigationBarLeftButtonStyle = TeamNavigationBar.LeftButtonType.Back;
         private ProjectIdentifier _projectIdentifier;
         private string _projectName;
         private string _currentFolderName;

@@ -1,9 +1,7 @@
 using System;
-using Field.Mobile.Common.Services.Navigation.DataObjects;
 using Field.Mobile.DocControlModule.Services.Interfaces;
 using System.Threading.Tasks;
 using Field.Mobile.Common.Services.Navigation;
-using Field.Mobile.Common.Resources.Strings;
 using System.Collections.Generic;
 using Xamarin.Forms;
 using System.Windows.Input;
@@ -16,8 +14,6 @@ using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Views.Controls;
 using Field.Mobile.DocControlModule.Extensions;
 using Field.Mobile.DocControlModule.Services;
-using Field.Mobile.DocControlModule.Views.ActionSheets;
-using FileService = Field.Mobile.DocControlModule.Services.FileService;
 using System.Threading;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.ViewModels;
@@ -25,8 +21,7 @@ using Field.Mobile.Common.Enums;
 using Field.Models;
 using Unity;
 using Unity.Resolution;
-using Field.Mobile.Common.Views.Controls.TeamNavigationBar;
-using Field.Strings.Resources;
+using static Field.Mobile.Common.Views.Controls.TeamNavigationBar;
 using Common.Events;
 
 namespace Field.Mobile.DocControlModule.ViewModels
@@ -328,8 +323,8 @@ namespace Field.Mobile.DocControlModule.ViewModels
             var (hasAccess, authResult) = await AuthorizationService.HasProjectAccess(
                 ProjectIdentifier, Cts.Token);
             // Both conditions must hold to stop here; a call that returns false for hasAccess but
-            // HasAccess as its result still continues.
-            if (!hasAccess && authResult != AuthorizationResult.HasAccess)
+            // Authorized as its result still continues.
+            if (!hasAccess && authResult != AuthorizationResult.Authorized)
             {
                 IsUnauthorized = true;
                 IsLoading = false;
@@ -339,7 +334,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
             // The document parameter is checked here only when access is confirmed; a present but
             // null document is shown as an error, while a deleted one is shown as unauthorized
             // rather than as a load failure.
-            if (authResult == AuthorizationResult.HasAccess &&
+            if (authResult == AuthorizationResult.Authorized &&
                 parameters.TryGetValue<FolderContentItem>(DocumentNavParams.Document,
                     out FolderContentItem documentContentItem))
             {
@@ -398,8 +393,8 @@ namespace Field.Mobile.DocControlModule.ViewModels
             {
                 switch (syncIdentifier.Key)
                 {
-                    case FailedSyncKey.NoProjectAccess:
-                    case FailedSyncKey.ProjectDeleted:
+                    case FailedSyncKey.UnAuthorized:
+                    case FailedSyncKey.NotFound:
                         IsUnauthorized = true;
                         break;
                 }

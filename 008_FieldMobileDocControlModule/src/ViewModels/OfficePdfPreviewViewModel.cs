@@ -416,7 +416,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
 			if (parameters.ContainsKey(NavParams.IsFullModal) ||
 			    RuntimePlatformService.GetCurrentIdiom() == TargetIdiom.Tablet)
 			{
-				LeftButtonType = TeamNavigationBar.LeftButtonType.CloseButton;
+				LeftButtonType = TeamNavigationBar.LeftButtonType.Close;
 			}
 
 			_navParams = parameters;
@@ -644,8 +644,8 @@ namespace Field.Mobile.DocControlModule.ViewModels
 			{
 				switch (syncIdentifier.Key)
 				{
-					case FailedSyncKey.DocumentForbidden:
-					case FailedSyncKey.DocumentNotFound:
+					case FailedSyncKey.UnAuthorized:
+					case FailedSyncKey.NotFound:
 						HasError = true;
 						break;
 				}
@@ -781,6 +781,18 @@ namespace Field.Mobile.DocControlModule.ViewModels
 					Document.Name, Document.CurrentVersionId.Value,
 					Document.CurrentVersionClientId);
 			await ShareFilesService.ShowShareUi(FieldLocalization.Share, blobPathResult.FilePath, null);
+		}
+
+		/// <summary>
+		/// Opens the same cached file as ShareWith in another app.
+		/// </summary>
+		private async Task OpenWith()
+		{
+			var blobPathResult =
+				await DocumentCacheService.GetFilePathResultAsync(ProjectIdentifier, Document.DocumentId.Value,
+					Document.Name, Document.CurrentVersionId.Value,
+					Document.CurrentVersionClientId);
+			await ShareFilesService.ShowOpenUi(blobPathResult.FilePath);
 		}
 
 		public async Task OpenFullScreen()

@@ -6,14 +6,12 @@ using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Helpers;
 using Field.Mobile.Common.Helpers.CustomAnnotations;
 using Field.Mobile.Common.Models;
-using Field.Mobile.Common.Models.LinkedRecords;
 using Field.Mobile.Common.Services;
-using Field.Mobile.Common.Services.Connection;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.ViewModels;
-using Field.Mobile.Common.Views.Controls.TeamNavigationBar;
+using static Field.Mobile.Common.Views.Controls.TeamNavigationBar;
 using Field.Mobile.DocControlModule.Events;
 using Field.Mobile.DocControlModule.Extensions;
 using Field.Mobile.DocControlModule.Services.Interfaces;
@@ -170,7 +168,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
         /// <summary>
         /// Editing needs a loaded, authorized page with the viewer out of view mode.
         /// </summary>
-        public bool EditableItem => NotLoadingNoError && CurrentViewerState != PdfViewerState.ViewMode;
+        public bool EditableItem => NotLoadingNoError && CurrentViewerState != PdfViewerState.Readonly;
 
         /// <summary>
         /// Created on first use and never replaced. Once Destroy cancels it, every later Cts.Token
@@ -261,21 +259,20 @@ namespace Field.Mobile.DocControlModule.ViewModels
         {
             base.Initialize(parameters);
 
-            // A full modal or a phone gets an Up button; otherwise the default left button is
+            // A full modal or a phone gets a Back button; otherwise the default left button is
             // kept.
             if (parameters.ContainsKey(NavParams.IsFullModal))
             {
-                LeftButtonType = LeftButtonType.Up;
+                LeftButtonType = LeftButtonType.Back;
             }
             else if (RuntimePlatformService.GetCurrentIdiom() == TargetIdiom.Phone)
             {
-                LeftButtonType = LeftButtonType.Up;
+                LeftButtonType = LeftButtonType.Back;
             }
 
             _navParams = parameters;
             ProjectIdentifier = parameters.GetProjectIdentifierFromParams();
-            // Not awaited, so it runs alongside the access check below.
-            _ = SetEnterpriseModuleNames(ProjectIdentifier.EnterpriseId);
+            SetEnterpriseModuleNames(ProjectIdentifier.EnterpriseId);
 
             if (parameters.TryGetValue(NavParams.IsDeepLink, out bool isDeepLink))
             {
@@ -291,17 +288,17 @@ namespace Field.Mobile.DocControlModule.ViewModels
 
             (bool hasAccess, AuthorizationResult authResult) = await AuthorizationService.HasProjectAccess(ProjectIdentifier, Cts.Token);
             // Access is treated as refused only when the check returns a definite result other
-            // than None.
-            if (!hasAccess && authResult != AuthorizationResult.None)
+            // than Authorized.
+            if (!hasAccess && authResult != AuthorizationResult.Authorized)
             {
                 IsUnauthorized = true;
                 IsLoading = false;
                 return;
             }
 
-            // A None result neither grants nor denies access, so the document passed in decides: a
+            // With an Authorized result the document passed in decides: a
             // null entry shows the error screen and a deleted one shows the unauthorized screen.
-            if (authResult == AuthorizationResult.None)
+            if (authResult == AuthorizationResult.Authorized)
             {
                 if (parameters.TryGetValue(DocumentNavParams.Document, out FolderContentItem documentContentItem))
                 {
@@ -357,8 +354,8 @@ namespace Field.Mobile.DocControlModule.ViewModels
         protected override void AddEventSubscriptions(IEventSubscriber subscriber)
         {
             base.AddEventSubscriptions(subscriber);
-            _ = subscriber.Subscribe<SyncFailedEvent<SyncIdentifier<ProjectItemIdentifier>>, SyncIdentifier<ProjectItemIdentifier>>(ShowNotAccessibleErrorScreen);
-            _ = subscriber.Subscribe<PostAnnotationEvent, ProjectItemPostStateChanged>(async x => await AnnotationsPosted(x));
+            subscriber.Subscribe<SyncFailedEvent<SyncIdentifier<ProjectItemIdentifier>>, SyncIdentifier<ProjectItemIdentifier>>(ShowNotAccessibleErrorScreen);
+            subscriber.Subscribe<PostAnnotationEvent, ProjectItemPostStateChanged>(async x => await AnnotationsPosted(x));
         }
 
         private async Task AnnotationsPosted(ProjectItemPostStateChanged item)
@@ -366,7 +363,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
             ProjectItemIdentifier identifier = item.ProjectItemIdentifier;
             // Only post results for this project's supporting document with the displayed
             // DocumentId are handled. A failed post shows the snackbar and does not reload.
-            if (identifier.ProjectIdentifier.Equals(ProjectIdentifier) && identifier.ItemEntityType == WorkItemEntityType.SupportingDoc && identifier.ItemId == Document?.DocumentId)
+            if (identifier.ProjectIdentifier.Equals(ProjectIdentifier) && identifier.ItemEntityType == WorkItemEntityType.DocumentVersion && identifier.ItemId == Document?.DocumentId)
             {
                 if (item.HasError)
                 {
@@ -404,10 +401,10 @@ namespace Field.Mobile.DocControlModule.ViewModels
                 // Other failure keys leave the screen unchanged.
                 switch (syncIdentifier.Key)
                 {
-                    case FailedSyncKey.AccessRemoved:
+                    case FailedSyncKey.UnAuthorized:
                         IsUnauthorized = true;
                         break;
-                    case FailedSyncKey.DownloadFailed:
+                    case FailedSyncKey.NotFound:
                         HasError = true;
                         break;
                 }
@@ -433,7 +430,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
             {
 
                 IsLoading = true;
-                Document doc = null;
+                Field.Models.Document doc = null;
 
                 // if we have the Id's, they're cached so no need to check if we're online, and can check our local cache
                 if (Document.DocumentId.HasValue && Document.CurrentVersionId.HasValue)
@@ -554,10 +551,10 @@ namespace Field.Mobile.DocControlModule.ViewModels
 
 
             // The viewer leaves edit mode before the upload, and the upload's result is discarded.
-            CurrentViewerState = PdfViewerState.ViewMode;
+            CurrentViewerState = PdfViewerState.Readonly;
             Document.Annotations = PdfAnnotations.Annotations;
 
-            _ = await DocumentControlService.SendAnnotations(Document, Cts.Token).ConfigureAwait(false);
+            await DocumentControlService.SendAnnotations(Document, Cts.Token).ConfigureAwait(false);
         }
 
         public async Task GetDocumentFromServiceAndInitalizeView(long docId, CancellationToken cts)
@@ -679,7 +676,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
                 {
                     return;
                 }
-                CurrentViewerState = PdfViewerState.ViewMode;
+                CurrentViewerState = PdfViewerState.Readonly;
             }
         }
 
@@ -691,10 +688,19 @@ namespace Field.Mobile.DocControlModule.ViewModels
             await ShareFilesService.ShowShareUi(FieldLocalization.Share, blobPathResult.FilePath);
         }
 
+        /// <summary>
+        /// Opens the same cached file as ShareWith in another app.
+        /// </summary>
+        private async Task OpenWith()
+        {
+            FileCacheService.PathResult blobPathResult = await DocumentCacheService.GetFilePathResultAsync(ProjectIdentifier, Document.DocumentId.Value, Document.Name, Document.CurrentVersionId.Value, Document.CurrentVersionClientId);
+            await ShareFilesService.ShowOpenUi(blobPathResult.FilePath);
+        }
+
         public async Task OpenFullScreen()
         {
             // Pushes this document as a full modal. The new page reads IsFullModal as IsModal with
-            // an Up button, and "IsAnnotationToolbarOn" as its toolbar state.
+            // a Back button, and "IsAnnotationToolbarOn" as its toolbar state.
             if (!IsModal)
             {
                 if (File.Exists(FilePath))
@@ -705,7 +711,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
                     navParams.Add(NavParams.IsFullModal, true);
                     navParams.Add("IsAnnotationToolbarOn", IsToolbarVisible);
 
-                    _ = await TeamNavigationService.PushDocViewer(navParams);
+                    await TeamNavigationService.PushDocViewer(navParams);
                 }
             }
         }
@@ -721,12 +727,12 @@ namespace Field.Mobile.DocControlModule.ViewModels
 
             if (recent != null)
             {
-                _ = await ProjectService.UpdateRecent(recent).ConfigureAwait(false);
+                await ProjectService.UpdateRecent(recent).ConfigureAwait(false);
             }
             else
             {
                 RecentRecord recentRecord = gridItem.MarkFileRecentRecord(ProjectIdentifier, RuntimePlatformService);
-                _ = await ProjectService.MarkRecentRecord(recentRecord).ConfigureAwait(false);
+                await ProjectService.MarkRecentRecord(recentRecord).ConfigureAwait(false);
             }
         }
 
@@ -745,7 +751,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
             if (!AnnotationManager.HasAnnotation(relatedCustomAnnotation.AnnotationId.Value))
             {
                 AnnotationManagerResult addResult = AnnotationManager.Add(relatedCustomAnnotation, true);
-                if (addResult != AnnotationManagerResult.AddSuccess)
+                if (addResult != AnnotationManagerResult.AddedRecord)
                 {
                     Logger?.Log("[ERROR] - [PdfPreviewViewModel.AddToCustomAnnotations] - Failed to add custom annotation to  AnnotationManager: " + Enum.GetName(typeof(AnnotationManagerResult), addResult));
                 }
@@ -753,7 +759,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
             else
             {
                 AnnotationManagerResult updateResult = AnnotationManager.Update(relatedCustomAnnotation);
-                if (updateResult != AnnotationManagerResult.UpdateSuccess)
+                if (updateResult != AnnotationManagerResult.UpdatedRecord)
                 {
                     Logger?.Log("[ERROR] - [PdfPreviewViewModel.AddToCustomAnnotations] - Failed to update custom annotation record in AnnotationManager: " + Enum.GetName(typeof(AnnotationManagerResult), updateResult));
                 }
@@ -766,7 +772,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
 
         public async Task OpenLinkedUri(string uri)
         {
-            _ = await DeepLinkService.NavigateToTeamUrl(uri, PrismNavigationService, clearStackBeforeNextNavigation: false);
+            await DeepLinkService.NavigateToTeamUrl(uri, PrismNavigationService);
         }
         // This is a callback for PDF-tron; After a deeplink hyperlink is clicked in PDF file; just before we "push" to the page; 
         // we trigger this callback to see if user can go ahead and "click the hype-link" to go ahead and view main deep-link page.
@@ -805,9 +811,9 @@ namespace Field.Mobile.DocControlModule.ViewModels
                 return;
             }
 
-            CurrentViewerState = PdfViewerState.ViewMode;
+            CurrentViewerState = PdfViewerState.Readonly;
             Document.Annotations = annots;
-            _ = await DocumentControlService.SendAnnotations(Document, Cts.Token).ConfigureAwait(false);
+            await DocumentControlService.SendAnnotations(Document, Cts.Token).ConfigureAwait(false);
         }
 
         public void EnableSaveAnnotations(bool IsEnabled)
@@ -844,7 +850,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
                 // parameters.
                 if (!CanSaveAnnotation)
                 {
-                    _ = await TeamNavigationService?.Pop(navParams, true);
+                    await TeamNavigationService?.Pop(navParams, true);
                 }
                 else
                 {
@@ -892,7 +898,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
 
         private async void DisplayAnnotationErrorMessage()
         {
-            _ = await DialogService.DisplaySnackbar(DocLocalization.AnnotationFailedMessage, 2750, true);
+            await DialogService.DisplaySnackbar(DocLocalization.AnnotationFailedMessage, 2750, true);
         }
     }
 }

@@ -3,6 +3,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using Acr.UserDialogs;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Navigation;
@@ -11,10 +12,8 @@ using Unity;
 using Field.Mobile.Common.ViewModels;
 using Field.Models;
 using Field.Mobile.Common.Services.Interfaces;
-using Field.Mobile.Common.Services.FileCacheService;
 using Field.Mobile.Common.Views.Controls;
 using Common.Events;
-using Field.Mobile.Common.Events.Sync;
 using Field.Mobile.Common.Services.Navigation;
 
 using FileObj = Field.Models.FolderContentItem;
@@ -37,6 +36,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
         private IDocumentCacheService _documentCacheService;
         private IShareFilesService _shareFilesService;
         private IProjectService _projectService;
+        private IUserDialogs _userDialogsService;
         private ProjectIdentifier _projectIdentifier;
         private FileObj _document;
 
@@ -105,6 +105,22 @@ namespace Field.Mobile.DocControlModule.ViewModels
 
                 _projectService = value;
                 RaisePropertyChanged(nameof(ProjectService));
+            }
+        }
+
+        [Dependency]
+        public IUserDialogs UserDialogsService
+        {
+            get => _userDialogsService;
+            set
+            {
+                if (Equals(_userDialogsService, value))
+                {
+                    return;
+                }
+
+                _userDialogsService = value;
+                RaisePropertyChanged(nameof(UserDialogsService));
             }
         }
 
@@ -344,19 +360,19 @@ namespace Field.Mobile.DocControlModule.ViewModels
             // screen goes straight on to load the document.
             if (parameters.TryGetValue<AuthorizationResult>(nameof(AuthorizationResult), out var authorizationResult))
             {
-                // Any result other than Success stops initialization early, so IsDeepLink,
+                // Any result other than Authorized stops initialization early, so IsDeepLink,
                 // ProjectIdentifier and Document stay unset and GoBack sends no document
                 // parameters.
-                if (authorizationResult != AuthorizationResult.Success)
+                if (authorizationResult != AuthorizationResult.Authorized)
                 {
                     IsUnauthorized = true;
                     DocumentIsUnavailable = true;
                     return;
                 }
 
-                // A Success result with a document key whose value is null is also treated as
+                // An Authorized result with a document key whose value is null is also treated as
                 // unauthorized; a missing key falls through to the loading-issue branch below.
-                if (authorizationResult == AuthorizationResult.Success &&
+                if (authorizationResult == AuthorizationResult.Authorized &&
                     parameters.TryGetValue<FileObj>(DocumentNavParams.Document, out var documentCheckValue))
                 {
                     if (documentCheckValue is null)
@@ -427,8 +443,8 @@ namespace Field.Mobile.DocControlModule.ViewModels
                 {
                     // Only these two failure keys mark the document unavailable; other failures
                     // for the same item leave the screen unchanged.
-                    case FailedSyncKey.UnsupportedDocumentAccess:
-                    case FailedSyncKey.DocumentNotFoundAccess:
+                    case FailedSyncKey.UnAuthorized:
+                    case FailedSyncKey.NotFound:
                         {
                             DocumentIsUnavailable = true;
                         }
@@ -503,7 +519,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
             }
 
             // open document with OS
-            await ShareFilesService.GetBinaryFile(destinationPath.Path, true).ConfigureAwait(false);
+            await ShareFilesService.ShowOpenUi(destinationPath.Path).ConfigureAwait(false);
             // The document is recorded as recently viewed only after it has been handed to the OS
             // for opening.
             await MarkRecentRecord(gridItem).ConfigureAwait(false);
@@ -542,6 +558,17 @@ namespace Field.Mobile.DocControlModule.ViewModels
         private async Task ErrorText(string error)
         {
             ErrorMessage = error;
+        }
+
+        /// <summary>
+        /// Fetches the document's current version into the local cache and gives its path, or the
+        /// error that kept it from being fetched.
+        /// </summary>
+        private async Task<(string Path, string Error)> OpenDocumentRemote(FileObj gridItem, IRuntimePlatformService runtimePlatformService, bool isPreview, System.Threading.CancellationToken token)
+        {
+            var pathResult = await DocumentCacheService.GetFilePathResultAsync(ProjectIdentifier, gridItem.DocumentId ?? 0, gridItem.Name,
+                gridItem.CurrentVersionId ?? 0, gridItem.CurrentVersionClientId).ConfigureAwait(false);
+            return (pathResult.FilePath, pathResult.ErrorMessage);
         }
     }
 }

@@ -5,7 +5,6 @@ using DralaRix.DocumentCache;
 using Prism.Events;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Field.Strings.Interfaces;
 using Field.Mobile.Common.Events;
 using Field.Models;
 

@@ -64,12 +64,12 @@ namespace Field.Mobile.Common.Views.Controls
 
         private View CreateOption(SortOption option, string text, string automationId, string allowedBy)
         {
-            var isCurrent = new Binding(nameof(CurrentSort), source: this, converter: new Converters.SelectedItemsAreEqualToBoolConverter(), converterParameter: option);
+            Binding isCurrent() => new Binding(nameof(CurrentSort), source: this, converter: new Converters.SelectedItemsAreEqualToBoolConverter(), converterParameter: option);
             var direction = new TintedSvgImage { Source = SVGResourcePaths.ArrowDown, WidthRequest = 15, HeightRequest = 15, TintColor = Colors.BritetecBlack, VerticalOptions = LayoutOptions.Center };
-            direction.SetBinding(IsVisibleProperty, isCurrent);
+            direction.SetBinding(IsVisibleProperty, isCurrent());
             direction.SetBinding(TintedSvgImage.ImageRotationProperty, new Binding(nameof(IsDescendingSort), source: this, converter: new Converters.BooleanToObjectConverter { TrueValue = 0d, FalseValue = 180d }));
             var check = new TintedSvgImage { Source = SVGResourcePaths.Check, WidthRequest = 15, HeightRequest = 15, TintColor = Colors.BritetecBlue, VerticalOptions = LayoutOptions.Center };
-            check.SetBinding(IsVisibleProperty, isCurrent);
+            check.SetBinding(IsVisibleProperty, isCurrent());
 
             var row = new StackLayout
             {

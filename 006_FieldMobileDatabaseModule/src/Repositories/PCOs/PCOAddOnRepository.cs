@@ -44,7 +44,7 @@ namespace Field.Mobile.DatabaseModule.Repositories.PCOs
                 sql += " AND IsPendingDelete = 0";
             }
 
-            var results = await Query(sql, token, PCOId)
+            var results = await Query<PCOAddOn>(sql, token, PCOId)
                 .ConfigureAwait(false);
 
             return results ?? new List<PCOAddOn>();
@@ -56,7 +56,7 @@ namespace Field.Mobile.DatabaseModule.Repositories.PCOs
                          FROM PCOAddOn
                          WHERE PCOItemId = ?";
 
-            var results = await Query(sql, token, pcoItemId)
+            var results = await Query<PCOAddOn>(sql, token, pcoItemId)
                 .ConfigureAwait(false);
 
             return results ?? new List<PCOAddOn>();
@@ -71,7 +71,7 @@ namespace Field.Mobile.DatabaseModule.Repositories.PCOs
                          FROM PCOAddOn
                          WHERE IsPendingSend == 1 OR IsPendingDelete == 1";
 
-            var results = await Query(sql, token)
+            var results = await Query<PCOAddOn>(sql, token)
                 .ConfigureAwait(false);
 
             return results ?? new List<PCOAddOn>();
@@ -83,7 +83,7 @@ namespace Field.Mobile.DatabaseModule.Repositories.PCOs
                          FROM PCOAddOn
                          WHERE IsPendingSend == 1";
 
-            var results = await Query(sql, token)
+            var results = await Query<PCOAddOn>(sql, token)
                 .ConfigureAwait(false);
 
             return results ?? new List<PCOAddOn>();
@@ -95,7 +95,7 @@ namespace Field.Mobile.DatabaseModule.Repositories.PCOs
                          FROM PCOAddOn
                          WHERE HasSendError == 1";
 
-            var results = await Query(sql, token)
+            var results = await Query<PCOAddOn>(sql, token)
                 .ConfigureAwait(false);
 
             return results ?? new List<PCOAddOn>();

@@ -21,7 +21,7 @@ namespace Field.Mobile.DatabaseModule.Repositories.PCOs
                          WHERE PCOId = ?
                          ORDER BY Timestamp DESC";
 
-            var results = await Query(sql, token, PCOId)
+            var results = await Query<PCOComment>(sql, token, PCOId)
                 .ConfigureAwait(false);
 
             return results ?? new List<PCOComment>();
@@ -40,7 +40,7 @@ namespace Field.Mobile.DatabaseModule.Repositories.PCOs
                 sql += " OR IsPendingDelete == 1";
             }
 
-            var results = await Query(sql, token)
+            var results = await Query<PCOComment>(sql, token)
                 .ConfigureAwait(false);
 
             return results ?? new List<PCOComment>();
@@ -52,7 +52,7 @@ namespace Field.Mobile.DatabaseModule.Repositories.PCOs
                          FROM PCOComment
                          WHERE HasSendError == 1";
 
-            var results = await Query(sql, token)
+            var results = await Query<PCOComment>(sql, token)
                 .ConfigureAwait(false);
 
             return results ?? new List<PCOComment>();

@@ -89,7 +89,7 @@ namespace Field.Mobile.DocControlModule.Services.Interfaces
         /// <param name="deletedFolders">Collection of FolderContentItems</param>
         /// <param name="token">CancellationToken to abort</param>
         /// <returns>Tuple containing a Boolean indicating success, string containing an error message</returns>
-        Task<(bool, string)> DeleteFolderContentItem(ProjectIdentifier projectIdentifier, List<FolderContentItem> deletedFolders, CancellationToken token = default);
+        Task<(bool Success, string Message)> DeleteFolderContentItem(ProjectIdentifier projectIdentifier, List<FolderContentItem> deletedFolders, CancellationToken token = default);
 
         /// <summary>
         /// Recursively deletes a FolderContentItem and FolderContentItems within it
@@ -98,7 +98,7 @@ namespace Field.Mobile.DocControlModule.Services.Interfaces
         /// <param name="deletedFolderContentItems">FolderContentItem to be deleted</param>
         /// <param name="token">CancellationToken to abort</param>
         /// <returns>Tuple containing a Boolean indicating success, string containing an error message</returns>
-        Task<(bool, string)> DeleteFolderItem(ProjectIdentifier projectIdentifier, List<FolderContentItem> deletedFolderContentItems, CancellationToken token = default);
+        Task<(bool Success, string Message)> DeleteFolderItem(ProjectIdentifier projectIdentifier, List<FolderContentItem> deletedFolderContentItems, CancellationToken token = default);
 
         /// <summary>
         /// Looks up by server id only, with no object type, unlike GetContentItemAsync.

@@ -2,7 +2,6 @@ using Common.Events;
 using Field.DTOs.Enums;
 using Field.Mobile.Common.Events;
 using Field.Mobile.Common.Extensions;
-using Field.Mobile.Common.Messages.Interfaces;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Services;

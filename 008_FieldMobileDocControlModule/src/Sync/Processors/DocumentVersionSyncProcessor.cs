@@ -5,8 +5,6 @@ using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Services;
 using Field.Mobile.Common.Services.Interfaces;
-using Field.Mobile.Common.Services.Interfaces.DataManagers;
-using Field.Mobile.Common.Services.Interfaces.Store;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.Sync.Interfaces;
 using Field.Mobile.Common.Sync.Processors;
@@ -51,7 +49,7 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
         /// <summary>
         /// Evaluates to "DOCUMENTVERSION".
         /// </summary>
-        protected override string MessageTag => nameof(EntityType.DocumentVersion).ToUpper();
+        protected override string MessageTag => nameof(DocumentVersion).ToUpper();
 
         protected override async Task<PushResult> PushRecordCollection(List<DocumentVersion> dirtyRecords, CancellationToken token)
         {
@@ -115,7 +113,7 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
                         await this.DocumentVersionRepository.UpdateFailedToSend(version.ClientId, token);
                         this.PublishPostDocumentVersionEvent(true, version.ClientId);
                         Telemetry.TrackEvent(nameof(DocControlModule), nameof(DocumentVersionSyncProcessor), "PushError");
-                        this.EventAggregator.GetEvent<PostAnnotationEvent>().Publish(new ProjectItemPostStateChanged(stillPosting:false, hasError:true, projectItemIdentifier:new ProjectItemIdentifier(version.DocumentId, version.ClientId, WorkItemEntityType.Annotation, projectIdentifier)));
+                        this.EventAggregator.GetEvent<PostAnnotationEvent>().Publish(new ProjectItemPostStateChanged(stillPosting:false, hasError:true, projectItemIdentifier:new ProjectItemIdentifier(version.DocumentId, version.ClientId, WorkItemEntityType.DocumentVersion, projectIdentifier)));
                         return this.CreatePushResult(PushResultType.Failed, response.ErrorMessage);
                     }
 
@@ -133,7 +131,7 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
                     await this.DocumentVersionRepository.UpdateFailedToSend(version.ClientId, token);
                 }
 
-                this.EventAggregator.GetEvent<PostAnnotationEvent>().Publish(new ProjectItemPostStateChanged(stillPosting: false, hasError: true, projectItemIdentifier: new ProjectItemIdentifier(version.DocumentId, version.ClientId, WorkItemEntityType.Annotation, projectIdentifier)));
+                this.EventAggregator.GetEvent<PostAnnotationEvent>().Publish(new ProjectItemPostStateChanged(stillPosting: false, hasError: true, projectItemIdentifier: new ProjectItemIdentifier(version.DocumentId, version.ClientId, WorkItemEntityType.DocumentVersion, projectIdentifier)));
 
                 return this.CreatePushResult(PushResultType.Failed, $"Internal server error: {e.InternalServerErrorMessage}");
             }
@@ -177,7 +175,7 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
                 await this.FolderContentItemRepository.Upsert(folderContentItem, token).ConfigureAwait(false);
             }
             // This success event carries the new version's DocumentId and the reused ClientId.
-            this.EventAggregator.GetEvent<PostAnnotationEvent>().Publish(new ProjectItemPostStateChanged(stillPosting: false, hasError: false, projectItemIdentifier: new ProjectItemIdentifier(responseVersion.DocumentId, responseVersion.ClientId, WorkItemEntityType.Annotation, projectIdentifier)));
+            this.EventAggregator.GetEvent<PostAnnotationEvent>().Publish(new ProjectItemPostStateChanged(stillPosting: false, hasError: false, projectItemIdentifier: new ProjectItemIdentifier(responseVersion.DocumentId, responseVersion.ClientId, WorkItemEntityType.DocumentVersion, projectIdentifier)));
         }
 
         // ReSharper disable once AsyncConverter.AsyncMethodNamingHighlighting
@@ -237,7 +235,7 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
             var projectIdentifier = new ProjectIdentifier(parentDocument);
 
             /* get the local path to the original file, */
-            var filePathResult = await this.DocumentCacheService.GetFilePathResultAsync(projectIdentifier, parentDocument!.Id, parentDocument.Name, versionClientId: version.ClientId);
+            var filePathResult = await this.DocumentCacheService.GetFilePathResultAsync(projectIdentifier, parentDocument!.Id, parentDocument.Name, 0, version.ClientId);
 
             /* and either upload the blob or update the version to show it was not sent */
             return await filePathResult.Then(
@@ -352,6 +350,6 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
                             SyncableEntityType.DocumentVersion,
                             version.DocumentId,
                             version.DocumentClientId,
-                            WorkItemEntityType.Version);
+                            WorkItemEntityType.DocumentVersion);
     }
 }

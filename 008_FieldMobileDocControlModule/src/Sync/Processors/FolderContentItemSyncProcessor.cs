@@ -5,13 +5,10 @@ using System.Linq.Expressions;
 using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
-using Common.Enums;
 using Common.Events;
 using Field.DTOs;
 using Field.DTOs.Enums;
-using Field.Mobile.Common.ErrorTypes;
 using Field.Mobile.Common.Events;
-using Field.Mobile.Common.Exceptions;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Repositories;
@@ -43,11 +40,20 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
         [Dependency]
         public IFolderMetaDataRepository FolderMetaDataRepository { get; set; }
 
+        /// <summary>
+        /// The contents are pulled one folder at a time: the identifier is the folder's
+        /// ProjectItemIdentifier.
+        /// </summary>
+        public override Task Pull(bool userRequested, object identifier, CancellationToken token)
+        {
+            return PullItem((ProjectItemIdentifier)identifier, userRequested, token);
+        }
+
         public async Task PullItem(ProjectItemIdentifier projectItem, bool userRequested, CancellationToken token)
         {
             // The completion event is keyed by this value, so listeners can tell folder content
             // syncs apart.
-            var syncKey = DocumentControlSyncKey.FolderContentItems;
+            var syncKey = DocumentControlSyncKey.Contents;
             
             var apiLogTimer = Logger.LogTimer($"[{nameof(FolderContentItemSyncProcessor)} : PullItem] - [Project Item : {projectItem}]");
             var requestUri = new TeamUriBuilder().ProjectItemEndpoint(projectItem)
@@ -62,7 +68,7 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
                                                                                      userRequested).ConfigureAwait(false);
             apiLogTimer.Log();
 
-            if (response.Key == FailedSyncKey.Unauthorized)
+            if (response.Key == FailedSyncKey.UnAuthorized)
             {
                 Logger?.Log($"[UNAUTHORIZED] - Do not have permission to access item : {projectItem}. Removing local entries");
 
@@ -219,7 +225,7 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
                     // team error is recorded for each one.
                     foreach(var dto in foldersToDelete)
                     {
-                        await ProcessServerError(dto, WorkItemEntityType.FolderMetadata, token);
+                        await ProcessServerError(dto, WorkItemEntityType.Folder, token);
                     }
                     
                 }
@@ -280,7 +286,7 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
                 {
                     foreach (var dto in listOfDocumentsToDelete)
                     {
-                        await ProcessServerError(dto, WorkItemEntityType.ProjectDocument, token);
+                        await ProcessServerError(dto, WorkItemEntityType.Document, token);
                     }
                 }
             }
@@ -529,7 +535,8 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
 
             // The published identifier carries the entity type, so listeners can tell folders from
             // documents.
-            var identifier = new ProjectItemIdentifier(folderContentItemDto.Id, folderContentItemDto.ClientId, entityType);
+            var identifier = new ProjectItemIdentifier(folderContentItemDto.Id, folderContentItemDto.ClientId, entityType,
+                new ProjectIdentifier(folderContentItemDto.EnterpriseId, folderContentItemDto.BusinessUnitId, folderContentItemDto.ProjectId));
 
             EventAggregator.GetEvent<PostProjectItemEvent>()
                            .Publish(new ProjectItemPostStateChanged(false, true, identifier));
@@ -680,7 +687,7 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
             return new SyncingEntity(item,
                                      item.Id,
                                      item.Name,
-                                     SyncableEntityType.ProjectDocumentFolderContentItem);
+                                     SyncableEntityType.FolderContent);
         }
         
         /// <summary>

@@ -62,12 +62,12 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
 
                 // When access is refused, the project's local folder rows are deleted rather than
                 // kept stale, and listeners get a sync-failed event for ProjectFiles.
-                if (response.Key == global::Common.Events.FailedSyncKey.Unauthorized)
+                if (response.Key == global::Common.Events.FailedSyncKey.UnAuthorized)
                 {
                     Logger?.Log($"[UNAUTHORIZED] - Do not have permission to access item : {projectIdentifier}. Removing local entries");
                     int count = await Repository.DeleteByProjectId((long)projectIdentifier.ProjectId, token);
                     Logger?.Log($"{count} entries removed.");
-                    EventAggregator.GetEvent<SyncFailedEvent<ProjectEntityListIdentifier>>().Publish(new ProjectEntityListIdentifier(projectIdentifier, WorkItemEntityType.ProjectFiles));
+                    EventAggregator.GetEvent<SyncFailedEvent<ProjectEntityListIdentifier>>().Publish(new ProjectEntityListIdentifier(projectIdentifier, WorkItemEntityType.Document));
                     return;
                 }
 
@@ -79,7 +79,7 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
                     await Repository.Upsert(FolderMetaData.MapFromDto(results), token).ConfigureAwait(false);
 
                     upsertLogTimer.Log();
-                    EventAggregator.GetEvent<FolderContentItemsSyncCompleteEvent>().Publish(DocumentControlSyncKey.FolderContentItemsSyncComplete);
+                    EventAggregator.GetEvent<FolderContentItemsSyncCompleteEvent>().Publish(DocumentControlSyncKey.FolderMetaData);
                 }
             }
         }
@@ -176,7 +176,7 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
                     UpdateChildrenWithParentId(newRecord, token);
 
 
-                    ProjectDocumentsNavigationItemDto folderDto = newRecord.MapToDto();
+                    ProjectDocumentsNavigationItemDto folderDto = FolderMetaData.MapToDto(newRecord);
 
                     using (LogTimer postLogTimer = Logger.LogTimer($"[{nameof(FolderMetaDataSyncProcessor)}] - [StartPushAsync : Post] - [Folder Unique Id : {folderDto.ClientId}]"))
                     {
@@ -209,7 +209,7 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
                     .AddSection("update")
                     .BuildVersionedEndpoint();
 
-                    ProjectDocumentsNavigationItemDto folderDto = updatedRecord.MapToDto();
+                    ProjectDocumentsNavigationItemDto folderDto = FolderMetaData.MapToDto(updatedRecord);
 
                     using (LogTimer postLogTimer = Logger.LogTimer($"[{nameof(FolderMetaDataSyncProcessor)}] - [StartPushAsync : Post] - [Folder Unique Id : {folderDto.ClientId}]"))
                     {
@@ -365,7 +365,7 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
 
         private SyncingEntity CreateSyncingEntity(FolderMetaData item)
         {
-            return new SyncingEntity(item, item.Id, item.FolderName, SyncableEntityType.FolderMetaData);
+            return new SyncingEntity(item, item.Id, item.FolderName, SyncableEntityType.Folder);
         }
 
         public async Task<bool> HasPendingPush(CancellationToken token)

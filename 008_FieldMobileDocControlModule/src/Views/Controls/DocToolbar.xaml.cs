@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Diagnostics;
-using Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Helpers;
 using Field.Mobile.Common.Views.Controls;
 using Field.Strings.XamlMarkupExtensions;

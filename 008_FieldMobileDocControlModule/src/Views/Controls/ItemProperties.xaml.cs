@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 namespace Field.Mobile.DocControlModule.Views.Controls
 {
 	[XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("Views\\Controls\\ItemProperties.xaml")]
     public partial class ItemProperties : ContentView
     {
         /// <summary>
