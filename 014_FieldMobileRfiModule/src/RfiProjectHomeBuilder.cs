@@ -11,7 +11,6 @@ using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.ViewModels;
-using Field.Mobile.Common.Views.ItemDetails;
 using Field.Mobile.RfiModule.Services;
 using Field.Mobile.RfiModule.Services.Interfaces;
 using Field.Mobile.RfiModule.Views.Controls;
@@ -66,7 +65,7 @@ namespace Field.Mobile.RfiModule
         {
             // Keeps only RFI items and drops drafts. A null input list gives null, not an empty
             // list.
-            return Task.FromResult(allWorkItems?.Where(wi => wi.EntityTypeId == (int)WorkItemEntityType.Rfi && wi.WorkflowItemState != WorkflowItemState.Draft).ToList());
+            return Task.FromResult(allWorkItems?.Where(wi => wi.EntityTypeId == (int)WorkItemEntityType.Rfi && wi.WorkflowItemState != (int)WorkflowState.Draft).ToList());
         }
 
         public Task<ContentView> GetWorkItemDetailView(ProjectItemIdentifier projectItemIdentifier)
@@ -126,7 +125,7 @@ namespace Field.Mobile.RfiModule
                 DueDate = new DateFilter(filterProperties.DueDateState),
                 States = GetStateFilters(filterProperties),
                 Organizations = await _listFilterService.GetOrganizationFilters(filterProperties, projectIdentifier),
-                Impact = filterProperties.FilterType == ProjectMetricType.ImpactCosts
+                Impact = filterProperties.FilterType == ProjectMetricType.ByImpact
                          && Enum.TryParse(filterProperties.FilterName, out ImpactType impactType)
                              ? impactType
                              : ImpactType.None,
@@ -155,8 +154,20 @@ namespace Field.Mobile.RfiModule
                 var itemIdentifier = new ProjectItemIdentifier(0, Guid.Empty, WorkItemEntityType.Rfi, projectIdentifier);
                 // The false argument is passed in the position between removeCurrentPage and
                 // relateFromDrawing.
-                await _rfiNavigationService.PushCreateEditFormModal(itemIdentifier, CreateEditMode.PartialCreate, removeCurrentPage,false, relateFromDrawing);
+                await _rfiNavigationService.PushCreateEditFormModal(itemIdentifier, CreateEditMode.Create, removeCurrentPage,false, relateFromDrawing);
             }
+        }
+
+        /// <summary>
+        /// The state of a by-state metric bar, whose label names the state; other metrics filter
+        /// on no state.
+        /// </summary>
+        private List<WorkflowState> GetStateFilters(FilterProperties filterProperties)
+        {
+            return filterProperties.FilterType == ProjectMetricType.ByState
+                   && Enum.TryParse(filterProperties.FilterName?.Replace(" ", string.Empty), true, out WorkflowState state)
+                ? new List<WorkflowState> { state }
+                : new List<WorkflowState>();
         }
 
         public void DemoModeUnitySetup(IContainerRegistry containerRegistryr)

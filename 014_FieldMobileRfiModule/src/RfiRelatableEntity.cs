@@ -50,7 +50,7 @@ namespace Field.Mobile.RfiModule
         {
             // Deleted RFIs are included and ordered by RFI number, so existing links to deleted
             // RFIs can still be resolved.
-            var rfis = await _rfiService.GetRfiLogAsync(project.ProjectId, SortOption.RFINumber, includeDeleted: true).ConfigureAwait(false);
+            var rfis = await _rfiService.GetRfiLogAsync(project.ProjectId, SortOption.Number, false, CancellationToken.None, includeDeleted: true).ConfigureAwait(false);
             var statusConverter = new WorkflowStateToStringConverter();
             return rfis.PagedEntities.Select(x => CreateRelatedFromRfi(x, statusConverter)).ToList();
         }

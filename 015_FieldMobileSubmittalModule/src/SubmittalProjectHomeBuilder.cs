@@ -32,7 +32,7 @@ namespace Field.Mobile.SubmittalModule
         private readonly IProjectService _projectService;
         private readonly ISubmittalRoleService _roleService;
 
-        public Field.Mobile.Common.Enums.ModuleName ModuleName => Common.Enums.ModuleName.Submittals;
+        public Field.Mobile.Common.Enums.ModuleName ModuleName => Common.Enums.ModuleName.Submittal;
 
         public IEnumerable<WorkItemEntityType> WorkItemTypes => new List<WorkItemEntityType>() { WorkItemEntityType.Submittal };
 
@@ -63,7 +63,7 @@ namespace Field.Mobile.SubmittalModule
         {
             // Only submittal work items count, and drafts are dropped. A null list gives an empty
             // list instead of throwing.
-            var submittals = allWorkItems?.Where(wi => wi.EntityTypeId == (int)WorkItemEntityType.Submittal && wi.WorkflowItemState != (int)SubmittalState.draft).ToList() ?? new List<WorkItem>();
+            var submittals = allWorkItems?.Where(wi => wi.EntityTypeId == (int)WorkItemEntityType.Submittal && wi.WorkflowItemState != (int)SubmittalState.Draft).ToList() ?? new List<WorkItem>();
             // Holds the state strings for each enterprise, so each enterprise is fetched once per
             // call even when many submittals share it.
             var submittalStates = new Dictionary<int, List<CustomResourceString>>();
@@ -159,6 +159,18 @@ namespace Field.Mobile.SubmittalModule
                 var itemIdentifier = new ProjectItemIdentifier(0, Guid.Empty, WorkItemEntityType.Submittal, projectIdentifier);
                 await _submittalNavigationService.PushCreateEditFormModal(itemIdentifier, CreateEditMode.Create, removeCurrentPage, relateFromDrawing: relateFromDrawing);
             }
+        }
+
+        /// <summary>
+        /// The state of a by-state metric bar, whose label names the state; other metrics filter
+        /// on no state.
+        /// </summary>
+        private List<SubmittalState> GetStateFilters(FilterProperties filterProperties)
+        {
+            return filterProperties.FilterType == Field.Models.Enums.ProjectMetricType.ByState
+                   && Enum.TryParse(filterProperties.FilterName?.Replace(" ", string.Empty), true, out SubmittalState state)
+                ? new List<SubmittalState> { state }
+                : new List<SubmittalState>();
         }
 
         public void DemoModeUnitySetup(IContainerRegistry containerRegistry)

@@ -43,7 +43,7 @@ namespace Field.Mobile.SubmittalModule
 
         public async Task<List<Field.Models.RelatedRecord>> GetRelatableRecordsForProject(ProjectIdentifier project)
         {
-            var submittals = await _submittalService.GetSubmittalsAsync(project.ProjectId, Field.Models.PullQueryParams.SortOption.LastModifiedDate, true, System.Threading.CancellationToken.None).ConfigureAwait(false);
+            var submittals = await _submittalService.GetSubmittalsAsync(project.ProjectId, Field.Models.PullQueryParams.SortOption.Modified, true, System.Threading.CancellationToken.None).ConfigureAwait(false);
             // The state resources are read once per project and shared by every record built from
             // it.
             var customResources = await _submittalCustomResourceService.GetCustomResourcesByResourceTypeAsync(project.EnterpriseId, "WorkItemCustomState", System.Threading.CancellationToken.None).ConfigureAwait(false);

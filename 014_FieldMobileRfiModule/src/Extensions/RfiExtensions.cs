@@ -27,7 +27,7 @@ namespace Field.Mobile.RfiModule.Extensions
                 Type = RfiLocalization.Rfi_Prefix,
                 FileIconType = FileIconType.Document,
                 TimeStamp = DateTimeOffset.Now,
-                EntityType = (long)FormType.Rfi,
+                EntityType = (long)Field.DTOs.Enums.WorkItemEntityType.Rfi,
                 EnterpriseId = recentRfi.EnterpriseId,
                 BusinessUnitId = recentRfi.BusinessUnitId,
                 ProjectId = recentRfi.ProjectId

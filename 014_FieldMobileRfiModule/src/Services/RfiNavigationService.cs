@@ -44,7 +44,7 @@ namespace Field.Mobile.RfiModule.Services
 
             var navParams = new NavigationParameters().AddProjectIdentifierParameters(projectIdentifier);
 
-            var viewUri = GetRootNav(resetToRoot, ProjectNavigationItem.Rfi);
+            var viewUri = GetRootNav(resetToRoot, ProjectNavigationItem.RFIs);
 
             // Master-detail layouts get the split view, others the plain log; the recorded stack
             // item must match the page actually appended to the URI.
@@ -140,7 +140,7 @@ namespace Field.Mobile.RfiModule.Services
             }
 
             // to keep draft form mode consistent with ProjFormMode usage
-            if (displayMode == CreateEditMode.Draft)
+            if (displayMode == CreateEditMode.EditDraft)
             {
                 navigationParameters.Add("DraftMode", true);
             }

@@ -149,7 +149,7 @@ namespace Field.Mobile.RfiModule.Services
 
                     switch (currentSort)
                     {
-                        case SortOption.DateCreated:
+                        case SortOption.Created:
                             orderedRfis = isDescendingSort
                                 ? rfis.OrderByDescending(x => x.CreatedDateTime).ToList()
                                 : rfis.OrderBy(x => x.CreatedDateTime).ToList();
@@ -164,7 +164,7 @@ namespace Field.Mobile.RfiModule.Services
                                 ? rfis.OrderByDescending(x => x.Number, new StringsAsNumbersComparer()).ToList()
                                 : rfis.OrderBy(x => x.Number, new StringsAsNumbersComparer()).ToList();
                             break;
-                        case SortOption.DueDate:
+                        case SortOption.Due:
                             // OrderBy followed by OrderByDescending, not ThenBy, re-sorts the
                             // whole sequence. LINQ ordering is stable, so the second pass puts
                             // open RFIs before closed ones and keeps due-date order inside each
@@ -223,7 +223,7 @@ namespace Field.Mobile.RfiModule.Services
             }
         }
 
-        public async Task<PagedEntitiesAndEntireQueryCount<Rfi>> GetRfiLogAsync(int projectId, SortOption sortBy, bool isDescendingSort, CancellationToken ct, PaginatedPullQueryParams<RfiListFilter> rfiPaginatedPullQueryParams = default)
+        public async Task<PagedEntitiesAndEntireQueryCount<Rfi>> GetRfiLogAsync(int projectId, SortOption sortBy, bool isDescendingSort, CancellationToken ct, PaginatedPullQueryParams<RfiListFilter> rfiPaginatedPullQueryParams = default, bool includeDeleted = false)
         {
             var rfis = new List<Rfi>();
             var entireQueryCount = 0;
@@ -245,7 +245,7 @@ namespace Field.Mobile.RfiModule.Services
                     var rfiPullParams = rfiPaginatedPullQueryParams;
                     rfiPullParams.EntityFilter = rfiPaginatedPullQueryParams?.EntityFilter ?? await FilterService.GetFilterForList<RfiListFilter>(projectId, WorkItemEntityType.Rfi, linkedCts.Token).ConfigureAwait(false);
 
-                    rfis = await RfiRepository.ReadAllRfisForProjectWithFilters(projectId, rfiPullParams, linkedCts.Token).ConfigureAwait(false);
+                    rfis = await RfiRepository.ReadAllRfisForProjectWithFilters(projectId, rfiPullParams, linkedCts.Token, includeDeleted).ConfigureAwait(false);
                     // The count is read before the null check below, so a null list still returns
                     // the real count with an empty page. If cancellation comes between the two
                     // reads, the method returns whatever list was already loaded with a count of
@@ -258,7 +258,7 @@ namespace Field.Mobile.RfiModule.Services
                         // Get pending status
                         if (rfi.IsPendingSend)
                         {
-                            rfi.WorkflowState = WorkflowState.Sending;
+                            rfi.WorkflowState = WorkflowState.Pending;
                         }
                         // This check runs after the pending check, so an RFI that is both pending
                         // and errored shows SendError. These states exist only in memory for the
@@ -266,7 +266,7 @@ namespace Field.Mobile.RfiModule.Services
                         // overwritten WorkflowState.
                         if (rfi.HasSendError)
                         {
-                            rfi.WorkflowState = WorkflowState.SendError;
+                            rfi.WorkflowState = WorkflowState.Unsent;
                         }
                     }
                 }
@@ -301,7 +301,7 @@ namespace Field.Mobile.RfiModule.Services
                     await ParticipantRepository.MergeNewlyCreatedParticipantAssignmentsForEntity(participants, identifier, ParticipantEntityType.Rfi, linkedCts.Token).ConfigureAwait(false);
 
                     EventAggregator.GetEvent<PostProjectItemEvent>()
-                        .Publish(new ProjectItemPostStateChanged(success: true, false, identifier, allowAutoNavigate));
+                        .Publish(new ProjectItemPostStateChanged(stillPosting: true, false, identifier, allowAutoNavigate));
                     SyncManager.StartBackgroundPush();
 
                     var sendLog = new Dictionary<string, string>()
@@ -369,7 +369,7 @@ namespace Field.Mobile.RfiModule.Services
                 {
                     // ActionAuthorization is cleared until sync returns the server's value. The
                     // same happens in forward, respond and mark-answered.
-                    rfi.WorkflowState = WorkflowState.New;
+                    rfi.WorkflowState = WorkflowState.Sent;
                     rfi.ActionAuthorization = 0;
                     rfi.MarkForSending();
                     await RfiRepository.Upsert(rfi, linkedCts.Token);
@@ -432,7 +432,7 @@ namespace Field.Mobile.RfiModule.Services
                     // Throws if ToAssignment is null. The null check above covers only rfi.
                     rfi.ToAssignmentId = ToAssignment.AssignmentId;
                     rfi.ToAssignmentType = ToAssignment.AssignmentType;
-                    rfi.WorkflowState = WorkflowState.Forward;
+                    rfi.WorkflowState = WorkflowState.Forwarded;
                     rfi.ActionAuthorization = 0;
                     rfi.MarkForSending();
                     await RfiRepository.Upsert(rfi, linkedCts.Token);
@@ -574,13 +574,13 @@ namespace Field.Mobile.RfiModule.Services
             if (rfi == null) return;
             // Closed and Answered RFIs return early, so a repeated call does not queue a second
             // workflow action update.
-            if (rfi.WorkflowState == WorkflowState.Closed || rfi.WorkflowState == WorkflowState.Answered) return;
+            if (rfi.WorkflowState == WorkflowState.Closed || rfi.WorkflowState == WorkflowState.AnswerMarked) return;
 
             using (var linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, Token))
             {
                 try
                 {
-                    rfi.WorkflowState = WorkflowState.Answered;
+                    rfi.WorkflowState = WorkflowState.AnswerMarked;
                     rfi.ActionAuthorization = 0;
                     rfi.MarkForSending();
                     await RfiRepository.Upsert(rfi, linkedCts.Token).ConfigureAwait(false);
@@ -992,7 +992,7 @@ namespace Field.Mobile.RfiModule.Services
                         .ConfigureAwait(false);
                     if (baseAssignment != null)
                     {
-                        var retAssignment = await AssignmentService.GetAssignment(baseAssignment.Id, baseAssignment.Type, linkedCts.Token).ConfigureAwait(false);
+                        var retAssignment = await AssignmentService.GetAssignment(baseAssignment.Id, (AssignmentType)baseAssignment.Type, linkedCts.Token).ConfigureAwait(false);
                         return retAssignment;
                     }
 
@@ -1031,8 +1031,8 @@ namespace Field.Mobile.RfiModule.Services
             {
                 switch (rfi.WorkflowState)
                 {
-                    case WorkflowState.New:
-                    case WorkflowState.Forward:
+                    case WorkflowState.Sent:
+                    case WorkflowState.Forwarded:
                     case WorkflowState.Responded:
                         if (rfi.ToAssignmentId.HasValue)
                         {
@@ -1067,24 +1067,24 @@ namespace Field.Mobile.RfiModule.Services
         /// </summary>
         public BallInCourtState GetBallInCourtState(Rfi rfi)
         {
-            var ballInCourtState = BallInCourtState.Undefined;
+            var ballInCourtState = BallInCourtState.None;
             if (rfi != null)
             {
                 switch (rfi.WorkflowState)
                 {
-                    case WorkflowState.New:
-                    case WorkflowState.Forward:
+                    case WorkflowState.Sent:
+                    case WorkflowState.Forwarded:
                     case WorkflowState.Responded:
-                        ballInCourtState = BallInCourtState.User;
+                        ballInCourtState = BallInCourtState.To;
                         break;
                     case WorkflowState.Open:
                     case WorkflowState.Answered:
-                        ballInCourtState = BallInCourtState.Originator;
+                        ballInCourtState = BallInCourtState.From;
                         break;
                     case WorkflowState.Draft:
-                    case WorkflowState.Sending:
+                    case WorkflowState.Pending:
                     case WorkflowState.Closed:
-                        ballInCourtState = BallInCourtState.Undefined;
+                        ballInCourtState = BallInCourtState.None;
                         break;
                 }
             }
@@ -1113,9 +1113,9 @@ namespace Field.Mobile.RfiModule.Services
                     var relatedRecord = new RelatedRecord
                     {
                         EntityId = rfi.Id.ToString(),
-                        EntityTypeId = (long)WorkItemEntityType.Rfi,
+                        EntityTypeId = (int)WorkItemEntityType.Rfi,
                         OtherEntityId = drawingId.ToString(),
-                        OtherEntityTypeId = (long)WorkItemEntityType.DrawingRevision,
+                        OtherEntityTypeId = (int)WorkItemEntityType.DrawingRevision,
                         RelationType = "PEER"
                     };
                     relatedRecord.MarkForSending();

@@ -1,7 +1,7 @@
 using Field.Mobile.Common.Enums;
 using Field.Mobile.Common.Helpers.CustomAnnotations;
 using Field.Mobile.Common.Services;
-using Field.Mobile.Common.Services.FileCacheService;
+using static Field.Mobile.Common.Services.FileCacheService;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
 using Field.Mobile.Common.Sync;
@@ -38,7 +38,7 @@ namespace Field.Mobile.RfiModule.ViewModels
         private string filePath;
         private string errorMessage;
         private PdfTronCommand pdfCommand;
-        private PdfViewerState currentViewerState = PdfViewerState.ReadMode;
+        private PdfViewerState currentViewerState = PdfViewerState.Readonly;
         private bool isPdfDisplaying;
         private bool canSaveAnnotation = false;
         private ICommand getAnnotationsFromPdfCommand;
@@ -477,7 +477,7 @@ namespace Field.Mobile.RfiModule.ViewModels
         /// </summary>
         private async Task RightButtonPressed()
         {
-            if (CurrentViewerState == PdfViewerState.ReadMode)
+            if (CurrentViewerState == PdfViewerState.Readonly)
                 OpenEditMode();
             else
                 await SaveChanges();
@@ -493,11 +493,11 @@ namespace Field.Mobile.RfiModule.ViewModels
         {
             // When no action is set and a measurement, link or text-form tool is active, the
             // command is replaced with NotAnnotation so those tools still count as saveable.
-            if (PdfCommand.Action == PdfToolAction.NotSet)
+            if (PdfCommand.Action == PdfToolAction.None)
             {
                 // These are the only annotation types that do not need to be an annotation type to show the save button appear 
                 if (PdfCommand.Tool == PdfToolType.LinkCreation ||
-                    PdfCommand.Tool == PdfToolType.DistanceMeasurement || PdfCommand.Tool == PdfToolType.AreaMeasurement
+                    PdfCommand.Tool == PdfToolType.Ruler || PdfCommand.Tool == PdfToolType.Area
                     || PdfCommand.Tool == PdfToolType.TextForm)
                 {
                     PdfCommand = new PdfTronCommand(PdfCommand.Tool, PdfToolAction.NotAnnotation);

@@ -29,6 +29,7 @@ using Xamarin.Forms;
 using AttachmentEntityType = Field.DTOs.AttachmentEntityType;
 using WorkItemEntityType = Field.DTOs.Enums.WorkItemEntityType;
 using Device = Xamarin.Forms.Device;
+using TimeProvider = Field.Mobile.Common.Helpers.TimeProvider;
 
 namespace Field.Mobile.RfiModule.ViewModels
 {
@@ -749,10 +750,10 @@ namespace Field.Mobile.RfiModule.ViewModels
 		public ICommand CloseCommand => _closeCommand ?? (_closeCommand = new DelegateCommand(async () => await CloseModal()));
 
 		private DelegateCommand _openToProjectContactList;
-		public ICommand OpenToContactListCommand => _openToProjectContactList ?? (_openToProjectContactList = new DelegateCommand(async () => await OpenList(SelectionListType.ToContact, SelectedToAssignment, _settings?.ToContactRoleFilter)));
+		public ICommand OpenToContactListCommand => _openToProjectContactList ?? (_openToProjectContactList = new DelegateCommand(async () => await OpenList(SelectionListType.ToAssignment, SelectedToAssignment, _settings?.ToContactRoleFilter)));
 
 		private DelegateCommand _openFromProjectContactList;
-		public ICommand OpenFromContactListCommand => _openFromProjectContactList ?? (_openFromProjectContactList = new DelegateCommand(async () => await OpenList(SelectionListType.FromContact, SelectedFromAssignment, _settings?.FromContactRoleFilter)));
+		public ICommand OpenFromContactListCommand => _openFromProjectContactList ?? (_openFromProjectContactList = new DelegateCommand(async () => await OpenList(SelectionListType.FromAssignment, SelectedFromAssignment, _settings?.FromContactRoleFilter)));
 
 		private DelegateCommand _clearDatePickerCommand;
 		public ICommand ClearDateSelectedCommand => _clearDatePickerCommand ?? (_clearDatePickerCommand = new DelegateCommand(ClearDatePickerValue));
@@ -776,7 +777,7 @@ namespace Field.Mobile.RfiModule.ViewModels
 		public DelegateCommand<string> ClearSelectionCommand => _clearSelectionCommand ?? (_clearSelectionCommand = new DelegateCommand<string>(ClearSelection));
 
 		private ICommand _saveDraftCommand;
-		public ICommand SaveDraftCommand => _saveDraftCommand ?? (_saveDraftCommand = new Command(async () => await SaveRfiInState(WorkflowState.Open)));
+		public ICommand SaveDraftCommand => _saveDraftCommand ?? (_saveDraftCommand = new Command(async () => await SaveRfiInState(WorkflowState.Draft)));
 
 		private ICommand _deleteRfiCommand;
 		public ICommand DeleteRfiCommand => _deleteRfiCommand ?? (_deleteRfiCommand = new Command(async () => await DeleteRfi()));
@@ -1240,8 +1241,8 @@ namespace Field.Mobile.RfiModule.ViewModels
 
 		private async Task SaveRfiInState(WorkflowState workflowState)
 		{
-			// Drafts (Open) need only subject and document type. Sending also needs To and From.
-			bool hasRequiredFields = workflowState == WorkflowState.Open ? ValidateDraftFields() : ValidateRequiredFields();
+			// Drafts need only subject and document type. Sending also needs To and From.
+			bool hasRequiredFields = workflowState == WorkflowState.Draft ? ValidateDraftFields() : ValidateRequiredFields();
 			// The || short-circuits, so the number lookup runs only when numbers are entered by
 			// hand.
 			bool hasValidNumber = AutoNumberIsSet || await ValidateNumberAsync();
@@ -1275,7 +1276,7 @@ namespace Field.Mobile.RfiModule.ViewModels
 					await RfiService.SaveRfiAsync(Rfi,
 						ParticipantAssignmentList.ToList(),
 						workflowState: workflowState,
-						navigatableUpdateSyncRequest: _shouldNavigateAfterCreate);
+						allowAutoNavigate: _shouldNavigateAfterCreate);
 					await CommitAttachmentChanges(Rfi.ClientId);
 					// The new client id goes into _rfiIdentifier before related records are
 					// committed, so they attach to the created RFI.
@@ -1451,7 +1452,7 @@ namespace Field.Mobile.RfiModule.ViewModels
 				listIsOpen = true;
 
 				// The current selection is always wrapped in a list, even when it is null.
-				await TeamNavigationService.PushSelectionListModal(_rfiIdentifier.ProjectIdentifier, listType, new List<object> { currentSelection }, listParam: listParam);
+				await TeamNavigationService.PushSelectionListModal(_rfiIdentifier.ProjectIdentifier, listType, new List<object> { currentSelection }, listParameter: listParam);
 			}
 		}
 
@@ -1461,7 +1462,7 @@ namespace Field.Mobile.RfiModule.ViewModels
 			{
 				listIsOpen = true;
 
-				await TeamNavigationService.PushParticipantListModal(_rfiIdentifier.ProjectIdentifier, ParticipantAssignmentList.ToList(), Field.Strings.FieldLocalization.CC, "SelectedParticipants", SelectionListType.Participants);
+				await TeamNavigationService.PushParticipantListModal(_rfiIdentifier.ProjectIdentifier, ParticipantAssignmentList.ToList(), Field.Strings.FieldLocalization.CC, "SelectedParticipants", SelectionListType.Participant);
 			}
 		}
 
@@ -1626,9 +1627,9 @@ namespace Field.Mobile.RfiModule.ViewModels
 
 				if (action == Field.Strings.FieldLocalization.Save)
 				{
-					// In draft mode, Save keeps the RFI as a draft (Open). Otherwise it is saved
+					// In draft mode, Save keeps the RFI as a draft. Otherwise it is saved
 					// as Sent.
-					await SaveRfiInState(IsDraftMode ? WorkflowState.Open : WorkflowState.Sent);
+					await SaveRfiInState(IsDraftMode ? WorkflowState.Draft : WorkflowState.Sent);
 				}
 				else if (action == Field.Strings.FieldLocalization.Send)
 				{
@@ -1640,7 +1641,7 @@ namespace Field.Mobile.RfiModule.ViewModels
 				}
 				else if (action == Field.Strings.FieldLocalization.Save_Draft)
 				{
-					await SaveRfiInState(WorkflowState.Open);
+					await SaveRfiInState(WorkflowState.Draft);
 				}
 
 				CanNavigate = true;
@@ -1861,7 +1862,7 @@ namespace Field.Mobile.RfiModule.ViewModels
 			{
 				// This is reached only for an edited or draft RFI, outside master-detail, on a
 				// non-modal page.
-				await TeamNavigationService.PushRfiCarouselPage(_rfiIdentifier);
+				await TeamNavigationService.PushRfiCarouselPage(_rfiIdentifier, _filter, true);
 			}
 		}
 

@@ -389,12 +389,12 @@ namespace Field.Mobile.RfiModule.ViewModels
 
         private async Task GoToTypeSelection()
         {
-            await TeamNavigationService.PushSelectionListModal(_projectIdentifier, SelectionListType.MultiWithSearch, SelectedDocumentTypes, typeCode: "RFI");
+            await TeamNavigationService.PushSelectionListModal(_projectIdentifier, SelectionListType.DocumentType, SelectedDocumentTypes, isMultiSelect: true, listParameter: "RFI");
         }
 
         private async Task GoToOrganizationSelection()
         {
-            await TeamNavigationService.PushSelectionListModal(_projectIdentifier, SelectionListType.MultiOrganizationWithSearch, SelectedOrganizations);
+            await TeamNavigationService.PushSelectionListModal(_projectIdentifier, SelectionListType.Organization, SelectedOrganizations, isMultiSelect: true);
         }
 
         private async Task GoToDateTypeSelection()
@@ -517,7 +517,7 @@ namespace Field.Mobile.RfiModule.ViewModels
                     var filter = new RfiListFilter
                     {
                         States = states,
-                        Types = SelectedDocumentTypes?.Select(x => x.Id)?.ToList() ?? new List<long>(),
+                        Types = SelectedDocumentTypes?.Select(x => (long)x.Id)?.ToList() ?? new List<long>(),
                         Organizations = SelectedOrganizations?.Select(x => x.Id)?.ToList() ?? new List<int>(),
                         Impact = SelectedImpact.GetValueOrDefault()
                     };

@@ -18,10 +18,8 @@ using Field.Models.PullQueryParams;
 using Field.Mobile.Common.Converters;
 using Field.Mobile.Common.Enums;
 using Field.Mobile.Common.Events;
-using Field.Mobile.Storage.SyncManagers;
 using Field.Mobile.Common;
 using Field.Mobile.Common.Models;
-using Field.Mobile.Common.Renderers;
 using Field.Mobile.Common.Services;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
@@ -86,7 +84,7 @@ namespace Field.Mobile.RfiModule.ViewModels
         }
 
         protected override Type SyncingContentType => typeof(Models.Rfi);
-        protected override WorkItemEntityType WorkItemEntityType => WorkItemEntityType.RFI;
+        protected override WorkItemEntityType WorkItemEntityType => WorkItemEntityType.Rfi;
 
         private ProjectItemIdentifier _rfiIdentifier;
 
@@ -169,7 +167,7 @@ namespace Field.Mobile.RfiModule.ViewModels
             RfiService = rfiService;
             ConnectionService = connectionService;
             EntityDataTemplate = new DataTemplate(() => new Views.Controls.RfiCell() );
-            QuickNavFooterViewModel = new QuickNavigationFooterViewModel(TeamNavigationService, customResourceStringService, appSettingService, projectService, hostedModuleService, ProjectNavigationItem.RfIs);
+            QuickNavFooterViewModel = new QuickNavigationFooterViewModel(TeamNavigationService, customResourceStringService, appSettingService, projectService, hostedModuleService, ProjectNavigationItem.RFIs);
             Cts = new CancellationTokenSource();
             RightButtonCommand = new Command(async () => await PushCreateEditFormModal());
         }
@@ -197,7 +195,7 @@ namespace Field.Mobile.RfiModule.ViewModels
             subscriber.Subscribe<StartMarkAnsweredEvent, ProjectItemIdentifier>(async (x) => await UpdateItem(x));
             subscriber.Subscribe<Common.Events.StartSendEvent, ProjectItemIdentifier>(async (x) => await UpdateItem(x));
             subscriber.Subscribe<SyncFailedEvent<SyncIdentifier<ProjectItemIdentifier>>, SyncIdentifier<ProjectItemIdentifier>>(async (x) => await RemoveItem(x));
-            subscriber.Subscribe<QuickNavChangedEvent>(() => QuickNavFooterViewModel.GenerateQuickTabs(ProjectNavigationItem.RfIs));
+            subscriber.Subscribe<QuickNavChangedEvent>(() => QuickNavFooterViewModel.GenerateQuickTabs(ProjectNavigationItem.RFIs));
             // This reacts to a delete-entity event only when the project identifier is for the
             // project shown here.
             subscriber.Subscribe<DeleteEntityEvent, ProjectIdentifier>(x => UpdateIfCurrentProject(x, async () => await RemoveItemsFromlist()));
@@ -221,8 +219,8 @@ namespace Field.Mobile.RfiModule.ViewModels
                 // failure keys leave both the stored data and the visible cell unchanged.
                 switch (syncIdentifier.Key)
                 {
-                    case FailedSyncKey.PullNew:
-                    case FailedSyncKey.SendNewMessage:
+                    case FailedSyncKey.NotFound:
+                    case FailedSyncKey.Forbidden:
                         await RfiService.DeleteRfi(syncIdentifier.Result).ConfigureAwait(false);
                         break;
                 }
@@ -235,8 +233,8 @@ namespace Field.Mobile.RfiModule.ViewModels
                     {
                         switch (syncIdentifier.Key)
                         {
-                            case FailedSyncKey.PullNew:
-                            case FailedSyncKey.SendNewMessage:
+                            case FailedSyncKey.NotFound:
+                            case FailedSyncKey.Forbidden:
                                 // Cells are found by server id only, so a cell that still has id 0
                                 // is not removed here.
                                 var cell = LoadedEntityViewModels.FirstOrDefault(x => x.Rfi.Id == itemIdentifier.ItemId);
@@ -267,7 +265,7 @@ namespace Field.Mobile.RfiModule.ViewModels
 
         protected override async Task SetupFilter()
         {
-            CurrentFilter = await FilterService.GetFilterForList<RfiListFilter>(ProjectIdentifier.ProjectId, WorkItemEntityType.RFI).ConfigureAwait(false);
+            CurrentFilter = await FilterService.GetFilterForList<RfiListFilter>(ProjectIdentifier.ProjectId, WorkItemEntityType.Rfi).ConfigureAwait(false);
             IsFilterActive = CurrentFilter != null;
             await SetFilterDisplayStrings();
         }
@@ -330,8 +328,8 @@ namespace Field.Mobile.RfiModule.ViewModels
                 bool isInFilteredList = await RfiService.IsRfiInFilteredList(
                         postStateChanged.ProjectItemIdentifier.ProjectId,
                         Cts.Token,
-                        rfiId: null,
-                        rfiClientId: postStateChanged.ProjectItemIdentifier.ItemClientId)
+                        rfiPaginatedPullQueryParams: null,
+                        ClientId: postStateChanged.ProjectItemIdentifier.ItemClientId)
                         .ConfigureAwait(false);
 
                 if (isInFilteredList)
@@ -399,13 +397,13 @@ namespace Field.Mobile.RfiModule.ViewModels
                 // tap from opening another form. Nothing in this method sets the flag back.
                 CanCreateEntity = false;
                 // Only the client id of the last opened entry and the project are passed, with
-                // CreateEditMode.UPSERT.
+                // CreateEditMode.Create.
                 var ProjectItemIdentifier = new ProjectItemIdentifier()
                 {
                     ItemClientId = _rfiIdentifier.ItemClientId,
                     ProjectIdentifier = this.ProjectIdentifier
                 };
-                await TeamNavigationService.PushCreateEditFormModal(ProjectItemIdentifier, CreateEditMode.UPSERT, isModal: true);
+                await TeamNavigationService.PushCreateEditFormModal(ProjectItemIdentifier, CreateEditMode.Create, isFullModal: true);
             }
         }
 

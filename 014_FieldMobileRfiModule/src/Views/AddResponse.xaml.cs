@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
-using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 
 namespace Field.Mobile.RfiModule.Views
 {

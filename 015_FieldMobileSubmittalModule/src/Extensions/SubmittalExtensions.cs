@@ -1,3 +1,4 @@
+using Field.DTOs.Enums;
 using Field.Models;
 using Field.Models.Enums;
 using Field.Strings;
@@ -33,7 +34,7 @@ namespace Field.Mobile.SubmittalModule.Extensions
                 Type = SubmittalLocalization.Submittal,
                 FileIconType = FileIconType.SUB,
                 TimeStamp = DateTimeOffset.Now,
-                EntityType = (long)EntityType.Submittal,
+                EntityType = (long)WorkItemEntityType.Submittal,
                 EnterpriseId = recentSubmittal.EnterpriseId,
                 BusinessUnitId = recentSubmittal.BusinessUnitId,
                 ProjectId = recentSubmittal.ProjectId
@@ -42,18 +43,18 @@ namespace Field.Mobile.SubmittalModule.Extensions
 
         /// <summary>
         /// Maps the single-letter setting code to a rule; any other code, including null or an
-        /// unrecognised value, falls back to manual numbering.
+        /// unrecognised value, falls back to manual numbering (None).
         /// </summary>
         public static AutoNumberingRule GetAutoNumberingRule(this SubmittalProjectSettings submittalProjectSetting)
         {
-            // Codes are compared case-sensitively, so "p" yields Manual rather than the package
+            // Codes are compared case-sensitively, so "p" yields None rather than the package
             // rule.
             return submittalProjectSetting.AutoNumberingType switch
             {
-                "P" => AutoNumberingRule.BasedOnPackageAndTrackingId,
-                "T" => AutoNumberingRule.BasedOnTrackingId,
-                "S" => AutoNumberingRule.BasedOnSpecification,
-                _ => AutoNumberingRule.Manual,
+                "P" => AutoNumberingRule.ByProject,
+                "T" => AutoNumberingRule.ByProject,
+                "S" => AutoNumberingRule.ByProjectAndSpecSection,
+                _ => AutoNumberingRule.None,
             };
         }
 

@@ -24,9 +24,9 @@ namespace Field.Mobile.SubmittalModule.Models
             Issued = GetStateDisplayString(SubmittalState.Issued, resources);
             Submitted = GetStateDisplayString(SubmittalState.Submitted, resources);
             InReview = GetStateDisplayString(SubmittalState.InReview, resources);
-            // Approved reads the BuildingOwnerApproved override, so a custom label must be stored
+            // Approved reads the Approved override, so a custom label must be stored
             // under that name.
-            Approved = GetStateDisplayString(SubmittalState.BuildingOwnerApproved, resources);
+            Approved = GetStateDisplayString(SubmittalState.Approved, resources);
             Rejected = GetStateDisplayString(SubmittalState.Rejected, resources);
         }
 
@@ -41,7 +41,7 @@ namespace Field.Mobile.SubmittalModule.Models
 
             switch (state)
             {
-                case SubmittalState.BuildingOwnerApproved: return SubmittalLocalization.Approved;
+                case SubmittalState.Approved: return SubmittalLocalization.Approved;
                 case SubmittalState.Closed: return SubmittalLocalization.Closed;
                 case SubmittalState.Draft: return FieldLocalization.Draft;
                 case SubmittalState.InReview: return SubmittalLocalization.InReview;

@@ -100,7 +100,7 @@ namespace Field.Mobile.SubmittalModule.Services
 				navigationParameters.Add("EditMode", true);
 			}
 
-			if (displayMode == CreateEditMode.Draft)
+			if (displayMode == CreateEditMode.EditDraft)
 			{
 				navigationParameters.Add("DraftMode", true);
 			}

@@ -1,6 +1,7 @@
 using Common.Events;
 using Field.DTOs;
 using Field.DTOs.Enums;
+using Field.Mobile.Common;
 using Field.Mobile.Common.Helpers;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Services;
@@ -70,9 +71,9 @@ namespace Field.Mobile.SubmittalModule.Services
             List<string> queryParams = new List<string>();
             queryParams.Add($"skip={pullSearchParams.Skip}");
             queryParams.Add($"top={pullSearchParams.Top}");
-            // AssigneeDueDate is sent by name, while every other sort option goes through the
+            // Due is sent as AssigneeDueDate, while every other sort option goes through the
             // column-name converter.
-            if (pullSearchParams.Sort == SortOption.AssigneeDueDate)
+            if (pullSearchParams.Sort == SortOption.Due)
             {
                 queryParams.Add($"orderBy=AssigneeDueDate");
             }
@@ -147,7 +148,7 @@ namespace Field.Mobile.SubmittalModule.Services
             // On Unauthorized every local submittal for the project is deleted and a sync-failed
             // event is published; Forbidden and NotFound fall through to the null-result check
             // instead.
-            if (response.Key == FailedSyncKey.Unauthorized)
+            if (response.Key == FailedSyncKey.UnAuthorized)
             {
                 foreach (var submittal in localSubmittals)
                 {
@@ -226,7 +227,7 @@ namespace Field.Mobile.SubmittalModule.Services
                 using (TimeTracker timeTracker = Telemetry.TrackTime("Sync"))
                 {
                     timeTracker.Properties?.Add("SyncUri", requestUri);
-                    results = await RestService.GetMobileResponse<TEntity>(requestUri, cancellationToken, BaseUriType.ProjectBaseUri).ConfigureAwait(false);
+                    results = await RestService.GetMobileResponse<TEntity>(requestUri, cancellationToken, Field.Mobile.Common.Services.BaseUriType.Portal).ConfigureAwait(false);
                 }
 
                 cancellationToken.ThrowIfCancellationRequested();
@@ -252,7 +253,7 @@ namespace Field.Mobile.SubmittalModule.Services
                             fetchResult.Result = default;
                             break;
                         case HttpStatusCode.Unauthorized:
-                            fetchResult.Key = FailedSyncKey.Unauthorized;
+                            fetchResult.Key = FailedSyncKey.UnAuthorized;
                             fetchResult.Result = default;
                             break;
                         case HttpStatusCode.NotFound:
@@ -276,14 +277,14 @@ namespace Field.Mobile.SubmittalModule.Services
             {
                 Logger.Log("Task cancelled while fetching paginated remote Submittals: " + e.Message);
                 fetchResult.Result = default;
-                fetchResult.Key = FailedSyncKey.Unknown;
+                fetchResult.Key = FailedSyncKey.ErrorOccured;
             }
             catch (Exception e)
             {
                 Logger.Log("Exception fetching remote data: " + e.Message);
                 Telemetry.TrackException("LogException", e, new Dictionary<string, string>());
                 fetchResult.Result = default;
-                fetchResult.Key = FailedSyncKey.Unknown;
+                fetchResult.Key = FailedSyncKey.ErrorOccured;
             }
 
             Logger.Log($"Finished pagination for Submittals");

@@ -109,7 +109,7 @@ namespace Field.Mobile.SubmittalModule.Services
         {
             // Linking with BaseService.Token lets either the caller's token or the service's own
             // token cancel the lookup.
-            using var linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, BaseService.Token);
+            using var linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, Token);
             try
             {
                 var actionAuthorization = await ProjectRepository.ReadActionAuthorizationForProject(projectId, linkedCts.Token).ConfigureAwait(false);
@@ -144,7 +144,7 @@ namespace Field.Mobile.SubmittalModule.Services
 
         public async Task<bool> CheckIfUserCanCreatePackages(int projectId, CancellationToken token = default)
         {
-            return await CheckForActionAuthOnProject(projectId, ProjectAuthorizationType.CreatePackage, token).ConfigureAwait(false);
+            return await CheckForActionAuthOnProject(projectId, ProjectAuthorizationType.CanCreatePackage, token).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace Field.Mobile.SubmittalModule.Services
         /// </summary>
         private async Task<bool> CheckForActionAuth(long submittalId, SubmittalActionAuthorization actionAuth, CancellationToken token = default)
         {
-            using var linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, BaseService.Token);
+            using var linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, Token);
             try
             {
                 var actionauthorizationKey = await SubmittalRepository.ReadActionAuthorizationForSubmittal(submittalId, linkedCts.Token).ConfigureAwait(false);

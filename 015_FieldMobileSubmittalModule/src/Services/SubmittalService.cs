@@ -91,13 +91,13 @@ namespace Field.Mobile.SubmittalModule.Services
                 // depend on the order the repository returns rows in.
                 switch (currentSort)
                 {
-                    case SortOption.DateModified:
+                    case SortOption.Modified:
                         orderedSubmittals = isDescendingSort ? submittals.OrderByDescending(x => x.UpdatedDateTime).ToList() : submittals.OrderBy(x => x.UpdatedDateTime).ToList();
                         break;
                     case SortOption.Number:
                         orderedSubmittals = isDescendingSort ? submittals.OrderByDescending(x => x.Number, new StringsAsNumbersComparer()).ToList() : submittals.OrderBy(x => x.Number, new StringsAsNumbersComparer()).ToList();
                         break;
-                    case SortOption.DueDate:
+                    case SortOption.Due:
                         //Items with null due dates should always be sorted to the end.
                         orderedSubmittals = isDescendingSort ? submittals.OrderBy(x => !x.AssigneeDueDate.HasValue).ThenByDescending(x => x.AssigneeDueDate).ToList() : submittals.OrderBy(x => !x.AssigneeDueDate.HasValue).ThenBy(x => x.AssigneeDueDate).ToList();
                         break;
@@ -147,8 +147,8 @@ namespace Field.Mobile.SubmittalModule.Services
 
         /// <summary>
         /// Works out who holds the submittal now. The holder depends on the state: the issuer while
-        /// in draft or void, the downstream assignee while reviewing, the item owner during
-        /// approver review or bidding, and the upstream assignee once closed.
+        /// in draft or none, the downstream assignee while in review, the item owner once
+        /// submitted, approved or rejected, and the upstream assignee once closed.
         /// </summary>
         public Assignment GetBallInCourtAssignment(Submittal submittal)
         {
@@ -160,17 +160,17 @@ namespace Field.Mobile.SubmittalModule.Services
             switch (submittal.State)
             {
                 case SubmittalState.Draft:
-                case SubmittalState.Void:
+                case SubmittalState.None:
                     assignment.AssignmentId = submittal.IssuerContactId??Guid.Empty;
                     assignment.AssignmentType = AssignmentType.User;
                     break;
-                case SubmittalState.Reviewing:
+                case SubmittalState.InReview:
                     assignment.AssignmentId = submittal.DownstreamAssignmentId??Guid.Empty;
                     assignment.AssignmentType = submittal.DownstreamAssignmentType;
                     break;
-                case SubmittalState.OpenForBids:
-                case SubmittalState.ApproverReview:
-                case SubmittalState.BidReview:
+                case SubmittalState.Approved:
+                case SubmittalState.Submitted:
+                case SubmittalState.Rejected:
                     assignment.AssignmentId = submittal.ItemOwnerAssignmentId??Guid.Empty;
                     assignment.AssignmentType = submittal.ItemOwnerAssignmentType;
                     break;
@@ -184,29 +184,29 @@ namespace Field.Mobile.SubmittalModule.Services
 
         /// <summary>
         /// Maps the submittal state to the ball-in-court group used for display. A null submittal
-        /// and any state not listed below give OutOfBox.
+        /// and any state not listed below give None.
         /// </summary>
         public BallInCourtState GetBallInCourtState(Submittal submittal)
         {
-            var ballInCourtState = BallInCourtState.OutOfBox;
+            var ballInCourtState = BallInCourtState.None;
             if (submittal == null) return ballInCourtState;
             switch (submittal.State)
             {
                 case SubmittalState.Draft:
-                case SubmittalState.Void:
-                    ballInCourtState = BallInCourtState.Draft;
+                case SubmittalState.None:
+                    ballInCourtState = BallInCourtState.Issuer;
                     break;
-                case SubmittalState.Reviewing:
-                    ballInCourtState = BallInCourtState.Review;
+                case SubmittalState.InReview:
+                    ballInCourtState = BallInCourtState.Reviewer;
                     break;
-                case SubmittalState.ApproverReview:
-                    ballInCourtState = BallInCourtState.Approve;
+                case SubmittalState.Submitted:
+                    ballInCourtState = BallInCourtState.Approver;
                     break;
-                // Bid states count as Approve, the same as ApproverReview, so they fall in the
+                // Approved and Rejected count as Approver, the same as Submitted, so they fall in the
                 // same ball-in-court group.
-                case SubmittalState.OpenForBids:
-                case SubmittalState.BidReview:
-                    ballInCourtState = BallInCourtState.Approve;
+                case SubmittalState.Approved:
+                case SubmittalState.Rejected:
+                    ballInCourtState = BallInCourtState.Approver;
                     break;
                 case SubmittalState.Closed:
                     ballInCourtState = BallInCourtState.Closed;

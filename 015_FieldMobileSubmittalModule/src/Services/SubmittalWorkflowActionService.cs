@@ -33,10 +33,10 @@ namespace Field.Mobile.SubmittalModule.Services
         public Prism.Events.IEventAggregator EventAggregator { get; set; }
 
         public async Task CreateSubmittalWorkflowAction(SubmittalWorkflowAction submittalWorkflowAction,
-            List<Assignment> CCs, 
-            List<Assignment> additionalApprovers, 
-            List<Assignment> additionalReviewers, 
-            CancellationToken token)
+            List<Assignment> CCs = null, 
+            List<Assignment> additionalApprovers = null, 
+            List<Assignment> additionalReviewers = null, 
+            CancellationToken token = default)
         {
             if(submittalWorkflowAction == null)
                 return;

@@ -510,26 +510,26 @@ namespace Field.Mobile.SubmittalModule.ViewModels
         Command _openToListCommand;
         public Command OpenToListCommand => _openToListCommand ?? (_openToListCommand = new Command(async () =>
         {
-            await OpenList(SelectionListType.Assignee, ToAssignment, null, "SelectedToAssignment");
+            await OpenList(SelectionListType.ToAssignment, ToAssignment, null, "SelectedToAssignment");
         }));
 
         Command _openAdditionalAssignmentListCommand;
         public Command OpenAdditionalAssignmentListCommand => _openAdditionalAssignmentListCommand ?? (_openAdditionalAssignmentListCommand = new Command(async () =>
         {
-            await OpenList(SelectionListType.Assignee, AdditionalAssignment, null, "SelectedAdditionalAssignment");
+            await OpenList(SelectionListType.ToAssignment, AdditionalAssignment, null, "SelectedAdditionalAssignment");
         }));
 
         ICommand _toggleNotifyRecipientsCommand;
         public ICommand ToggleNotifyRecipientsCommand => _toggleNotifyRecipientsCommand ?? (_toggleNotifyRecipientsCommand = new Command(() => NotifyRecipients = !NotifyRecipients));
 
         Command _openCCSelectionCommand;
-        public Command OpenCCSelectionCommand => _openCCSelectionCommand ?? (_openCCSelectionCommand = new Command(() => OpenRecipientSelection(SelectionListType.Participants, "SelectedParticipants", CCList.ToList(), FieldLocalization.CC)));
+        public Command OpenCCSelectionCommand => _openCCSelectionCommand ?? (_openCCSelectionCommand = new Command(() => OpenRecipientSelection(SelectionListType.Participant, "SelectedParticipants", CCList.ToList(), FieldLocalization.CC)));
 
         Command _openAdditionalApproverSelectionCommand;
-        public Command OpenAdditionalApproverSelectionCommand => _openAdditionalApproverSelectionCommand ?? (_openAdditionalApproverSelectionCommand = new Command(() => OpenRecipientSelection(SelectionListType.AdditionalApproverParticipants, "SelectedAdditionalApprovers", AdditionalApproverList.ToList(), FieldLocalization.AdditionalApprovers)));
+        public Command OpenAdditionalApproverSelectionCommand => _openAdditionalApproverSelectionCommand ?? (_openAdditionalApproverSelectionCommand = new Command(() => OpenRecipientSelection(SelectionListType.AdditionalApprovers, "SelectedAdditionalApprovers", AdditionalApproverList.ToList(), FieldLocalization.AdditionalApprovers)));
 
         Command _openAdditionalReviewerSelectionCommand;
-        public Command OpenAdditionalReviewerSelectionCommand => _openAdditionalReviewerSelectionCommand ?? (_openAdditionalReviewerSelectionCommand = new Command(() => OpenRecipientSelection(SelectionListType.AdditionalReviewerParticipants, "SelectedAdditionalReviewers", AdditionalReviewerList.ToList(), FieldLocalization.AdditionalReviewers)));
+        public Command OpenAdditionalReviewerSelectionCommand => _openAdditionalReviewerSelectionCommand ?? (_openAdditionalReviewerSelectionCommand = new Command(() => OpenRecipientSelection(SelectionListType.AdditionalReviewers, "SelectedAdditionalReviewers", AdditionalReviewerList.ToList(), FieldLocalization.AdditionalReviewers)));
 
         DelegateCommand _openCommentRichEditorCommand;
         public ICommand OpenCommentRichEditorCommand => _openCommentRichEditorCommand ?? (_openCommentRichEditorCommand = new DelegateCommand(async () => await OpenRichTextEditor()));
@@ -541,7 +541,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
         public ICommand OpenDatePickerCommand => _openDatePickerCommand ?? (_openDatePickerCommand = new Command(OpenDatePicker));
 
         Command _openStatusList;
-        public ICommand OpenStatusCodeListCommand => _openStatusList ?? (_openStatusList = new Command(async () => await OpenList(SelectionListType.SWStatus, SelectedStatusCode, "SBMTL", null)));
+        public ICommand OpenStatusCodeListCommand => _openStatusList ?? (_openStatusList = new Command(async () => await OpenList(SelectionListType.StatusCode, SelectedStatusCode, "SBMTL", null)));
 
         Command _saveCommand;
         public ICommand SaveCommand => _saveCommand ?? (_saveCommand = new Command(async () => await SendAsync()));

@@ -116,12 +116,12 @@ namespace Field.Mobile.SubmittalModule.ViewModels
         {
             // These defaults hold only until GetEntities replaces them with the values saved for
             // the list.
-            _currentSort = SortOption.SubmittalNumber;
+            _currentSort = SortOption.Number;
             _isDescendingSort = true;
 
             // The edit action is bound to ExecuteEntityActionCommand through the navigation bar,
             // and the right-hand carousel button shows only the edit icon with no text.
-            SetupTeamNavigationBar(TeamNavigationBar.LeftButtonType.Burger, false, true, true, string.Empty, true, string.Empty, null, new Command(ExecuteEntityActionCommand), string.Empty, null, string.Empty, false);
+            SetupTeamNavigationBar(TeamNavigationBar.LeftButtonType.Menu, false, true, true, string.Empty, true, string.Empty, null, new Command(ExecuteEntityActionCommand), string.Empty, null, string.Empty, false);
             CarouselRightButtonText = string.Empty;
             CarouselRightButtonImageSource = SVGResourcePaths.Edit;
         }

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Field.DTOs.Enums;
-using Field.Mobile.Common.Constants;
+using static Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Enums;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Helpers;
@@ -14,11 +14,9 @@ using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.ViewModels;
-using Field.Mobile.SubmittalModule.Constants;
 using Field.Mobile.SubmittalModule.Extensions;
 using Field.Mobile.SubmittalModule.Models;
 using Field.Mobile.SubmittalModule.Services.Interfaces;
-using Field.Mobile.SubmittalModule.State.Data;
 using Field.Models;
 using Field.Models.Enums;
 using Field.Strings;
@@ -143,7 +141,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
             get { return _ccList; }
         }
 
-        private AutoNumberingRule _autoNumberingRule = AutoNumberingRule.Manually;
+        private AutoNumberingRule _autoNumberingRule = AutoNumberingRule.None;
         public AutoNumberingRule AutoNumberingRule
         {
             get { return _autoNumberingRule; }
@@ -490,7 +488,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
             }
         }
 
-        private Priority _selectedPriority = Priority.Normal;
+        private Priority _selectedPriority = Priority.Medium;
         public Priority SelectedPriority
         {
             get { return _selectedPriority; }
@@ -816,7 +814,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
         public ICommand IssueCommand
         {
             get { return _issueCommand ??
-                         (_issueCommand = new Command(async () => await CreateSubmittal(SubmittalState.Open))); }
+                         (_issueCommand = new Command(async () => await CreateSubmittal(SubmittalState.Issued))); }
         }
 
         public ICommand OpenSubmitterListSelectionCommand
@@ -826,7 +824,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
                 return _openSubmitterListSelectionCommand ??
                        (_openSubmitterListSelectionCommand = new Command(async () =>
                        {
-                           await OpenList(SelectionListType.SubmittalSubmitter, SubmitterAssignment);
+                           await OpenList(SelectionListType.Submitter, SubmitterAssignment);
                        }));
             }
         }
@@ -838,7 +836,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
                 return _openReviewerListSelectionCommand ??
                        (_openReviewerListSelectionCommand = new Command(async () =>
                        {
-                           await OpenList(SelectionListType.SubmittalReviewer, ReviewerAssignment);
+                           await OpenList(SelectionListType.Reviewer, ReviewerAssignment);
                        }));
             }
         }
@@ -850,7 +848,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
                 return _openApproverListSelectionCommand ??
                        (_openApproverListSelectionCommand = new Command(async () =>
                        {
-                           await OpenList(SelectionListType.SubmittalApprover, ApproverAssignment);
+                           await OpenList(SelectionListType.Approver, ApproverAssignment);
                        }));
             }
         }
@@ -862,7 +860,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
                 return _openPackagesListSelectionCommand ??
                        (_openPackagesListSelectionCommand = new Command(async () =>
                        {
-                           await OpenList(SelectionListType.SubmittalPackage, SelectedPackage);
+                           await OpenList(SelectionListType.Package, SelectedPackage);
                        }));
             }
         }
@@ -873,7 +871,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
             {
                 return _openCcSelectionCommand ??
                        (_openCcSelectionCommand = new Command(async () =>
-                           await OpenMultiSelectList(CCList.ToList(), "SelectedParticipants", FieldLocalization.CC, SelectionListType.DistributionList)));
+                           await OpenMultiSelectList(CCList.ToList(), "SelectedParticipants", FieldLocalization.CC, SelectionListType.Participant)));
             }
         }
 
@@ -883,7 +881,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
             {
                 return _openAdditionalApproversSelectionCommand ??
                        (_openAdditionalApproversSelectionCommand = new Command(async () =>
-                           await OpenMultiSelectList(AdditionalApprovers.ToList(), "SelectedAdditionalApprovers", SubmittalLocalization.AdditionalApprovers_AllCaps, SelectionListType.SubmittalAdditionalApprover)));
+                           await OpenMultiSelectList(AdditionalApprovers.ToList(), "SelectedAdditionalApprovers", SubmittalLocalization.AdditionalApprovers_AllCaps, SelectionListType.AdditionalApprovers)));
             }
         }
 
@@ -893,7 +891,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
             {
                 return _openAdditionalReviewersSelectionCommand ??
                        (_openAdditionalReviewersSelectionCommand = new Command(async () =>
-                           await OpenMultiSelectList(AdditionalReviewers.ToList(), "SelectedAdditionalReviewers", SubmittalLocalization.AdditionalReviewers_AllCaps, SelectionListType.SubmittalAdditionalReviewer)));
+                           await OpenMultiSelectList(AdditionalReviewers.ToList(), "SelectedAdditionalReviewers", SubmittalLocalization.AdditionalReviewers_AllCaps, SelectionListType.AdditionalReviewers)));
             }
         }
 
@@ -940,7 +938,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
                 // sent as the list to choose from.
                 return _openToDocumentTypeListCommand ??
                        (_openToDocumentTypeListCommand = new Command(async () => await TeamNavigationService
-                           .PushSelectionListModal(_submittalIdentifier.ProjectIdentifier, SelectionListType.SubmittalDocumentType, new List<object> { SelectedDocumentType }, DocumentTypes)));
+                           .PushSelectionListModal(_submittalIdentifier.ProjectIdentifier, SelectionListType.DocumentType, new List<object> { SelectedDocumentType }, DocumentTypes)));
             }
         }
         
@@ -1200,10 +1198,10 @@ namespace Field.Mobile.SubmittalModule.ViewModels
                 SelectedPackage = restoredData.SelectedPackage;
                 DescriptionRichText = restoredData.DescriptionRichText;
                 ReviewerAssignment = restoredData.ReviewerAssignment;
-                AdditionalReviewers.AddRange(restoredData.AdditionalReviewers, false);
+                AdditionalReviewers.AddRange(restoredData.AdditionalReviewers);
                 ApproverAssignment = restoredData.ApproverAssignment;
-                AdditionalApprovers.AddRange(restoredData.AdditionalApprovers, false);
-                CCList.AddRange(restoredData.CCList, false);
+                AdditionalApprovers.AddRange(restoredData.AdditionalApprovers);
+                CCList.AddRange(restoredData.CCList);
                 SelectedPriority = restoredData.SelectedPriority;
                 DueOnSiteSelectedDate = restoredData.DueOnSiteSelectedDate;
                 // Each picker's visibility follows whether a date was saved, so a cleared date
@@ -1284,7 +1282,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
         {
             if (submittal.SpecSectionId != null)
             {
-                SelectedSpecSection = await SubmittalService.GetSpecSection(submittal.SpecSectionId);
+                SelectedSpecSection = await ProjectService.GetSpecSectionById(submittal.SpecSectionId);
                 // This assumes the lookup returned an object. A spec section id that cannot be
                 // found throws here.
                 SelectedSpecSection.LargeText = false;
@@ -1292,7 +1290,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
                 
             if (submittal.DocumentTypeId != null)
                 SelectedDocumentType = await ProjectService
-                    .GetProjectDocumentType(_submittalIdentifier.ProjectId, (int)submittal.DocumentTypeId);
+                    .GetDocumentTypeById(submittal.DocumentTypeId);
 
             if (submittal.PackageId != null)
             {
@@ -1344,7 +1342,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
         /// </summary>
         public async Task SetupViewModelForCreate(bool didStateRestore)
         {
-            AutoNumberingRule = SubmittalProjectSettings?.GetAutoNumberingRule() ?? AutoNumberingRule.Manually;
+            AutoNumberingRule = SubmittalProjectSettings?.GetAutoNumberingRule() ?? AutoNumberingRule.None;
 
             SetRequiredFieldVisibilityState();
 
@@ -1357,8 +1355,8 @@ namespace Field.Mobile.SubmittalModule.ViewModels
                 SetupReviewDays();
             }
 
-            // Complete saves as Pending. IssueCommand saves as Open, which also needs a submitter.
-            CompleteCommand = new Command(async () => await CreateSubmittal(SubmittalState.Pending));
+            // Complete saves as Draft. IssueCommand saves as Issued, which also needs a submitter.
+            CompleteCommand = new Command(async () => await CreateSubmittal(SubmittalState.Draft));
 
             NavigationTitle = SubmittalLocalization.NewSubmittal;
             
@@ -1423,7 +1421,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
         /// </summary>
         public void ResetSubmittalPropertiesBasedOnAutoNumberingRule()
         {
-            if (AutoNumberingRule != AutoNumberingRule.Manually)
+            if (AutoNumberingRule != AutoNumberingRule.None)
             {
                 NumberText = string.Empty;
             }
@@ -1432,30 +1430,30 @@ namespace Field.Mobile.SubmittalModule.ViewModels
         /// <summary>
         /// Flags are only ever set here, never reset, so a mode that does not mention a flag leaves
         /// its earlier value. Only the spec-section mode makes the spec required, and only the
-        /// preserve-number mode makes the type required.
+        /// by-project mode makes the type required.
         /// </summary>
         public void SetRequiredFieldVisibilityState()
         {
-            if (AutoNumberingRule == AutoNumberingRule.Manually)
+            if (AutoNumberingRule == AutoNumberingRule.None)
             {
                 IsNumberRequired = true;
             } 
-            else if (AutoNumberingRule == AutoNumberingRule.AutomaticallyByDocumentType)
+            else if (AutoNumberingRule == AutoNumberingRule.ByProjectAndType)
             {
                 IsNumberRequired = false;
             }
-            else if (AutoNumberingRule == AutoNumberingRule.AutomaticallyBySpecSection)
+            else if (AutoNumberingRule == AutoNumberingRule.ByProjectAndSpecSection)
             {
                 IsNumberRequired = false;
                 IsSpecRequired = true;
             }
-            else if (AutoNumberingRule == AutoNumberingRule.AutomaticallyBySpecSectionPreserveNumber)
+            else if (AutoNumberingRule == AutoNumberingRule.ByProject)
             {
                 IsNumberRequired = false;
                 IsTypeRequired = true;
             }
 
-            CanEditNumber = AutoNumberingRule == AutoNumberingRule.Manually;
+            CanEditNumber = AutoNumberingRule == AutoNumberingRule.None;
         }
 
         /// <summary>
@@ -1581,7 +1579,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
             }
 
             CCList.Clear();
-            CCList.AddRange(errorAndFilteredAssignments.Item2, false);
+            CCList.AddRange(errorAndFilteredAssignments.Item2);
         }
 
         public async Task ValidateAndSetAdditionalApprovers(List<Assignment> assignments)
@@ -1603,7 +1601,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
             }
 
             AdditionalApprovers.Clear();
-            AdditionalApprovers.AddRange(errorAndFilteredAssignments.Item2, false);
+            AdditionalApprovers.AddRange(errorAndFilteredAssignments.Item2);
         }
 
         public async Task ValidateAndSetAdditionalReviewers(List<Assignment> assignments)
@@ -1625,7 +1623,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
             }
 
             AdditionalReviewers.Clear();
-            AdditionalReviewers.AddRange(errorAndFilteredAssignments.Item2, false);
+            AdditionalReviewers.AddRange(errorAndFilteredAssignments.Item2);
         }
 
         /// <summary>
@@ -1863,24 +1861,24 @@ namespace Field.Mobile.SubmittalModule.ViewModels
 
         /// <summary>
         /// All checks run before the results are combined, so every invalid field shows its error
-        /// at once. Any rule not listed falls into the preserve-number case, which needs a title
+        /// at once. Any rule not listed falls into the by-project case, which needs a title
         /// and a document type.
         /// </summary>
         public bool IsFormValid(SubmittalState state)
         {
             var validForIssue = HasValidAssignmentForIssue(state);
 
-            if (AutoNumberingRule == AutoNumberingRule.Manually)
+            if (AutoNumberingRule == AutoNumberingRule.None)
             {
                 var validNumber = IsNumberValid();
                 var validTitle = IsTitleValid();
                 return validForIssue && validNumber && validTitle;
             }
-            else if (AutoNumberingRule == AutoNumberingRule.AutomaticallyByDocumentType)
+            else if (AutoNumberingRule == AutoNumberingRule.ByProjectAndType)
             {
                 return validForIssue && IsTitleValid();
             }
-            else if (AutoNumberingRule == AutoNumberingRule.AutomaticallyBySpecSection)
+            else if (AutoNumberingRule == AutoNumberingRule.ByProjectAndSpecSection)
             {
                 var validTitle = IsTitleValid();
                 var validSpec = IsSpecSectionValid();
@@ -1912,12 +1910,12 @@ namespace Field.Mobile.SubmittalModule.ViewModels
         }
         
         /// <summary>
-        /// Only issuing (Open) needs a submitter. Pending drafts always pass. The submitter error
+        /// Only issuing (Issued) needs a submitter. Drafts always pass. The submitter error
         /// text is set but never cleared here.
         /// </summary>
         public bool HasValidAssignmentForIssue(SubmittalState submittalState)
         {
-            if (submittalState == SubmittalState.Open)
+            if (submittalState == SubmittalState.Issued)
             {
                 if (SubmitterAssignment != null)
                 {
@@ -1981,11 +1979,11 @@ namespace Field.Mobile.SubmittalModule.ViewModels
         private async Task OpenList(SelectionListType listType, object currentSelection, object listParam = null)
         {
             await TeamNavigationService.PushSelectionListModal(_submittalIdentifier.ProjectIdentifier, listType,
-                new List<object> { currentSelection }, listParam: listParam);
+                new List<object> { currentSelection }, listParameter: listParam);
         }
 
         private async Task OpenMultiSelectList(List<Assignment> currentAssignments, string backNavParamKey, string title, 
-                                               SelectionListType listType = SelectionListType.DistributionList)
+                                               SelectionListType listType = SelectionListType.Participant)
         {
             await TeamNavigationService.PushParticipantListModal(_submittalIdentifier.ProjectIdentifier, currentAssignments, title, backNavParamKey, listType);
         }
@@ -2053,7 +2051,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
         #endregion
         /// <summary>
         /// Copies the form into Submittal, which must not be null. Any assignment type other than
-        /// User, including a null assignee, is stored as Team.
+        /// User, including a null assignee, is stored as Group.
         /// </summary>
         public void UpdateSubmittalWithViewModelProperties()
         {
@@ -2064,15 +2062,15 @@ namespace Field.Mobile.SubmittalModule.ViewModels
             Submittal.DownstreamAssignmentId = SubmitterAssignment?.AssignmentId;
             Submittal.DownstreamAssignmentType = SubmitterAssignment?.AssignmentType == AssignmentType.User
                 ? AssignmentType.User
-                : AssignmentType.Team;
+                : AssignmentType.Group;
             Submittal.UpstreamAssignmentId = ApproverAssignment?.AssignmentId;
             Submittal.UpstreamAssignmentType = ApproverAssignment?.AssignmentType == AssignmentType.User
                 ? AssignmentType.User
-                : AssignmentType.Team;
+                : AssignmentType.Group;
             Submittal.ItemOwnerAssignmentId = ReviewerAssignment?.AssignmentId;
             Submittal.ItemOwnerAssignmentType = ReviewerAssignment?.AssignmentType == AssignmentType.User
                 ? AssignmentType.User
-                : AssignmentType.Team;
+                : AssignmentType.Group;
             Submittal.PackageId = SetPackageId();
             Submittal.PackageClientId = SelectedPackage?.ClientId;
             Submittal.Description = DescriptionRichText?.Text;
@@ -2231,7 +2229,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
             else
             {
                     
-                await TeamNavigationService.PushSubmittalCarouselPage(_submittalIdentifier);
+                await TeamNavigationService.PushSubmittalCarouselPage(_submittalIdentifier, null);
             }
         }
     }

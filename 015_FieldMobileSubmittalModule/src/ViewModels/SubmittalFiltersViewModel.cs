@@ -358,7 +358,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
         {
             await TeamNavigationService.PushSelectionListModal(
                 _projectIdentifier,
-                SelectionListType.SubmittalDocumentTypes,
+                SelectionListType.DocumentType,
                 SelectedDocumentTypes,
                 null,
                 true,
@@ -370,7 +370,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
         {
             await TeamNavigationService.PushSelectionListModal(
                 _projectIdentifier,
-                SelectionListType.SubmittalOrganizations,
+                SelectionListType.Organization,
                 SelectedOrganizations,
                 null,
                 true
@@ -450,7 +450,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
                     var filter = new SubmittalListFilter
                     {
                         States = SelectedStates,
-                        Types = SelectedDocumentTypes?.Select(x => x.Id).ToList() ?? new List<long>(),
+                        Types = SelectedDocumentTypes?.Select(x => (long)x.Id).ToList() ?? new List<long>(),
                         Organizations = SelectedOrganizations?.Select(x => x.Id).ToList() ?? new List<int>()
                     };
 

@@ -11,8 +11,7 @@ using Unity;
 using Common.Events;
 using SubmittalSyncKey = Common.Events.SubmittalSyncKey;
 using Common;
-using Field.Mobile.Common.Constants;
-using static Common.Extensions.EnumDisplaysExtension;
+using static Field.Mobile.Common.Constants;
 using System.Collections.Generic;
 using Field.Mobile.Common.Settings;
 using System.Threading.Tasks;
@@ -20,22 +19,15 @@ using System;
 using Field.Mobile.Common.Events;
 using System.Collections.Immutable;
 using System.Linq.Expressions;
-using Common.Extensions;
 using Field.Mobile.Common;
-using static Common.Extensions.NavigationParamExtension.NavigationParams;
 using System.Threading;
 using Field.Mobile.Common.Sync;
-using Field.Mobile.SubmittalModule.Sync.Models;
-using Field.Models.Views;
 using Field.Models;
+using PullQueryParams = Field.Models.PullQueryParams;
 using Field.Mobile.Common.Extensions;
 using Field.DTOs.Enums;
-using PrismSpecificConstants = Common.PrismSpecificConstants;
 using Field.Strings;
-using Common.Configurations;
-using Field.Strings.Common;
 using System.Diagnostics.CodeAnalysis;
-using Common.Extensions.Standard.Nullable;
 using System.Windows.Input;
 using Prism.Commands;
 using Prism.Navigation;
@@ -89,10 +81,10 @@ namespace Field.Mobile.SubmittalModule.ViewModels
         }
 
         /// <summary>
-        /// Default sort is by date sent, descending; SetInitialState replaces both values with the
+        /// Default sort is by date created, descending; SetInitialState replaces both values with the
         /// stored preference for this project.
         /// </summary>
-        private PullQueryParams.SortOption _currentSort = PullQueryParams.SortOption.DateSent;
+        private PullQueryParams.SortOption _currentSort = PullQueryParams.SortOption.Created;
 
         public PullQueryParams.SortOption CurrentSort
         {
@@ -474,10 +466,10 @@ namespace Field.Mobile.SubmittalModule.ViewModels
                 await UpdateListAsync("Post complete", true);
             }
 
-            // After an error, the submittal pull is restarted even if one is already running, so
-            // the list is pulled again after the failed send.
+            // After an error, a user-requested submittal pull starts (no sync delay), so the list
+            // is pulled again after the failed send.
             if (HasErrorSubmittals)
-                SyncManager.StartBackgroundPull<Field.Models.Submittal>(restartIfRunning: true, ProjectIdentifier);
+                SyncManager.StartBackgroundPull<Field.Models.Submittal>(userRequested: true, ProjectIdentifier);
         }
         
         private async Task PushCreateEditFormModal()
@@ -598,7 +590,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
             // Only the full-pull completion key reloads the list; every other submittal sync key
             // is ignored here, so partial or per-item sync results never trigger a full reload
             // from this handler.
-            if (syncKey != SubmittalSyncKey.FullPullAllSubmittalComplete)
+            if (syncKey != SubmittalSyncKey.Submittals)
                 return;
 
             await UpdateListAsync("Submittals sync finished", true);
@@ -837,8 +829,8 @@ namespace Field.Mobile.SubmittalModule.ViewModels
 
         private async void SortList()
         {
-            // NotSet is neither saved nor applied to the list.
-            if (CurrentSort == PullQueryParams.SortOption.NotSet)
+            // None is neither saved nor applied to the list.
+            if (CurrentSort == PullQueryParams.SortOption.None)
                 return;
 
             await FilterService.SaveSortForList(

@@ -19,7 +19,6 @@ using Field.Mobile.SubmittalModule.Sync.Processors;
 using Field.Mobile.SubmittalModule.ViewModels.Controls;
 using Field.Mobile.SubmittalModule.Views.Controls;
 using Field.Models;
-using Field.Strings.Interfaces;
 using Prism.Common;
 using Prism.Events;
 using Prism.Navigation;
@@ -37,7 +36,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
     public class SubmittalPaginatedLogViewModel : BasePaginatedListViewModel<Submittal, SubmittalCellViewModel, SubmittalSyncProcessor, ISubmittalNavigationService>
     {
         protected override Type SyncingContentType => typeof(Submittal);
-        protected override WorkItemEntityType WorkItemEntityType => WorkItemEntityType.Submittals;
+        protected override WorkItemEntityType WorkItemEntityType => WorkItemEntityType.Submittal;
 
         private ISubmittalSyncProcessor _submittalSyncProcessor;
         private ISubmittalService _submittalService;
@@ -145,7 +144,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
                                 ICustomResourceStringService customResourceStringService,
                                 IAppSettingService appSettingService,
                                 IProjectService projectService,
-                                IHostedModuleService hostedModuleService) : base(navigationService, teamNavigationService, eventAggregator, navigationMenuViewModel, logger, listenForNavigationEvents: true)
+                                IHostedModuleService hostedModuleService) : base(navigationService, teamNavigationService, eventAggregator, navigationMenuViewModel, logger, true)
         {
             SubmittalSyncProcessor = submitttalSyncProcessor;
             SubmittalService = submittalService;
@@ -190,7 +189,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
 
         protected override async Task SetupFilter()
         {
-            CurrentFilter = await FilterService.GetFilterForList<SubmittalListFilter>(ProjectIdentifier.ProjectId, WorkItemEntityType.Submittals).ConfigureAwait(false);
+            CurrentFilter = await FilterService.GetFilterForList<SubmittalListFilter>(ProjectIdentifier.ProjectId, WorkItemEntityType.Submittal).ConfigureAwait(false);
             // Any stored filter, even one with no criteria set, counts as active.
             IsFilterActive = CurrentFilter != null;
 

@@ -1,15 +1,13 @@
 using Common.Events;
 using Field.DTOs.Enums;
-using Field.Mobile.Common.Constants;
+using static Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
-using Field.Mobile.Common.Services.Sync;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.ViewModels;
 using Field.Mobile.Common.ViewModels.Controls;
-using Field.Mobile.SubmittalModule.Repositories.Interfaces;
 using Field.Mobile.SubmittalModule.Services.Interfaces;
 using Field.Mobile.SubmittalModule.Views;
 using Field.Models;

@@ -2,15 +2,12 @@ using Common.Events;
 using Field.DTOs.Enums;
 using Field.Mobile.Common.Enums;
 using Field.Mobile.Common.Events;
-using Field.Mobile.Common.Services.Filters;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
-using Field.Mobile.Common.Services.Sync;
 using Field.Mobile.Common.Settings;
 using Field.Mobile.Common.Style;
 using Field.Mobile.Common.ViewModels;
 using Field.Mobile.Common.Views;
-using Field.Mobile.Common.Views.Cells;
 using Field.Mobile.SubmittalModule.Services.Interfaces;
 using Field.Mobile.SubmittalModule.Views;
 using Field.Models;
@@ -53,7 +50,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
             // The footer is built for the submittal item, so its tabs are generated relative to
             // that entry.
             QuickNavFooterViewModel = new QuickNavigationFooterViewModel(TeamNavigationService, customResourceStringService, appSettingService, projectService,
-                hostedModuleService, ProjectNavigationItem.Submittal);
+                hostedModuleService, ProjectNavigationItem.Submittals);
         }
 
         public override async void Initialize(INavigationParameters parameters)
@@ -82,7 +79,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
             // Footer tabs are rebuilt whenever the quick navigation setup changes, with submittal
             // kept as the current item.
             subscriber.Subscribe<QuickNavChangedEvent>(() => 
-                QuickNavFooterViewModel.GenerateQuickTabs(ProjectNavigationItem.Submittal));
+                QuickNavFooterViewModel.GenerateQuickTabs(ProjectNavigationItem.Submittals));
         }
     }
 }

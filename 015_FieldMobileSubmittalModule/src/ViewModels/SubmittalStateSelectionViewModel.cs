@@ -3,11 +3,10 @@ using Field.DTOs.Enums;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
-using Field.Mobile.Common.Services.Sync;
+using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.ViewModels;
 using Field.Mobile.Common.ViewModels.Controls;
 using Field.Mobile.SubmittalModule.Services.Interfaces;
-using Field.Mobile.SubmittalModule.Services.Sync;
 using Field.Models;
 using Field.Strings;
 using Prism.Events;
@@ -91,14 +90,14 @@ namespace Field.Mobile.SubmittalModule.ViewModels
 
             // The order of these Adds is the order shown on screen. Each Item holds the
             // SubmittalState value, which the casts in the loop below and in GoBack depend on.
-            States.Add(new SelectableListItemViewModel(SubmittalState.Open, SubmittalCustomResourceService.GetStateDisplayString(SubmittalState.Open, customStates)));
+            States.Add(new SelectableListItemViewModel(SubmittalState.Draft, SubmittalCustomResourceService.GetStateDisplayString(SubmittalState.Draft, customStates)));
+            States.Add(new SelectableListItemViewModel(SubmittalState.Issued, SubmittalCustomResourceService.GetStateDisplayString(SubmittalState.Issued, customStates)));
+            States.Add(new SelectableListItemViewModel(SubmittalState.Submitted, SubmittalCustomResourceService.GetStateDisplayString(SubmittalState.Submitted, customStates)));
+            States.Add(new SelectableListItemViewModel(SubmittalState.InReview, SubmittalCustomResourceService.GetStateDisplayString(SubmittalState.InReview, customStates)));
+            States.Add(new SelectableListItemViewModel(SubmittalState.Approved, SubmittalCustomResourceService.GetStateDisplayString(SubmittalState.Approved, customStates)));
+            States.Add(new SelectableListItemViewModel(SubmittalState.Rejected, SubmittalCustomResourceService.GetStateDisplayString(SubmittalState.Rejected, customStates)));
+            States.Add(new SelectableListItemViewModel(SubmittalState.Reissued, SubmittalCustomResourceService.GetStateDisplayString(SubmittalState.Reissued, customStates)));
             States.Add(new SelectableListItemViewModel(SubmittalState.Closed, SubmittalCustomResourceService.GetStateDisplayString(SubmittalState.Closed, customStates)));
-            States.Add(new SelectableListItemViewModel(SubmittalState.Void, SubmittalCustomResourceService.GetStateDisplayString(SubmittalState.Void, customStates)));
-            States.Add(new SelectableListItemViewModel(SubmittalState.CloseRequested, SubmittalCustomResourceService.GetStateDisplayString(SubmittalState.CloseRequested, customStates)));
-            States.Add(new SelectableListItemViewModel(SubmittalState.Received, SubmittalCustomResourceService.GetStateDisplayString(SubmittalState.Received, customStates)));
-            States.Add(new SelectableListItemViewModel(SubmittalState.Resolved, SubmittalCustomResourceService.GetStateDisplayString(SubmittalState.Resolved, customStates)));
-            States.Add(new SelectableListItemViewModel(SubmittalState.Revise, SubmittalCustomResourceService.GetStateDisplayString(SubmittalState.Revise, customStates)));
-            States.Add(new SelectableListItemViewModel(SubmittalState.BusinessProcess, SubmittalCustomResourceService.GetStateDisplayString(SubmittalState.BusinessProcess, customStates)));
 
             // Every row is set explicitly to true or false, so the checks match the passed list
             // exactly.

@@ -1,9 +1,7 @@
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Field.Mobile.Common.Controls;
 using DralaRix.Common;
-using Field.Mobile.Common.Behaviors;
 using XF.Material.Forms.UI.Dialogs;
 using Field.Mobile.Common.Helpers;
 using Field.Mobile.SubmittalModule.ViewModels;

@@ -5,6 +5,7 @@ using Field.Mobile.SubmittalModule.ViewModels;
 using Plugin.Media;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using Device = Xamarin.Forms.Device;
 
 namespace Field.Mobile.SubmittalModule.Views
 {
@@ -20,6 +21,8 @@ namespace Field.Mobile.SubmittalModule.Views
         /// </summary>
         public SubmittalCreateEdit()
         {
+            // InitializeComponent builds the page from its compiled XAML, so it must run before
+            // anything touches named elements.
             InitializeComponent();
 
             // The navigation bar and back button are hidden, so leaving the page goes through the

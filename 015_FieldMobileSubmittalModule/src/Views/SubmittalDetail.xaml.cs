@@ -3,10 +3,8 @@ using Xamarin.Forms;
 using Plugin.Media;
 using Xamarin.Essentials;
 using Field.Mobile.Common.Views.Controls;
-using DeviceInfo = DralaRix.Common.Helpers.DeviceInfo;
 using Field.Mobile.SubmittalModule.ViewModels;
 using Field.Mobile.Common.ViewModels;
-using Field.Mobile.Common.Views.Extensions;
 using Field.Mobile.SubmittalModule.Services.Interfaces;
 
 namespace Field.Mobile.SubmittalModule.Views

@@ -64,12 +64,12 @@ namespace Field.Mobile.SubmittalModule.Views
 
         protected override bool OnBackButtonPressed()
         {
-            SubmittalListViewModel vm = this.BindingContext as SubmittalListViewModel;
+            SubmittalPaginatedLogViewModel vm = this.BindingContext as SubmittalPaginatedLogViewModel;
             vm?.BackCommand.Execute(null);
 
             // Returning true marks the back press as handled, so the page is never popped here;
             // navigation is left to BackCommand, and nothing happens when the binding context is
-            // not a SubmittalListViewModel.
+            // not a SubmittalPaginatedLogViewModel.
             return true;
         }
     }

@@ -21,7 +21,7 @@ namespace Field.Mobile.RfiModule.Services.Interfaces
         /// The display mode defaults to the standard create or edit form; the other flags are
         /// opt-in and default to false.
         /// </summary>
-        Task PushCreateEditFormModal(ProjectItemIdentifier rfiIdentifier, CreateEditMode displayMode = CreateEditMode.Default, bool removeDetailFromStack = false, bool autoNavigateAfterCreate = false, bool relateFromDrawing = false, bool isFullModal = false);
+        Task PushCreateEditFormModal(ProjectItemIdentifier rfiIdentifier, CreateEditMode displayMode = CreateEditMode.Create, bool removeDetailFromStack = false, bool autoNavigateAfterCreate = false, bool relateFromDrawing = false, bool isFullModal = false);
 
         Task PushAddResponsePage(ProjectItemIdentifier rfiIdentifier);
 

@@ -1,9 +1,7 @@
 using Field.Mobile.Common.Interfaces;
 using Field.Mobile.Common.Models;
-using Field.Mobile.Common.Models.OdataSearch;
 using Field.Mobile.Common.Sync;
 using Field.Models;
-using Field.Models.PaginatedDataSyncModels;
 using Field.Models.PullQueryParams;
 using System;
 using System.Collections.Generic;
@@ -27,7 +25,8 @@ namespace Field.Mobile.RfiModule.Services.Interfaces
             SortOption sortBy,
             bool isDescendingSort,
             CancellationToken ct,
-            PaginatedPullQueryParams<RfiListFilter> rfiPaginatedPullQueryParams = null);
+            PaginatedPullQueryParams<RfiListFilter> rfiPaginatedPullQueryParams = null,
+            bool includeDeleted = false);
 
         /// <summary>
         /// Reports whether a request, matched by client id, falls inside the given filter, for
@@ -43,9 +42,9 @@ namespace Field.Mobile.RfiModule.Services.Interfaces
             int projectId,
             CancellationToken ct);
 
-        Task<Rfi> GetExpandedRfiAsync(ProjectItemIdentifier rfiIdentifier, CancellationToken cancellationToken);
+        Task<Rfi> GetExpandedRfiAsync(ProjectItemIdentifier rfiIdentifier, CancellationToken cancellationToken = default);
 
-        Task<List<Assignment>> GetRfiParticipantAssignments(ProjectItemIdentifier rfiIdentifier, CancellationToken cancellationToken);
+        Task<List<Assignment>> GetRfiParticipantAssignments(ProjectItemIdentifier rfiIdentifier, CancellationToken cancellationToken = default);
 
         Task<List<Response>> GetRfiResponses(long id, CancellationToken cancellationToken);
 

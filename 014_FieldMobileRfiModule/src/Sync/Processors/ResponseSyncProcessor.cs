@@ -251,7 +251,7 @@ namespace Field.Mobile.RfiModule.Sync.Processors
 		}
 
 		private SyncingEntity CreateSyncingEntityFromResponse(Response response) => new SyncingEntity(response, 
-			response.Id, response.ResponseHtmlText, SyncableEntityType.Response, response.RfiId, null, WorkItemEntityType.Rfi,
+			response.Id, response.ResponseHtmlText, SyncableEntityType.RfiResponse, response.RfiId, null, WorkItemEntityType.Rfi,
 			response.EnterpriseId);
 	}
 }

@@ -17,11 +17,11 @@ using Field.Mobile.Common.Helpers;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Repositories;
+using Field.Mobile.Common.Services;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.Sync.Interfaces;
 using Field.Mobile.Common.Sync.Processors;
-using Field.Mobile.Common.Validation;
 using Field.Mobile.RfiModule.Sync.Interfaces;
 using Field.Models;
 using Field.Models.PullQueryParams;
@@ -241,7 +241,7 @@ namespace Field.Mobile.RfiModule.Sync.Processors
                     // fails the whole push.
                     switch ((WorkflowState)workflowAction.WorkflowState)
                     {
-                        case WorkflowState.MarkedAsAnswered:
+                        case WorkflowState.AnswerMarked:
                             string answerUri = BuildEndpoint(rfiIdentifier, "markAsAnswered");
 
                             try
@@ -275,7 +275,7 @@ namespace Field.Mobile.RfiModule.Sync.Processors
                                 await ProcessNotFoundError(rfi, token).ConfigureAwait(false);
                             }
                             break;
-                        case WorkflowState.Send:
+                        case WorkflowState.Sent:
                             //first update the core data
                             string rfiUpdateUri = BuildEndpoint(rfiIdentifier);
                             var rfiUpdateResult = new MobileResponse<RfiDto>();
@@ -359,6 +359,119 @@ namespace Field.Mobile.RfiModule.Sync.Processors
         }
 
         /// <summary>
+        /// Posts RFIs that have never reached the server, one request per project.
+        /// returns non-null string when errors are encountered during push
+        /// </summary>
+        private async Task<string> PushNewRfis(List<Rfi> rfis, CancellationToken token)
+        {
+            foreach (IGrouping<int, Rfi> rfiGroup in rfis.GroupBy(rfi => rfi.ProjectId).ToList())
+            {
+                Project project = await ProjectRepository.Read(rfiGroup.Key, token).ConfigureAwait(false);
+                if (project == null)
+                {
+                    return $"[RFI.PUSH] Can't build a project identifier for project RFI {rfiGroup.Key}";
+                }
+
+                string requestUri = BuildEndpoint(new ProjectIdentifier(project), "rfis");
+
+                var expandedDtos = new List<ExpandedRfiDto>();
+                foreach (Rfi rfi in rfiGroup)
+                {
+                    List<Participant> participants = await ParticipantRepository
+                        .GetParticipantsByEntityClientId(rfi.ClientId, ParticipantEntityType.Rfi, token).ConfigureAwait(false);
+
+                    expandedDtos.Add(new ExpandedRfiDto
+                    {
+                        RfiDto = TeamMapper.Instance.Map<RfiDto>(rfi),
+                        RfiParticipantDtos = participants?.Select(Participant.MapToDto).ToList()
+                    });
+                }
+
+                Logger.Log($"[RFI.PUSH] Posting {expandedDtos.Count} for project {project.ProjectDescription}");
+
+                try
+                {
+                    List<MobileResponse<RfiDto>> results = await RestService
+                        .Post<List<ExpandedRfiDto>, List<MobileResponse<RfiDto>>>(requestUri, expandedDtos, token).ConfigureAwait(false);
+
+                    bool hasAttachmentsToPush = false;
+                    foreach (MobileResponse<RfiDto> result in results)
+                    {
+                        // The server echoes the client id, so records saved before the RFI had a
+                        // server id are pointed at it before the RFI itself is replaced.
+                        if (result.Result?.ClientId != null)
+                        {
+                            hasAttachmentsToPush |= await UpdatePendingAttachmentsEntityId(result.Result.ClientId.Value, result.Result.Id, token).ConfigureAwait(false);
+                            await UpdatePendingRelationshipsEntityId(result.Result.ClientId.Value, result.Result.Id, token).ConfigureAwait(false);
+                            await UpdatePendingRelatedRecordsEntityId(result.Result.ClientId.Value, result.Result.Id, token).ConfigureAwait(false);
+                        }
+
+                        await ProcessPushResult(result, "posting", token).ConfigureAwait(false);
+                    }
+
+                    await SyncManager.ProcessorPush(typeof(IRelatedRecordSyncProcessor)).ConfigureAwait(false);
+                    if (hasAttachmentsToPush)
+                    {
+                        await SyncManager.ProcessorPush(typeof(IAttachmentSyncProcessor)).ConfigureAwait(false);
+                    }
+                }
+                catch (ServerErrorException)
+                {
+                    foreach (ExpandedRfiDto expandedDto in expandedDtos)
+                    {
+                        await ProcessServerError(expandedDto.RfiDto, token).ConfigureAwait(false);
+                    }
+                }
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Deletes RFIs marked for deletion; one that never reached the server is only removed
+        /// locally. A server error keeps it pending for the next push.
+        /// returns non-null string when errors are encountered during push
+        /// </summary>
+        private async Task<string> PushDeletedRfis(List<Rfi> rfis, CancellationToken token)
+        {
+            string error = null;
+            foreach (Rfi rfi in rfis)
+            {
+                if (rfi.Id != 0)
+                {
+                    Project project = await ProjectRepository.Read(rfi.ProjectId, token).ConfigureAwait(false);
+                    if (project == null)
+                    {
+                        return $"[RFI.PUSH] Can't build a project identifier for project RFI {rfi.ProjectId}";
+                    }
+
+                    var rfiIdentifier = new ProjectItemIdentifier(rfi.Id, rfi.ClientId, WorkItemEntityType.Rfi, new ProjectIdentifier(project));
+
+                    try
+                    {
+                        MobileResponse<object> deleteResult = await RestService
+                            .Delete<MobileResponse<object>>(BuildEndpoint(rfiIdentifier), token).ConfigureAwait(false);
+                        if (deleteResult.HasError && !deleteResult.ErrorMessage.Contains("Not Found"))
+                        {
+                            Logger.Log($"[RFI.PUSH] Error while deleting {rfi}: {deleteResult.ErrorMessage}");
+                        }
+                    }
+                    catch (ServerErrorException)
+                    {
+                        error = $"[RFI.PUSH] Server Error while deleting {rfi}";
+                        Logger.Log(error);
+                        continue;
+                    }
+                }
+
+                await Repository.Delete(rfi, token).ConfigureAwait(false);
+                await TeamErrorRepository.DeleteItemTeamErrors(rfi.ClientId, token).ConfigureAwait(false);
+            }
+
+            return error;
+        }
+
+        /// <summary>
         /// Points pending attachments of a newly created RFI at the server-assigned id, which is
         /// stored as a string. Returns true only when at least one attachment was re-pointed, so
         /// the caller can tell whether attachment uploads are now due.
@@ -390,7 +503,7 @@ namespace Field.Mobile.RfiModule.Sync.Processors
             // that already have a server id are left alone. The repository result is enumerated
             // straight away, so it must not be null.
             var pendingRelationships = (await RelationshipRepository.GetAllRelationshipsByRelatedEntityClientId(clientId, token))
-                .Where(r => r.RelatedEntityId == 0 && r.RelatedEntityType == EntityType.Rfi).ToList();
+                .Where(r => r.RelatedEntityId == 0 && r.RelatedEntityType == EntityType.RFI).ToList();
 
             foreach (Relationship pendingRelationship in pendingRelationships)
             {
@@ -671,7 +784,7 @@ namespace Field.Mobile.RfiModule.Sync.Processors
             else
             {
                 // With no filter at all, an explicit "no date filter" type is sent.
-                queryParams.Add($"dateFilterType={(int)ProjectItemDateFilterType.None}");
+                queryParams.Add($"dateFilterType={(int)Field.Models.Enums.DateFilterType.None}");
             }
 
             string queryParamsString = string.Join("&", queryParams);
@@ -701,7 +814,7 @@ namespace Field.Mobile.RfiModule.Sync.Processors
             {
                 // Losing access to the project removes every local RFI for it. Other failures keep
                 // the local data and return 0.
-                if (result.Key == FailedSyncKey.Unauthorized)
+                if (result.Key == FailedSyncKey.UnAuthorized)
                 {
                     foreach (Rfi rfi in localProjectRfis)
                     {
@@ -812,7 +925,7 @@ namespace Field.Mobile.RfiModule.Sync.Processors
 
             if (!isPaginatedPull)
                 EventAggregator.GetEvent<RfiSyncSuccessfulEvent>()
-                    .Publish(RfiSyncKey.RfiLog);
+                    .Publish(RfiSyncKey.Rfis);
 
             // Returns the server's total match count across all pages, not the number of items in
             // this page.
@@ -842,7 +955,7 @@ namespace Field.Mobile.RfiModule.Sync.Processors
                 .MergeExpandedRfiProjectSettingsDtos(new List<ExpandedRfiProjectSettingsDto> {settingsResult}, token)
                 .ConfigureAwait(false);
 
-            EventAggregator.GetEvent<ProjectSyncSuccessfulEvent>().Publish(ProjectSyncKey.RfiProjectSettings);
+            EventAggregator.GetEvent<ProjectSyncSuccessfulEvent>().Publish(ProjectSyncKey.Settings);
         }
 
         /// <summary>
@@ -907,7 +1020,7 @@ namespace Field.Mobile.RfiModule.Sync.Processors
             }
 
             await MergeRfiCoreData(result, token).ConfigureAwait(false);
-            EventAggregator.GetEvent<RfiSyncSuccessfulEvent>().Publish(RfiSyncKey.RfiCore);
+            EventAggregator.GetEvent<RfiSyncSuccessfulEvent>().Publish(RfiSyncKey.CoreData);
         }
 
         /// <summary>
@@ -1014,7 +1127,7 @@ namespace Field.Mobile.RfiModule.Sync.Processors
             string mergeResultMsg =
                 await ResponseRepository.SimpleMerge(nonPendingResponses, responses, token).ConfigureAwait(false);
             Logger.Log(mergeResultMsg);
-            EventAggregator.GetEvent<RfiSyncSuccessfulEvent>().Publish(RfiSyncKey.Response);
+            EventAggregator.GetEvent<RfiSyncSuccessfulEvent>().Publish(RfiSyncKey.Responses);
         }
 
         private async Task PullAttachments(ProjectItemIdentifier itemIdentifier, bool userRequested,
@@ -1054,7 +1167,7 @@ namespace Field.Mobile.RfiModule.Sync.Processors
             string mergeResultMsg =
                 await AttachmentRepository.SimpleMerge(localList, attachments, token).ConfigureAwait(false);
             Logger.Log(mergeResultMsg);
-            EventAggregator.GetEvent<RfiSyncSuccessfulEvent>().Publish(RfiSyncKey.Attachment);
+            EventAggregator.GetEvent<RfiSyncSuccessfulEvent>().Publish(RfiSyncKey.Attachments);
         }
 
         public async Task PullHighlightActivityLogs(ProjectItemIdentifier rfiIdentifier, bool userRequested,
@@ -1101,7 +1214,7 @@ namespace Field.Mobile.RfiModule.Sync.Processors
             }
 
             EventAggregator.GetEvent<RfiSyncSuccessfulEvent>()
-                .Publish(RfiSyncKey.Activity);
+                .Publish(RfiSyncKey.HighlightActivityLogs);
         }
 
         private async Task PullComments(ProjectItemIdentifier rfiIdentifier, bool userRequested,
@@ -1123,7 +1236,7 @@ namespace Field.Mobile.RfiModule.Sync.Processors
 
             // merge the Contacts and Comments
             await MergeCommentsAsync(rfiIdentifier.ItemId, result, token).ConfigureAwait(false);
-            EventAggregator.GetEvent<RfiSyncSuccessfulEvent>().Publish(RfiSyncKey.Comment);
+            EventAggregator.GetEvent<RfiSyncSuccessfulEvent>().Publish(RfiSyncKey.Comments);
         }
 
         private async Task MergeCommentsAsync(long rfiId, ExpandedCommentListDto fetchResult, CancellationToken token)
@@ -1190,7 +1303,7 @@ namespace Field.Mobile.RfiModule.Sync.Processors
             string mergeResult =
                 await RelatedRecordRepository.SimpleMerge(localRecords, remoteRecords, token).ConfigureAwait(false);
             Logger.Log(mergeResult);
-            EventAggregator.GetEvent<RfiSyncSuccessfulEvent>().Publish(RfiSyncKey.RelatedRecord);
+            EventAggregator.GetEvent<RfiSyncSuccessfulEvent>().Publish(RfiSyncKey.RelatedRecords);
         }
         #endregion
 

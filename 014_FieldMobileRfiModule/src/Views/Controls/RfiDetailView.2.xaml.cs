@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Field.Mobile.RfiModule.Views.Controls
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class RfiDetailView : ContentView
     {
         /// <summary>

@@ -6,7 +6,6 @@ namespace Field.Mobile.RfiModule.Views.Controls
 	/// <summary>
 	/// Rfi detail view
 	/// </summary>
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class RfiDetailView : ContentView
     {
     }

@@ -5,7 +5,6 @@ using Xamarin.Essentials;
 using Field.Mobile.Common.Views.Controls;
 using Field.Strings.XamlMarkupExtensions;
 using Field.Mobile.Common.Style;
-using Field.Mobile.Common.Behaviors;
 using Field.Mobile.Common.Converters;
 using Field.Mobile.Common.Helpers;
 using System.Collections.Generic;

@@ -58,18 +58,18 @@ namespace Field.Mobile.SubmittalModule.Services.Interfaces
         Task<List<AdditionalReviewer>> GetAdditionalReviewers(ProjectItemIdentifier submittalIdentifier, CancellationToken ct);
 
         Task<List<Assignment>> GetAdditionalReviewerAssignments(ProjectItemIdentifier submittalIdentifier,
-            CancellationToken ct);
+            CancellationToken ct = default);
 
         Task<List<AdditionalApprover>> GetAdditionalApprovers(ProjectItemIdentifier submittalIdentifier, CancellationToken ct);
       
         Task<List<Assignment>> GetAdditionalApproverAssignments(ProjectItemIdentifier submittalIdentifier,
-            CancellationToken ct); 
+            CancellationToken ct = default); 
         
         Task<List<string>> GetParticipantDisplayNameStrings(ProjectItemIdentifier submittalIdentifier,
             CancellationToken ct);
         
         Task<List<Assignment>> GetParticipantAssignments(ProjectItemIdentifier submittalIdentifier,
-            CancellationToken ct);
+            CancellationToken ct = default);
 
         Task<List<ActivityLog>> GetSubmittalHighlightActivityLogs(long id, CancellationToken ct);
 

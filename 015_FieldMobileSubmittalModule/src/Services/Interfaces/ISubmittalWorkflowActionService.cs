@@ -14,10 +14,10 @@ namespace Field.Mobile.SubmittalModule.Services.Interfaces
     {
         Task CreateSubmittalWorkflowAction(
                     SubmittalWorkflowAction submittalWorkflowAction, 
-                    List<Assignment> CCs,
-                    List<Assignment> AdditionalApprovers,
-                    List<Assignment> AdditionalReviewers,
-                    CancellationToken token);
+                    List<Assignment> CCs = null,
+                    List<Assignment> AdditionalApprovers = null,
+                    List<Assignment> AdditionalReviewers = null,
+                    CancellationToken token = default);
 
         /// <summary>
         /// Builds the workflow action for a given submittal, which the caller then fills in and

@@ -61,10 +61,10 @@ namespace Field.Mobile.SubmittalModule.Sync.Processors
                             package,
                             package.Id,
                             package.NumberAndDescription,
-                            SyncableEntityType.Packages,
+                            SyncableEntityType.Package,
                             submittal.Id,
                             submittal.ClientId,
-                            DTOs.Enums.WorkItemEntityType.Package,
+                            DTOs.Enums.WorkItemEntityType.Submittal,
                             submittal.EnterpriseId));
 
                     syncingEntities.AddRange(submittalSyncEntities);
@@ -109,8 +109,8 @@ namespace Field.Mobile.SubmittalModule.Sync.Processors
             // branch below deletes them.
             var localPackages = await Repository.GetPackagesForProject(projectIdentifier.ProjectId, token).ConfigureAwait(false);
 
-            // A file failure key removes every local package for the project and skips the merge.
-            if (response.Key == FailedSyncKey.File)
+            // An unauthorized key removes every local package for the project and skips the merge.
+            if (response.Key == FailedSyncKey.UnAuthorized)
             {
                 // Delete all packages since it is likely 401 access denied
                 foreach (var packageToDelete in localPackages)
@@ -132,7 +132,7 @@ namespace Field.Mobile.SubmittalModule.Sync.Processors
 
             // The success event is published only after the merge finishes.
             await Repository.SimpleMergePerformant(localPackages, remotePackages, token).ConfigureAwait(false);
-            EventAggregator.GetEvent<PackageSyncSuccessfulEvent>().Publish(SubmittalSyncKey.Package);
+            EventAggregator.GetEvent<PackageSyncSuccessfulEvent>().Publish(SubmittalSyncKey.Packages);
         }
 
         #endregion
@@ -203,15 +203,15 @@ namespace Field.Mobile.SubmittalModule.Sync.Processors
         {
             string errorInPush = null;
             // Packages are posted in one batch per project because the endpoint is scoped to the
-            // project's enterprise and company ids.
+            // project.
             var groupedByProject = packages.GroupBy(package => package.ProjectId);
 
             foreach (var grouping in groupedByProject)
             {
-                var project = await ProjectRepository.GetById(grouping.Key, token).ConfigureAwait(false);
-                var identifier = ProjectIdentifier.GetIdentifierForSync(project);
-                var submissions = grouping.Select(package => new PackageSubmissionDto(package, identifier.EnterpriseId)).ToList();
-                var responses = await Api.PostList<PackageDto>(submissions, $"/api/mobile/projects/{identifier.EnterpriseId}/company/{identifier.EnterpriseCompanyId}/packages", token).ConfigureAwait(false);
+                var project = await ProjectRepository.Read(grouping.Key, token).ConfigureAwait(false);
+                var identifier = new ProjectIdentifier(project);
+                var submissions = grouping.Select(package => TeamMapper.Instance.Map<PackageDto>(package)).ToList();
+                var responses = await RestService.Post<List<PackageDto>, List<MobileResponse<PackageDto>>>(GetRequestUri(identifier), submissions, token).ConfigureAwait(false);
 
                 //Process each result
                 foreach (var result in responses)
@@ -223,7 +223,7 @@ namespace Field.Mobile.SubmittalModule.Sync.Processors
                     // Only the first error message across all projects is kept.
                     if (errorInPush == null && result.HasError)
                     {
-                        errorInPush = result.Errors.FirstOrDefault();
+                        errorInPush = result.ErrorMessage;
                     }
                 }
             }

@@ -12,7 +12,6 @@ using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.Sync.Interfaces;
 using Field.Mobile.Common.Sync.Processors;
-using Field.Mobile.SubmittalModule.Events;
 using Field.Mobile.SubmittalModule.Services.Interfaces;
 using Field.Mobile.SubmittalModule.Sync.Interfaces;
 using Field.Models;
@@ -292,28 +291,17 @@ namespace Field.Mobile.SubmittalModule.Sync.Processors
 
         private async Task<SubmittalDto> PopulateSubmittalDto(Submittal submittal, CancellationToken token)
         {
-            var submittalDto = submittal.ToDTO();
+            var submittalDto = TeamMapper.Instance.Map<SubmittalDto>(submittal);
 
-            List<Participant> remoteParticipants = await ParticipantRepository.GetSubmittalParticipantsForSubmittalClientId(submittal.ClientId, false).ConfigureAwait(false);
-            // Only participants with unsent changes whose signature status is Invited or lower are
-            // sent. Any status ordered after Invited stays on the server as it is.
-            List<Participant> inviteesToSend = remoteParticipants.Where(x => x.IsPendingSend && x.SignatureStatus <= SignatureStatus.Invited).ToList();
-            List<AdditionalApprover> remoteAdditionalApprovers = await AdditionalApproverRepository.GetSubmittalAdditionalApproversForSubmittalClientId(submittal.ClientId, false).ConfigureAwait(false);
-            List<AdditionalApprover> approversToSend = remoteAdditionalApprovers.Where(x => x.IsPendingSend && x.SignatureStatus <= SignatureStatus.Invited).ToList();
-            List<AdditionalReviewer> remoteAdditionalReviewers = await AdditionalReviewerRepository.GetSubmittalAdditionalReviewersForSubmittalClientId(submittal.ClientId, false).ConfigureAwait(false);
-            List<AdditionalReviewer> reviewersToSend = remoteAdditionalReviewers.Where(x => x.IsPendingSend && x.SignatureStatus <= SignatureStatus.Invited).ToList();
+            // The participants, additional approvers and reviewers stored with the submittal (by
+            // its client id, so one not yet on the server has them too) go with it.
+            List<Participant> remoteParticipants = await ParticipantRepository.GetParticipantsByEntityClientId(submittal.ClientId, ParticipantEntityType.Submittal, token).ConfigureAwait(false);
+            List<AdditionalApprover> remoteAdditionalApprovers = await AdditionalApproverRepository.GetAdditionalApproversByEntityClientId(submittal.ClientId, token).ConfigureAwait(false);
+            List<AdditionalReviewer> remoteAdditionalReviewers = await AdditionalReviewerRepository.GetAdditionalReviewersByEntityClientId(submittal.ClientId, token).ConfigureAwait(false);
 
-            submittalDto.ParticipantDtos = inviteesToSend.Select(x => x.ToDTO()).ToList();
-            submittalDto.AdditionalApproverDtos = approversToSend.Select(x => x.ToDTO()).ToList();
-            submittalDto.AdditionalReviewerDtos = reviewersToSend.Select(x => x.ToDTO()).ToList();
-
-            // Role and BallInCourt are cleared on every participant sent, so these fields are not
-            // sent from the client.
-            foreach (var p in submittalDto.ParticipantDtos)
-            {
-                p.Role = null;
-                p.BallInCourt = null;
-            }
+            submittalDto.SubmittalParticipants = remoteParticipants.Select(Participant.MapToDto).ToList();
+            submittalDto.SubmittalAdditionalApprovers = remoteAdditionalApprovers.Select(AdditionalApprover.MapToDto).ToList();
+            submittalDto.SubmittalAdditionalReviewers = remoteAdditionalReviewers.Select(AdditionalReviewer.MapToDto).ToList();
 
             return submittalDto;
         }
@@ -436,6 +424,53 @@ namespace Field.Mobile.SubmittalModule.Sync.Processors
                 }
                 catch(Exception)
                 {
+                }
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Deletes on the server the submittals marked for deletion, then locally. A submittal that
+        /// never reached the server (Id 0) is only deleted locally; "Not Found" counts as deleted;
+        /// a server error keeps it marked, so the next push tries again.
+        /// </summary>
+        private async Task<string> PushDeletedSubmittals(List<Submittal> submittals, CancellationToken token)
+        {
+            foreach (Submittal submittal in submittals)
+            {
+                Project project = await ProjectRepository.Read(submittal.ProjectId, token).ConfigureAwait(false);
+                // Without its project no request can be built, so the submittal stays marked.
+                bool shouldDelete = submittal.Id == 0 || project != null;
+
+                if (submittal.Id != 0 && project != null)
+                {
+                    try
+                    {
+                        string requestUri = RequestUriBuilder.BuildEndpoint(new ProjectItemIdentifier
+                        {
+                            ProjectIdentifier = new ProjectIdentifier(project),
+                            ItemId = submittal.Id,
+                            ItemEntityType = WorkItemEntityType.Submittal,
+                        });
+                        var deleteResult = await RestService.Delete<MobileResponse<object>>(requestUri, token).ConfigureAwait(false);
+                        if (deleteResult.HasError && deleteResult.ErrorMessage?.Contains("Not Found") != true)
+                        {
+                            Logger.Log($"[SUBMITTAL.DELETE] Error while deleting {submittal.Id}: {deleteResult.ErrorMessage}");
+                            shouldDelete = false;
+                        }
+                    }
+                    catch (ServerErrorException)
+                    {
+                        Logger.Log($"[SUBMITTAL.DELETE] Server Error while deleting {submittal.Id}");
+                        shouldDelete = false;
+                    }
+                }
+
+                if (shouldDelete)
+                {
+                    await Repository.Delete(submittal, token).ConfigureAwait(false);
+                    EventAggregator.GetEvent<DeleteEntityEvent>().Publish(new ProjectIdentifier(submittal));
                 }
             }
 
@@ -631,7 +666,7 @@ namespace Field.Mobile.SubmittalModule.Sync.Processors
             string submittalMergeMessage = await Repository.SimpleMergePerformant(localSubmittals, remoteSubmittals, token, false, false).ConfigureAwait(false);
             Logger.Log(submittalMergeMessage);
 
-            EventAggregator.GetEvent<SubmittalSyncSuccessfulEvent>().Publish(SubmittalSyncKey.SubmittalListSyncSuccessful);
+            EventAggregator.GetEvent<SubmittalSyncSuccessfulEvent>().Publish(SubmittalSyncKey.Submittals);
         }
 
         private async Task PullSubmittalProjectSettings(ProjectIdentifier projectIdentifier, bool userRequested, CancellationToken token)
@@ -649,7 +684,7 @@ namespace Field.Mobile.SubmittalModule.Sync.Processors
 
             await ProjectSettingsRepository.Upsert(SubmittalProjectSettings.MapFromDto(result), token).ConfigureAwait(false);
 
-            EventAggregator.GetEvent<ProjectSyncSuccessfulEvent>().Publish(ProjectSyncKey.ProjectSettingsSyncSuccessful);
+            EventAggregator.GetEvent<ProjectSyncSuccessfulEvent>().Publish(ProjectSyncKey.Settings);
         }
 
         public async Task PullItem(ProjectItemIdentifier id, bool userRequested, CancellationToken token)
@@ -707,7 +742,7 @@ namespace Field.Mobile.SubmittalModule.Sync.Processors
                 await ActivityLogRepository.Upsert(a, token);
             }
             
-            EventAggregator.GetEvent<SubmittalSyncSuccessfulEvent>().Publish(SubmittalSyncKey.HighlightActivityLogsSyncSuccessful);
+            EventAggregator.GetEvent<SubmittalSyncSuccessfulEvent>().Publish(SubmittalSyncKey.HighlightActivityLogs);
         }
 
         private async Task PullCoreDataAsync(ProjectItemIdentifier submittalIdentifier, bool userRequested, CancellationToken token)
@@ -740,7 +775,7 @@ namespace Field.Mobile.SubmittalModule.Sync.Processors
                 await Repository.Upsert(submittal, token).ConfigureAwait(false);
             }
 
-            EventAggregator.GetEvent<SubmittalSyncSuccessfulEvent>().Publish(SubmittalSyncKey.SubmittalCoreDataSyncSuccessful);
+            EventAggregator.GetEvent<SubmittalSyncSuccessfulEvent>().Publish(SubmittalSyncKey.CoreData);
         }
 
         private async Task PullAttachments(ProjectItemIdentifier itemIdentifier, bool userRequested, CancellationToken token)
@@ -769,7 +804,7 @@ namespace Field.Mobile.SubmittalModule.Sync.Processors
             string mergeResultMsg = await AttachmentRepository.SimpleMerge(localList, attachments, token).ConfigureAwait(false);
             Logger.Log(mergeResultMsg);
 
-            EventAggregator.GetEvent<SubmittalSyncSuccessfulEvent>().Publish(SubmittalSyncKey.SubmittalAttachmentsSyncSuccessful);
+            EventAggregator.GetEvent<SubmittalSyncSuccessfulEvent>().Publish(SubmittalSyncKey.Attachments);
         }
 
         private async Task PullComments(ProjectItemIdentifier submittalIdentifier, bool userRequested, CancellationToken token)
@@ -787,7 +822,7 @@ namespace Field.Mobile.SubmittalModule.Sync.Processors
 
             await MergeCommentsAsync(submittalIdentifier.ItemId, result, token).ConfigureAwait(false);
 
-            EventAggregator.GetEvent<SubmittalSyncSuccessfulEvent>().Publish(SubmittalSyncKey.CommentsSyncSuccessful);
+            EventAggregator.GetEvent<SubmittalSyncSuccessfulEvent>().Publish(SubmittalSyncKey.Comments);
         }
 
         private async Task MergeCommentsAsync(long submittalId, ExpandedCommentListDto fetchResult, CancellationToken token)
@@ -843,7 +878,7 @@ namespace Field.Mobile.SubmittalModule.Sync.Processors
             string mergeResult = await RelatedRecordRepository.SimpleMerge(localRecords, remoteRecords, token).ConfigureAwait(false);
             Logger.Log(mergeResult);
 
-            EventAggregator.GetEvent<SubmittalSyncSuccessfulEvent>().Publish(SubmittalSyncKey.RelatedRecordsSyncSuccessful);  
+            EventAggregator.GetEvent<SubmittalSyncSuccessfulEvent>().Publish(SubmittalSyncKey.RelatedRecords);  
          }
 
         private async Task PullRevisions(ProjectItemIdentifier submittalIdentifier, bool userRequested, CancellationToken token)

@@ -10,7 +10,6 @@ using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.Sync.Interfaces;
 using Field.Mobile.Common.Sync.Processors;
-using Field.Mobile.SubmittalModule.Dtos;
 using Field.Mobile.SubmittalModule.Enums;
 using Field.Mobile.SubmittalModule.Sync.Interfaces;
 using Field.Models;

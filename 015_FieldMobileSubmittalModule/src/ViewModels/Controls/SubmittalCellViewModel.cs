@@ -13,7 +13,6 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls
     [AddINotifyPropertyChangedInterface]
     public class SubmittalCellViewModel : ISelectableEntityCell
     {
-        public event PropertyChangedEventHandler PropertyChanged;
         public bool IsPendingSync { get; set; }
         public Submittal Submittal { get; set; }
 

@@ -16,7 +16,7 @@ namespace Field.Mobile.SubmittalModule.Views.Controls
         /// Builds one reviewer row in code. Resources are resolved when the row is built, so a
         /// missing key fails then rather than at first display.
         /// </summary>
-        object LoadDataTemplate()
+        object LoadReviewerDataTemplate()
         {
             var grid = new Grid();
 

@@ -11,10 +11,17 @@ namespace Field.Mobile.SubmittalModule.Views.Controls
 	{
 		private SubmittalDetailViewModel ViewModel => BindingContext as SubmittalDetailViewModel;
 
+		/// <summary>
+		/// Constructor only builds the XAML tree; the control holds no state or logic of its own
+		/// beyond that markup.
+		/// </summary>
 		public SubmittalDetailView ()
 		{
+			// Must run first, since named elements from the XAML are null until it loads them.
 			InitializeComponent ();
 			NavigationPage.SetHasNavigationBar(this, false);
+			BindableLayout.SetItemTemplate(AdditionalReviewerList, new DataTemplate(LoadReviewerDataTemplate));
+			BindableLayout.SetItemTemplate(AdditionalApproverList, new DataTemplate(LoadDataTemplate));
 		}
 
 		private void Handle_TouchAction (object sender, TouchActionEventArgs args)
@@ -29,7 +36,7 @@ namespace Field.Mobile.SubmittalModule.Views.Controls
 
 			switch (args.Type)
 			{
-				case Mobile.Common.Enums.TouchActionType.Tapping:
+				case Mobile.Common.Enums.TouchActionType.Pressed:
 					viewModel.IsHistoryTapped = true;
 					break;
 

@@ -35,7 +35,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
             Image = SVGResourcePaths.Check;
             ImageTint = Colors.BritetecGreen300;
             ActionText = submittalCustomActionLabels.Approve;
-            ActionType = Models.SubmittalWorkflowActionType.Approved;
+            ActionType = (int)SubmittalWorkflowActionType.approve;
             ProjectItemIdentifier = new Common.Sync.ProjectItemIdentifier(submittal);
             CurrentState = state;
             Command = new DelegateCommand(async () => await submittalNavigationService.PushSubmittalActionPage(
@@ -67,9 +67,9 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
             var workflowAction = base.BuildWorkflowActionUpdate(toAssignment, additionalAssignment, dateTime);
 
             // The chosen reviewer becomes the item owner. Without one, the id stays null and the
-            // type becomes None.
+            // type becomes 0.
             workflowAction.ItemOwnerAssignmentId = toAssignment?.AssignmentId;
-            workflowAction.ItemOwnerAssignmentType = toAssignment?.AssignmentType ?? AssignmentType.None;
+            workflowAction.ItemOwnerAssignmentType = toAssignment?.AssignmentType ?? 0;
 
             return workflowAction;
         }

@@ -1,16 +1,11 @@
 using Field.DTOs.Interfaces;
-using Field.Mobile.Common.Constants;
+using static Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Helpers;
-using Field.Mobile.Common.Logic.Interfaces;
-using Field.Mobile.Common.Messages;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Style;
 using Field.Mobile.Common.Sync;
-using Field.Mobile.SubmittalModule.Constants;
 using Field.Mobile.SubmittalModule.Enums;
-using Field.Mobile.SubmittalModule.Logic;
-using Field.Mobile.SubmittalModule.Messages;
 using Field.Mobile.SubmittalModule.Models;
 using Field.Mobile.SubmittalModule.Services.Interfaces;
 using Field.Models;
@@ -37,7 +32,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
 			Image = SVGResourcePaths.Notifications;
 			ImageTint = Colors.BritetecGray;
 			ActionText = submittalCustomActionLabels.CloseAndNotify;
-			ActionType = SubmittalWorkflowActionType.Close;
+			ActionType = (int)SubmittalWorkflowActionType.close;
 			ProjectItemIdentifier = new ProjectItemIdentifier(submittal);
 			CurrentState = state;
 			Command = new DelegateCommand(async () => await submittalNavigationService.PushSubmittalActionPage(new Common.Sync.ProjectIdentifier(submittal), this));

@@ -1,16 +1,11 @@
 using Field.DTOs.Interfaces;
-using Field.Mobile.Common.Constants;
+using static Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Helpers;
-using Field.Mobile.Common.Logic.Interfaces;
-using Field.Mobile.Common.Messages;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Style;
 using Field.Mobile.Common.Sync;
-using Field.Mobile.SubmittalModule.Constants;
 using Field.Mobile.SubmittalModule.Enums;
-using Field.Mobile.SubmittalModule.Logic;
-using Field.Mobile.SubmittalModule.Messages;
 using Field.Mobile.SubmittalModule.Models;
 using Field.Mobile.SubmittalModule.Services.Interfaces;
 using Field.Models;
@@ -32,7 +27,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
             Image = SVGResourcePaths.Edit;
             ImageTint = Colors.BritetecGray;
             ActionText = submittalCustomActionLabels.CreateARevision;
-            ActionType = SubmittalWorkflowActionType.CreateRevision;
+            ActionType = (int)SubmittalWorkflowActionType.revise;
             ProjectItemIdentifier = new ProjectItemIdentifier(submittal);
             CurrentState = state;
             // The command builds a workflow action from the submittal, tagged with this entry's

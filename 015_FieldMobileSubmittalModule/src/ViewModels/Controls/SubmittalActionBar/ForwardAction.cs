@@ -1,16 +1,11 @@
 using Field.DTOs.Interfaces;
-using Field.Mobile.Common.Constants;
+using static Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Helpers;
-using Field.Mobile.Common.Logic.Interfaces;
-using Field.Mobile.Common.Messages;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Style;
 using Field.Mobile.Common.Sync;
-using Field.Mobile.SubmittalModule.Constants;
 using Field.Mobile.SubmittalModule.Enums;
-using Field.Mobile.SubmittalModule.Logic;
-using Field.Mobile.SubmittalModule.Messages;
 using Field.Mobile.SubmittalModule.Models;
 using Field.Mobile.SubmittalModule.Services.Interfaces;
 using Field.Models;
@@ -37,7 +32,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
 			Image = SVGResourcePaths.Next;
 			ImageTint = Colors.BritetecGray;
 			ActionText = SubmittalLocalization.Forward;
-			ActionType = SubmittalWorkflowActionType.Forward;
+			ActionType = (int)SubmittalWorkflowActionType.forward;
 			ProjectItemIdentifier = new ProjectItemIdentifier(submittal);
 			CurrentState = state;
 			Command = new DelegateCommand(async () => await submittalNavigationService.PushSubmittalActionPage(new Common.Sync.ProjectIdentifier(submittal), this));
@@ -50,13 +45,13 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
 			get
 			{
 				// The title follows the slot that is filled: Draft goes to the submitter,
-				// Responded goes to the approver, and every other state goes to the reviewer as
+				// InReview goes to the approver, and every other state goes to the reviewer as
 				// item owner.
 				switch ((SubmittalState)CurrentState)
 				{
 					case SubmittalState.Draft:
 						return _submittalCustomFieldLabels.Submitter;
-					case SubmittalState.Responded:
+					case SubmittalState.InReview:
 						return _submittalCustomFieldLabels.Approver;
 					default:
 						return _submittalCustomFieldLabels.Reviewer;
@@ -65,10 +60,10 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
 		}
 
 		/// <summary>
-		/// Additional approvers are offered only when forwarding from Responded, and additional
-		/// reviewers only from Issued, Reviewed or Approved.
+		/// Additional approvers are offered only when forwarding from InReview, and additional
+		/// reviewers only from Issued, InReview or Approved.
 		/// </summary>
-		public override bool AreAdditionalApproversVisible => CurrentState == (int)SubmittalState.Responded;
+		public override bool AreAdditionalApproversVisible => CurrentState == (int)SubmittalState.InReview;
 
 		public override bool AreAdditionalReviewersVisible
 		{
@@ -78,7 +73,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
 				{
 					case SubmittalState.Issued:
 						return true;
-					case SubmittalState.Reviewed:
+					case SubmittalState.InReview:
 						return true;
 					case SubmittalState.Approved:
 						return true;
@@ -102,7 +97,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
 			SubmittalWorkflowAction workflowAction = base.BuildWorkflowActionUpdate(toAssignment, additionalAssignment, dateTime);
 
 			// These cases have to stay in step with ToAssignmentTitle and CanSave, because each
-			// state reads and writes one slot: Draft uses downstream, Responded uses upstream, and
+			// state reads and writes one slot: Draft uses downstream, InReview uses upstream, and
 			// the rest use item owner.
 			switch ((SubmittalState)CurrentState)
 			{
@@ -110,7 +105,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
 					workflowAction.DownstreamAssignmentId = toAssignment?.AssignmentId;
 					workflowAction.DownstreamAssignmentType = toAssignment?.AssignmentType ?? 0;
 					break;
-				case SubmittalState.Responded:
+				case SubmittalState.InReview:
 					workflowAction.UpstreamAssignmentId = toAssignment?.AssignmentId;
 					workflowAction.UpstreamAssignmentType = toAssignment?.AssignmentType ?? 0;
 					break;
@@ -134,7 +129,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
 			{
 				case SubmittalState.Draft:
 					return submittalWorkflowAction?.DownstreamAssignmentId != null;
-				case SubmittalState.Responded:
+				case SubmittalState.InReview:
 					return submittalWorkflowAction?.UpstreamAssignmentId != null;
 				default:
 					return submittalWorkflowAction?.ItemOwnerAssignmentId != null;

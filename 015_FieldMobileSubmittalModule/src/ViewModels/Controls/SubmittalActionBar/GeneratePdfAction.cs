@@ -1,8 +1,7 @@
-using Field.Mobile.Common.Constants;
+using static Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Helpers;
 using Field.Mobile.Common.Style;
 using Field.Mobile.Common.Sync;
-using Field.Mobile.SubmittalModule.Constants;
 using Field.Mobile.SubmittalModule.Services.Interfaces;
 using Prism.Commands;
 using System;

@@ -1,16 +1,11 @@
 using Field.DTOs.Interfaces;
-using Field.Mobile.Common.Constants;
+using static Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Helpers;
-using Field.Mobile.Common.Logic.Interfaces;
-using Field.Mobile.Common.Messages;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Style;
 using Field.Mobile.Common.Sync;
-using Field.Mobile.SubmittalModule.Constants;
 using Field.Mobile.SubmittalModule.Enums;
-using Field.Mobile.SubmittalModule.Logic;
-using Field.Mobile.SubmittalModule.Messages;
 using Field.Mobile.SubmittalModule.Models;
 using Field.Mobile.SubmittalModule.Services.Interfaces;
 using Field.Models;
@@ -45,7 +40,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
             Image = SVGResourcePaths.Cancel;
             ImageTint = Colors.BritetecGray;
             ActionText = submittalCustomActionLabels.Reject;
-            ActionType = SubmittalWorkflowActionType.Reject;
+            ActionType = (int)SubmittalWorkflowActionType.reject;
             ProjectItemIdentifier = new ProjectItemIdentifier(submittal);
             CurrentState = state;
             Command = new DelegateCommand(async () => await submittalNavigationService.PushSubmittalActionPage(new Common.Sync.ProjectIdentifier(submittal), this));
@@ -54,20 +49,20 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
         }
         public override bool IsStatusCodeVisible => !_isAdditionalApprover;
         /// <summary>
-        /// A reviewer is required only when rejecting from Responded and the user is not an
+        /// A reviewer is required only when rejecting from InReview and the user is not an
         /// additional approver.
         /// </summary>
-        public override bool IsToAssignmentRequired => CurrentState == (int)SubmittalState.Responded && !_isAdditionalApprover;
+        public override bool IsToAssignmentRequired => CurrentState == (int)SubmittalState.InReview && !_isAdditionalApprover;
 
         public override string ToAssignmentTitle => _submittalCustomFieldLabels.Reviewer;
 
         /// <summary>
         /// From Issued the assignee field is hidden, which matches BuildWorkflowActionUpdate
-        /// leaving every assignment unset outside Responded.
+        /// leaving every assignment unset outside InReview.
         /// </summary>
         public override bool IsToAssignmentVisible => CurrentState != (int)SubmittalState.Issued && !_isAdditionalApprover;
 
-        public override bool AreAdditionalReviewersVisible => CurrentState == (int)SubmittalState.Responded && !_isAdditionalApprover;
+        public override bool AreAdditionalReviewersVisible => CurrentState == (int)SubmittalState.InReview && !_isAdditionalApprover;
 
         public override bool AreCCsVisible => !_isAdditionalApprover;
 
@@ -75,9 +70,9 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
 		{
 			SubmittalWorkflowAction workflowAction = base.BuildWorkflowActionUpdate(toAssignment, additionalAssignment, dateTime);
 
-			// Only the Responded state records the picked reviewer as item owner; in other states
+			// Only the InReview state records the picked reviewer as item owner; in other states
 			// any selection is dropped.
-			if (CurrentState == (int)SubmittalState.Responded)
+			if (CurrentState == (int)SubmittalState.InReview)
 			{
 				workflowAction.ItemOwnerAssignmentId = toAssignment?.AssignmentId;
 				workflowAction.ItemOwnerAssignmentType = toAssignment?.AssignmentType ?? 0;
@@ -90,8 +85,8 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
 		{
 			switch ((SubmittalState)CurrentState)
 			{
-				case SubmittalState.Responded:
-					// An additional approver can save from Responded without an item owner; every
+				case SubmittalState.InReview:
+					// An additional approver can save from InReview without an item owner; every
 					// other state can always save.
 					return _isAdditionalApprover || submittalWorkflowAction?.ItemOwnerAssignmentId != null;
 				default:

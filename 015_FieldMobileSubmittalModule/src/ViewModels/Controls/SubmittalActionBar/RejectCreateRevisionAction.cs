@@ -1,16 +1,11 @@
 using Field.DTOs.Interfaces;
-using Field.Mobile.Common.Constants;
+using static Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Helpers;
-using Field.Mobile.Common.Logic.Interfaces;
-using Field.Mobile.Common.Messages;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Style;
 using Field.Mobile.Common.Sync;
-using Field.Mobile.SubmittalModule.Constants;
 using Field.Mobile.SubmittalModule.Enums;
-using Field.Mobile.SubmittalModule.Logic;
-using Field.Mobile.SubmittalModule.Messages;
 using Field.Mobile.SubmittalModule.Models;
 using Field.Mobile.SubmittalModule.Services.Interfaces;
 using Field.Models;
@@ -36,7 +31,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
             Image = SVGResourcePaths.Edit;
             ImageTint = Colors.BritetecGray;
             ActionText = submittalCustomActionLabels.RejectAndCreateRevision;
-            ActionType = SubmittalWorkflowActionType.RejectAndCreateRevision;
+            ActionType = (int)SubmittalWorkflowActionType.rejectAndRevise;
             ProjectItemIdentifier = new ProjectItemIdentifier(submittal);
             CurrentState = state;
             Command = new DelegateCommand(async () => await submittalNavigationService.PushSubmittalActionPage(new Common.Sync.ProjectIdentifier(submittal), this));
@@ -47,27 +42,27 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
 
         public override bool IsStatusCodeVisible => true;
         /// <summary>
-        /// The reviewer becomes required only in Responded, and the same condition gates CanSave.
+        /// The reviewer becomes required only in InReview, and the same condition gates CanSave.
         /// </summary>
-        public override bool IsToAssignmentRequired => CurrentState == (int)SubmittalState.Responded;
+        public override bool IsToAssignmentRequired => CurrentState == (int)SubmittalState.InReview;
 
         public override string ToAssignmentTitle => _submittalCustomFieldLabels.Reviewer;
 
         /// <summary>
-        /// The field is hidden in Issued; outside Responded, BuildWorkflowActionUpdate ignores
+        /// The field is hidden in Issued; outside InReview, BuildWorkflowActionUpdate ignores
         /// toAssignment anyway.
         /// </summary>
         public override bool IsToAssignmentVisible => CurrentState != (int)SubmittalState.Issued;
 
-        public override bool AreAdditionalReviewersVisible => CurrentState == (int)SubmittalState.Responded;
+        public override bool AreAdditionalReviewersVisible => CurrentState == (int)SubmittalState.InReview;
 
         public override SubmittalWorkflowAction BuildWorkflowActionUpdate(Assignment toAssignment, Assignment additionalAssignment, DateTime? dateTime)
         {
             SubmittalWorkflowAction workflowAction = base.BuildWorkflowActionUpdate(toAssignment, additionalAssignment, dateTime);
 
-            // The selected reviewer becomes the item owner only from Responded; a null selection
+            // The selected reviewer becomes the item owner only from InReview; a null selection
             // leaves the id null and the type 0.
-            if (CurrentState == (int)SubmittalState.Responded)
+            if (CurrentState == (int)SubmittalState.InReview)
             {
                 workflowAction.ItemOwnerAssignmentId = toAssignment?.AssignmentId;
                 workflowAction.ItemOwnerAssignmentType = toAssignment?.AssignmentType ?? 0;
@@ -78,8 +73,8 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
 
         public override bool CanSave(SubmittalWorkflowAction submittalWorkflowAction, bool isInitialCheck = false)
         {
-            // Outside Responded, saving is always allowed because no assignee is used.
-            return CurrentState == (int)SubmittalState.Responded ? submittalWorkflowAction?.ItemOwnerAssignmentId != null : true;
+            // Outside InReview, saving is always allowed because no assignee is used.
+            return CurrentState == (int)SubmittalState.InReview ? submittalWorkflowAction?.ItemOwnerAssignmentId != null : true;
         }
 
         public override string GetTelemetryAction(bool isInitialAction = true)

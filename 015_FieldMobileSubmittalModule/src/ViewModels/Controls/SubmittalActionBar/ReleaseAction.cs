@@ -1,8 +1,7 @@
 using Field.Models;
-using Field.Mobile.Common.Constants;
+using static Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Events;
 using Field.Mobile.Common.Helpers;
-using Field.Mobile.Common.Helpers.Telemetry;
 using Field.Mobile.Common.Interfaces;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Services.Interfaces;
@@ -34,7 +33,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
             Image = SVGResourcePaths.FileUpload;
             ImageTint = Colors.BritetecGray;
             ActionText = submittalCustomActionLabels.Release;
-            ActionType = ActionBarActions.Release;
+            ActionType = (int)SubmittalWorkflowActionType.release;
             ProjectItemIdentifier = new ProjectItemIdentifier(submittal);
             CurrentState = state;
 
@@ -69,9 +68,9 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
         {
             var submittalWorkflowAction = base.BuildWorkflowActionUpdate(toAssignment, additionalAssignment, dateTime);
             submittalWorkflowAction.DownstreamAssignmentId = toAssignment?.AssignmentId;
-            // With no recipient the type falls back to Unknown, so the id and the type stay
+            // With no recipient the type falls back to 0, so the id and the type stay
             // consistent when both are empty.
-            submittalWorkflowAction.DownstreamAssignmentType = toAssignment?.AssignmentType ?? AssignmentType.Unknown;
+            submittalWorkflowAction.DownstreamAssignmentType = toAssignment?.AssignmentType ?? 0;
 
             return submittalWorkflowAction;
         }

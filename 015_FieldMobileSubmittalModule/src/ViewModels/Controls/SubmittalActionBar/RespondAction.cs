@@ -2,7 +2,7 @@ using System;
 using System.Threading.Tasks;
 
 using Field.Models;
-using Field.Mobile.Common.Constants;
+using static Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Events;
 using Field.Mobile.Common.Helpers;
 using Field.Mobile.Common.Interfaces;
@@ -14,7 +14,6 @@ using Field.Mobile.SubmittalModule.Models;
 using Field.Mobile.SubmittalModule.Enums;
 using Field.Mobile.SubmittalModule.Extensions;
 using Field.Mobile.SubmittalModule.Views;
-using Field.Mobile.SubmittalModule.Helpers;
 using Field.Mobile.SubmittalModule.Services.Interfaces;
 
 using Prism.Navigation;
@@ -40,7 +39,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
             // Unlike the other actions, this label is a fixed localized string and is not taken
             // from the project's custom action labels.
             ActionText = SubmittalLocalization.Respond;
-            ActionType = ActionBarActions.Respond;
+            ActionType = (int)SubmittalWorkflowActionType.respond;
             ProjectItemIdentifier = new ProjectItemIdentifier(submittal);
             CurrentState = state;
 
@@ -65,7 +64,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
         {
             var submittalWorkflowAction = base.BuildWorkflowActionUpdate(toAssignment, additionalAssignment, dateTime);
             submittalWorkflowAction.DownstreamAssignmentId = toAssignment?.AssignmentId;
-            submittalWorkflowAction.DownstreamAssignmentType = toAssignment?.AssignmentType ?? AssignmentType.Unknown;
+            submittalWorkflowAction.DownstreamAssignmentType = toAssignment?.AssignmentType ?? 0;
             // The chosen date is also written to ApproverDueDate, and the downstream assignment
             // fields are set as well.
             submittalWorkflowAction.ApproverDueDate = dateTime;

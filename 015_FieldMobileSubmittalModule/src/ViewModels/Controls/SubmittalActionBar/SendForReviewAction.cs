@@ -2,7 +2,7 @@ using System;
 using System.Threading.Tasks;
 
 using Field.Models;
-using Field.Mobile.Common.Constants;
+using static Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Helpers;
 using Field.Mobile.Common.Interfaces;
 using Field.Mobile.Common.Models;
@@ -36,7 +36,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
             Image = SVGResourcePaths.RateReview;
             ImageTint = Colors.BritetecGray;
             ActionText = submittalCustomActionLabels.SendForReview;
-            ActionType = ActionBarActions.SendForReview;
+            ActionType = (int)SubmittalWorkflowActionType.readyforreview;
             ProjectItemIdentifier = new ProjectItemIdentifier(submittal);
             CurrentState = state;
 
@@ -85,7 +85,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
         {
             var submittalWorkflowAction = base.BuildWorkflowActionUpdate(toAssignment, additionalAssignment, dateTime);
             submittalWorkflowAction.UpstreamAssignmentId = toAssignment?.AssignmentId;
-            submittalWorkflowAction.UpstreamAssignmentType = toAssignment?.AssignmentType ?? AssignmentType.Unknown;
+            submittalWorkflowAction.UpstreamAssignmentType = toAssignment?.AssignmentType ?? 0;
             return submittalWorkflowAction;
         }
         public override bool CanSave(SubmittalWorkflowAction submittalWorkflowAction, bool isInitialCheck = false)

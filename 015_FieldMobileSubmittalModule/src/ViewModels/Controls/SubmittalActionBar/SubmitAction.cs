@@ -1,5 +1,6 @@
 using Field.Models;
-using Field.Mobile.Common.Constants;
+using static Field.Mobile.Common.Constants;
+using Field.Mobile.Common.Helpers;
 using Field.Mobile.Common.Interfaces;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Services.Interfaces;
@@ -17,7 +18,7 @@ using System.Threading.Tasks;
 namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
 {
     /// <summary>
-    /// Action offered in the SubmitterDraft state; the chosen reviewer becomes the item owner.
+    /// Action offered in the Issued state; the chosen reviewer becomes the item owner.
     /// </summary>
     public class SubmitAction : SubmittalActionBarAction
     {
@@ -30,7 +31,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
             Image = SVGResourcePaths.SolidUser;
             ImageTint = Colors.BritetecGray;
             ActionText = submittalCustomActionLabels.Submit;
-            ActionType = ActionBarActions.Submit;
+            ActionType = (int)SubmittalWorkflowActionType.submit;
             ProjectItemIdentifier = new ProjectItemIdentifier(submittal);
             CurrentState = state;
             _submittalNavigationService = submittalNavigationService;
@@ -54,7 +55,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
         {
             // The in-progress telemetry name is logged when the page opens; a null submittal skips
             // the event but navigation still runs.
-            _submittal?.AddTelemetryEvent(Common.Constants.TelemtryItemType.ItemDetail, GetTelemetryAction());
+            _submittal?.AddTelemetryEvent("ItemDetail", GetTelemetryAction());
             await _submittalNavigationService.PushSubmittalActionPage(new ProjectIdentifier(_submittal), this);
         }
 
@@ -64,7 +65,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
             // The recipient is stored as the item owner, not as an upstream or downstream
             // assignee.
             submittalWorkflowAction.ItemOwnerAssignmentId = toAssignment?.AssignmentId;
-            submittalWorkflowAction.ItemOwnerAssignmentType = toAssignment?.AssignmentType ?? AssignmentType.Unknown;
+            submittalWorkflowAction.ItemOwnerAssignmentType = toAssignment?.AssignmentType ?? 0;
             return submittalWorkflowAction;
         }
         public override bool CanSave(SubmittalWorkflowAction submittalWorkflowAction, bool isInitialCheck = false)

@@ -46,14 +46,15 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
         {
             switch ((SubmittalState)state)
             {
-                case SubmittalState.Unsubmitted:
+                case SubmittalState.Draft:
                     // The array order is the order in which the actions are shown.
                     // GeneratePdfAction comes last in every state that offers actions.
                     return new ISubmittalActionBarAction[]{
                         new IssueAction(_submittalRoleService, _submittal, _submittalNavigationService, state, _submittalCustomActionLabels, _submittalCustomFieldLabels),
                         new GeneratePdfAction(_submittalRoleService, _submittal, _submittalNavigationService, state)
                     };
-                case SubmittalState.SubmitterDraft:
+                case SubmittalState.Issued:
+                case SubmittalState.Reissued:
                     return new ISubmittalActionBarAction[]{
                         new SubmitAction(_submittalRoleService, _submittal, _submittalNavigationService, state, _submittalCustomActionLabels, _submittalCustomFieldLabels),
                         new ForwardAction(_submittalRoleService, _submittal, _submittalNavigationService, state, _submittalCustomFieldLabels),
@@ -68,7 +69,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
                         new GeneratePdfAction(_submittalRoleService, _submittal, _submittalNavigationService, state)
                     };
 
-                case SubmittalState.Reviewed:
+                case SubmittalState.InReview:
                     return new ISubmittalActionBarAction[]{
                         new ApproveAction(_submittalRoleService, _submittal, _submittalNavigationService, state, _submittalCustomActionLabels, _submittalCustomFieldLabels),
                         new RejectAction(_submittalRoleService, _submittal, _submittalNavigationService, state, _submittalCustomActionLabels, _submittalCustomFieldLabels),
@@ -86,7 +87,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
 
                 // CreateRevisionAction takes the workflow action service instead of the navigation
                 // service, so it acts without pushing the action page.
-                case SubmittalState.Released:
+                case SubmittalState.Rejected:
                     return new ISubmittalActionBarAction[]{
                         new CloseAction(_submittalRoleService, _submittal, _submittalNavigationService, state, _submittalCustomActionLabels, _submittalCustomFieldLabels),                        
                         new CreateRevisionAction(_submittalRoleService, _submittal, _submittalWorkflowActionService, state, _submittalCustomActionLabels),
@@ -97,8 +98,8 @@ namespace Field.Mobile.SubmittalModule.ViewModels.Controls.SubmittalActionBar
                     return new ISubmittalActionBarAction[]{
                         new GeneratePdfAction(_submittalRoleService, _submittal, _submittalNavigationService, state)
                     };
-                case SubmittalState.Void:
-                    // Void offers no actions at all, not even PDF, so the caller receives an empty
+                case SubmittalState.None:
+                    // None offers no actions at all, not even PDF, so the caller receives an empty
                     // list rather than null.
                     return new ISubmittalActionBarAction[] {};
                 default:
