@@ -35,7 +35,7 @@ namespace Field.Mobile.DrawingModule
         public DataTemplate DetailDataTemplate(object vm) => new DataTemplate(()
             => new DrawingPdfView());
 
-        public ModuleName ModuleName => ModuleName.Drawing;
+        public ModuleName ModuleName => ModuleName.Drawings;
         public IEnumerable<WorkItemEntityType> WorkItemTypes => new List<WorkItemEntityType>()
             {WorkItemEntityType.Drawing};
 
@@ -68,7 +68,7 @@ namespace Field.Mobile.DrawingModule
             // A null project is refused. Otherwise the answer is the flag at the ViewDrawings
             // index of the project's authorization array, so that array must be at least that
             // long.
-            var hasAccess = projectRequested != null && projectRequested.ActionAuthorizationArray[(int) ActionType.ViewDrawings];
+            var hasAccess = projectRequested != null && projectRequested.ActionAuthorizationArray[(int) Field.Models.Enums.ProjectAuthorizationType.CanAccessDrawings];
             return Task.FromResult(hasAccess);
         }
 

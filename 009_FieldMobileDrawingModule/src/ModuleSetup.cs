@@ -30,9 +30,7 @@ namespace Field.Mobile.DrawingModule
 
         public Uri InitialUri()
         {
-            // Relative text with UriKind.Absolute makes this constructor throw a
-            // UriFormatException, because "DrawingExplorer" has no scheme.
-            var uri = new Uri("DrawingExplorer", UriKind.Absolute);
+            var uri = new Uri("DrawingExplorer", UriKind.Relative);
             return uri;
         }
     }

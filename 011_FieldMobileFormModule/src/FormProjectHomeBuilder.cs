@@ -49,13 +49,13 @@ namespace Field.Mobile.FormModule
         }
 
         IEnumerable<WorkItemEntityType> IHostedModuleItem.WorkItemTypes =>
-            new List<WorkItemEntityType> { WorkItemEntityType.Form };
+            new List<WorkItemEntityType> { WorkItemEntityType.ProjectForm };
 
         public Task<List<WorkItem>> FilterWorkItems(List<WorkItem> allWorkItems, CancellationToken ct)
         {
             // A null work item list passes through as a null result rather than an empty list, and
             // only items whose type matches the single declared type are kept.
-            return Task.FromResult(allWorkItems?.Where(wi => wi.EntityTypeId == ((IHostedModuleItem)this).WorkItemTypes.First()).ToList());
+            return Task.FromResult(allWorkItems?.Where(wi => wi.EntityTypeId == (int)((IHostedModuleItem)this).WorkItemTypes.First()).ToList());
         }
 
         public Task<bool> GetCanCreate(ProjectIdentifier projectIdentifier)

@@ -17,6 +17,17 @@ namespace Field.Mobile.Common.ViewModels
             IsExpander = isExpander;
         }
 
+        /// <summary>
+        /// A row with an icon (ImageName, an SVG resource path) beside the item, as the daily log
+        /// copy list shows it; the last argument is not used.
+        /// </summary>
+        public SelectableListItemViewModel(object item, string display, string imageName, object secondaryDisplay) : this(item, display)
+        {
+            ImageName = imageName;
+        }
+
+        public string ImageName { get; }
+
         public object Item { get; }
 
         public string Display { get; }

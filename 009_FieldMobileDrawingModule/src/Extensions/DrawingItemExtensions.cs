@@ -1,3 +1,5 @@
+using Field.Mobile.Common.Sync;
+using Field.Mobile.DrawingModule.Helpers;
 using Field.Models;
 using Field.Models.Drawings;
 using Field.Models.Enums;
@@ -23,10 +25,18 @@ namespace Field.Mobile.DrawingModule.Extensions
                 ItemGuid = recentDrawing.ClientId,
                 Description = string.Format(FieldLocalization.Drawing_Display_String_Format, recentDrawing.SheetNumber, recentDrawing.SheetName),
                 Type = RfiLocalization.Drawing,
-                FileIconType = FileIconType.DRAWING,
+                FileIconType = FileIconType.Drawing,
                 TimeStamp = DateTimeOffset.Now,
-                EntityType = (long)EntityType.Drawing_Drawing
+                EntityType = (long)Field.DTOs.Enums.WorkItemEntityType.Drawing
             };
+        }
+
+        /// <summary>
+        /// Sends a drawing-module usage event that carries the drawing's identifiers.
+        /// </summary>
+        public static void AddTelemetryEvent(this DrawingItem drawing, string subject, string action)
+        {
+            TelemetryHelper.AddTelemetryEvent(new ProjectItemIdentifier(drawing), subject, action);
         }
     }
 }

@@ -74,7 +74,7 @@ namespace Field.Mobile.DrawingModule.Services
         {
             // Linking the caller's token with BaseService.Token lets either one stop the upsert.
             // The using block disposes the linked source once the method returns.
-            using (var linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, BaseService.Token))
+            using (var linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, Token))
             {
                 try
                 {

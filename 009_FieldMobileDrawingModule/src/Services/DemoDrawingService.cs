@@ -47,7 +47,7 @@ namespace Field.Mobile.DrawingModule.Services
             // This runs before the linked token exists, so cancellation cannot stop it.
             var demoPDFFilePath = await GetDemoPDFPath().ConfigureAwait(false);
 
-            using (var linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, BaseService.Token))
+            using (var linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, Token))
             {
                 try
                 {
@@ -88,7 +88,7 @@ namespace Field.Mobile.DrawingModule.Services
 
             var demoPDFFilePath = await GetDemoPDFPath().ConfigureAwait(false);
 
-            using (var linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, BaseService.Token))
+            using (var linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, Token))
             {
                 try
                 {

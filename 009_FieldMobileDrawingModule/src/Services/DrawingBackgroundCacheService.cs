@@ -1,11 +1,12 @@
 using AutoMapper.Internal;
 using Field.DTOs;
 using Field.DTOs.Drawings;
+using BlobDto = Field.DTOs.Drawings.BlobDto;
 using Field.Mobile.Common.Helpers;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Services;
 using Field.Mobile.Common.Services.BackgroundDownload;
-using Field.Mobile.Common.Services.FileCacheService;
+using static Field.Mobile.Common.Services.FileCacheService;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.DrawingModule.Services.Interfaces;

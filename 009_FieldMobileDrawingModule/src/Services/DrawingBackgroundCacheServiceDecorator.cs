@@ -1,7 +1,7 @@
 using Field.DTOs;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Services;
-using Field.Mobile.Common.Services.FileCacheService;
+using static Field.Mobile.Common.Services.FileCacheService;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.DrawingModule.Services.Interfaces;

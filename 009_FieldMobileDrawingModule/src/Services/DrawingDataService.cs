@@ -172,7 +172,7 @@ namespace Field.Mobile.DrawingModule.Services
 
                         await DrawingVersionRepository.Upsert(result.drawingVersion, token);
 
-                        EventAggregator.GetEvent<DrawingSyncSuccessfulEvent>().Publish(DrawingSyncKey.DrawingPushSuccess);
+                        EventAggregator.GetEvent<DrawingSyncSuccessfulEvent>().Publish(DrawingSyncKey.PushedVersion);
                     }
                     else
                     {
@@ -531,7 +531,7 @@ namespace Field.Mobile.DrawingModule.Services
                                 drawing.RelatedItemsCount = response.Result.CurrentVersion.CustomAnnotations?.Count() ?? 0;
                                 await DrawingRepository.Upsert(drawing, token).ConfigureAwait(false);
 
-                                EventAggregator.GetEvent<DrawingSyncSuccessfulEvent>().Publish(DrawingSyncKey.DrawingCounts);
+                                EventAggregator.GetEvent<DrawingSyncSuccessfulEvent>().Publish(DrawingSyncKey.CoreData);
                             }
 
                             // Success is reported only when the drawing, version, revision and

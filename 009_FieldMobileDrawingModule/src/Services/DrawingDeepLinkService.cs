@@ -27,7 +27,7 @@ namespace Field.Mobile.DrawingModule.Services
 
             // The parser is built once per service with fixed arguments; both CanHandleUrl and
             // navigation rely on the same instance so they agree on which links match.
-            _teamUrlParser = new TeamUrlParser("drawing-mgmt", WorkItemEntityType.SafetyConcern, "register");
+            _teamUrlParser = new TeamUrlParser("drawing-mgmt", WorkItemEntityType.Drawing, "register");
         }
 
         public bool CanHandleUrl(string url)
@@ -40,10 +40,10 @@ namespace Field.Mobile.DrawingModule.Services
             var projectIdentifier = new ProjectIdentifier();
 
             // A single-drawing link is tried first, matching the order used when navigating.
-            if (_teamUrlParser.TryParseDrawing(unescapedUrl, ref projectItemIdentifier))
+            if (_teamUrlParser.TryParseDrawing(unescapedUrl, out projectItemIdentifier))
                 return true;
 
-            if (_teamUrlParser.TryParseDrawingLink(unescapedUrl, ref projectIdentifier))
+            if (_teamUrlParser.TryParseDrawingLink(unescapedUrl, out projectIdentifier))
                 return true;
 
             return false;
@@ -78,7 +78,7 @@ namespace Field.Mobile.DrawingModule.Services
             if (!cancelNavigation)
             {
                 var projectItemIdentifier = new ProjectItemIdentifier();
-                if (_teamUrlParser.TryParseDrawing(url, ref projectItemIdentifier))
+                if (_teamUrlParser.TryParseDrawing(url, out projectItemIdentifier))
                 {
                     // The drawing navigation service pushes onto whichever Prism navigation
                     // service the caller supplied, so it is set before each push.
@@ -91,7 +91,7 @@ namespace Field.Mobile.DrawingModule.Services
                 else
                 {
                     var projectIdentifier = new ProjectIdentifier();
-                    if (_teamUrlParser.TryParseDrawingLink(url, ref projectIdentifier))
+                    if (_teamUrlParser.TryParseDrawingLink(url, out projectIdentifier))
                     {
                         _drawingNavigationService.PrismNavigationService = prismNavigationService;
 

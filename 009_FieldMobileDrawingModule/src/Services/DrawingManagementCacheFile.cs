@@ -8,7 +8,6 @@ using Field.DTOs;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Services;
 using Field.Mobile.Common.Services.DocumentCache;
-using Field.Mobile.Common.Services.Impl;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Sync;
 using Field.Models;

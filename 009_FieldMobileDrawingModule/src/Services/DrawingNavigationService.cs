@@ -5,7 +5,6 @@ using Xamarin.Forms;
 using Prism.Events;
 using Prism.Navigation;
 using Field.Mobile.Common.Services.Navigation;
-using Field.Mobile.Common.Messages;
 using Field.Mobile.Common.Enums;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.DrawingModule.Services.Interfaces;
@@ -13,7 +12,6 @@ using Field.Mobile.DrawingModule.ViewModels;
 using Unity;
 using Field.Models;
 using Field.Models.Drawings;
-using Field.Mobile.Common.Services.Device;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.ViewModels;
 
@@ -23,7 +21,7 @@ namespace Field.Mobile.DrawingModule.Services
     /// Each push records the page on the shared history stack before navigating, so the stack
     /// reflects intended pages even if navigation later fails.
     /// </summary>
-    class DrawingNavigationService : TeamNavigationService, IDrawingNavigationService
+    public class DrawingNavigationService : TeamNavigationService, IDrawingNavigationService
     {
         /// <summary>
         /// Set by Unity property injection after construction, so it is not available inside the
@@ -93,7 +91,7 @@ namespace Field.Mobile.DrawingModule.Services
             if (IsNavigationStackAtDesiredPage(projectIdentifier, DrawingViews.DrawingExplorer))
                 return;
 
-            NavigationParameters navParams = new NavigationParameters().AddProjectIdentifierParameters(projectIdentifier);
+            INavigationParameters navParams = new NavigationParameters().AddProjectIdentifierParameters(projectIdentifier);
             // The root prefix from GetRootNav is concatenated directly with the page name, so it
             // must already end with whatever separator the URI needs.
             string viewUri = GetRootNav(resetToRoot, ProjectNavigationItem.Drawings);

@@ -1,8 +1,5 @@
 using Field.DTOs;
-using Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Extensions;
-using Field.Mobile.Common.Http.Helpers;
-using Field.Mobile.Common.Managers;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Services;
 using Field.Mobile.Common.Services.Interfaces;
@@ -234,7 +231,7 @@ namespace Field.Mobile.DrawingModule.Services
 					// The lookup only runs for a non-empty sheet number and a non-empty project
 					// identifier. Otherwise the method returns null, not an empty list.
 					if ((false == String.IsNullOrEmpty(sheetNumber))
-						&& (ProjectIdentifier.Empty != projectIdentifier))
+						&& (!ProjectIdentifier.Empty.Equals(projectIdentifier)))
 					{
 						drawing = await DrawingRepository.GetDrawingsBySheetNumber(sheetNumber, projectIdentifier, linkedCts.Token).ConfigureAwait(false);
 					}
@@ -257,11 +254,11 @@ namespace Field.Mobile.DrawingModule.Services
 				return null;
 
 			DrawingParserFactory factory = new DrawingParserFactory();
-			IDrawingParser parser = factory.GetParser(DrawingParserType.SheetNumber);
+			IDrawingParser parser = factory.GetParser(DrawingParserType.Default);
 			var result = parser.ParseFromFileName(filename);
 
 			string sheetNumber = String.Empty;
-			if (result.Status == DrawingParserStatus.Complete)
+			if (result.Status == DrawingParserStatus.Success)
 			{
 				sheetNumber = result.Values["SheetNumber"]?.ToString();
 				// Trailing hyphens and spaces are stripped from the parsed value. For example,

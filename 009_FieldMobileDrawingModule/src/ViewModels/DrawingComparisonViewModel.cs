@@ -233,7 +233,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
         {
             base.Initialize(parameters);
 
-            _currentItem = parameters.GetProjectItemIdentifierFromParams(WorkItemEntityType.DrawingLog);
+            _currentItem = parameters.GetProjectItemIdentifierFromParams(WorkItemEntityType.Drawing);
             SetEnterpriseModuleNames(_currentItem.EnterpriseId);
 
             _navigationParams = parameters;

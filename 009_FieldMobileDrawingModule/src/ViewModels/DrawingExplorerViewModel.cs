@@ -453,7 +453,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
 
             QuickNavFooterViewModel = new QuickNavigationFooterViewModel(TeamNavigationService,
                 customResourceStringService, appSettingService, projectService, hostedModuleService,
-                ProjectNavigationItem.DrawingsDetailsPage);
+                ProjectNavigationItem.Drawings);
 
             DrawingFilter = FilterList;
 
@@ -665,7 +665,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
                     ProjectIdentifier,
                     TeamNavigationService,
                     this,
-                    WorkItemEntityType.DrawingItem);
+                    WorkItemEntityType.Drawing);
 
                 // When the guard has already taken over navigation, the rest of the setup is
                 // skipped.
@@ -705,11 +705,11 @@ namespace Field.Mobile.DrawingModule.ViewModels
                 var hasAccess = await AuthorizationService.HasProjectAccess(ProjectIdentifier, Cts.Token);
                 (bool hasProjectAccess, var result) = hasAccess;
 
-                // The && binds tighter than ||, so Forbidden always ends loading with zero
-                // content, whatever the hasProjectAccess value. ProtectedProject ends loading only
+                // The && binds tighter than ||, so InvalidProjectIdentifier always ends loading with
+                // zero content, whatever the hasProjectAccess value. Unauthorized ends loading only
                 // when access is false.
-                if (!hasProjectAccess && result == AuthorizationResult.ProtectedProject ||
-                    result == AuthorizationResult.Forbidden)
+                if (!hasProjectAccess && result == AuthorizationResult.Unauthorized ||
+                    result == AuthorizationResult.InvalidProjectIdentifier)
                 {
                     await LoadingState.DiskFinishedZeroContent();
                     await LoadingState.NetworkFinished();
@@ -802,7 +802,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
             subscriber.Subscribe<SyncFailedEvent<SyncIdentifier<ProjectIdentifier>>, SyncIdentifier<ProjectIdentifier>>(DrawingSyncFailed);
             
             subscriber.Subscribe<QuickNavChangedEvent>(() =>
-                QuickNavFooterViewModel.GenerateQuickTabs(ProjectNavigationItem.DrawingsDetailsPage));
+                QuickNavFooterViewModel.GenerateQuickTabs(ProjectNavigationItem.Drawings));
         }
 
         private void DrawingSyncFailed(SyncIdentifier<ProjectIdentifier> syncIdentifier)
@@ -822,7 +822,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
 
             switch (drawingSyncKey)
             {
-                case DrawingSyncKey.PushDrawings:
+                case DrawingSyncKey.Drawings:
                     // Fire-and-forget Task.Run keeps the event handler from blocking the
                     // publisher. Exceptions are handled inside UpdateListAsync.
                     Task.Run(async () => { await UpdateListAsync("Drawings List Sync Done - Updating list"); });
@@ -830,7 +830,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
                 case DrawingSyncKey.ChangesRejected:
                     Task.Run(async () => { await UpdateListAsync("Sync failed - Updating local list"); });
                     break;
-                case DrawingSyncKey.DrawingUpdated:
+                case DrawingSyncKey.PushedVersion:
                     Task.Run(async () =>
                         {
                             await UpdateListAsync("Drawing updated - Updating local list");

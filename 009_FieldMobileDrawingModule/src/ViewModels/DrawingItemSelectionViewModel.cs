@@ -1,5 +1,4 @@
 using Field.Mobile.Common.Extensions;
-using Field.Mobile.Common.Resources;
 using Field.Mobile.Common.Services.Navigation;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.ViewModels;
@@ -13,7 +12,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Unity;
 using Xamarin.Forms;
-using BRITETEC.DrawingMgmt.Parsing.Models.v5.Output.ListTypes;
 using Field.Models.Drawings;
 
 namespace Field.Mobile.DrawingModule.ViewModels

@@ -1,5 +1,4 @@
 using Field.Mobile.Common.Extensions;
-using Field.Mobile.Common.Resources;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
 using Field.Mobile.Common.ViewModels;
@@ -341,7 +340,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
             // The search filter is applied after loading; an empty or null filter returns the list
             // unchanged, which may be null.
             return !string.IsNullOrEmpty(SearchTextFilter)
-                ? drawingItems?.Where(x => x.MatchesSearch(SearchTextFilter)).ToList()
+                ? drawingItems?.Where(x => DrawingListHelper.MatchesSearch(x, SearchTextFilter)).ToList()
                 : drawingItems;
         }
 

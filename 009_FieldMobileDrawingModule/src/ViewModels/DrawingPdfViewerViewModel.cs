@@ -3,7 +3,6 @@ using Field.DTOs.Enums;
 using Field.Mobile.Common;
 using Field.Mobile.Common.Enums;
 using Field.Mobile.Common.Events;
-using Field.Mobile.Common.Events.DrawingEvents;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Helpers;
 using Field.Mobile.Common.Helpers.CustomAnnotations;
@@ -11,7 +10,7 @@ using Field.Mobile.Common.Interfaces;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Services;
-using Field.Mobile.Common.Services.FileCacheService;
+using static Field.Mobile.Common.Services.FileCacheService;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
 using Field.Mobile.Common.Settings;
@@ -40,11 +39,9 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using BRITETEC.DrawingMgmt.Parsing;
-using BRITETEC.DrawingMgmt.Parsing.Drawings.ParseResults;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Command = Xamarin.Forms.Command;
-using DependencyAttribute = Unity.DependencyAttribute;
 using DrawingLocalization = Field.Strings.DrawingLocalization;
 using FieldLocalization = Field.Strings.FieldLocalization;
 
@@ -400,7 +397,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
         /// Editing needs the latest revision, a sheet that loaded without error or access problems,
         /// and a viewer not in View state.
         /// </summary>
-        public bool EditableItem => !IsOlderRevision && NotLoadingNoError && CurrentViewerState != PdfViewerState.View;
+        public bool EditableItem => !IsOlderRevision && NotLoadingNoError && CurrentViewerState != PdfViewerState.Readonly;
 
 		public bool CanSaveAnnotation
 		{
@@ -506,11 +503,11 @@ namespace Field.Mobile.DrawingModule.ViewModels
 				// enabled, HasAccess passes and the sheet is the latest revision. The slide-up
 				// goes read-only whenever the result is View.
 				CurrentViewerState = (RightButtonsVisible && MarkUpEnabled && HasAccess() && !IsOlderRevision)
-					? PdfViewerState.Edit
-					: PdfViewerState.View;
+					? PdfViewerState.EditMode
+					: PdfViewerState.Readonly;
 				if (SlideUpVM != null)
 				{
-					SlideUpVM.IsReadonly = CurrentViewerState == PdfViewerState.View;
+					SlideUpVM.IsReadonly = CurrentViewerState == PdfViewerState.Readonly;
 				}
 			}
 		}
@@ -828,7 +825,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
 				if (_currentViewerState == value) return;
 				// Edit is refused while drawing markup is disabled. A caller asking for Edit may
 				// therefore stay in View or Measure.
-				if (!MarkUpEnabled && value == PdfViewerState.Edit) return;
+				if (!MarkUpEnabled && value == PdfViewerState.EditMode) return;
 				_currentViewerState = value;
 
 				RaisePropertyChanged(nameof(EditableItem));
@@ -1218,7 +1215,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
         /// until that feature check completes.
         /// </summary>
         private bool MarkUpEnabled = false;
-        private PdfViewerState _currentViewerState = PdfViewerState.View;
+        private PdfViewerState _currentViewerState = PdfViewerState.Readonly;
         private string? _annotations;
 		private List<CustomAnnotation>? _customAnnotations;
 		private ConcurrentDictionary<string, List<string>> _annotationNames = new ConcurrentDictionary<string, List<string>>();
@@ -1333,7 +1330,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
             // Clouds skip the confirm panel and mark the sheet unsaved at once, which also turns
             // the revision picker off.
             CanSaveAnnotation = true;
-			CurrentViewerState = PdfViewerState.Edit;
+			CurrentViewerState = PdfViewerState.EditMode;
 			// Carousel swiping is recalculated after any change to the markup state.
 			EventAggregator.GetEvent<RefreshCarouselIsSwipingEnabledEvent>().Publish();
 		}
@@ -1378,7 +1375,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
 		private void CancelToolAction(PdfToolType tool)
 		{
             // Same sequence as ConfirmToolAction, with Revert in place of Save.
-            PdfCommand = new PdfTronCommand(tool, PdfToolAction.Revert);
+            PdfCommand = new PdfTronCommand(tool, PdfToolAction.Reset);
 			PdfCommand = new PdfTronCommand();
             HidePanel();
 		}
@@ -1432,14 +1429,14 @@ namespace Field.Mobile.DrawingModule.ViewModels
 				FreehandCommand = new Command(() => SelectAnnotationTool(PdfToolType.Freehand)),
 				ArrowCommand = new Command(() => SelectAnnotationTool(PdfToolType.Arrow)),
 				LineCommand = new Command(() => SelectAnnotationTool(PdfToolType.Line)),
-				TextCommand = new Command(() => SelectAnnotationTool(PdfToolType.Text)),
+				TextCommand = new Command(() => SelectAnnotationTool(PdfToolType.FreeText)),
 				CircleCommand = new Command(() => SelectAnnotationTool(PdfToolType.Ellipse)),
 				RectangleCommand = new Command(() => SelectAnnotationTool(PdfToolType.Rectangle)),
 				CloudCommand = new Command(() => DrawCloud()),
 				
 				RelateRFICommand = new Command(() => SelectLinkType(WorkItemEntityType.Rfi)),
 				RelateSubmittalCommand = new Command(() => SelectLinkType(WorkItemEntityType.Submittal)),
-				RelateIssueCommand = new Command(() => SelectLinkType(WorkItemEntityType.DailyLogIssue)),
+				RelateIssueCommand = new Command(() => SelectLinkType(WorkItemEntityType.Issue)),
 
 
 				ChangeToRectangleCommand = new Command(() => ChangeAnnotationShape(PdfToolType.Rectangle)),
@@ -1470,7 +1467,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
 		private async Task LinkToExistingCommand(WorkItemEntityType entityType)
 		{
 			await TeamNavigationService.PushRelatedRecordSelection(_currentItem.ProjectIdentifier, entityType,
-				isMultiSelect: false, isSingleSelect: true, closeModalNavigationStack: false);
+				isSingleSelect: true, removeCurrentPage: false);
 		}
 
 	   
@@ -1503,7 +1500,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
 			//if parameters contains related records, we've navigated here from the annotation selection page.
 			if (parameters.TryGetValue("SelectedRelatedRecords", out List<RelatedRecord> relatedRecords))
 			{
-                CurrentViewerState = PdfViewerState.Edit;
+                CurrentViewerState = PdfViewerState.EditMode;
 				RelatedRecord? relatedRecord = relatedRecords?.FirstOrDefault();
 				if (relatedRecord != null)
 				{
@@ -1554,7 +1551,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
 				out ProjectItemIdentifier relatedIdentifier))
 			{
                 InLinkFlow = false;
-				string id = relatedIdentifier.ItemClientId;
+				string id = relatedIdentifier.ItemClientId.ToString();
 				RelatedRecord? relatedRecord = await RelatedRecordService.GetSingleEntityByClientId(
 					relatedIdentifier.ItemClientId,
 					relatedIdentifier.ItemEntityType,
@@ -1693,12 +1690,12 @@ namespace Field.Mobile.DrawingModule.ViewModels
 				bool canDeepLinkNavigate = true;
 
 				// Close the viewer sheet when checking for URI matching
-				if (CurrentViewerState != PdfViewerState.View)
+				if (CurrentViewerState != PdfViewerState.Readonly)
 				{
 					await CloseCommandAsync();
 
 					// If we're still in viewer mode then this nav attempt was cancelled. 
-					if (CurrentViewerState != PdfViewerState.View)
+					if (CurrentViewerState != PdfViewerState.Readonly)
 					{
 						canDeepLinkNavigate = false;
 					}
@@ -1760,7 +1757,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
                 if (action == FieldLocalization.Save)
                 {
                     await SaveAnnotation();
-                    CurrentViewerState = PdfViewerState.View;
+                    CurrentViewerState = PdfViewerState.Readonly;
 
                     // True means the caller may go on; false comes only from Cancel or dismissal.
                     return true;
@@ -1769,7 +1766,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
                 {
                     CanSaveAnnotation = false;
                     ResetDocumentToIntialStateCommand.Execute(null);
-                    CurrentViewerState = PdfViewerState.View;
+                    CurrentViewerState = PdfViewerState.Readonly;
 					ResetPdfToolBar();
                     EventAggregator.GetEvent<RefreshCarouselIsSwipingEnabledEvent>().Publish();
                     CurrentDrawingItem.AddTelemetryEvent("ItemDetail", "DiscardedAnnotations");
@@ -1817,10 +1814,11 @@ namespace Field.Mobile.DrawingModule.ViewModels
 					PdfCommand = new PdfTronCommand();
 
 					var (hasAccess, authResult) = await AuthorizationService.HasProjectAccess(_currentItem.ProjectIdentifier, Cts.Token);
-                    // && binds tighter than ||, so this reads (no access and Success) or
-                    // FailureCode. A FailureCode result marks the sheet unauthorized whatever
-                    // hasAccess holds. Any other result with no access falls through to loading.
-                    if (!hasAccess && authResult == AuthorizationResult.Success || authResult == AuthorizationResult.FailureCode)
+                    // && binds tighter than ||, so this reads (no access and Unauthorized) or
+                    // InvalidProjectIdentifier. An InvalidProjectIdentifier result marks the sheet
+                    // unauthorized whatever hasAccess holds. Any other result with no access falls
+                    // through to loading.
+                    if (!hasAccess && authResult == AuthorizationResult.Unauthorized || authResult == AuthorizationResult.InvalidProjectIdentifier)
                     {
                         IsUnauthorized = true;
                         IsLoading = false;
@@ -1829,7 +1827,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
                     else
                     {
                         // When online with an unsynced local version, the change is pushed first
-                        // and nothing is loaded here. The DrawingUpdated case in OnDrawingSynced
+                        // and nothing is loaded here. The PushedVersion case in OnDrawingSynced
                         // is what calls GetDrawingDataAsync.
                         if (ConnectionService.IsOnline() && await DrawingDataService.HasVersionToSync(_currentItem.ItemId, Cts.Token))
                         {
@@ -2060,28 +2058,28 @@ namespace Field.Mobile.DrawingModule.ViewModels
             subscriber.Subscribe<DrawingSyncSuccessfulEvent, DrawingSyncKey>(async x => await OnDrawingSynced(x));
 			subscriber.Subscribe<FileSyncCompleteEvent, FileSyncKey>(x => OnFileSynced(x), ThreadOption.UIThread);
 
-			subscriber.Subscribe<SyncFailedEvent<SyncIdentifier<ProjectItemIdentifier>>, SyncIdentifier<ProjectItemIdentifier>>(ShowError, threadOption: ThreadOption.UIThread);
+			subscriber.Subscribe<SyncFailedEvent<SyncIdentifier<ProjectItemIdentifier>>, SyncIdentifier<ProjectItemIdentifier>>(ShowError, option: ThreadOption.UIThread);
 
-            // The slide-up is refreshed only for Updated results, since it may show the linked
+            // The slide-up is refreshed only for CoreData results, since it may show the linked
             // record.
             subscriber.Subscribe<RfiSyncSuccessfulEvent, RfiSyncKey>(async (syncKey) =>
             {
 				// Meed to be refreshed if the RFI image is displayed
-	            if (syncKey == RfiSyncKey.Updated)
+	            if (syncKey == RfiSyncKey.CoreData)
 					await SlideUpVM.UpdateEntity(WorkItemEntityType.Rfi);
             });
 
             subscriber.Subscribe<IssueSyncSuccessfulEvent, IssueSyncKey>(async (syncKey) =>
             {
 				// Meed to be refreshed if the Issue image is displayed
-				if (syncKey == IssueSyncKey.Updated)
-					await SlideUpVM.UpdateEntity(WorkItemEntityType.DailyLogIssue);
+				if (syncKey == IssueSyncKey.CoreData)
+					await SlideUpVM.UpdateEntity(WorkItemEntityType.Issue);
             });
 
             subscriber.Subscribe<SubmittalSyncSuccessfulEvent, SubmittalSyncKey>(async (syncKey) =>
             {
 				// Meed to be refreshed if the Submittal image is displayed
-				if (syncKey == SubmittalSyncKey.Updated)
+				if (syncKey == SubmittalSyncKey.CoreData)
 					await SlideUpVM.UpdateEntity(WorkItemEntityType.Submittal);
             });
         }
@@ -2100,13 +2098,13 @@ namespace Field.Mobile.DrawingModule.ViewModels
             {
                 switch (syncIdentifier.Key)
                 {
-                    case FailedSyncKey.VersionSaveFailure:
-                    case FailedSyncKey.DrawingDataFailure:
+                    case FailedSyncKey.NotFound:
+                    case FailedSyncKey.Forbidden:
                         {
                             IsUnavailable = true;
                             return;
                         }
-                    case FailedSyncKey.DrawingRevisionsFailure:
+                    case FailedSyncKey.UnAuthorized:
                         {
                             // Revision and metadata failures only change the view when no drawing
                             // is loaded; a drawing already on screen stays usable.
@@ -2117,7 +2115,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
                             }
                             return;
                         }
-                    case FailedSyncKey.DrawingMetaDataFailure:
+                    case FailedSyncKey.ErrorOccured:
                             {
                             if (CurrentDrawingItem == null)
                             {
@@ -2135,8 +2133,8 @@ namespace Field.Mobile.DrawingModule.ViewModels
 		{
 			switch (syncKey)
 			{
-				case FileSyncKey.DrawingVersionRendered:
-				case FileSyncKey.DrawingVersionRenderFailed:
+				case FileSyncKey.Completed:
+				case FileSyncKey.Failed:
 				{
 					// Both outcomes clear the flag set by SaveAnnotation, so a failed render does
 					// not leave back navigation and the options menu blocked.
@@ -2150,7 +2148,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
         {
             switch (syncKey)
             {
-                case DrawingSyncKey.DrawingRevisionsUpdated:
+                case DrawingSyncKey.Revisions:
                 {
                     if (Cts.IsCancellationRequested)
                     {
@@ -2161,7 +2159,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
                     break;
                 }
 
-                case DrawingSyncKey.DrawingUpdated:
+                case DrawingSyncKey.PushedVersion:
                 {
                     // While a linked sheet is shown, the reload targets that sheet and not the one
                     // this page was opened with.
@@ -2213,19 +2211,19 @@ namespace Field.Mobile.DrawingModule.ViewModels
         {
             if (CurrentDrawingItem != null)
             {
-                // Only Created and the two deleted states are handled. Other sync states leave the
+                // Only OK and the two unavailable states are handled. Other sync states leave the
                 // title and recent records untouched.
                 switch (CurrentDrawingItem.SyncStatus)
                 {
-                    case SyncState.Created:
+                    case SyncState.OK:
                     {
                         SetDrawingTitle(CurrentDrawingItem.SheetNumber + " " + CurrentDrawingItem.SheetName);
                         await MarkRecentRecord(CurrentDrawingItem).ConfigureAwait(false);
                         break;
                     }
 
-                    case SyncState.Locked_Deleted:
-                    case SyncState.Deleted:
+                    case SyncState.NotAuthorized:
+                    case SyncState.NotFound:
                         {
 							IsUnavailable = true;
                             break;
@@ -2317,7 +2315,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
                 return;
             }
 
-            CurrentViewerState = PdfViewerState.View;
+            CurrentViewerState = PdfViewerState.Readonly;
         
             Device.BeginInvokeOnMainThread(() =>
             {
@@ -2403,12 +2401,11 @@ namespace Field.Mobile.DrawingModule.ViewModels
             var entityTypes = new List<WorkItemEntityType>()
             {
                 WorkItemEntityType.Rfi,
-                WorkItemEntityType.DailyLogIssue
+                WorkItemEntityType.Issue
             };
             CurrentDrawingItem.AddTelemetryEvent("ItemDetail", "RelatingRecordToDrawing");
             TeamNavigationService.PushRelatedRecordTypeSelection(_currentItem.ProjectIdentifier,
-                isMultiSelect: false, isSingleSelect: true,
-                closeModalNavigationStack: true, availableRelatedRecordTypes: entityTypes);
+                isSingleSelect: true, allowedEntityTypes: entityTypes);
         }
         public async Task OpenLinkedUri(string uri)
         {
@@ -2534,7 +2531,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
                 filePathResult = await DrawingManagementCacheService.GetFilePathResultAsync(CurrentDrawingItem, CurrentDrawingRevision, Cts.Token);
 
                 CurrentDrawingVersion = await VersionRepository.GetLatestDrawingVersionForRevision(
-                    parentId: CurrentDrawingItem.Id, parentVersion: CurrentDrawingRevision.Id, cancellationToken: Cts.Token);
+                    drawingId: CurrentDrawingItem.Id, revisionId: CurrentDrawingRevision.Id, token: Cts.Token);
 
                 long drawingVersionId = CurrentDrawingVersion?.Id ?? 0;
 
@@ -2608,7 +2605,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
 			if (!IsViewingLinkedDrawing)  // Show back button when the user navigates back to the initial drawing. Do this before the display drawing call to get proper visibility.
 			{
                 PrimaryButtonType = NavigationLeftButtonType.Back;
-				CurrentViewerState = PdfViewerState.View;
+				CurrentViewerState = PdfViewerState.Readonly;
 				SetZoomedOutState(true);
 				EventAggregator.GetEvent<RefreshCarouselIsSwipingEnabledEvent>().Publish();
 			}
@@ -2705,7 +2702,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
 			if (MarkUpEnabled && HasAccess() && !IsOlderRevision)
             {
                 if (RuntimePlatformService.GetCurrentPlatform() != Common.Services.Interfaces.Runtime.Android)
-                    rightButtonOptions.Add(CurrentViewerState == PdfViewerState.Measure ? FieldLocalization.ExitMeasure : FieldLocalization.Measure);
+                    rightButtonOptions.Add(CurrentViewerState == PdfViewerState.MeasureMode ? FieldLocalization.ExitMeasure : FieldLocalization.Measure);
             }
             
             rightButtonOptions.Add(FieldLocalization.OpenWith);
@@ -2737,7 +2734,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
                 {
                     CurrentDrawingItem.AddTelemetryEvent("ItemDetail", "MeasuringDrawing");
 
-					CurrentViewerState = PdfViewerState.Measure;
+					CurrentViewerState = PdfViewerState.MeasureMode;
                     InMeasureMode = true;
 					ShowAddButton = false;
 
@@ -2775,7 +2772,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
                     ShowAddButton = MarkUpEnabled && HasAccess() && !IsOlderRevision;
                     // Leaving measure or edit mode returns to Edit, which the CurrentViewerState
                     // setter refuses when markup is disabled.
-                    CurrentViewerState = PdfViewerState.Edit;
+                    CurrentViewerState = PdfViewerState.EditMode;
 
                     ResetPdfToolBar();
                 }
@@ -2947,7 +2944,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
             ShowAnnotMessage = false;
             Text_AnnotMessage = string.Empty;
             OutputColour = Color.Transparent;
-            CurrentViewerState = PdfViewerState.View;
+            CurrentViewerState = PdfViewerState.Readonly;
         }
 
         public async void CloseCommand()
@@ -3044,7 +3041,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
             if (!AnnotationManager.HasAnnotation(relatedCustomAnnotation.AnnotationId.Value))
             {
                 var result = AnnotationManager.Add(relatedCustomAnnotation, true);
-                if (result != AnnotationManagerResult.Added)
+                if (result != AnnotationManagerResult.AddedRecord)
                 {
                     Logger?.Log("[ERROR] - [DrawingPdfViewerViewModel.AddToCustomAnnotations] - Failed to add custom annotation to  AnnotationManager: " + Enum.GetName(typeof(AnnotationManagerResult), result));
                 }
@@ -3052,7 +3049,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
             else
             {
                 var result = AnnotationManager.Update(relatedCustomAnnotation);
-                if (result != AnnotationManagerResult.Updated)
+                if (result != AnnotationManagerResult.UpdatedRecord)
                 {
                     Logger?.Log("[ERROR] - [DrawingPdfViewerViewModel.AddToCustomAnnotations] - Failed to update custom annotation record in AnnotationManager: " + Enum.GetName(typeof(AnnotationManagerResult), result));
                 }

@@ -157,11 +157,11 @@ namespace Field.Mobile.DrawingModule.ViewModels
 		protected override void AddEventSubscriptions(IEventSubscriber subscriber)
 		{
 			base.AddEventSubscriptions(subscriber);
-			// Only the Initial sync key reloads the list and clears the loading state; other keys
+			// Only the Versions sync key reloads the list and clears the loading state; other keys
 			// are ignored.
 			subscriber.Subscribe<DrawingSyncSuccessfulEvent, DrawingSyncKey>(async x =>
 			{
-				if (x == DrawingSyncKey.Initial)
+				if (x == DrawingSyncKey.Versions)
 				{
 					HasLoaded = true;
 					await LoadItems();

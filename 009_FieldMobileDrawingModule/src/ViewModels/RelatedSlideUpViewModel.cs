@@ -6,11 +6,8 @@ using System.Windows.Input;
 using Common.Events;
 using Field.DTOs.Enums;
 using Field.Mobile.Common.Interfaces;
-using Field.Mobile.Common.Services.Enums;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Sync;
-using Field.Mobile.Common.Sync.Config;
-using Field.Mobile.Common.Sync.Entities;
 using Field.Mobile.Common.Sync.Interfaces;
 using Field.Mobile.DrawingModule.Services;
 using Field.Mobile.DrawingModule.Services.Interfaces;
@@ -20,9 +17,6 @@ using Field.Models.RelationshipManagement;
 using Field.Strings;
 using Prism.Navigation;
 using DralaRix.Storage;
-using BRITETEC.DrawingMgmt.Parsing.Entities;
-using BRITETEC.DrawingMgmt.Parsing.Interfaces;
-using BRITETEC.DrawingMgmt.Parsing.Services.Interfaces;
 using Xamarin.Forms;
 
 namespace Field.Mobile.DrawingModule.ViewModels
@@ -54,7 +48,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
         private bool _rectangleShapeSelected;
         private bool _cloudShapeSelected;
         private bool _circleShapeSelected;
-        private PdfToolType _selectedTool = PdfToolType.None;
+        private PdfToolType _selectedTool = PdfToolType.Pan;
         private ICommand _circleCommand;
         private ICommand _rectangleCommand;
         private ICommand _textCommand;
@@ -287,7 +281,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
             {
                 case WorkItemEntityType.Rfi:
                 case WorkItemEntityType.Submittal:
-                case WorkItemEntityType.Issues:
+                case WorkItemEntityType.Issue:
                     return true;
                 default:
                     return false;
@@ -299,8 +293,8 @@ namespace Field.Mobile.DrawingModule.ViewModels
             // These two failure keys mark the item unloadable even if a cached copy is shown.
             switch (syncIdentifier.Key)
             {
-                case FailedSyncKey.NotFoundIds:
-                case FailedSyncKey.StatusAndList:
+                case FailedSyncKey.NotFound:
+                case FailedSyncKey.Forbidden:
                     CantLoad = true;
                     break;
 
@@ -392,7 +386,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
                             }
                         });
                     break;
-                case WorkItemEntityType.Issues:
+                case WorkItemEntityType.Issue:
                     var relatedIssue = await _customAnnotationService.GetRelatedIssue(_projectItemIdentifier).ConfigureAwait(false);
                     Device.BeginInvokeOnMainThread(
                         () =>
@@ -543,7 +537,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
                     return Enums.SlideupType.RfiSlideup;
                 case WorkItemEntityType.Submittal:
                     return Enums.SlideupType.SubmittalSlideup;
-                case WorkItemEntityType.Issues:
+                case WorkItemEntityType.Issue:
                     return Enums.SlideupType.IssueSlideup;
                 default:
                     return Enums.SlideupType.None;
@@ -558,12 +552,12 @@ namespace Field.Mobile.DrawingModule.ViewModels
         {
             switch (entityType)
             {
-                case EntityType.Rfi:
+                case EntityType.RFI:
                     return WorkItemEntityType.Rfi;
                 case EntityType.Submittal:
                     return WorkItemEntityType.Submittal;
                 case EntityType.Issue:
-                    return WorkItemEntityType.Issues;
+                    return WorkItemEntityType.Issue;
                 default:
                     return null;
             }

@@ -6,6 +6,9 @@ namespace Field.Mobile.DrawingModule.Views
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DrawingComparison : ContentPage
     {
+        /// <summary>
+        /// InitializeComponent must run first, because it builds the XAML-declared view tree.
+        /// </summary>
         public DrawingComparison()
         {
             InitializeComponent();

@@ -19,7 +19,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Field.Mobile.DrawingModule.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DrawingExplorer : TelemetryMenuContainerPage
     {
         private TeamNavigationBar NavigationBar;
@@ -50,8 +49,8 @@ namespace Field.Mobile.DrawingModule.Views
                 { "DarkTextStyle", darkTextStyle },
                 { "DrawingSheetNumberComparer", drawingSheetNumberComparer },
                 { "DrawingDisciplineGroupComparer", new DrawingDisciplineGroupComparer() },
-                { "DrawingListItemTemplate", new DataTemplate(LoadDrawingListItemTemplate) },
-                { "DrawingTileItemTemplate", new DataTemplate(LoadDrawingTileItemTemplate) }
+                { "DrawingListItemTemplate", CreateListItemTemplate() },
+                { "DrawingTileItemTemplate", CreateTileItemTemplate() }
             };
 
             SetValue(Xamarin.Forms.PlatformConfiguration.iOSSpecific.Page.UseSafeAreaProperty, true);
@@ -238,7 +237,6 @@ namespace Field.Mobile.DrawingModule.Views
             };
             drawingsListView.SetBinding(SfListView.ItemsSourceProperty, new Binding("ItemList"));
             drawingsListView.SelectionChanged += drawingsListView_SelectionChanged;
-            drawingsListView.SetValue(Grid.ColumnSpacingProperty, 15d);
             drawingsListView.SetBinding(VisualElement.IsVisibleProperty, new Binding("LoadingState.IsContentVisible"));
             drawingsListView.GroupCollapsed += drawingsListView_GroupCollapsed;
             drawingsListView.GroupExpanded += drawingsListView_GroupExpanded;
@@ -282,7 +280,7 @@ namespace Field.Mobile.DrawingModule.Views
             drawingsDataSource.SortDescriptors.Add(sheetNumberSort);
             drawingsListView.SetValue(SfListView.DataSourceProperty, drawingsDataSource);
 
-            drawingsListView.GroupHeaderTemplate = new DataTemplate(LoadGroupHeaderTemplate);
+            drawingsListView.GroupHeaderTemplate = CreateGroupHeaderTemplate();
 
             listContainer.Children.Add(drawingsListView);
             pullToRefresh.PullableContent = listContainer;
@@ -296,7 +294,7 @@ namespace Field.Mobile.DrawingModule.Views
             Grid.SetRow(skeletonListView, 3);
             skeletonListView.SetBinding(VisualElement.IsVisibleProperty, new Binding("LoadingState.IsSkeletonVisible"));
             skeletonListView.SetValue(SkeletonListView.SkeletonCountProperty, 12);
-            skeletonListView.SetValue(ItemsView<Cell>.ItemTemplateProperty, new DataTemplate(LoadSkeletonItemTemplate));
+            skeletonListView.SetValue(ItemsView<Cell>.ItemTemplateProperty, CreateSkeletonTemplate());
             mainGrid.Children.Add(skeletonListView);
 
             // Quick navigation footer
@@ -333,91 +331,6 @@ namespace Field.Mobile.DrawingModule.Views
         private static string GetFieldLocalization(string key)
         {
             return (string)((IMarkupExtension)new FieldLocalizationExtension { Text = key }).ProvideValue(null);
-        }
-
-        private void StartTimedEvent(string eventName)
-        {
-            // Assumes BindingContext is a DrawingListViewModel; any other context makes viewModel
-            // null and the next line throws.
-            var viewModel = BindingContext as DrawingListViewModel;
-            var eventStarted = viewModel.TelemetryRepository.StartTimedEvent(eventName);
-            // A failed start is reported as a telemetry error, not thrown, so the user action
-            // still goes ahead.
-            if(!eventStarted)
-            {
-                var exception = new Exception($"Telemetry event was not started correctly");
-                viewModel.TelemetryErrorService.TrackError(exception, new Dictionary<string, string>
-                {
-                    {"TelemetryEventType", eventName }
-                });
-            }
-        }
-        private void StartChangeViewTimedEvent()
-        {
-            // SpanCount 1 means the list layout is showing, so the event is named for the tile
-            // view being switched to, and a span above 1 names the list view.
-            var eventName = $"On{(ListGridLayout.SpanCount == 1 ? "Tile" : "List")}ViewChanged";
-
-            StartTimedEvent(eventName);
-        }
-
-        private void StopTimedEvent(string eventName)
-        {
-            var viewModel = BindingContext as DrawingListViewModel;
-            var eventStopped = viewModel.TelemetryRepository.StopTimedEvent(eventName);
-            // A failed stop, such as one with no matching start, is reported as a telemetry error
-            // and not thrown.
-            if (!eventStopped)
-            {
-                var exception = new Exception($"Telemetry event was not ended correctly");
-                viewModel.TelemetryErrorService.TrackError(exception, new Dictionary<string, string>
-                {
-                    {"TelemetryEventType", eventName }
-                });
-            }
-        }
-
-        private void StopChangeViewTimedEvent()
-        {
-            // Must build the same name as StartChangeViewTimedEvent, so call it before SpanCount
-            // changes, or the stop will not match the started event.
-            var eventName = $"On{(ListGridLayout.SpanCount == 1 ? "Tile" : "List")}ViewChanged";
-
-            StopTimedEvent(eventName);
-        }
-
-        /// <summary>
-        /// On DrawingsExplorer group collapsed event handler
-        /// </summary>
-        /// <param name="sender">Drawings List View</param>
-        /// <param name="e">Group Expand Collapsed</param>
-        private void drawingsListView_GroupCollapsed(object sender, GroupExpandCollapseChangedEventArgs e)
-        {
-            // Collapse stops a timed event while expand starts one, so each timing runs from an
-            // expand to the next collapse.
-            StopTimedEvent($"OnGroupCollapsed");
-        }
-
-        /// <summary>
-        /// On DrawingsExplorer group expanded event handler
-        /// </summary>
-        /// <param name="sender">Drawings List View</param>
-        /// <param name="e">Group Expand Collapsed</param>
-        private void drawingsListView_GroupExpanded(object sender, GroupExpandCollapseChangedEventArgs e)
-        {
-            StartTimedEvent($"OnGroupExpanded");
-        }
-
-        /// <summary>
-        /// Callback from when a drawing from the list has been selected
-        /// </summary>
-        /// <param name="sender"></param>
-        private void drawingsListView_SelectionChanged(object sender, ItemSelectionChangedEventArgs e)
-        {
-            // Ends the tap timing and begins timing the detail page open, in that order, so the
-            // two events do not overlap.
-            StopTimedEvent($"OnDrawingTapped");
-            StartTimedEvent(TelemetryEventNames.OpenDrawingDetailPage);
         }
     }
 }

@@ -10,14 +10,8 @@ using Xamarin.Forms.Xaml;
 
 namespace Field.Mobile.DrawingModule.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DrawingExplorer : TelemetryMenuContainerPage
     {
-        public DrawingExplorer()
-        {
-            InitializeComponent();
-        }
-
         private DataTemplate CreateListItemTemplate()
         {
             return new DataTemplate(() =>

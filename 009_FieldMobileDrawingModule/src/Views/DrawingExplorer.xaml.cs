@@ -244,14 +244,14 @@ namespace Field.Mobile.DrawingModule.Views
         //this is the android hardware back button
         protected override bool OnBackButtonPressed()
         {
-            (BindingContext as DrawingExplorerViewModel)?.BackCommand.Execute();
+            (BindingContext as DrawingExplorerViewModel)?.BackCommand.Execute(null);
             // Returning true consumes the hardware back press, so navigation happens only through
             // BackCommand.
             return true;
         }
 
         void ChangedArea_Tapped(object sender, EventArgs e) =>
-            ViewModel?.ChangeAreaCommand.Execute();
+            ViewModel?.ChangeAreaCommand.Execute(null);
 
         void drawingsListView_SelectionChanged(object sender, ItemSelectionChangedEventArgs e)
         {

@@ -184,11 +184,11 @@ namespace Field.Mobile.DrawingModule.Views
 
             var contentLayout = new RelativeLayout();
             FlexLayout.SetGrow(contentLayout, 1f);
-            contentLayout.Children.Add(viewerGrid);
-            contentLayout.Children.Add(activityIndicator);
-            contentLayout.Children.Add(errorView);
-            contentLayout.Children.Add(backgroundOverlay);
-            contentLayout.Children.Add(addButtonGrid);
+            ((ICollection<View>)contentLayout.Children).Add(viewerGrid);
+            ((ICollection<View>)contentLayout.Children).Add(activityIndicator);
+            ((ICollection<View>)contentLayout.Children).Add(errorView);
+            ((ICollection<View>)contentLayout.Children).Add(backgroundOverlay);
+            ((ICollection<View>)contentLayout.Children).Add(addButtonGrid);
 
             var pageStack = new StackLayout
             {

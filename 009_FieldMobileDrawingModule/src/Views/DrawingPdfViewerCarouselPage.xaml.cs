@@ -14,6 +14,8 @@ namespace Field.Mobile.DrawingModule.Views
             // built.
             NavigationPage.SetHasNavigationBar(this, false);
             InitializeComponent();
+            // The current drawing is shown with the drawing viewer's own layout.
+            CurrentDrawingView.Content = new DrawingPdfViewer().Content;
         }
 
         protected override void OnAppearing()

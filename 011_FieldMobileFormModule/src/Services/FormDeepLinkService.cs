@@ -22,7 +22,7 @@ namespace Field.Mobile.FormModule.Services
         {
             _formNavigationService = formNavigationService;
 			_dialogService = dialogService;
-	        _teamUrlParser = new TeamUrlParser("forms", WorkItemEntityType.Form, string.Empty);
+	        _teamUrlParser = new TeamUrlParser("forms", WorkItemEntityType.ProjectForm, string.Empty);
 		}
 
 		public bool CanHandleUrl(string url)

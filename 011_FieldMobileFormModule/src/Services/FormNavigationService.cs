@@ -67,7 +67,7 @@ namespace Field.Mobile.FormModule.Services
             // duplicate page.
             if (IsNavigationStackAtDesiredPage(projectIdentifier, "FormSplitView", "FormList")) return;
             var navParams = new NavigationParameters().AddProjectIdentifierParameters(projectIdentifier);
-            var viewUri = GetRootNav(resetToRoot, ProjectNavigationItem.Form);
+            var viewUri = GetRootNav(resetToRoot, ProjectNavigationItem.Forms);
             // Split view layouts show the list inside FormSplitView; other layouts show FormList
             // alone.
             if (_usingMasterDetail)

@@ -39,61 +39,61 @@ namespace Field.Mobile.FormModule.Services
 
             switch (type)
             {
-                case ResponseTypeEnumDto.CurrencyFormElement:
+                case ResponseTypeEnumDto.Currency:
                     question = new CurrencyQuestion();
                     break;
-                case ResponseTypeEnumDto.CheckBoxFormElement:
+                case ResponseTypeEnumDto.Checkbox:
                     question = new CheckboxQuestion();
                     break;
-                case ResponseTypeEnumDto.DropDownFormElement:
+                case ResponseTypeEnumDto.Dropdown:
                     question = new DropdownQuestion();
                     break;
-                case ResponseTypeEnumDto.InitialsFormElement:
+                case ResponseTypeEnumDto.Initials:
                     question = new InitialsQuestion();
                     break;
-                case ResponseTypeEnumDto.MultiLineTextFormElement:
+                case ResponseTypeEnumDto.MultilineText:
                     question = new MultilineTextQuestion();
                     break;
-                case ResponseTypeEnumDto.MultiSelectFormElement:
+                case ResponseTypeEnumDto.CheckboxList:
                     question = new CheckboxListQuestion();
                     break;
-                case ResponseTypeEnumDto.NumberFormElement:
+                case ResponseTypeEnumDto.Number:
                     question = new NumberQuestion();
                     break;
-                case ResponseTypeEnumDto.PassFailFormElement:
+                case ResponseTypeEnumDto.PassFail:
                     question = new PassFailQuestion();
                     break;
-                case ResponseTypeEnumDto.PercentageFormElement:
+                case ResponseTypeEnumDto.Percentage:
                     question = new PercentQuestion();
                     break;
-                case ResponseTypeEnumDto.RatingFormElement:
+                case ResponseTypeEnumDto.Rating:
                     question = new RatingQuestion();
                     break;
-                case ResponseTypeEnumDto.SignatureFormElement:
+                case ResponseTypeEnumDto.FullSignature:
                     question = new SignaturePadQuestion();
                     break;
-                case ResponseTypeEnumDto.SingleSelectFormElement:
+                case ResponseTypeEnumDto.RadioButton:
                     question = new RadioButtonQuestion();
                     break;
-                case ResponseTypeEnumDto.SingleLineTextFormElement:
+                case ResponseTypeEnumDto.SingleLineText:
                     question = new TextQuestion();
                     break;
-                case ResponseTypeEnumDto.YesNoFormElement:
+                case ResponseTypeEnumDto.YesNo:
                     question = new YesNoQuestion();
                     break;
-                case ResponseTypeEnumDto.YesNoNAFormElement:
+                case ResponseTypeEnumDto.YesNoNA:
                     question = new YesNoNAQuestion();
                     break;
-                case ResponseTypeEnumDto.DateFormElement:
+                case ResponseTypeEnumDto.Date:
                     question = new DateQuestion();
                     break;
-                case ResponseTypeEnumDto.TimeFormElement:
+                case ResponseTypeEnumDto.Time:
                     question = new TimeQuestion();
                     break;
-                case ResponseTypeEnumDto.PdfFormElement:
+                case ResponseTypeEnumDto.Pdf:
                     question = new PDFQuestion();
                     break;
-                case ResponseTypeEnumDto.ContentDisplayField:
+                case ResponseTypeEnumDto.StaticInformation:
                     question = new StaticInformationQuestion();
                     break;
                 // Unknown response types get a generic question whose text marks the mismatch
@@ -127,52 +127,52 @@ namespace Field.Mobile.FormModule.Services
             return
                 (ResponseTypeEnumDto)formElement.ResponseType switch
                 {
-                    ResponseTypeEnumDto.CurrencyFormElement => (object)JsonConvert
+                    ResponseTypeEnumDto.Currency => (object)JsonConvert
                         .DeserializeObject<CurrencyFormElementValueDto>(formElement.Value).DollarAmount,
-                    ResponseTypeEnumDto.CheckBoxFormElement => (object)JsonConvert
+                    ResponseTypeEnumDto.Checkbox => (object)JsonConvert
                         .DeserializeObject<CheckBoxFormElementValueDto>(formElement.Value).IsChecked,
-                    ResponseTypeEnumDto.DropDownFormElement => (object)TeamMapper.Instance.Map<LookupItem>(
+                    ResponseTypeEnumDto.Dropdown => (object)TeamMapper.Instance.Map<LookupItem>(
                         JsonConvert.DeserializeObject<DropdownFormElementValueDto>(formElement.Value)
                             .DropdownSelection),
-                    ResponseTypeEnumDto.InitialsFormElement => (object)TeamMapper.Instance.Map<SignatureData>(
+                    ResponseTypeEnumDto.Initials => (object)TeamMapper.Instance.Map<SignatureData>(
                         JsonConvert.DeserializeObject<InitialsFormElementValueDto>(formElement.Value).Initials),
-                    ResponseTypeEnumDto.MultiLineTextFormElement => (object)JsonConvert
+                    ResponseTypeEnumDto.MultilineText => (object)JsonConvert
                         .DeserializeObject<MultiLineTextFormElementValueDto>(formElement.Value).MultilineText,
-                    ResponseTypeEnumDto.MultiSelectFormElement => (object)
+                    ResponseTypeEnumDto.CheckboxList => (object)
                         JsonConvert
                             .DeserializeObject<MultiSelectFormElementValueDto>(formElement.Value)
                             .IsCheckedList?
                             .Select(x => TeamMapper.Instance.Map<LookupItem>(x)).ToList(),
-                    ResponseTypeEnumDto.NumberFormElement => (object)JsonConvert
+                    ResponseTypeEnumDto.Number => (object)JsonConvert
                         .DeserializeObject<NumberFormElementValueDto>(formElement.Value).Number,
-                    ResponseTypeEnumDto.PassFailFormElement => (int)JsonConvert
+                    ResponseTypeEnumDto.PassFail => (int)JsonConvert
                         .DeserializeObject<PassFailFormElementValueDto>(formElement.Value).PassFail,
-                    ResponseTypeEnumDto.PercentageFormElement => (object)JsonConvert
+                    ResponseTypeEnumDto.Percentage => (object)JsonConvert
                         .DeserializeObject<PercentageFormElementValueDto>(formElement.Value).PercentageNumeric,
-                    ResponseTypeEnumDto.RatingFormElement => (object)JsonConvert
+                    ResponseTypeEnumDto.Rating => (object)JsonConvert
                         .DeserializeObject<RatingFormElementValueDto>(formElement.Value).Rating,
-                    ResponseTypeEnumDto.SignatureFormElement => (object)TeamMapper.Instance
+                    ResponseTypeEnumDto.FullSignature => (object)TeamMapper.Instance
                         .Map<SignatureDto, SignatureData>(
                             JsonConvert
                                 .DeserializeObject<SignatureFormElementValueDto>(formElement.Value).Signature),
-                    ResponseTypeEnumDto.SingleSelectFormElement => (object)TeamMapper.Instance
+                    ResponseTypeEnumDto.RadioButton => (object)TeamMapper.Instance
                         .Map<LookupItem>(JsonConvert
                             .DeserializeObject<SingleSelectFormElementValueDto>(formElement.Value)?.RadioSelection),
-                    ResponseTypeEnumDto.SingleLineTextFormElement => (object)JsonConvert
+                    ResponseTypeEnumDto.SingleLineText => (object)JsonConvert
                         .DeserializeObject<SingleLineTextFormElementValueDto>(formElement.Value).SingleLineText,
-                    ResponseTypeEnumDto.YesNoFormElement => (int)JsonConvert
+                    ResponseTypeEnumDto.YesNo => (int)JsonConvert
                         .DeserializeObject<YesNoFormElementValueDto>(formElement.Value).YesNo,
-                    ResponseTypeEnumDto.YesNoNAFormElement => ((int?)JsonConvert
+                    ResponseTypeEnumDto.YesNoNA => ((int?)JsonConvert
                         .DeserializeObject<YesNoNAFormElementValueDto>(formElement.Value)?.YesNoNA)
                         .GetValueOrDefault(),
-                    ResponseTypeEnumDto.DateFormElement => (object)JsonConvert
+                    ResponseTypeEnumDto.Date => (object)JsonConvert
                         .DeserializeObject<DateFormElementValueDto>(formElement.Value).Date?.DateTime,
-                    ResponseTypeEnumDto.TimeFormElement =>
+                    ResponseTypeEnumDto.Time =>
                         (object)(CreateTimeSpanFromString(
                             JsonConvert.DeserializeObject<TimeFormElementValueDto>(formElement.Value).Time)),
-                    ResponseTypeEnumDto.PdfFormElement => (object)JsonConvert
+                    ResponseTypeEnumDto.Pdf => (object)JsonConvert
                         .DeserializeObject<PdfFormElementValueDto>(formElement.Value).PdfFormData,
-                    ResponseTypeEnumDto.ContentDisplayField => formElement.HtmlContent,
+                    ResponseTypeEnumDto.StaticInformation => formElement.HtmlContent,
                     _ => new object()
                 };
         }

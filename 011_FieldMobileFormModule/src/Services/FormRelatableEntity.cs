@@ -25,7 +25,7 @@ namespace Field.Mobile.FormModule.Services
         private ISyncManager _syncManager;
         private IFormRepository _formRepository;
 
-        public WorkItemEntityType EntityType => WorkItemEntityType.Form;
+        public WorkItemEntityType EntityType => WorkItemEntityType.ProjectForm;
 
         public string EntityTypeDisplay => FormLocalization.Form;
 
@@ -76,7 +76,7 @@ namespace Field.Mobile.FormModule.Services
             {
                 OtherEntityId = form.ClientId.ToString(),
                 OtherEntityDisplayString = form.RelatedRecordDisplay,
-                OtherEntityTypeId = (int)WorkItemEntityType.Form,
+                OtherEntityTypeId = (int)WorkItemEntityType.ProjectForm,
                 OtherEntityClientId = form.ClientId
             };
 

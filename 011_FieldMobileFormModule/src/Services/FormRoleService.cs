@@ -28,52 +28,52 @@ namespace Field.Mobile.FormModule.Services
         /// </summary>
         public async Task<bool> CheckIfUserCanCreateInstance(Guid templateId, CancellationToken token = default)
         {
-            return await CheckForTemplateActionAuth(templateId, TemplateActionAuthorization.Create, token).ConfigureAwait(false);
+            return await CheckForTemplateActionAuth(templateId, TemplateActionAuthorization.CanCreateInstance, token).ConfigureAwait(false);
         }
         
         public async Task<bool> CheckIfUserCanViewAnalysis(Guid templateId, CancellationToken token = default)
         {
-            return await CheckForTemplateActionAuth(templateId, TemplateActionAuthorization.GenerateReports, token).ConfigureAwait(false);
+            return await CheckForTemplateActionAuth(templateId, TemplateActionAuthorization.CanViewAnalysis, token).ConfigureAwait(false);
         }
 
         public async Task<bool> CheckIfUserCanDeleteInstance(Guid instanceId, CancellationToken token = default)
         {
-            return await CheckForInstanceActionAuth(instanceId, TemplateActionAuthorization.DeleteForm, token).ConfigureAwait(false);
+            return await CheckForInstanceActionAuth(instanceId, TemplateActionAuthorization.CanDeleteInstance, token).ConfigureAwait(false);
         }
         
         public async Task<bool> CheckIfUserCanDeleteOtherUsersAttachment(Guid instanceId, CancellationToken token = default)
         {
-            return await CheckForInstanceActionAuth(instanceId, TemplateActionAuthorization.DeleteAllAttachments, token).ConfigureAwait(false);
+            return await CheckForInstanceActionAuth(instanceId, TemplateActionAuthorization.CanDeleteOtherUsersAttachment, token).ConfigureAwait(false);
         }
 
         public async Task<bool> CheckIfUserCanDeleteOtherUsersComment(Guid instanceId, CancellationToken token = default)
         {
-            return await CheckForInstanceActionAuth(instanceId, TemplateActionAuthorization.DeleteAllComments, token).ConfigureAwait(false);
+            return await CheckForInstanceActionAuth(instanceId, TemplateActionAuthorization.CanDeleteOtherUsersComment, token).ConfigureAwait(false);
         }
 
         public async Task<bool> CheckIfUserCanDeleteOwnAttachment(Guid instanceId, CancellationToken token = default)
         {
-            return await CheckForInstanceActionAuth(instanceId, TemplateActionAuthorization.DeleteOwnAttachment, token).ConfigureAwait(false);
+            return await CheckForInstanceActionAuth(instanceId, TemplateActionAuthorization.CanDeleteOwnAttachment, token).ConfigureAwait(false);
         }
 
         public async Task<bool> CheckIfUserCanDeleteOwnComment(Guid instanceId, CancellationToken token = default)
         {
-            return await CheckForInstanceActionAuth(instanceId, TemplateActionAuthorization.DeleteOwnComment, token).ConfigureAwait(false);
+            return await CheckForInstanceActionAuth(instanceId, TemplateActionAuthorization.CanDeleteOwnComment, token).ConfigureAwait(false);
         }
 
         public async Task<bool> CheckIfUserCanEditInstance(Guid instanceId, CancellationToken token = default)
         {
-            return await CheckForInstanceActionAuth(instanceId, TemplateActionAuthorization.EditForm, token).ConfigureAwait(false);
+            return await CheckForInstanceActionAuth(instanceId, TemplateActionAuthorization.CanEditInstance, token).ConfigureAwait(false);
         }
 
         public async Task<bool> CheckIfUserCanPrintInstance(Guid instanceId, CancellationToken token = default)
         {
-            return await CheckForInstanceActionAuth(instanceId, TemplateActionAuthorization.Print, token).ConfigureAwait(false);
+            return await CheckForInstanceActionAuth(instanceId, TemplateActionAuthorization.CanPrintInstance, token).ConfigureAwait(false);
         }
 
         public async Task<bool> CheckIfUserCanViewInstance(Guid instanceId, CancellationToken token = default)
         {
-            return await CheckForInstanceActionAuth(instanceId, TemplateActionAuthorization.ViewForm, token).ConfigureAwait(false);
+            return await CheckForInstanceActionAuth(instanceId, TemplateActionAuthorization.CanViewInstance, token).ConfigureAwait(false);
         }
 
         /// <summary>

@@ -5,9 +5,9 @@ using Field.Models;
 using System.Collections.Generic;
 using System.Linq;
 using Field.Mobile.Common.Repositories;
-using Field.Mobile.FormModule.Models;
 using System.Threading;
 using Field.Mobile.Common.Settings;
+using PullQueryParams = Field.Models.PullQueryParams;
 using Field.Mobile.FormModule.ViewModels;
 using Field.Mobile.FormModule.Services.Interfaces;
 using Field.DTOs.Enums;
@@ -27,7 +27,6 @@ using DralaRix.Forms.Models.Interfaces;
 using DralaRix.Forms.ViewModels;
 using DralaRix.Forms.ViewModels.Interfaces;
 using DralaRix.Forms.ViewModels.Questions;
-using DralaRix.Forms.ViewModels.Questions.Interfaces;
 using System.Windows.Input;
 using DralaRix.Forms.Enums;
 using FormElementLookupListItem = Field.Models.FormElementLookupListItem;
@@ -35,6 +34,7 @@ using Newtonsoft.Json;
 using Attachment = Field.Models.Attachment;
 using Field.Mobile.Common.Models;
 using TemplateActionAuthorization = Field.Models.Enums.TemplateActionAuthorization;
+using OpenClosedEnum = Field.Models.Enums.FormState;
 
 namespace Field.Mobile.FormModule.Services
 {
@@ -310,12 +310,12 @@ namespace Field.Mobile.FormModule.Services
                 token.ThrowIfCancellationRequested();
                 // The sort setting is stored as an int per project and list type, and is cast to
                 // SortOption here.
-                var currentSort = (PullQueryParams.SortOption)await FilterService.GetSortForList(projectId, WorkItemEntityType.Form, token);
-                var isDescendingSort = await FilterService.IsDecendingSort(projectId, WorkItemEntityType.Form, token);
+                var currentSort = (PullQueryParams.SortOption)await FilterService.GetSortForList(projectId, WorkItemEntityType.ProjectForm, token);
+                var isDescendingSort = await FilterService.IsDecendingSort(projectId, WorkItemEntityType.ProjectForm, token);
                 var forms = await GetFilteredAndSortedListForProject(projectId, currentSort, isDescendingSort, token).ConfigureAwait(false);
                 // A form is listed only if its template grants CanOpenExisting, but drafts are
                 // always shown so the user can finish them.
-                return forms.Where(x => ((TemplateActionAuthorization)x.ActionAuthorization).HasFlag(TemplateActionAuthorization.CanOpenExisting) || x.IsDraft).ToList();
+                return forms.Where(x => ((TemplateActionAuthorization)x.ActionAuthorization).HasFlag(TemplateActionAuthorization.CanViewInstance) || x.IsDraft).ToList();
             }
             catch (OperationCanceledException ex)
             {
@@ -330,18 +330,18 @@ namespace Field.Mobile.FormModule.Services
             using var linkedCts = CancellationTokenSource.CreateLinkedTokenSource(ct, Token);
             try
             {
-                var stateFilter = await FilterService.GetFilterForList<FormListFilter>(projectId, Field.DTOs.Enums.WorkItemEntityType.Form, linkedCts.Token).ConfigureAwait(false);
+                var stateFilter = await FilterService.GetFilterForList<FormListFilter>(projectId, Field.DTOs.Enums.WorkItemEntityType.ProjectForm, linkedCts.Token).ConfigureAwait(false);
                 var forms = await FormRepository.ReadFilteredFormsForProject(projectId, stateFilter, ct).ConfigureAwait(false);
                 // Forms marked for deletion stay stored until the push completes, so they are
                 // hidden here.
                 forms = forms.Where(x => !x.IsPendingDelete).ToList();
                 switch (sortBy)
                 {
-                    case PullQueryParams.SortOption.ByDate:
+                    case PullQueryParams.SortOption.Created:
                         // Any other SortOption keeps the order the repository returned.
                         forms = isDescendingSort ? forms.OrderByDescending(x => x.CreatedDateTime).ToList() : forms.OrderBy(x => x.CreatedDateTime).ToList();
                         break;
-                    case PullQueryParams.SortOption.ByLastChange:
+                    case PullQueryParams.SortOption.Modified:
                         // A form never modified sorts as DateTimeOffset.MinValue: last when
                         // descending, first when ascending.
                         forms = isDescendingSort ? forms.OrderByDescending(x => x.ModifiedDateTime ?? DateTimeOffset.MinValue).ToList() : forms.OrderBy(x => x.ModifiedDateTime ?? DateTimeOffset.MinValue).ToList();
@@ -369,7 +369,7 @@ namespace Field.Mobile.FormModule.Services
                 var templates = await FormTemplateRepository.ReadAllTemplatesForProject(projectId, token).ConfigureAwait(false);
                 // With includeCantCreate false, only templates carrying the CanCreateNew flag are
                 // kept. A null repository result stays null instead of becoming an empty list.
-                return includeCantCreate ? templates : templates?.Where(x => ((TemplateActionAuthorization)x.ActionAuthorization).HasFlag(TemplateActionAuthorization.CanCreateNew)).ToList();
+                return includeCantCreate ? templates : templates?.Where(x => ((TemplateActionAuthorization)x.ActionAuthorization).HasFlag(TemplateActionAuthorization.CanCreateInstance)).ToList();
             }
             catch (OperationCanceledException ex)
             {
@@ -390,7 +390,7 @@ namespace Field.Mobile.FormModule.Services
                 var templates = await FormTemplateRepository.ReadTemplatesForEnterpriseFilteredByCategory(enterpriseId, categoryFilterId, token).ConfigureAwait(false);
                 // Same CanCreateNew flag rule as the project list, but here the flag chooses
                 // filtering instead of skipping it.
-                return canCreateOnly? templates?.Where(x => ((TemplateActionAuthorization)x.ActionAuthorization).HasFlag(TemplateActionAuthorization.CanCreateNew)).ToList() : templates;
+                return canCreateOnly? templates?.Where(x => ((TemplateActionAuthorization)x.ActionAuthorization).HasFlag(TemplateActionAuthorization.CanCreateInstance)).ToList() : templates;
             }
             catch (OperationCanceledException ex)
             {
@@ -426,7 +426,7 @@ namespace Field.Mobile.FormModule.Services
             {
                 token.ThrowIfCancellationRequested();
                 var templates = await FormTemplateRepository.ReadAll(token).ConfigureAwait(false);
-                templates = includeCantCreate ? templates : templates?.Where(x => ((TemplateActionAuthorization)x.ActionAuthorization).HasFlag(TemplateActionAuthorization.CanCreateNew)).ToList();
+                templates = includeCantCreate ? templates : templates?.Where(x => ((TemplateActionAuthorization)x.ActionAuthorization).HasFlag(TemplateActionAuthorization.CanCreateInstance)).ToList();
                 // Categories are grouped by name, and each takes the id of its first template. Two
                 // ids that share a name collapse into one entry. A null template list throws
                 // NullReferenceException here, not OperationCanceledException.
@@ -665,7 +665,7 @@ namespace Field.Mobile.FormModule.Services
 
             await FormElementRepository.UpsertAll(mergeResult, token).ConfigureAwait(false);
 
-            EventAggregator.GetEvent<StartSendEvent>().Publish(new ProjectItemIdentifier(instanceVM.Form));
+            EventAggregator.GetEvent<StartSendEvent>().Publish(new ProjectItemIdentifier((Field.Models.Form)instanceVM.Form));
             SyncManager.StartBackgroundPush(true);
         }
 

@@ -2,7 +2,7 @@ using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.ViewModels;
 using Field.Mobile.Common.ViewModels.Interfaces;
-using Field.Mobile.Common.Views.Controls.TeamNavigationBar;
+using static Field.Mobile.Common.Views.Controls.TeamNavigationBar;
 using Field.Mobile.FormModule.Extensions;
 using Field.Mobile.FormModule.Helpers;
 using Field.Mobile.FormModule.Services.Interfaces;
@@ -271,7 +271,7 @@ namespace Field.Mobile.FormModule.ViewModels
             ) : base(navigationService, teamNavigationService, eventAggregator, navigationMenuViewModel, logger)
         {
             SetupTeamNavigationBar( // sets the current navigation bar title, icon and actions for the current page
-               leftButtonType: LeftButtonType.MenuAndBackButton,
+               leftButtonType: LeftButtonType.Back,
                iconSet: false,
                showLeftButton: false,
                showRightButton: false,
@@ -359,10 +359,7 @@ namespace Field.Mobile.FormModule.ViewModels
                 // BeginInvokeOnMainThread because we need to wait for the previous PopAsync to finish executing before pushing new page
                 Device.BeginInvokeOnMainThread(async () => await TeamNavigationService.PushFormInstanceDetail(
                         createdFormInstanceProjectIdentifier,
-                        isCreating: true,
-                        isEditing: false,
-                        showDefaultSearchIcon: true,
-                        showDefaultMenuIcon: true,
+                        CreateMode: true,
                         templateId: templateId
                         ));
             }
@@ -383,7 +380,7 @@ namespace Field.Mobile.FormModule.ViewModels
             TelemetryHelper.AddTelemetryEvent(_projectIdentifier, "ItemDetail", "SelectingCategory");
             // The current selection, if any, is passed so the modal can show it as already chosen;
             // null when nothing has been picked.
-            await TeamNavigationService.PushSelectionListModal(_projectIdentifier,  SelectionListType.TemplateCategorySelection, SelectedCategory?.Select(x => new TemplateCategory() { ClientId = x.Key, Name = x.Value }).ToList());
+            await TeamNavigationService.PushSelectionListModal(_projectIdentifier,  SelectionListType.FormTemplateCategory, SelectedCategory?.Select(x => new TemplateCategory() { ClientId = x.Key, Name = x.Value }).ToList());
         }
 
         /// <summary>
@@ -399,7 +396,7 @@ namespace Field.Mobile.FormModule.ViewModels
             // The modal is pushed on the main thread because the service call above resumed
             // without the UI context.
             Device.BeginInvokeOnMainThread(async ()=>
-            await TeamNavigationService.PushSelectionListModal(_projectIdentifier,  SelectionListType.FormTemplateSelection, selectedItems: SelectedTemplate?.Select(x => new FormTemplate() { ClientId = x.Key, Name = x.Value }).ToList(), selectableItems: selectableTemplates));
+            await TeamNavigationService.PushSelectionListModal(_projectIdentifier,  SelectionListType.FormTemplate, currentSelections: SelectedTemplate?.Select(x => new FormTemplate() { ClientId = x.Key, Name = x.Value }).ToList(), visibleItems: selectableTemplates));
         }
         #endregion
 

@@ -3,7 +3,7 @@ using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.ViewModels;
 using Field.Mobile.Common.ViewModels.Interfaces;
-using Field.Mobile.Common.Views.Controls.TeamNavigationBar;
+using static Field.Mobile.Common.Views.Controls.TeamNavigationBar;
 using Field.Mobile.FormModule.Services.Interfaces;
 using Field.Models;
 using Field.Models.PullQueryParams;
@@ -128,7 +128,7 @@ namespace Field.Mobile.FormModule.ViewModels
         {
             // Setup the nav bar
             SetupTeamNavigationBar(
-                leftButtonType: LeftButtonType.MenuAndBackButton,
+                leftButtonType: LeftButtonType.Back,
                 iconSet: false,
                 showLeftButton: true,
                 showRightButton: true,
@@ -155,7 +155,7 @@ namespace Field.Mobile.FormModule.ViewModels
         {
             // SingleOrDefault throws if more than one hosted module handles forms, and yields null
             // if none does, which then fails on the next use of module.
-            var module = HostedModuleService.GetModuleItems().SingleOrDefault(x => x.WorkItemTypes.Contains(DTOs.Enums.WorkItemEntityType.Form));
+            var module = HostedModuleService.GetModuleItems().SingleOrDefault(x => x.WorkItemTypes.Contains(DTOs.Enums.WorkItemEntityType.ProjectForm));
 
             var entityProjectItemIdentifier = new ProjectItemIdentifier(form);
 
@@ -216,7 +216,7 @@ namespace Field.Mobile.FormModule.ViewModels
         {
             // A form matches if any of the three fields contains the text, ignoring case; null
             // fields count as no match, not as an error.
-            return x?.ContextId?.ToString().Contains_CaseInsensitive(SearchTextFilter) == true
+            return x?.ContextId.ToString().Contains_CaseInsensitive(SearchTextFilter) == true
                 || x?.Description?.Contains_CaseInsensitive(SearchTextFilter) == true
                 || x?.TemplateName?.Contains_CaseInsensitive(SearchTextFilter) == true;
         }
@@ -239,7 +239,7 @@ namespace Field.Mobile.FormModule.ViewModels
         /// <summary>
         /// The current sorting option
         /// </summary>
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)] private SortOption _currentSort = SortOption.ContextId;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)] private SortOption _currentSort = SortOption.Number;
 
         /// <summary>
         /// The current sorting direction

@@ -6,15 +6,14 @@ using System.Threading;
 using System.Threading.Tasks;
 using Field.DTOs.Enums;
 using Field.Mobile.Common.Events;
-using Field.Mobile.Common.Events.Telemetry;
 using Field.Mobile.Common.Exceptions;
-using Field.Mobile.Common.Factories.Interface;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.ViewModels;
 using Field.Mobile.Common.ViewModels.Interfaces;
 using Field.Mobile.Common.Views.Controls;
+using static Field.Mobile.Common.Views.Controls.TeamNavigationBar;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Navigation;
@@ -38,7 +37,6 @@ using Field.Models.Enums;
 using Field.Strings;
 using Field.Mobile.FormModule.Views;
 using Field.Mobile.FormModule.ViewModels.Controls;
-using Field.Mobile.Common.Events.Interfaces;
 using Common.Events;
 
 namespace Field.Mobile.FormModule.ViewModels
@@ -264,7 +262,7 @@ namespace Field.Mobile.FormModule.ViewModels
         #region constructor
         public FormDetailViewModel(INavigationService navigationService, IFormNavigationService teamNavigationService,
             IEventAggregator eventAggregator, INavigationMenuViewModel navigationMenuViewModel, ILogger logger) : 
-            base(navigationService, teamNavigationService, eventAggregator, navigationMenuViewModel, logger, WorkItemEntityType.Form)
+            base(navigationService, teamNavigationService, eventAggregator, navigationMenuViewModel, logger, WorkItemEntityType.ProjectForm)
         {
 
             _navigateToMultiSelectPageCommand = new DelegateCommand<object>(async question =>
@@ -274,9 +272,9 @@ namespace Field.Mobile.FormModule.ViewModels
                 // uses the same key to find the returned selection, then splits it on the
                 // separator and takes the second part as the question id. Keep this format and the
                 // separator in step with that parsing.
-                MultiSelectBackNavKey = $"{SelectionListType.FormQuestionCheckboxList}{MultiSelectBackNavSeparator}{formQuestion.Id}";
+                MultiSelectBackNavKey = $"{SelectionListType.FormMultiSelect}{MultiSelectBackNavSeparator}{formQuestion.Id}";
                 await teamNavigationService.PushSelectionListModal(ProjectIdentifier.Empty,
-                    SelectionListType.FormQuestionCheckboxList,
+                    SelectionListType.FormMultiSelect,
                     formQuestion.Value as IList, formQuestion.ValueOptions, true, null, null, MultiSelectBackNavKey);
             });
 
@@ -323,7 +321,7 @@ namespace Field.Mobile.FormModule.ViewModels
         
         public async Task OpenAssignmentSelection() =>
             await TeamNavigationService.PushSelectionListModal(_formIdentifier.ProjectIdentifier,
-                SelectionListType.FormAssignment,
+                SelectionListType.ToAssignment,
                 FormInstanceViewModel?.Assignment != null ? new List<object> { new Assignment { AssignmentId = FormInstanceViewModel.Assignment.AssignmentId, AssignmentType =  (AssignmentType)FormInstanceViewModel.Assignment.AssignmentType } } : new List<object>(),
                 null,
                 false,
@@ -405,7 +403,7 @@ namespace Field.Mobile.FormModule.ViewModels
                 IsCreateMode = false;
             });
 
-            var newIdentifier = parameters.GetProjectItemIdentifierFromParams(WorkItemEntityType.Form);
+            var newIdentifier = parameters.GetProjectItemIdentifierFromParams(WorkItemEntityType.ProjectForm);
             ProjectIdentifier = parameters.GetProjectIdentifierFromParams();
 
             IsRefreshEnabled = ConnectionService.IsOnline();
@@ -453,7 +451,7 @@ namespace Field.Mobile.FormModule.ViewModels
                 // finished here, since no later sync event would end it.
                 if (_formIdentifier.ItemClientId != Guid.Empty)
                 {
-                    SyncManager.StartBackgroundPull<Form, ProjectItemIdentifier>(_formIdentifier, includeRelatedRecords: true, forceStart: false);
+                    SyncManager.StartBackgroundPull<Form, ProjectItemIdentifier>(_formIdentifier);
                 }
                 else
                 {
@@ -566,20 +564,20 @@ namespace Field.Mobile.FormModule.ViewModels
             {
                 switch (syncIdentifier.Key)
                 {
-                    case FailedSyncKey.Unauthorized:
+                    case FailedSyncKey.UnAuthorized:
                     case FailedSyncKey.NotFound:
-                    case FailedSyncKey.UserFacingError:
+                    case FailedSyncKey.Forbidden:
                         ShowUnavailableView();
                         // Marking the form Unauthorized is then persisted by the UpdateForm call
                         // after the switch.
                         if (FormInstanceViewModel?.Form is Form unauthorizedform)
                         {
-                            unauthorizedform.SyncStatus = SyncState.Unauthorized;
+                            unauthorizedform.SyncStatus = SyncState.NotAuthorized;
                         }
 
                         break;
-                    case FailedSyncKey.Generic:
-                    case FailedSyncKey.Timeout:
+                    case FailedSyncKey.ErrorOccured:
+                    case FailedSyncKey.Offline:
                         if (FormInstanceViewModel?.Form == null)
                         {
                             ShowCantLoad();
@@ -609,7 +607,7 @@ namespace Field.Mobile.FormModule.ViewModels
         {
             // Events are matched on ItemClientId only, because a form created on the device may
             // not have a server ItemId yet.
-            if (identifier.ItemEntityType == WorkItemEntityType.Form && identifier.ItemClientId == _formIdentifier.ItemClientId)
+            if (identifier.ItemEntityType == WorkItemEntityType.ProjectForm && identifier.ItemClientId == _formIdentifier.ItemClientId)
             {
                 action();
             }
@@ -659,7 +657,7 @@ namespace Field.Mobile.FormModule.ViewModels
 
             // Related records are read for _currentItem, not _formIdentifier. The two must refer
             // to the same form for the list to match the page.
-            var relatedRecords = await RelatedRecordService.ReadRelatedRecordsForEntity(_currentItem.ItemClientId.ToString(), WorkItemEntityType.Form, false, Cts.Token).ConfigureAwait(false);
+            var relatedRecords = await RelatedRecordService.ReadRelatedRecordsForEntity(_currentItem.ItemClientId.ToString(), WorkItemEntityType.ProjectForm, false, Cts.Token).ConfigureAwait(false);
             var relatedRecordCells = (from r in relatedRecords select new RelatedRecordCellViewModel(r, TeamNavigationService, HostedModuleService, ProjectIdentifier, CanRemoveRelatedRecord)).ToList();
 
             // All bound properties are assigned on the main thread. Status flags are cleared only
@@ -687,7 +685,7 @@ namespace Field.Mobile.FormModule.ViewModels
                     // SyncState values not listed here leave the current view unchanged.
                     switch (form.SyncStatus)
                     {
-                        case SyncState.InSync:
+                        case SyncState.OK:
                             ((Form)FormInstanceViewModel.Form).AddTelemetryEvent("ItemDetail", "ViewedForm");
                             ShowEntity();
                             break;
@@ -695,11 +693,11 @@ namespace Field.Mobile.FormModule.ViewModels
                             ((Form)FormInstanceViewModel.Form).AddTelemetryEvent("ItemDetail", "FormNotViewedNotFound");
                             ShowUnavailableView();
                             break;
-                        case SyncState.Unauthorized:
+                        case SyncState.NotAuthorized:
                             ((Form)FormInstanceViewModel.Form).AddTelemetryEvent("ItemDetail", "FormNotViewedUnauthorized");
                             ShowUnavailableView();
                             break;
-                        case SyncState.NotSynced:
+                        case SyncState.Error:
                             ((Form)FormInstanceViewModel.Form).AddTelemetryEvent("ItemDetail", "FormNotViewedError");
                             ShowCantLoad();
                             break;
@@ -912,8 +910,8 @@ namespace Field.Mobile.FormModule.ViewModels
             }
             else
             {
-                // reset: true asks for a fresh pull rather than continuing a previous one.
-                SyncManager.StartBackgroundPull<Form, ProjectItemIdentifier>(_formIdentifier, reset: true, includeRelatedRecords: true, forceStart: false);
+                // A refresh the user asked for pulls even within the sync delay.
+                SyncManager.StartBackgroundPull<Form, ProjectItemIdentifier>(_formIdentifier, userRequestedRefresh: true);
             }
         }
         private async void OpenGeneratePdfView()
@@ -921,7 +919,7 @@ namespace Field.Mobile.FormModule.ViewModels
             if (FormInstanceViewModel?.Form is null)
                 return;
 
-            await TeamNavigationService.PushPdfGenerationPage(new ProjectItemIdentifier((Form)FormInstanceViewModel.Form), WorkItemEntityType.Form);
+            await TeamNavigationService.PushPdfGenerationPage(new ProjectItemIdentifier((Form)FormInstanceViewModel.Form), WorkItemEntityType.ProjectForm);
         }
         #endregion
 

@@ -149,7 +149,7 @@ namespace Field.Mobile.FormModule.ViewModels
         {
             get
             {
-                if (SelectedState == FormState.Any)
+                if (SelectedState == FormState.None)
                 {
                     return null;
                 }
@@ -291,7 +291,7 @@ namespace Field.Mobile.FormModule.ViewModels
             _projectIdentifier = parameters.GetProjectIdentifierFromParams();
             TelemetryHelper.AddTelemetryEvent(_projectIdentifier, "ItemList", "ApplyingFormsFilter");
 
-            _currentFilter = (await FilterService.GetFilterForList<FormListFilter>(_projectIdentifier.ProjectId, WorkItemEntityType.FormResponse));
+            _currentFilter = (await FilterService.GetFilterForList<FormListFilter>(_projectIdentifier.ProjectId, WorkItemEntityType.ProjectForm));
 
             if (_currentFilter == null)
             {
@@ -369,7 +369,7 @@ namespace Field.Mobile.FormModule.ViewModels
 
             // The selected pairs are rebuilt as minimal TemplateCategory objects holding only id
             // and name, so the picker can pre-check them.
-            await TeamNavigationService.PushSelectionListModal(_projectIdentifier, SelectionListType.TemplateCategoryMultiSelect, SelectedCategories.Select(x => new TemplateCategory{ClientId = x.Key, Name = x.Value}).ToList(), showCheckboxes: true);
+            await TeamNavigationService.PushSelectionListModal(_projectIdentifier, SelectionListType.FormTemplateCategory, SelectedCategories.Select(x => new TemplateCategory{ClientId = x.Key, Name = x.Value}).ToList(), isMultiSelect: true);
         }
 
         private async Task GoToStateSelection()
@@ -380,8 +380,8 @@ namespace Field.Mobile.FormModule.ViewModels
             // ClearStateSelections.
             var allowedStates = new List<FormState>()
             {
-                FormState.Draft,
-                FormState.Submitted
+                FormState.Open,
+                FormState.Closed
             };
 
             // Only Draft and Submitted are offered. The current state is passed as the
@@ -395,7 +395,7 @@ namespace Field.Mobile.FormModule.ViewModels
 
             // The selected pairs are rebuilt as minimal FormTemplate objects holding only id and
             // name, so the picker can pre-check them.
-            await TeamNavigationService.PushSelectionListModal(_projectIdentifier, SelectionListType.FormTemplateMultiSelect, SelectedTemplates.Select(x => new FormTemplate {ClientId = x.Key, Name = x.Value}).ToList(), showCheckboxes: true);
+            await TeamNavigationService.PushSelectionListModal(_projectIdentifier, SelectionListType.FormTemplate, SelectedTemplates.Select(x => new FormTemplate {ClientId = x.Key, Name = x.Value}).ToList(), isMultiSelect: true);
         }
 
         private void ClearStateSelections()
@@ -404,7 +404,7 @@ namespace Field.Mobile.FormModule.ViewModels
 
             // Any is the cleared value. ApplyFilters treats it, together with empty lists, as "no
             // filter".
-            SelectedState = FormState.Any;
+            SelectedState = FormState.None;
             UpdateCanApply();
         }
 
@@ -500,9 +500,9 @@ namespace Field.Mobile.FormModule.ViewModels
                 // When nothing is selected, the stored filter is removed rather than saved as an
                 // empty filter. A later Initialize then finds no filter and starts from a new
                 // FormListFilter.
-                if (!SelectedTemplates.Any() && !SelectedCategories.Any() && SelectedState == FormState.Any)
+                if (!SelectedTemplates.Any() && !SelectedCategories.Any() && SelectedState == FormState.None)
                 {
-                    await FilterService.ClearFilterForList(_projectIdentifier.ProjectId, WorkItemEntityType.FormResponse);
+                    await FilterService.ClearFilterForList(_projectIdentifier.ProjectId, WorkItemEntityType.ProjectForm);
                 }
                 else
                 {
@@ -513,7 +513,7 @@ namespace Field.Mobile.FormModule.ViewModels
                         Categories = SelectedCategories?.Select(x => x.Key).ToList() ?? new List<Guid>(),
                     };
 
-                    await FilterService.SaveFilterForList(_projectIdentifier.ProjectId, WorkItemEntityType.FormResponse, filter);
+                    await FilterService.SaveFilterForList(_projectIdentifier.ProjectId, WorkItemEntityType.ProjectForm, filter);
                 }
             }
 

@@ -10,6 +10,7 @@ using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Settings;
 using Field.Mobile.FormModule.Services.Interfaces;
 using Field.Models;
+using Field.Models.Enums;
 using Field.DTOs.Enums;
 using System.Linq;
 using System.Collections.Generic;
@@ -21,7 +22,6 @@ using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.Enums;
 using Field.Mobile.Common.Views;
-using Field.Mobile.Common.Telemetry;
 using Field.Mobile.Common.Services.Navigation;
 using Field.Mobile.FormModule.ViewModels.Controls;
 using Field.Mobile.FormModule.Extensions;
@@ -49,7 +49,7 @@ namespace Field.Mobile.FormModule.ViewModels
         private List<string> _currentStateFilterDisplays;
         private List<string> _currentTemplateFilterDisplays;
         private List<string> _currentCategoryFilterDisplays;
-        private SortOption _currentSort = SortOption.DateModified;
+        private SortOption _currentSort = SortOption.Modified;
         private bool _isPickingSort;
         private bool _isDescendingSort = true;
         private ProjectIdentifier _projectIdentifier;
@@ -285,7 +285,7 @@ namespace Field.Mobile.FormModule.ViewModels
             eventAggregator,
             navigationMenuViewModel,
             logger,
-            attachPropertyListeners: true)
+            isMasterDetailAllowed: true)
         {
             IsRightButtonEnabled = true;
             IsRightButtonVisible = true;
@@ -316,15 +316,13 @@ namespace Field.Mobile.FormModule.ViewModels
 
             // The saved sort is stored as an int and cast back here; SortList writes it with the
             // matching (int) cast, so the two must keep the same enum values.
-            CurrentSort = (SortOption)await FilterService.GetSortForList(ProjectIdentifier.ProjectId, WorkItemEntityType.Form);
-            IsDescendingSort = await FilterService.IsDecendingSort(ProjectIdentifier.ProjectId, WorkItemEntityType.Form);
+            CurrentSort = (SortOption)await FilterService.GetSortForList(ProjectIdentifier.ProjectId, WorkItemEntityType.ProjectForm);
+            IsDescendingSort = await FilterService.IsDecendingSort(ProjectIdentifier.ProjectId, WorkItemEntityType.ProjectForm);
 
             ProjectService.StartBackgroundFetch(ProjectIdentifier, false);
-            // Forms and lookup list items are pulled with reInit true while templates use false,
-            // so the three pulls are not interchangeable.
-            SyncManager.StartBackgroundPull<Form>(false, ProjectIdentifier, reInit: true);
-            SyncManager.StartBackgroundPull<FormTemplate>(false, ProjectIdentifier, reInit: false);
-            SyncManager.StartBackgroundPull<FormElementLookupListItem>(false, ProjectIdentifier, reInit: true);
+            SyncManager.StartBackgroundPull<Form>(false, ProjectIdentifier);
+            SyncManager.StartBackgroundPull<FormTemplate>(false, ProjectIdentifier);
+            SyncManager.StartBackgroundPull<FormElementLookupListItem>(false, ProjectIdentifier);
 
             // The page is not necessarily focused yet during Initialize, so the focus check is
             // bypassed to get the first load onto the screen.
@@ -422,7 +420,7 @@ namespace Field.Mobile.FormModule.ViewModels
         {
             // Runs the action only for form items of the project shown here; events for other
             // projects or other item types are ignored.
-            if (identifier.ItemEntityType == WorkItemEntityType.Form && identifier.ProjectIdentifier.Equals(ProjectIdentifier))
+            if (identifier.ItemEntityType == WorkItemEntityType.ProjectForm && identifier.ProjectIdentifier.Equals(ProjectIdentifier))
                 action();
         }
 
@@ -438,7 +436,7 @@ namespace Field.Mobile.FormModule.ViewModels
         {
             // ConfigureAwait(false) means the property setters from here on may run off the UI
             // thread.
-            CurrentFilter = await FilterService.GetFilterForList<FormListFilter>(ProjectIdentifier.ProjectId, WorkItemEntityType.Form).ConfigureAwait(false);
+            CurrentFilter = await FilterService.GetFilterForList<FormListFilter>(ProjectIdentifier.ProjectId, WorkItemEntityType.ProjectForm).ConfigureAwait(false);
             // A null saved filter means no filter is applied, so the filter indicator is turned
             // off.
             IsFilterActive = CurrentFilter != null;
@@ -505,7 +503,7 @@ namespace Field.Mobile.FormModule.ViewModels
             CurrentStateFilterDisplays = new List<string>();
 
             // Determine if the filter has any state applied.
-            if (CurrentFilter?.State != null && CurrentFilter.State != FormState.All)
+            if (CurrentFilter?.State != null && CurrentFilter.State != FormState.None)
             {
                 CurrentStateFilterDisplays.Add(CurrentFilter.State.ToString());
             }
@@ -542,11 +540,11 @@ namespace Field.Mobile.FormModule.ViewModels
         private async void SortList()
         {
             // If sorting is not allowed for this list, return here.
-            if (CurrentSort == SortOption.Disabled)
+            if (CurrentSort == SortOption.None)
                 return;
 
             // Save the sort option and re-populate the list.
-            await FilterService.SaveSortForList(ProjectIdentifier.ProjectId, WorkItemEntityType.Form, (int)CurrentSort, IsDescendingSort);
+            await FilterService.SaveSortForList(ProjectIdentifier.ProjectId, WorkItemEntityType.ProjectForm, (int)CurrentSort, IsDescendingSort);
             // Reloads after the save so the list is rebuilt with the sort that was just stored.
             await UpdateListAsync("Sort");
         }
@@ -585,7 +583,7 @@ namespace Field.Mobile.FormModule.ViewModels
             base.OnPostStateChanged(postStateChanged);
 
             // If a Form was made, let's update the list with it then
-            if (postStateChanged.ProjectItemIdentifier.ItemEntityType == WorkItemEntityType.Form)
+            if (postStateChanged.ProjectItemIdentifier.ItemEntityType == WorkItemEntityType.ProjectForm)
             {
                 //Get the item from the DB first, that way if its filtered out we can ignore it later
                 var item = await FormService.GetFormByClientId(postStateChanged.ProjectItemIdentifier.ItemClientId, Cts.Token);

@@ -40,43 +40,27 @@ namespace Field.Mobile.Common.Views.Controls
         public TeamNavigationBar()
         {
             InitializeComponent();
-            System.Console.Error.WriteLine("TNB1");
 
             ModalTitleLabel.SetBinding(Label.TextProperty, new Binding(nameof(ModalTitle), source: this));
-            System.Console.Error.WriteLine("TNB2");
             ModalTitleLabel.SetBinding(IsVisibleProperty, new Binding(nameof(IsTitleVisible), source: this));
-            System.Console.Error.WriteLine("TNB3");
             ModalSubtitleLabel.SetBinding(Label.TextProperty, new Binding(nameof(ModalSubtitle), source: this));
-            System.Console.Error.WriteLine("TNB4");
             ImpersonationUserLabel.SetBinding(IsVisibleProperty, new Binding(nameof(IsImpersonating), source: this));
-            System.Console.Error.WriteLine("TNB5");
 
             MenuButton.Clicked += (s, e) => MenuCommand?.Execute(null);
-            System.Console.Error.WriteLine("TNB6");
             BackButton.Clicked += (s, e) => BackCommand?.Execute(null);
-            System.Console.Error.WriteLine("TNB7");
             CloseButton.Clicked += (s, e) => CloseCommand?.Execute(null);
-            System.Console.Error.WriteLine("TNB8");
             RightButtonImage.Clicked += OnRightButton_Pressed;
-            System.Console.Error.WriteLine("TNB9");
             RightButtonLabel.Clicked += OnRightButton_Pressed;
-            System.Console.Error.WriteLine("TNB10");
             SecondaryRightButtonImage.Clicked += OnSecondaryButton_Pressed;
-            System.Console.Error.WriteLine("TNB11");
             SecondaryRightButtonLabel.Clicked += OnSecondaryButton_Pressed;
-            System.Console.Error.WriteLine("TNB12");
 
             SlideMenu = new NavigationMenu(null);
-            System.Console.Error.WriteLine("TNB13");
 
             // The callbacks run only on a change, so the defaults (Menu, no right buttons) are
             // applied here once.
             OnLeftButtonStyleSet(this, null, LeftButtonStyle);
-            System.Console.Error.WriteLine("TNB14");
             ShowRightButton = ShowRightText = false;
-            System.Console.Error.WriteLine("TNB15");
             ShowSecondaryRightButton = ShowSecondaryRightText = false;
-            System.Console.Error.WriteLine("TNB16");
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace Field.Mobile.DrawingModule.Services.Interfaces
         /// <returns>The new drawing version async.</returns>
         /// <param name="currentVersion">Current version.</param>
         /// <param name="token">Token.</param>
-        Task<(bool successful, DrawingVersion newVersion)> CreateNewDrawingVersionAsync(
+        Task<(bool wasSaved, DrawingVersion drawingVersion)> CreateNewDrawingVersionAsync(
             DrawingVersion currentVersion,
             CancellationToken token = default(CancellationToken));
 
@@ -50,7 +50,7 @@ namespace Field.Mobile.DrawingModule.Services.Interfaces
         /// <param name="drawingIn">Drawing in.</param>
         /// <param name="waitTimeSeconds">Wait time seconds.</param>
         /// <param name="token">Token.</param>
-        Task<(bool successful, DrawingContainer drawingContainer)> GetRemoteDrawingMetaDataAsync(
+        Task<(bool success, DrawingContainer drawingContainer)> GetRemoteDrawingMetaDataAsync(
             ProjectItemIdentifier drawingIn,
             uint waitTimeSeconds = 10,
             CancellationToken token = default(CancellationToken));
@@ -61,7 +61,7 @@ namespace Field.Mobile.DrawingModule.Services.Interfaces
         /// <returns>The local drawing meta data async.</returns>
         /// <param name="drawingId">Drawing identifier.</param>
         /// <param name="token">Token.</param>
-        Task<(bool sucessful, DrawingContainer drawingContaier)> GetLocalDrawingMetaDataAsync(
+        Task<(bool success, DrawingContainer drawingContainer)> GetLocalDrawingMetaDataAsync(
             long drawingId, 
             CancellationToken token = default(CancellationToken));
 
@@ -106,7 +106,7 @@ namespace Field.Mobile.DrawingModule.Services.Interfaces
         /// <param name="projectIdentifier">Project identifier.</param>
         /// <param name="markupId">Markup identifier.</param>
         /// <param name="token">Token.</param>
-        Task<(bool successful, Relationship result)> GetRemoteRelationship(
+        Task<(bool success, Relationship relationship)> GetRemoteRelationship(
             ProjectIdentifier projectIdentifier,
             long markupId,
             CancellationToken token = default(CancellationToken));

@@ -13,7 +13,7 @@ namespace Field.Mobile.DrawingModule.Services.Interfaces
     public interface IDrawingService
     {
         // Remote drawing explorer
-        Task<(DrawingResponseState drawingResponseState, IEnumerable<DrawingItem> drawingList)>
+        Task<(DrawingResponseState State, IEnumerable<DrawingItem> Drawings)>
             GetRemoteDrawingListAsync(ProjectIdentifier projectIdentifier, CancellationToken token = default(CancellationToken));
 
         // Local data access asynchronously.

@@ -77,7 +77,7 @@ namespace Field.Mobile.DrawingModule.Sync.Processors
                 
                 // Reached only after a merge or delete; failures and cancellation return or throw
                 // before this point.
-                EventAggregator?.GetEvent<DrawingSyncSuccessfulEvent>()?.Publish(DrawingSyncKey.DrawingAreas);
+                EventAggregator?.GetEvent<DrawingSyncSuccessfulEvent>()?.Publish(DrawingSyncKey.Areas);
             }
             catch (OperationCanceledException)
             {

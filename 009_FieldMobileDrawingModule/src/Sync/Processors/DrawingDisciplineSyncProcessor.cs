@@ -17,7 +17,7 @@ namespace Field.Mobile.DrawingModule.Sync.Processors
     /// Pulls drawing disciplines for a project, upserting fetched ones or deleting the project's
     /// disciplines when the server returns an empty list.
     /// </summary>
-    internal class DrawingDisciplineSyncProcessor :
+    public class DrawingDisciplineSyncProcessor :
         BaseSyncProcessor<IDrawingDisciplineRepository, DrawingDiscipline>, IDrawingDisciplineSyncProcessor
     {
         private readonly IDrawingDisciplineRepository _drawingDisciplineRepository;
@@ -91,7 +91,7 @@ namespace Field.Mobile.DrawingModule.Sync.Processors
             
             EventAggregator
                 .GetEvent<DrawingSyncSuccessfulEvent>()
-                .Publish(DrawingSyncKey.DrawingDesciplines);
+                .Publish(DrawingSyncKey.Disciplines);
         }
     }
 }

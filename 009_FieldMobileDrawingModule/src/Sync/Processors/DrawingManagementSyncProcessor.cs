@@ -8,15 +8,12 @@ using Field.DTOs.Drawings;
 using Field.DTOs.Enums;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Helpers;
-using Field.Mobile.Common.Managers.Interfaces;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Services;
-using Field.Mobile.Common.Services.Base;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.Sync.Interfaces;
 using Field.Mobile.Common.Sync.Processors;
-using Field.Mobile.DrawingModule.PickableImage.Helpers;
 using Field.Mobile.DrawingModule.Services.Interfaces;
 using Field.Mobile.DrawingModule.Sync.Interfaces;
 using Field.Models.Drawings;
@@ -92,7 +89,7 @@ namespace Field.Mobile.DrawingModule.Sync.Processors
             await DrawingProjectSettingsRepository.Upsert(TeamMapper.Instance.Map<DrawingProjectSettings>(drawingSettingsResults), token)
                 .ConfigureAwait(false);
 
-            EventAggregator.GetEvent<DrawingSyncSuccessfulEvent>().Publish(DrawingSyncKey.DrawingProjectSettings);
+            EventAggregator.GetEvent<DrawingSyncSuccessfulEvent>().Publish(DrawingSyncKey.Settings);
         }
 
         public async Task PullDrawingAreas(ProjectIdentifier projectIdentifier, bool userRequested, CancellationToken token)
@@ -127,7 +124,7 @@ namespace Field.Mobile.DrawingModule.Sync.Processors
 
             // Published after both the upsert and the delete paths, so listeners refresh even when
             // the areas were cleared.
-            EventAggregator.GetEvent<DrawingSyncSuccessfulEvent>().Publish(DrawingSyncKey.DrawingAreas);
+            EventAggregator.GetEvent<DrawingSyncSuccessfulEvent>().Publish(DrawingSyncKey.Areas);
         }
 
         protected override string GetRequestUri(object identifier)
@@ -180,12 +177,12 @@ namespace Field.Mobile.DrawingModule.Sync.Processors
                         case FailedSyncKey.NotFound:
                             // The local drawing is kept and only marked Deleted, rather than
                             // removed from the store.
-                            localDrawing.SyncStatus = Field.Models.Enums.SyncState.Deleted;
+                            localDrawing.SyncStatus = Field.Models.Enums.SyncState.NotFound;
                             await DrawingManagementRepository.Upsert(localDrawing, token).ConfigureAwait(false);
                             break;
 
                         case FailedSyncKey.Forbidden:
-                            localDrawing.SyncStatus = Field.Models.Enums.SyncState.Unavailable;
+                            localDrawing.SyncStatus = Field.Models.Enums.SyncState.NotAuthorized;
                             await DrawingManagementRepository.Upsert(localDrawing, token).ConfigureAwait(false);
                             break;
                     }
@@ -200,7 +197,7 @@ namespace Field.Mobile.DrawingModule.Sync.Processors
 
             Logger.Log($"Finished merge for Drawing Item {drawingResult}");
 
-            EventAggregator.GetEvent<DrawingSyncSuccessfulEvent>().Publish(DrawingSyncKey.DrawingItem);
+            EventAggregator.GetEvent<DrawingSyncSuccessfulEvent>().Publish(DrawingSyncKey.CoreData);
         }
 
         /// <summary>
@@ -233,7 +230,7 @@ namespace Field.Mobile.DrawingModule.Sync.Processors
 
             Logger.Log($"Finished merge for Drawing versions {identifier.ItemId}");
 
-            EventAggregator.GetEvent<DrawingSyncSuccessfulEvent>().Publish(DrawingSyncKey.DrawingVersions);
+            EventAggregator.GetEvent<DrawingSyncSuccessfulEvent>().Publish(DrawingSyncKey.VersionsAll);
         }
 
         /// <summary>

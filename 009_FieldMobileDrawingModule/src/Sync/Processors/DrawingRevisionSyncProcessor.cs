@@ -9,7 +9,6 @@ using Field.DTOs.Enums;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Services;
-using Field.Mobile.Common.Services.Base;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.Sync.Interfaces;
@@ -66,7 +65,7 @@ namespace Field.Mobile.DrawingModule.Sync.Processors
 
             Logger.Log($"Finished merge for Drawing Revision {drawingResult}");
             // Published even when the server returned no revisions.
-            EventAggregator.GetEvent<DrawingSyncSuccessfulEvent>().Publish(DrawingSyncKey.DrawingRevisions);
+            EventAggregator.GetEvent<DrawingSyncSuccessfulEvent>().Publish(DrawingSyncKey.Revisions);
         }
     }
 }

@@ -5,7 +5,6 @@ using Common.Events;
 using Field.DTOs;
 using Field.DTOs.Drawings;
 using Field.Mobile.Common.Repositories;
-using Field.Mobile.Common.Services.Base;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.Sync.Interfaces;
@@ -76,7 +75,7 @@ namespace Field.Mobile.DrawingModule.Sync.Processors
             }
 
             // Published after any successful fetch, including an empty one.
-            EventAggregator.GetEvent<DrawingSyncSuccessfulEvent>().Publish(DrawingSyncKey.DrawingSets);
+            EventAggregator.GetEvent<DrawingSyncSuccessfulEvent>().Publish(DrawingSyncKey.Sets);
         }
     }
 }

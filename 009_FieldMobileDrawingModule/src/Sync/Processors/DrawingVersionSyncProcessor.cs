@@ -58,6 +58,15 @@ namespace Field.Mobile.DrawingModule.Sync.Processors
             return null;
         }
 
+        /// <summary>
+        /// Versions are pulled per drawing only, through PullItem; the project-level Pull does
+        /// nothing.
+        /// </summary>
+        public override Task Pull(bool userRequested, object identifier, CancellationToken token)
+        {
+            return Task.CompletedTask;
+        }
+
         public async Task PullItem(ProjectItemIdentifier identifier, bool userRequested, CancellationToken token)
         {
             // The identifier is changed in place to select the drawing-version endpoint, which the
@@ -225,7 +234,7 @@ namespace Field.Mobile.DrawingModule.Sync.Processors
 
                         await DrawingManagementRepository.Upsert(drawingItem, cancellationToken).ConfigureAwait(false);
                         pushResultToBeReturned = FinishPush(PushResultType.Complete, "[DrawingVersions.PUSH] Push complete!");
-                        EventAggregator.GetEvent<DrawingSyncSuccessfulEvent>().Publish(DrawingSyncKey.VersionRevised);
+                        EventAggregator.GetEvent<DrawingSyncSuccessfulEvent>().Publish(DrawingSyncKey.PushedVersion);
                     }
                 }
                 catch (ServerErrorException ex)

@@ -24,7 +24,7 @@ namespace Field.Mobile.DrawingModule.Views.Controls
          BindableProperty.Create(nameof(BackCommand), typeof(ICommand), typeof(DrawingTeamNavigationBar), defaultBindingMode: BindingMode.Default);
 
         public static readonly BindableProperty PrimaryButtonStyleProperty =
-                BindableProperty.Create(nameof(PrimaryButtonStyle), typeof(NavigationLeftButtonType), typeof(DrawingTeamNavigationBar), NavigationLeftButtonType.CloseButton, defaultBindingMode: BindingMode.Default, propertyChanged: OnLeftButtonStylePropertyChanged);
+                BindableProperty.Create(nameof(PrimaryButtonStyle), typeof(NavigationLeftButtonType), typeof(DrawingTeamNavigationBar), NavigationLeftButtonType.Close, defaultBindingMode: BindingMode.Default, propertyChanged: OnLeftButtonStylePropertyChanged);
 
         public static readonly BindableProperty IsSyncingProperty =
              BindableProperty.Create(nameof(IsSyncing), typeof(bool), typeof(DrawingTeamNavigationBar), false, defaultBindingMode: BindingMode.Default, propertyChanged: OnIsSyncingPropertyChanged);
@@ -176,7 +176,7 @@ namespace Field.Mobile.DrawingModule.Views.Controls
             // IsOldRevisionLabelVisible instead.
             OldRevisionWarningLabel.SetBinding(IsVisibleProperty, new Binding(nameof(IsOldRevisionLabelVisible), BindingMode.Default, source: this));
 
-            // The property-changed callback does not run for the default value (CloseButton). This
+            // The property-changed callback does not run for the default value (Close). This
             // call applies the initial close/back visibility.
             OnLeftButtonStylePropertyChanged(this, null, PrimaryButtonStyle);
         }
@@ -190,17 +190,16 @@ namespace Field.Mobile.DrawingModule.Views.Controls
             var newstyle = (NavigationLeftButtonType)newValue;
             switch (newstyle)
             {
-                case NavigationLeftButtonType.MainProjectButton:
+                case NavigationLeftButtonType.Back:
                     control.IsCloseButtonVisible = false;
                     control.IsBackButtonVisible = true;
                     break;
-                case NavigationLeftButtonType.CloseButton:
+                case NavigationLeftButtonType.Close:
                     control.IsCloseButtonVisible = true;
                     control.IsBackButtonVisible = false;
                     break;
-                case NavigationLeftButtonType.BackButton:
-                // BackButton and any unlisted value show the close button, the same as
-                // CloseButton.
+                case NavigationLeftButtonType.Cancel:
+                // Cancel and any unlisted value show the close button, the same as Close.
                 default:
                     control.IsCloseButtonVisible = true;
                     control.IsBackButtonVisible = false;

@@ -4,7 +4,6 @@ using Field.DTOs.Forms;
 using Field.Mobile.Common.Events;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Helpers;
-using Field.Mobile.Common.Logging;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Sync;

@@ -5,13 +5,11 @@ using System.Net.Http;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
-using Common.Enums;
 using Common.Events;
 using Field.DTOs;
 using Field.DTOs.Enums;
 using Field.DTOs.Forms;
 using Field.DTOs.Forms.Requests;
-using Field.DTOs.Forms.Responses;
 using Field.DTOs.Relations;
 using Field.Models;
 using Field.Mobile.Common.Events;
@@ -28,6 +26,7 @@ using Field.Mobile.FormModule.Services.Interfaces;
 using Field.Mobile.FormModule.Sync.Filters;
 using Field.Mobile.FormModule.Sync.Interfaces;
 using Field.Strings;
+using Newtonsoft.Json;
 using Prism.Events;
 using Unity;
 using DralaRix.Telemetry;
@@ -94,7 +93,7 @@ namespace Field.Mobile.FormModule.Sync.Processors
             // local form for the project is deleted, including drafts and unsent edits.
             var localForms = await Repository.ReadAllFormsForProject(projectIdentifier.ProjectId, token).ConfigureAwait(false);
 
-            if (result.Key != FailedSyncKey.Success)
+            if (result.Key != FailedSyncKey.None)
             {
                 // Only NotFound clears local data. Other failures, such as timeouts or server
                 // errors, keep the local copy as it is.
@@ -220,7 +219,7 @@ namespace Field.Mobile.FormModule.Sync.Processors
                 BusinessUnitId = identifier.BusinessUnitId,
                 EnterpriseId = identifier.EnterpriseId,
                 EntityId = identifier.ItemClientId.ToString(),
-                EntityTypeId = ((int)WorkItemEntityType.FormInstance).ToString(),
+                EntityTypeId = ((int)WorkItemEntityType.ProjectForm).ToString(),
                 ProjectId = identifier.ProjectId
             };
 
@@ -252,16 +251,16 @@ namespace Field.Mobile.FormModule.Sync.Processors
             }
             
             var localRecords = await RelatedRecordRepository
-                .ReadRelatedRecordsForEntity(identifier.ItemClientId.ToString(), WorkItemEntityType.FormInstance, true, token)
+                .ReadRelatedRecordsForEntity(identifier.ItemClientId.ToString(), WorkItemEntityType.ProjectForm, true, token)
                 .ConfigureAwait(false);
 
-            // Each remote record is tied to this form's client id and the FormInstance type, so
+            // Each remote record is tied to this form's client id and the ProjectForm type, so
             // the merge compares like with like.
-            var remoteRecords = result.RelatedEntities.Select(dto => RelatedRecord.MapFromDto(identifier.ItemClientId.ToString(), (int) WorkItemEntityType.FormInstance, dto)).ToList();
+            var remoteRecords = result.RelatedEntities.Select(dto => RelatedRecord.MapFromDto(identifier.ItemClientId.ToString(), (int) WorkItemEntityType.ProjectForm, dto)).ToList();
 
             var mergeResult = await RelatedRecordRepository.SimpleMerge(localRecords, remoteRecords, token).ConfigureAwait(false);
             Logger.Log(mergeResult);
-            EventAggregator.GetEvent<FormsSyncSuccessfulEvent>().Publish(FormSyncKey.Related);
+            EventAggregator.GetEvent<FormsSyncSuccessfulEvent>().Publish(FormSyncKey.RelatedRecords);
         }
 
         /// <summary>
@@ -296,7 +295,7 @@ namespace Field.Mobile.FormModule.Sync.Processors
         {
             // The form's client id fills both the id and item-id slots, and its description is
             // used as the display text.
-            return new SyncingEntity(form, form.ClientId.ToString(), form.Description, SyncableEntityType.Form, form.ClientId.ToString(), form.ClientId, WorkItemEntityType.FormInstance, form.EnterpriseId);
+            return new SyncingEntity(form, form.ClientId.ToString(), form.Description, SyncableEntityType.FormInstance, form.ClientId.ToString(), form.ClientId, WorkItemEntityType.ProjectForm, form.EnterpriseId);
         }
 
         public async Task<PushResult> Push(CancellationToken token)
@@ -425,9 +424,9 @@ namespace Field.Mobile.FormModule.Sync.Processors
             // A patch sends only elements still pending send, so the body holds just the changed
             // answers.
             var elements = await FormElementRepository.GetPendingSendForTemplateInstance(form.ClientId, token).ConfigureAwait(false);
-            // InformationOnly elements carry no answer, so they are never sent in patch, put or
+            // StaticInformation elements carry no answer, so they are never sent in patch, put or
             // post bodies.
-            elements = elements.Where(x => x.ResponseType != (int)ResponseType.InformationOnly).ToList();
+            elements = elements.Where(x => x.ResponseType != (int)ResponseTypeEnumDto.StaticInformation).ToList();
             var identifier = new ProjectItemIdentifier(form);
 
             var requestUri = GetRequestUri(identifier.ProjectIdentifier) + $"/{identifier.ItemClientId}";
@@ -450,7 +449,7 @@ namespace Field.Mobile.FormModule.Sync.Processors
             // A put sends every element of the form, not just the pending ones. The put replaces
             // the instance on the server, so any element left out could be lost there.
             var elements = await FormElementRepository.GetFormElementsForTemplateInstance(form.ClientId, token).ConfigureAwait(false);
-            elements = elements.Where(x => x.ResponseType != (int)ResponseType.InformationOnly).ToList();
+            elements = elements.Where(x => x.ResponseType != (int)ResponseTypeEnumDto.StaticInformation).ToList();
             var identifier = new ProjectItemIdentifier(form);
 
             var requestUri = GetRequestUri(identifier.ProjectIdentifier) + $"/{identifier.ItemClientId}";
@@ -505,18 +504,18 @@ namespace Field.Mobile.FormModule.Sync.Processors
                 {
                     //If the form isn't still in draft state then we will have all of the attachments made
                     elements = await FormElementRepository.GetFormElementsForTemplateInstance(form.ClientId, token).ConfigureAwait(false);
-                    attachments = await FormElementAttachmentRepository.ReadFormElementAttachmentsForFormInstance(form.ClientId, token).ConfigureAwait(false);
+                    attachments = await FormElementAttachmentRepository.ReadFormElementAttachmentsForFormInstanceId(form.ClientId, token).ConfigureAwait(false);
                     comments = await FormElementCommentRepository.ReadFormElementCommentsForFormInstanceId(form.ClientId).ConfigureAwait(false);
                 }
                 else
                 {
                     //If the form is still in draft state then we only want to push the non signature and non image elements
                     elements = await FormElementRepository.GetFormElementsForTemplateInstance(form.ClientId, token).ConfigureAwait(false);
-                    elements = elements.Where(x => x.ResponseType != (int)ResponseType.InformationOnly).ToList();
-                    // The filter runs on elements that already exclude InformationOnly. The
+                    elements = elements.Where(x => x.ResponseType != (int)ResponseTypeEnumDto.StaticInformation).ToList();
+                    // The filter runs on elements that already exclude StaticInformation. The
                     // signature and image ids found here are used only to drop their attachments.
-                    var signatureAndImageElements = elements.AsSelectable().Where(CollectionFilters<FormElement>.IsSignatureOrImageElement()).ToList();
-                    attachments = await FormElementAttachmentRepository.ReadFormElementAttachmentsForFormInstance(form.ClientId, token).ConfigureAwait(false);
+                    var signatureAndImageElements = elements.AsQueryable().Where(CollectionFilters<FormElement>.IsSignatureOrImageElement()).ToList();
+                    attachments = await FormElementAttachmentRepository.ReadFormElementAttachmentsForFormInstanceId(form.ClientId, token).ConfigureAwait(false);
                     attachments = attachments.Where(x => !signatureAndImageElements.Any(y => y.Id == x.FormElementId)).ToList();
                     comments = await FormElementCommentRepository.ReadFormElementCommentsForFormInstanceId(form.ClientId).ConfigureAwait(false);
                 }
@@ -525,13 +524,8 @@ namespace Field.Mobile.FormModule.Sync.Processors
                 {
                     Id = form.ClientId,
                     TemplateId = form.TemplateId,
-                    CreatedBy = form.CreatedBy,
-                    Number = form.Number,
-                    ImageEncoded = form.ImageEncoded,
                     ProjectId = form.ProjectId,
-                    PreviousStandaloneFormInstances = form.RelatedStandaloneFormInstances,
-                    GroupInstances = new List<GroupInstanceDto>(),
-                    ELogData = form.ELogData
+                    GroupInstances = new List<GroupInstanceDto>()
                 };
 
                 // Elements are ordered by GroupPosition before grouping. GroupBy keeps the order
@@ -551,28 +545,18 @@ namespace Field.Mobile.FormModule.Sync.Processors
                 {
                     var groupInstanceDto = new GroupInstanceDto
                     {
-                        FormElementInstances = new List<FormElementInstanceDto>(),
-                        IsDeleted = false
+                        Id = groupList.First().GroupId,
+                        FormElementInstances = new List<FormElementInstanceDto>()
                     };
 
                     foreach (var element in groupList)
                     {
                         var elementDto = new FormElementInstanceDto();
                         elementDto.Id = element.Id;
-                        elementDto.Answer = element.Answer;
-                        elementDto.AnswerDate = element.AnswerDate;
-                        elementDto.AnswerType = element.AnswerType;
-                        elementDto.Created = element.Created;
-                        elementDto.CreatedBy = element.CreatedBy;
-                        elementDto.ElementTypeId = element.ElementTypeId;
-                        elementDto.LastModified = element.LastModified;
-                        elementDto.LastModifiedBy = element.LastModifiedBy;
-                        elementDto.ResponseType = element.ResponseType;
-                        elementDto.IsDeleted = element.IsDeleted;
-                        elementDto.FormElementInstanceAttachments = attachments.Where(x => x.FormElementId == element.Id).Select(AttachmentMapper.MapToPostDto);
+                        elementDto.Value = element.Value != null ? JsonConvert.DeserializeObject(element.Value) : null;
+                        elementDto.ResponseType = (ResponseTypeEnumDto)element.ResponseType;
+                        elementDto.Attachments = attachments.Where(x => x.FormElementId == element.Id).Select(AttachmentMapper.MapToPostDto);
                         elementDto.Comments = comments.Where(x => x.FormElementId == element.Id).Select(x => TeamMapper.Instance.Map<FormCommentDto>(x));
-                        elementDto.IsGpsTagged = element.IsGpsTagged;
-                        elementDto.GpsPointId = element.GpsPointId;
                         groupInstanceDto.FormElementInstances.Add(elementDto);
                     }
 
@@ -587,18 +571,6 @@ namespace Field.Mobile.FormModule.Sync.Processors
                 {
                     var result = await RestService.Post<InstancePostRequestDto, MobileResponse<TemplateInstanceDetailDto>>(requestUri, postableForm, token)
                         .ConfigureAwait(false);
-                    
-                    // Temporary related-record links are cleared right after the post returns,
-                    // whether or not the server reported an error. Only the first related
-                    // standalone instance is passed.
-                    if (form.RelatedStandaloneFormInstances.Any())
-                    {
-                        await RelatedRecordRepository.DeleteTempRelatedRecordsForEntityId(
-                            form.RelatedStandaloneFormInstances.FirstOrDefault(),
-                            form.ClientId.ToString(),
-                            true,
-                            token);
-                    }
 
                     // An error flag in the response records team errors against the form. A thrown
                     // server exception only marks the form as failed.
@@ -702,15 +674,10 @@ namespace Field.Mobile.FormModule.Sync.Processors
         {
             var dto = new InstancePatchRequestDto
             {
-                Id = form.ClientId,
-                TemplateId = form.TemplateId,
-                CreatedBy = form.CreatedBy,
-                Number = form.Number,
-                ImageEncoded = form.ImageEncoded,
-                ProjectId = form.ProjectId,
-                GroupInstances = new List<GroupInstanceDto>(),
-                ETag = form.ETag,
-                ELogData = form.ELogData
+                Description = form.Description,
+                MarkClosed = form.IsClosed,
+                FormElementInstances = new List<FormElementInstanceRequestDto>(),
+                ETag = form.ETag
             };
 
             // This uses the same ordering rule as the post body. Groups follow GroupPosition, and
@@ -725,36 +692,22 @@ namespace Field.Mobile.FormModule.Sync.Processors
 
             foreach (var group in groups)
             {
-                var groupInstanceDto = new GroupInstanceDto
-                {
-                    FormElementInstances = new List<FormElementInstanceDto>(),
-                    IsDeleted = false
-                };
-
                 foreach (var formElelement in group)
                 {
-                    var formElementInstanceDto = new FormElementInstanceDto
+                    var formElementInstanceDto = new FormElementInstanceRequestDto
                     {
                         Id = formElelement.Id,
-                        Answer = formElelement.Answer,
-                        AnswerDate = formElelement.AnswerDate,
-                        AnswerType = formElelement.AnswerType,
-                        Created = formElelement.Created,
-                        CreatedBy = formElelement.CreatedBy,
-                        ElementTypeId = formElelement.ElementTypeId,
-                        LastModified = formElelement.LastModified,
-                        LastModifiedBy = formElelement.LastModifiedBy,
-                        ResponseType = formElelement.ResponseType,
-                        IsDeleted = formElelement.IsDeleted
+                        Value = formElelement.Value != null ? JsonConvert.DeserializeObject(formElelement.Value) : null,
+                        ResponseType = (ResponseTypeEnumDto)formElelement.ResponseType
                     };
 
                     // attachments
                     var attachments = await FormElementAttachmentRepository
-                        .ReadFormElementAttachmentsForFormInstance(formElelement.Id)
+                        .ReadFormElementAttachmentsForFormInstanceId(form.ClientId)
                         .ConfigureAwait(false);
 
-                    formElementInstanceDto.FormElementInstanceAttachments = attachments
-                        .Where(x => x.FormInstanceId == form.ClientId)
+                    formElementInstanceDto.Attachments = attachments
+                        .Where(x => x.FormElementId == formElelement.Id)
                         .Select(AttachmentMapper.MapToPatchDto);
 
                     // comments
@@ -781,12 +734,8 @@ namespace Field.Mobile.FormModule.Sync.Processors
                                 return comment;
                             });
 
-                    formElementInstanceDto.IsGpsTagged = formElelement.IsGpsTagged;
-                    formElementInstanceDto.GpsPointId = formElelement.GpsPointId;
-                    groupInstanceDto.FormElementInstances.Add(formElementInstanceDto);
+                    dto.FormElementInstances.Add(formElementInstanceDto);
                 }
-
-                dto.GroupInstances.Add(groupInstanceDto);
             }
 
             return dto;
@@ -797,14 +746,10 @@ namespace Field.Mobile.FormModule.Sync.Processors
             var dto = new InstanceModifyRequestDto
             {
                 Id = form.ClientId,
-                TemplateId = form.TemplateId,
-                CreatedBy = form.CreatedBy,
-                Number = form.Number,
-                ImageEncoded = form.ImageEncoded,
-                ProjectId = form.ProjectId,
-                GroupInstances = new List<GroupInstanceDto>(),
-                ETag = form.ETag,
-                ELogData = form.ELogData
+                Description = form.Description,
+                MarkClosed = form.IsClosed,
+                Assignment = TeamMapper.Instance.Map<TemplateInstanceDto>(form).Assignment,
+                ETag = form.ETag
             };
 
             // Every element becomes a request entry here. Only entries with a non-empty GroupId
@@ -813,11 +758,11 @@ namespace Field.Mobile.FormModule.Sync.Processors
             foreach (var element in elements)
             {
                 var attachments = await FormElementAttachmentRepository
-                    .ReadFormElementAttachmentsForFormInstance(element.Id)
+                    .ReadFormElementAttachmentsForFormInstanceId(form.ClientId)
                     .ConfigureAwait(false);
 
                 var attachmentDtos = attachments
-                    .Where(attachment => attachment.FormInstanceId == form.ClientId)
+                    .Where(attachment => attachment.FormElementId == element.Id)
                     .Select(AttachmentMapper.MapToPutDto);
 
                 var comments = await FormElementCommentRepository
@@ -841,35 +786,19 @@ namespace Field.Mobile.FormModule.Sync.Processors
                 var formElementRequest = new FormElementRequest()
                 {
                     Id = element.Id,
-                    Answer = element.Answer,
-                    AnswerDate = element.AnswerDate,
-                    AnswerType = element.AnswerType,
-                    Created = element.Created,
-                    ELogType = element.ELogType,
-                    CreatedBy = element.CreatedBy,
-                    ElementTypeId = element.ElementTypeId,
+                    Value = element.Value != null ? JsonConvert.DeserializeObject(element.Value) : null,
                     GroupId = element.GroupId,
                     GroupName = element.GroupName,
-                    IsDeleted = element.IsDeleted,
-                    ElementInGroupPosition = element.ElementInGroupPosition,
-                    GpsPointId = element.GpsPointId,
-                    IsGpsTagged = element.IsGpsTagged,
-                    LastModified = element.LastModified,
-                    LastModifiedBy = element.LastModifiedBy,
-                    ResponseType = element.ResponseType,
-                    Version = element.Version,
-                    GroupPosition = element.GroupPosition,
+                    ResponseType = (ResponseTypeEnumDto)element.ResponseType,
                     Comments = commentDtos,
-                    FormElementInstanceAttachments = attachmentDtos,
-                    GroupInstanceId = Guid.Empty,
-                    GroupInstanceDeleted = false
+                    Attachments = attachmentDtos
                 };
 
                 groupRequests.Add(formElementRequest);
             }
 
             // generate form element groups
-            dto.GroupInstances = groupRequests.GroupBy(x => x.GroupId)
+            dto.Groups = groupRequests.GroupBy(x => x.GroupId)
                 .Where(x => !string.IsNullOrEmpty(x.Key)).Select(group =>
                 {
                     return new FormElementGroupRequestDto()
@@ -878,19 +807,19 @@ namespace Field.Mobile.FormModule.Sync.Processors
                         Name = group?.FirstOrDefault()?.GroupName,
                         FormElementInstances = group.ToList()
                     };
-                }).Cast<GroupInstanceDto>().ToList();
+                }).ToList();
 
             // Elements with no GroupId are sent as separate entries after the grouped ones, so
-            // every non-InformationOnly element appears in the body once.
+            // every non-StaticInformation element appears in the body once.
             var separateFormElements = elements.Where(x => x.GroupId == null);
             foreach (var element in separateFormElements)
             {
                 var attachments = await FormElementAttachmentRepository
-                    .ReadFormElementAttachmentsForFormInstance(element.Id)
+                    .ReadFormElementAttachmentsForFormInstanceId(form.ClientId)
                     .ConfigureAwait(false);
 
                 var attachmentDtos = attachments
-                    .Where(attachment => attachment.FormInstanceId == form.ClientId)
+                    .Where(attachment => attachment.FormElementId == element.Id)
                     .Select(AttachmentMapper.MapToPutDto);
 
                 var comments = await FormElementCommentRepository
@@ -914,29 +843,13 @@ namespace Field.Mobile.FormModule.Sync.Processors
                 var formElementRequest = new FormElementRequest()
                 {
                     Id = element.Id,
-                    Answer = element.Answer,
-                    AnswerDate = element.AnswerDate,
-                    AnswerType = element.AnswerType,
-                    Created = element.Created,
-                    ELogType = element.ELogType,
-                    CreatedBy = element.CreatedBy,
-                    ElementTypeId = element.ElementTypeId,
-                    IsDeleted = element.IsDeleted,
-                    ElementInGroupPosition = element.ElementInGroupPosition,
-                    GpsPointId = element.GpsPointId,
-                    IsGpsTagged = element.IsGpsTagged,
-                    LastModified = element.LastModified,
-                    LastModifiedBy = element.LastModifiedBy,
-                    ResponseType = element.ResponseType,
-                    Version = element.Version,
-                    GroupPosition = element.GroupPosition,
+                    Value = element.Value != null ? JsonConvert.DeserializeObject(element.Value) : null,
+                    ResponseType = (ResponseTypeEnumDto)element.ResponseType,
                     Comments = commentDtos,
-                    FormElementInstanceAttachments = attachmentDtos,
-                    GroupInstanceId = Guid.Empty,
-                    GroupInstanceDeleted = false
+                    Attachments = attachmentDtos
                 };
 
-                dto.GroupInstances.Add(formElementRequest);
+                dto.Groups.Add(new FormElementGroupRequestDto { FormElementInstances = new List<FormElementInstanceRequestDto> { formElementRequest } });
             }
 
             return dto;

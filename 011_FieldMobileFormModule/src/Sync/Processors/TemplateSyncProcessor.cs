@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Common.Events;
 using Field.DTOs.Forms;
 using Field.Mobile.Common.Enums;
-using Field.Mobile.Common.Errors;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Helpers;
 using Field.Mobile.Common.Repositories;
@@ -61,7 +60,7 @@ namespace Field.Mobile.FormModule.Sync.Processors
             // local templates, so a delay or skip keeps the cached ones.
             if (result.Key != default(FailedSyncKey))
             {
-                if (result.Key == BaseFailedSyncKeys.EXCEPTION_THROWN)
+                if (result.Key == FailedSyncKey.ErrorOccured)
                 {
                     foreach (var template in localTemplates)
                     {
@@ -102,7 +101,7 @@ namespace Field.Mobile.FormModule.Sync.Processors
 
             // The success event fires after templates are merged but before their elements are, so
             // listeners may see templates whose elements are still being written.
-            EventAggregator.GetEvent<SyncSuccessfulEvent<SyncKey>>().Publish(SyncKey.FormTemplate);
+            EventAggregator.GetEvent<SyncSuccessfulEvent<SyncKey>>().Publish(SyncKey.FormTemplates);
 
             await FormTemplateService.MergeFormTemplateElements(results, projectIdentifier, token);
         }

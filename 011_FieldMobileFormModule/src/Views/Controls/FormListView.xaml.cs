@@ -25,7 +25,7 @@ namespace Field.Mobile.FormModule.Views.Controls
             if(Device.Idiom == TargetIdiom.Tablet)
             {
                 // pass default value to unselect item in listview
-                FormList.SelectedItem = default(FormsDisplay);
+                FormList.SelectedItem = default(ViewModels.Controls.FormCellViewModel);
             }
         }
     }

@@ -175,8 +175,8 @@ namespace Field.Mobile.FormsModule.ViewModels.Controls
         {
             // A null result from the service is treated as an empty list, so the block below is
             // skipped and nothing changes.
-            var attachments = await _attachmentService.CreateAttachments(_projectIdentifier.EnterpriseId,
-                _projectIdentifier.ProjectId, _projectIdentifier.BusinessUnitId, AttachmentEntityType.Form,
+            var attachments = await _attachmentService.CreateAttachments(CurrentProject.EnterpriseId,
+                CurrentProject.ProjectId, CurrentProject.BusinessUnitId, AttachmentEntityType.Forms,
                 null, typeToAdd) ?? new List<Attachment>();
 
             if (attachments.Any())
