@@ -1,6 +1,4 @@
 using System;
-using Field.Mobile.ChangeMgmtModule.Views.ModuleTemplate;
-using Field.Mobile.ChangeMgmtModule.Views.Pages.DetailView;
 using Prism.Ioc;
 using Prism.Modularity;
 using Prism.Navigation;

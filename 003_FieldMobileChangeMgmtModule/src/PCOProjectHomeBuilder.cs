@@ -31,7 +31,7 @@ namespace Field.Mobile.ChangeMgmtModule
     {
         private readonly IChangeMgmtNavigationService _changeMgmtNavigationService;
         private readonly IFeatureService _featureService;
-        public ModuleName ModuleName => ModuleName.ChangeManagement;
+        public ModuleName ModuleName => ModuleName.ChangeMgmt;
 
         public IEnumerable<WorkItemEntityType> WorkItemTypes => new List<WorkItemEntityType>() { WorkItemEntityType.PCO };
 
@@ -48,7 +48,7 @@ namespace Field.Mobile.ChangeMgmtModule
         {
             // A null list yields a null result rather than an empty list, so callers must handle
             // null.
-            return Task.FromResult(allWorkItems?.Where(wi => wi.EntityTypeId == WorkItemEntityType.PCO).ToList());
+            return Task.FromResult(allWorkItems?.Where(wi => wi.EntityTypeId == (int)WorkItemEntityType.PCO).ToList());
         }
 
         /// <summary>
@@ -94,6 +94,19 @@ namespace Field.Mobile.ChangeMgmtModule
         {
             _changeMgmtNavigationService.PrismNavigationService = prismService;
             await _changeMgmtNavigationService.PushPCODetailPage(itemIdentifier);
+        }
+
+        /// <summary>
+        /// As in the other modules, only opens the create page when GetCanCreate allows it, which
+        /// it never does here.
+        /// </summary>
+        public async Task NavigateToWorkItemCreate(ProjectIdentifier projectIdentifier, INavigationService prismService, bool removeCurrentPage, bool relateFromDrawing)
+        {
+            if (await GetCanCreate(projectIdentifier))
+            {
+                _changeMgmtNavigationService.PrismNavigationService = prismService;
+                await _changeMgmtNavigationService.PushPCOCreate(projectIdentifier);
+            }
         }
 
         public async Task ResetToModuleList(ProjectIdentifier projectIdentifier, INavigationService prismService, bool resetToRoot = true)

@@ -71,7 +71,7 @@ namespace Field.Mobile.ChangeMgmtModule
             {
                 OtherEntityId = view.ClientId.ToString(),
                 OtherEntityDisplayString = view.Number,
-                OtherEntityTypeId = WorkItemEntityType.PCO,
+                OtherEntityTypeId = (int)WorkItemEntityType.PCO,
                 OtherEntityClientId = view.ClientId
             };
         }

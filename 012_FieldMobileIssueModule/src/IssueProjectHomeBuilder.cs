@@ -39,7 +39,7 @@ namespace Field.Mobile.IssueModule
 
         public DataTemplate DetailDataTemplate(object vm) => new DataTemplate(() => new IssueDetailView());
 
-        public ModuleName ModuleName => ModuleName.ProjectWideIssues;
+        public ModuleName ModuleName => ModuleName.Issue;
 
         public IEnumerable<WorkItemEntityType> WorkItemTypes => new List<WorkItemEntityType> { WorkItemEntityType.Issue };
 
@@ -122,14 +122,26 @@ namespace Field.Mobile.IssueModule
                     DueDate = new DateFilter(filterProperties.DueDateState),
                     States = GetStateFilters(filterProperties),
                     Organizations = await _listFilterService.GetOrganizationFilters(filterProperties, projectIdentifier),
-                    Impact = filterProperties.FilterType == ProjectMetricType.IssueCount && System.Enum.TryParse(filterProperties.FilterName, out ImpactType impact)
-                          ? impact : ImpactType.Undefined,
+                    Impact = filterProperties.FilterType == ProjectMetricType.ByImpact && System.Enum.TryParse(filterProperties.FilterName, out ImpactType impact)
+                          ? impact : ImpactType.None,
                     AssignedToOrganizationsOnly = true
                 };
                 // Saving replaces the issue list filter for this project, so the list opens with
                 // these criteria applied.
                 await _listFilterService.SaveFilterForList(projectIdentifier.ProjectId, Field.DTOs.Enums.WorkItemEntityType.Issue, filter);
             }
+        }
+
+        /// <summary>
+        /// The state of a by-state metric bar, whose label names the state; other metrics filter
+        /// on no state.
+        /// </summary>
+        private List<IssueState> GetStateFilters(FilterProperties filterProperties)
+        {
+            return filterProperties.FilterType == ProjectMetricType.ByState
+                   && Enum.TryParse(filterProperties.FilterName?.Replace(" ", string.Empty), true, out IssueState state)
+                ? new List<IssueState> { state }
+                : new List<IssueState>();
         }
 
         public async Task<bool> GetCanCreate(ProjectIdentifier projectIdentifier)

@@ -12,7 +12,6 @@ using Field.Mobile.IssueModule.Services.Interfaces;
 using Field.Models;
 using Field.Models.PullQueryParams;
 using Field.Mobile.Common.Repositories;
-using Field.Models.Request.WorkItemWidget;
 using Field.Strings;
 
 namespace Field.Mobile.IssueModule
@@ -40,7 +39,7 @@ namespace Field.Mobile.IssueModule
         {
             // Loads the project's issues newest-created first, so the relatable list keeps that
             // order.
-            var issues = await _issueService.GetIssuesForProjectAsync(project.ProjectId, SortOption.CreatedByDescending);
+            var issues = await _issueService.GetIssuesForProjectAsync(project.ProjectId, SortOption.Created, true);
             var statusConverter = new IssueStateToStringConverter();
             // Each call builds its own converter, which is passed through to the record mapping.
             return issues.PagedEntities.Select(x => CreateRelatedFromIssue(x, statusConverter)).ToList();

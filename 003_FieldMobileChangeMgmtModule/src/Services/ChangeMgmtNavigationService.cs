@@ -8,6 +8,7 @@ using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.ViewModels;
+using Field.Mobile.Common.Views;
 using Field.Models;
 using Field.Models.Enums;
 using Prism.Events;
@@ -60,7 +61,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
         {
             var navParams = new NavigationParameters()
             {
-                { CreateEditListNavParams.ListType, SelectionListType.PcoStatus },
+                { CreateEditListNavParams.ListType, SelectionListType.PCOStatus },
                 { CreateEditListNavParams.InitialSelectedItems, pcoStatusList },
                 { CreateEditListNavParams.IsMultiSelect, true }
             }.AddProjectIdentifierParameters(projectIdentifier);
@@ -82,7 +83,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
         {
             var navParams = new NavigationParameters()
             {
-                { CreateEditListNavParams.ListType, SelectionListType.PcoType },
+                { CreateEditListNavParams.ListType, SelectionListType.PCOType },
                 { CreateEditListNavParams.InitialSelectedItems, pcoTypeList },
                 { CreateEditListNavParams.IsMultiSelect, true }
             }.AddProjectIdentifierParameters(projectIdentifier);
@@ -164,7 +165,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
                 .AddProjectIdentifierParameters(projectIdentifier);
             // GetRootNav builds the leading part of the URI from resetToRoot and the PCOs section;
             // the log page name is then appended to it.
-            var viewUri = GetRootNav(resetToRoot, ProjectNavigationItem.PCOs);
+            var viewUri = GetRootNav(resetToRoot, ProjectNavigationItem.PCOLog);
             viewUri += ChangeViews.PCOLog;
 
             // Only the log page name goes on the stack, never the root prefix of the URI.

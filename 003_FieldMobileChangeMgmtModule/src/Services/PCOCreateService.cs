@@ -125,7 +125,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
         {
             // Matched by the pending message id rather than the client id, so a notice arriving
             // after the id was cleared finds nothing and changes nothing.
-            var pco = await PCOViewRepository.GetPCOBySignalRId(correlationId).ConfigureAwait(false);
+            var pco = await PCOViewRepository.GetPCOBySignalRId(correlationId, default).ConfigureAwait(false);
 
             if (pco != null)
             {
@@ -161,7 +161,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
         /// </summary>
         protected async Task PCOItemUpdate(Guid correlationId)
         {
-            var pcoItem = await PCOItemRepository.GetPCOItemBySignalRId(correlationId).ConfigureAwait(false);
+            var pcoItem = await PCOItemRepository.GetPCOItemBySignalRId(correlationId, default).ConfigureAwait(false);
 
             if (pcoItem != null)
             {
@@ -180,7 +180,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
 
         protected async Task PCOItemRemoved(Guid correlationId)
         {
-            var pcoItem = await PCOItemRepository.GetPCOItemBySignalRId(correlationId).ConfigureAwait(false);
+            var pcoItem = await PCOItemRepository.GetPCOItemBySignalRId(correlationId, default).ConfigureAwait(false);
 
             if (pcoItem != null)
             {
@@ -188,7 +188,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
                 // of this method.
                 var pco = await PCORepository.ReadByClientId(correlationId).ConfigureAwait(false);
 
-                await PCOItemRepository.Delete(pcoItem).ConfigureAwait(false);
+                await PCOItemRepository.Delete(pcoItem, default).ConfigureAwait(false);
 
                 // An item removed before the server gave it an id still has an empty Id, so the
                 // client id is published instead to let the screens find it.
@@ -199,12 +199,12 @@ namespace Field.Mobile.ChangeMgmtModule.Services
         }
 
         /// <summary>
-        /// Handles a header change; the event carries only the order's client id and the Shell
+        /// Handles a header change; the event carries only the order's client id and the PCO
         /// type, with no item id.
         /// </summary>
         protected async Task PCOUpdated(Guid correlationId)
         {
-            var pco = await PCORepository.GetPCOBySignalRId(correlationId).ConfigureAwait(false);
+            var pco = await PCORepository.GetPCOBySignalRId(correlationId, default).ConfigureAwait(false);
 
             if (pco != null)
             {
@@ -213,7 +213,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
                 await PCORepository.Upsert(pco).ConfigureAwait(false);
 
                 EventAggregator.GetEvent<PCOUpdateEvent>().Publish(
-                    new ChangePostStateChanged(pco.ClientId, true, false, ChangeEventType.Shell));
+                    new ChangePostStateChanged(pco.ClientId, true, false, ChangeEventType.PCO));
             }
         }
     }

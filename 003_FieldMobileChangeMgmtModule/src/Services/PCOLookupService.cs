@@ -128,7 +128,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
             {
                 var response = await RestService.Get<MobileResponse<List<PcoLookupUnitOfMeasureDto>>>(
                                    requestUri,
-                                   token: token)
+                                   cancellationToken: token)
                                .ConfigureAwait(false);
 
                 var results = response?.Result;
@@ -185,7 +185,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
             {
                 var response = await RestService.Get<MobileResponse<List<PcoLookupContractDto>>>(
                                    requestUri,
-                                   token: token)
+                                   cancellationToken: token)
                                .ConfigureAwait(false);
 
                 var results = response?.Result;
@@ -227,7 +227,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
             {
                 var response = await RestService.Get<MobileResponse<List<PcoLookupTypeDto>>>(
                                    requestUri,
-                                   token: token)
+                                   cancellationToken: token)
                                .ConfigureAwait(false);
 
                 var results = response?.Result;
@@ -269,7 +269,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
             {
                 var response = await RestService.Get<MobileResponse<List<PcoLookupPhaseDto>>>(
                                    requestUri,
-                                   token: token)
+                                   cancellationToken: token)
                                .ConfigureAwait(false);
 
                 var results = response?.Result;
@@ -314,7 +314,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
             {
                 var response = await RestService.Get<MobileResponse<List<PcoLookupScheduleOfValueDto>>>(
                                    requestUri,
-                                   token: token)
+                                   cancellationToken: token)
                                .ConfigureAwait(false);
 
                 var results = response?.Result;
@@ -356,7 +356,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
             {
                 var response = await RestService.Get<MobileResponse<List<PcoLookupStatusDto>>>(
                                    requestUri,
-                                   token: token)
+                                   cancellationToken: token)
                                .ConfigureAwait(false);
 
                 var results = response?.Result;
@@ -398,7 +398,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
             {
                 var response = await RestService.Get<MobileResponse<List<PcoLookupAddOnDto>>>(
                                    requestUri,
-                                   token: token)
+                                   cancellationToken: token)
                                .ConfigureAwait(false);
 
                 var results = response?.Result;
@@ -442,7 +442,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
             {
                 var response = await RestService.Get<MobileResponse<List<PcoLookupVendorDto>>>(
                                    requestUri,
-                                   token: token)
+                                   cancellationToken: token)
                                .ConfigureAwait(false);
 
                 var results = response?.Result;
@@ -498,7 +498,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
             {
                 var response = await RestService.Get<MobileResponse<List<PcoLookupCostTypeDto>>>(
                                    requestUri,
-                                   token: token)
+                                   cancellationToken: token)
                                .ConfigureAwait(false);
 
                 var results = response?.Result;
@@ -560,7 +560,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
             {
                 var response = await RestService.Get<MobileResponse<List<PcoLookupPurchaseOrderDto>>>(
                                    requestUri,
-                                   token: token)
+                                   cancellationToken: token)
                                .ConfigureAwait(false);
 
                 var results = response?.Result;
@@ -628,7 +628,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
             {
                 var response = await RestService.Get<MobileResponse<List<PcoLookupPurchaseOrderItemDto>>>(
                                    requestUri,
-                                   token: token)
+                                   cancellationToken: token)
                                .ConfigureAwait(false);
 
                 var results = response?.Result;
@@ -688,7 +688,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
             {
                 var response = await RestService.Get<MobileResponse<List<PcoLookupSubcontractDto>>>(
                                    requestUri,
-                                   token: token)
+                                   cancellationToken: token)
                                .ConfigureAwait(false);
 
                 var results = response?.Result;
@@ -754,7 +754,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
             {
                 var response = await RestService.Get<MobileResponse<List<PcoLookupSubcontractItemDto>>>(
                                    requestUri,
-                                   token: token)
+                                   cancellationToken: token)
                                .ConfigureAwait(false);
 
                 var results = response?.Result;

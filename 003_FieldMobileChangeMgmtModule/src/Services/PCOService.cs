@@ -6,7 +6,7 @@ using Field.DTOs.Enums;
 using Field.Mobile.ChangeMgmtModule.Helpers.Interface;
 using Field.Mobile.ChangeMgmtModule.Services.Interfaces;
 using Field.Mobile.ChangeMgmtModule.ViewModels.Controls;
-using Field.Mobile.Common.Constants;
+using static Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Enums;
 using Field.Mobile.Common.Events;
 using Field.Mobile.Common.Extensions;
@@ -671,7 +671,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
                     }
 
                     EventAggregator.GetEvent<PCODeleteEvent>()
-                        .Publish(new ChangePostStateChanged(pcoView.Id, true, false, ChangeEventType.Remove));
+                        .Publish(new ChangePostStateChanged(pcoView.Id, true, false, ChangeEventType.PCO));
                 }
                 catch
                 {
@@ -1033,7 +1033,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
                     await PCOViewRepository.Upsert(pcoView, token);
                     await PCORepository.Upsert(pco, token);
                     
-                    EventAggregator.GetEvent<ChangeSyncSuccessfulEvent>().Publish(ChangeSyncKey.PCO);
+                    EventAggregator.GetEvent<ChangeSyncSuccessfulEvent>().Publish(ChangeSyncKey.PCOCoreData);
                 }
 
             }
@@ -1179,8 +1179,8 @@ namespace Field.Mobile.ChangeMgmtModule.Services
             {
                 try
                 {
-                    Models.Project project = await ProjectService.GetProject(projectId, linkedCts.Token).ConfigureAwait(false);
-                    if (project is Models.Project)
+                    Field.Models.Project project = await ProjectService.GetProject(projectId, linkedCts.Token).ConfigureAwait(false);
+                    if (project is Field.Models.Project)
                     {
                         // ActionAuthorizationArray is indexed by position. The Count check guards
                         // index 34, so a project whose array has 34 or fewer entries is treated as

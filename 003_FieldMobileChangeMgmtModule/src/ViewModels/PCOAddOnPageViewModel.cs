@@ -81,12 +81,12 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
         }
 
         /// <summary>
-        /// Runs for every PCOUpdateEvent. Only Saved events whose Id matches the shown add-on
+        /// Runs for every PCOUpdateEvent. Only AddOn events whose Id matches the shown add-on
         /// trigger a reload.
         /// </summary>
         async Task OnItemPostStateChanged(ChangePostStateChanged arg)
         {
-            if (arg.EventType == Common.Enums.ChangeEventType.Saved && ViewModel?.Id == arg.Id)
+            if (arg.EventType == Common.Enums.ChangeEventType.AddOn && ViewModel?.Id == arg.Id)
             {
                 // The add-on is reloaded from storage rather than taken from the event, because
                 // the event carries only the Id and the event type.

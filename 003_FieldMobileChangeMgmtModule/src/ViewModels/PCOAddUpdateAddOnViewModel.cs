@@ -10,7 +10,6 @@ using Unity;
 using Field.Mobile.Common;
 using Prism.Services;
 using Field.Mobile.Common.Repositories;
-using Field.Mobile.Common.Services.Localization;
 using Field.Mobile.Common.Services;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
@@ -18,7 +17,7 @@ using Field.Strings;
 using Field.Mobile.Common.ViewModels;
 using Field.Models;
 using Field.Models.Constants;
-using Field.Mobile.Common.Constants;
+using static Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Helpers;
 using Field.Models.Enums;
 using Field.Mobile.ChangeMgmtModule.Services.Interfaces;
@@ -38,11 +37,11 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
 										  ILogger logger)
 			: base(navigationService, teamNavigationService, eventAggregator, navigationMenuViewModel, logger)
 		{
-			OpenAddOnSelectionCommand = new Command(async () => await OpenLookupSelection("AddOnLookup", ChangeLookupTypes.AddOns));
-			OpenPhaseSelectionCommand = new Command(async () => await OpenLookupSelection("PhaseLookup", ChangeLookupTypes.Phases));
+			OpenAddOnSelectionCommand = new Command(async () => await OpenLookupSelection("AddOnLookup", ChangeLookupTypes.AddOn));
+			OpenPhaseSelectionCommand = new Command(async () => await OpenLookupSelection("PhaseLookup", ChangeLookupTypes.Phase));
 			// The cost type lookup is filtered by the selected phase id. It gets null when no
 			// phase is chosen.
-			OpenCostTypeSelectionCommand = new Command(async () => await OpenLookupSelection("CostTypeLookup", ChangeLookupTypes.CostClassifications, SelectedPhase?.Id));
+			OpenCostTypeSelectionCommand = new Command(async () => await OpenLookupSelection("CostTypeLookup", ChangeLookupTypes.CostType, SelectedPhase?.Id));
 		}
 
 		#region Properties
@@ -509,9 +508,9 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
 				SelectedPhase = phase;
 			}
 
-			if (parameters.TryGetParameter<PCOLookup>("CostTypeLookup", out var costType))
+			if (parameters.TryGetParameter<PCOLookupCostType>("CostTypeLookup", out var costType))
 			{
-				SelectedCostType = costType;
+				SelectedCostType = new PCOLookup { Id = costType.Id, Display = costType.Display };
 			}
 		}
 

@@ -875,18 +875,18 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
             // The cost type lookup is filtered by the selected phase Id; item lookups are filtered
             // by their parent order or subcontract and by the cost type Id, and read the fields
             // when the command runs, not when it is built.
-            OpenPhaseSelectionCommand = new Command(async () => await OpenLookupSelection(NavigationConstants.PhaseLookup, ChangeLookupTypes.Phase));
-            OpenCostTypeSelectionCommand = new Command(async () => await OpenLookupSelection(NavigationConstants.CostTypeLookup, ChangeLookupTypes.CostType, _selectedPhase?.Id));
-            OpenUnitOfMeasureSelectionCommand = new Command(async () => await OpenLookupSelection(NavigationConstants.UnitOfMeasureLookup, ChangeLookupTypes.UnitOfMeasure));
-            OpenVendorSelectionCommand = new Command(async () => await OpenLookupSelection(NavigationConstants.VendorLookup, ChangeLookupTypes.Vendor));
+            OpenPhaseSelectionCommand = new Command(async () => await OpenLookupSelection(ChangeMgmtNavParams.PhaseLookup, ChangeLookupTypes.Phase));
+            OpenCostTypeSelectionCommand = new Command(async () => await OpenLookupSelection(ChangeMgmtNavParams.CostTypeLookup, ChangeLookupTypes.CostType, _selectedPhase?.Id));
+            OpenUnitOfMeasureSelectionCommand = new Command(async () => await OpenLookupSelection(ChangeMgmtNavParams.UnitOfMeasureLookup, ChangeLookupTypes.UnitOfMeasure));
+            OpenVendorSelectionCommand = new Command(async () => await OpenLookupSelection(ChangeMgmtNavParams.VendorLookup, ChangeLookupTypes.Vendor));
             OpenPurchaseOrderSelectionCommand = new Command(async () => 
-                await OpenLookupSelection(NavigationConstants.PurchaseOrderLookup, ChangeLookupTypes.PurchaseOrder, _selectedVendor?.Id.ToString()));
+                await OpenLookupSelection(ChangeMgmtNavParams.PurchaseOrderLookup, ChangeLookupTypes.PurchaseOrder, _selectedVendor?.Id.ToString()));
             OpenPurchaseOrderItemSelectionCommand = new Command(async () =>
-               await OpenLookupSelection(NavigationConstants.PurchaseOrderItemLookup, ChangeLookupTypes.PurchaseOrderItem, _selectedPurchaseOrder?.Id.ToString(), _selectedCostType?.Id.ToString()));
+               await OpenLookupSelection(ChangeMgmtNavParams.PurchaseOrderItemLookup, ChangeLookupTypes.PurchaseOrderItem, _selectedPurchaseOrder?.Id.ToString(), _selectedCostType?.Id.ToString()));
             OpenSubcontractSelectionCommand = new Command(async () =>
-                await OpenLookupSelection(NavigationConstants.SubcontractLookup, ChangeLookupTypes.Subcontract, _selectedVendor?.Id.ToString()));
+                await OpenLookupSelection(ChangeMgmtNavParams.SubcontractLookup, ChangeLookupTypes.Subcontract, _selectedVendor?.Id.ToString()));
             OpenSubcontractItemSelectionCommand = new Command(async () =>
-               await OpenLookupSelection(NavigationConstants.SubcontractItemLookup, ChangeLookupTypes.SubcontractItem, _selectedSubcontract?.Id.ToString(), _selectedCostType?.Id.ToString()));
+               await OpenLookupSelection(ChangeMgmtNavParams.SubcontractItemLookup, ChangeLookupTypes.SubcontractItem, _selectedSubcontract?.Id.ToString(), _selectedCostType?.Id.ToString()));
         }
                
         public override async void Initialize(INavigationParameters parameters)
@@ -915,42 +915,42 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
             // Results from lookup pages come back through navigation parameters; each setter
             // clears its dependent selections, so a returned phase clears the cost type, and a
             // returned vendor clears purchase orders, subcontracts and their items.
-            if (parameters.TryGetParameter(NavigationConstants.PhaseLookup, out PCOLookupPhase phase))
+            if (parameters.TryGetParameter(ChangeMgmtNavParams.PhaseLookup, out PCOLookupPhase phase))
             {
                 SelectedPhase = phase;
             }
 
-            if (parameters.TryGetParameter(NavigationConstants.CostTypeLookup, out PCOLookupCostType costType))
+            if (parameters.TryGetParameter(ChangeMgmtNavParams.CostTypeLookup, out PCOLookupCostType costType))
             {
                 SelectedCostType = costType;
             }
 
-            if (parameters.TryGetParameter(NavigationConstants.UnitOfMeasureLookup, out PCOLookup uom))
+            if (parameters.TryGetParameter(ChangeMgmtNavParams.UnitOfMeasureLookup, out PCOLookup uom))
             {
                 SelectedUnitOfMeasure = uom;
             }
 
-            if (parameters.TryGetParameter(NavigationConstants.VendorLookup, out PCOLookup vendor))
+            if (parameters.TryGetParameter(ChangeMgmtNavParams.VendorLookup, out PCOLookup vendor))
             {
                 SelectedVendor = vendor;
             }
 
-            if (parameters.TryGetParameter(NavigationConstants.PurchaseOrderLookup, out PCOLookup po))
+            if (parameters.TryGetParameter(ChangeMgmtNavParams.PurchaseOrderLookup, out PCOLookup po))
             {
                 SelectedPurchaseOrder = po;
             }
 
-            if (parameters.TryGetParameter(NavigationConstants.PurchaseOrderItemLookup, out PCOLookup poItem))
+            if (parameters.TryGetParameter(ChangeMgmtNavParams.PurchaseOrderItemLookup, out PCOLookup poItem))
             {
                 SelectedPurchaseOrderItem = poItem;
             }
 
-            if (parameters.TryGetParameter(NavigationConstants.SubcontractLookup, out PCOLookup subcontract))
+            if (parameters.TryGetParameter(ChangeMgmtNavParams.SubcontractLookup, out PCOLookup subcontract))
             {
                 SelectedSubcontract = subcontract;
             }
 
-            if (parameters.TryGetParameter(NavigationConstants.SubcontractItemLookup, out PCOLookup subItem))
+            if (parameters.TryGetParameter(ChangeMgmtNavParams.SubcontractItemLookup, out PCOLookup subItem))
             {
                 SelectedSubcontractItem = subItem;
             }
@@ -973,8 +973,8 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
         {
             // Edit mode needs both the flag set to true and a cost item Id; otherwise the page
             // stays in create mode with the New Cost title.
-            if ((parameters.TryGetParameter(NavigationConstants.EditMode, out bool isEditMode) && isEditMode)
-                 && parameters.TryGetParameter(NavigationConstants.CostItemId, out Guid itemId))
+            if ((parameters.TryGetParameter(CreateEditNavParams.EditMode, out bool isEditMode) && isEditMode)
+                 && parameters.TryGetParameter(ChangeMgmtNavParams.CostItemId, out Guid itemId))
             {
                 Title = ChangeMgmtLocalization.EditCost;
                 IsEditMode = isEditMode;

@@ -84,7 +84,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
         {
             // Any PCO post event triggers a reload for this page's ClientId; the item's own
             // identifier is not compared with it.
-            if (arg.ProjectItemIdentifier.ItemEntityType == Models.ProjectItemType.PCO)
+            if (arg.ProjectItemIdentifier.ItemEntityType == Field.DTOs.Enums.WorkItemEntityType.PCO)
             {
                 // The fetch runs off the UI thread, and a null result leaves the values already
                 // shown.

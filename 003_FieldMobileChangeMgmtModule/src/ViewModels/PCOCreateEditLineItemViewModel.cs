@@ -321,14 +321,14 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
             // These keys must match the ones read in OnNavigatedTo, or the chosen value is never
             // applied.
             OpenStatusSelectionCommand = new Command(async () => await OpenLookupSelection("StatusLookup", ChangeLookupTypes.Status));
-            OpenContractBillingItemSelectionCommand = new Command(async () => await OpenLookupSelection("ScheduleOfValueLookup", ChangeLookupTypes.ContractBillingItem));
+            OpenContractBillingItemSelectionCommand = new Command(async () => await OpenLookupSelection("ScheduleOfValueLookup", ChangeLookupTypes.ScheduleOfValue));
             OpenUnitOfMeasureSelectionCommand = new Command(async () => await OpenLookupSelection("UnitOfMeasureLookup", ChangeLookupTypes.UnitOfMeasure));
         }
 
         public override async void Initialize(INavigationParameters parameters)
         {
             base.Initialize(parameters);
-            _projectItemIdentifier = parameters.GetProjectItemIdentifierFromParams(WorkItemEntityType.ChangeRequest);
+            _projectItemIdentifier = parameters.GetProjectItemIdentifierFromParams(WorkItemEntityType.PCO);
             _projectIdentifier = _projectItemIdentifier.ProjectIdentifier;
             // Continuations after ConfigureAwait(false) may run off the UI thread, so each step
             // sets bindable properties through Device.InvokeOnMainThreadAsync. The fields must be

@@ -1,6 +1,6 @@
 using Field.DTOs.Enums;
 using Field.Mobile.ChangeMgmtModule.Services.Interfaces;
-using Field.Mobile.Common.Constants;
+using static Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Enums;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
@@ -575,7 +575,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
             var standalone = await PCOService.IsStandalone(_projectIdentifier.ProjectId).ConfigureAwait(false);
 
             if (projectSettings != null &&
-                projectSettings.AutoNumberingType != AutoNumberingType.Manual)
+                projectSettings.AutoNumberingType != Field.DTOs.ChangeManagement.ProjectSettings.PcoAutoNumberingType.None)
             {
                 // Number stays visible when settings are null or numbering is manual. It is hidden
                 // for any automatic numbering type.
@@ -595,7 +595,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
                 // SelectedType or DescriptionText change sets CanSave to true.
                 ShowType = false;
                 ShowNumber = false;
-                var identifier = parameters.GetProjectItemIdentifierFromParams(WorkItemEntityType.Pco);
+                var identifier = parameters.GetProjectItemIdentifierFromParams(WorkItemEntityType.PCO);
                 PCO pco = await PCOService.GetPCO(identifier).ConfigureAwait(false);
                 // The view may be null. SaveAndCreatePCO then passes null to UpdatePCO instead of
                 // building one.
@@ -630,7 +630,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
                         {
                             Display = _pco.Status,
                             Id = _pco.StatusId,
-                            Type = ChangeLookupTypes.ChangeStatus
+                            Type = ChangeLookupTypes.Status
                         };
 
                         // The stored priority is parsed ignoring case. A null or unrecognised
@@ -675,7 +675,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
         {
             // The key "TypeLookup" must match the one read in OnNavigatedTo.
             await TeamNavigationService.PushPCOLookupSelection(_projectIdentifier,
-                "TypeLookup", ChangeLookupTypes.ChangeType);
+                "TypeLookup", ChangeLookupTypes.Type);
         }
 
         protected async Task OpenContractSelection()
@@ -688,7 +688,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
         protected async Task OpenStatusSelection()
         {
             await TeamNavigationService.PushPCOLookupSelection(_projectIdentifier,
-                "StatusLookup", ChangeLookupTypes.ChangeStatus);
+                "StatusLookup", ChangeLookupTypes.Status);
         }
 
         protected async Task GoBackAndCheckForSave()
@@ -800,7 +800,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
             {
                 ProjectIdentifier = _projectIdentifier,
                 ItemClientId = _pcoView.ClientId,
-                ItemEntityType = WorkItemEntityType.Pco
+                ItemEntityType = WorkItemEntityType.PCO
             };
 
             var navParams = new NavigationParameters

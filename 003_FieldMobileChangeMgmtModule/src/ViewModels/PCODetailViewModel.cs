@@ -3,7 +3,6 @@ using Field.DTOs;
 using Field.DTOs.Enums;
 using Field.Mobile.ChangeMgmtModule.Services.Interfaces;
 using Field.Mobile.ChangeMgmtModule.ViewModels.Controls;
-using Field.Mobile.Common.Databases;
 using Field.Mobile.Common.Enums;
 using Field.Mobile.Common.Events;
 using Field.Mobile.Common.Extensions;
@@ -27,9 +26,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Unity;
-using Feild.Mobile.ChangeManagementModule.Extensions;
-using Field.Common.Repositories;
-using Field.Common.Services;
 using Xamarin.Forms;
 using XF.Material.Forms.UI.Dialogs;
 using Field.Strings;
@@ -301,9 +297,9 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
             PCOHistoryViewModel = new PCOHistoryViewModel(PCOService, _identifier.ItemClientId);
             await UpdateHistoryAsync();
 
-            // waitForInitialSync is false, so the page shows local data at once. Pulled changes
+            // The pull runs in the background, so the page shows local data at once. Pulled changes
             // arrive later through the sync events subscribed below.
-            SyncManager.StartBackgroundPull<PCOView, ProjectItemIdentifier>(_identifier, waitForInitialSync: false, reportWarningToUser: true);
+            SyncManager.StartBackgroundPull<PCOView, ProjectItemIdentifier>(_identifier, userRequestedRefresh: false);
         }
 
         public override async void OnNavigatedTo(INavigationParameters parameters)
@@ -347,7 +343,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
                     // Line items reuse this page's add command, so adding from inside the list
                     // opens the same create screen.
                     vm.AddItemCommand = AddLineItemCommand;
-                    IsManagedByTeam = PCOService.IsManagedByTeam(vm.source);
+                    IsManagedByTeam = PCOService.IsManagedByTeam(vm.Source);
                     CanRemoveRelatedRecord = CreateEnabled;
                     RaisePropertyChanged(nameof(CanTransferToErp));
                 }
@@ -790,10 +786,8 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
                 await TeamNavigationService.PushRelatedRecordSelection(
                     ProjectIdentifier,
                     entityType.Value,
-                    singleSelection: false,
-                    lockSelectAll: false,
-                    isEdit: false,
-                    currentRelatedDrawings?.Select(x => x.RelatedRecord.OtherEntityId).ToList() ?? new List<string>());
+                    isSingleSelect: false,
+                    filteredAlreadyRelatedItemIds: currentRelatedDrawings?.Select(x => x.RelatedRecord.OtherEntityId).ToList() ?? new List<string>());
             }
             else
             {
@@ -809,7 +803,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
                     currentRelated.Add(_currentItem.ItemId.ToString());
                 }
 
-                await TeamNavigationService.PushRelatedRecordSelection(ProjectIdentifier, entityType.Value, singleSelection: false, lockSelectAll: true, isEdit: false, currentRelated);
+                await TeamNavigationService.PushRelatedRecordSelection(ProjectIdentifier, entityType.Value, isSingleSelect: false, filteredAlreadyRelatedItemIds: currentRelated);
             }
 
 
@@ -902,7 +896,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
         {
             switch (syncKey)
             {
-                case ChangeSyncKey.PCO:
+                case ChangeSyncKey.PCOCoreData:
                     await UpdateCoreDataAsync();
                     await RefreshHistoryAsync();
                     break;

@@ -322,7 +322,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
 
             this.ProjectIdentifier = parameters.GetProjectIdentifierFromParams();
             _currentFilter = await FilterService.GetFilterForSubList<PCOListFilter>(this.ProjectIdentifier.ProjectId,
-                SubListType.ProjectChangeOrder, WorkItemEntityType.ProjectChangeOrder);
+                SubListType.PCO, WorkItemEntityType.PCO);
             
             // create a new filter if it doesn't exist yet
             if (_currentFilter == null)
@@ -345,12 +345,12 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
                 DescriptionFilter = _currentFilter.Description;
                 NumberFilter = _currentFilter.Number;
                 SubjectFilter = _currentFilter.Subject;
-                // Only a DateSpan origination filter is loaded. Any other saved date type leaves
+                // Only a Range origination filter is loaded. Any other saved date type leaves
                 // the date fields at their defaults.
                 if (_currentFilter.OriginationDate != null &&
-                    _currentFilter.OriginationDate?.FilterType == DateFilterType.DateSpan)
+                    _currentFilter.OriginationDate?.FilterType == DateFilterType.Range)
                 {
-                    SelectedDateFilterType = DateFilterType.DateSpan;
+                    SelectedDateFilterType = DateFilterType.Range;
                     OriginationDateFrom = _currentFilter.OriginationDate.FromDate.DateTime;
                     // A span saved without an end date falls back to the current moment.
                     OriginationDateTo = _currentFilter.OriginationDate?.ToDate?.DateTime ?? DateTime.Now;
@@ -418,7 +418,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
 
         private void SelectDate()
         {
-            SelectedDateFilterType = DateFilterType.DateSpan;
+            SelectedDateFilterType = DateFilterType.Range;
         }
 
         private async Task GoToTypeSelection()
@@ -458,12 +458,12 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
                     }
 
                     await FilterService.SaveFilterForSubList(this.ProjectIdentifier.ProjectId, filter,
-                        SubListType.ProjectChangeOrder, WorkItemEntityType.ProjectChangeOrder);
+                        SubListType.PCO, WorkItemEntityType.PCO);
                 }
                 else
                 {
                     await FilterService.ClearFilterForSubList(ProjectIdentifier.ProjectId,
-                        SubListType.ProjectChangeOrder, WorkItemEntityType.ProjectChangeOrder);
+                        SubListType.PCO, WorkItemEntityType.PCO);
                 }
             }
 
@@ -518,11 +518,11 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
             var currentDateFilterType = _currentFilter.OriginationDate?.FilterType ?? DateFilterType.None;
             // Only the calendar day of each bound is compared, so any time-of-day difference is
             // ignored. For example, 10:00 and 15:30 on the same day count as equal. The bounds are
-            // only checked when both the saved and the current type are DateSpan.
+            // only checked when both the saved and the current type are Range.
             if (currentDateFilterType != SelectedDateFilterType ||
-                currentDateFilterType == DateFilterType.DateSpan &&
+                currentDateFilterType == DateFilterType.Range &&
                 (_currentFilter.OriginationDate?.ToDate?.Date != OriginationDateTo.Date ||
-                 currentDateFilterType == DateFilterType.DateSpan &&
+                 currentDateFilterType == DateFilterType.Range &&
                  _currentFilter.OriginationDate?.FromDate.Date != OriginationDateFrom.Date))
             {
                 canApply = true;

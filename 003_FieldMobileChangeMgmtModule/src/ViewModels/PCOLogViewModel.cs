@@ -4,7 +4,7 @@ using Field.Models;
 using Field.Models.Enums;
 using Field.Mobile.ChangeMgmtModule.Services.Interfaces;
 using Field.Mobile.ChangeMgmtModule.ViewModels.Controls;
-using Field.Mobile.Common.Constants;
+using static Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Enums;
 using Field.Mobile.Common.Events;
 using Field.Mobile.Common.Exceptions;
@@ -14,7 +14,7 @@ using Field.Mobile.Common.Services.Navigation;
 using Field.Mobile.Common.Settings;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.ViewModels;
-using Field.Mobile.Common.Views.Controls.TeamNavigationBar;
+using static Field.Mobile.Common.Views.Controls.TeamNavigationBar;
 using Field.Strings;
 using Prism.Events;
 using Prism.Navigation;
@@ -284,7 +284,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
         {
             RefreshCommand = new Command(async () => await RefreshLog());
             QuickNavFooterViewModel = new Mobile.Common.ViewModels.QuickNavigationFooterViewModel(
-                TeamNavigationService, customResourceStringService, appSettingService, projectService, hostedModuleService, ProjectNavigationItem.PCO);
+                TeamNavigationService, customResourceStringService, appSettingService, projectService, hostedModuleService, ProjectNavigationItem.PCOLog);
             SetupTeamNavigationBar(LeftButtonType.Menu, false, false, false, string.Empty, true);
         }
 
@@ -354,7 +354,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
 
             subscriber.Subscribe<PCODisplayViewChangedEvent>(async () => await UpdateViewAndRefreshLog());
             
-            // This second handler for the same event refreshes only on ChangeUpdated, so the two
+            // This second handler for the same event refreshes only on PCOCoreData, so the two
             // handlers never both react to the same key.
             subscriber.Subscribe<ChangeSyncSuccessfulEvent, ChangeSyncKey>(async (ChangeSyncKey syncKey) => await OnPCOUpdatedEvent(syncKey));
         }
@@ -363,7 +363,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
         {
             switch (syncKey)
             {
-                case ChangeSyncKey.ChangeUpdated:
+                case ChangeSyncKey.PCOCoreData:
                     // The false argument is passed for updates raised by an edit or a display
                     // change, unlike the refreshes started by sync, posting or navigation.
                     await UpdateListAsync("item updated", false);
@@ -423,7 +423,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
         private async Task ProjectItemPostStateChanged(ProjectItemPostStateChanged arg)
         {
             // Posting events are raised for every item type; only project changes cause a reload.
-            if (arg.ProjectItemIdentifier.ItemEntityType != WorkItemEntityType.ProjectChange)
+            if (arg.ProjectItemIdentifier.ItemEntityType != WorkItemEntityType.PCO)
             {
                 return;
             }
@@ -432,7 +432,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
 
         private async Task TryUpdateFromItemSyncChange(ProjectItemIdentifier projectItemIdentifier)
         {
-            if (projectItemIdentifier.ItemEntityType == WorkItemEntityType.ProjectChange)
+            if (projectItemIdentifier.ItemEntityType == WorkItemEntityType.PCO)
             {
                 await UpdateListAsync("Change Item sync finished").ConfigureAwait(false);
             }
@@ -440,7 +440,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
 
         private async Task TryUpdateFromSyncChange(ChangeSyncKey changeSyncKey)
         {
-            if (changeSyncKey != ChangeSyncKey.ChangeChildSync)
+            if (changeSyncKey != ChangeSyncKey.PCOLog)
             {
                 return;
             }
@@ -501,7 +501,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
             Project = await ProjectService.GetProject(ProjectIdentifier.ProjectId).ConfigureAwait(false);
             ProjectName = Project?.ProjectDescription;
             // A null filter means no saved filter, which turns the filter indicator off.
-            CurrentFilter = await FilterService.GetFilterForSubList<PCOListFilter>(ProjectIdentifier.ProjectId, SubListType.ProjectChange, WorkItemEntityType.Project).ConfigureAwait(false);
+            CurrentFilter = await FilterService.GetFilterForSubList<PCOListFilter>(ProjectIdentifier.ProjectId, SubListType.PCO, WorkItemEntityType.PCO).ConfigureAwait(false);
             IsFilterActive = CurrentFilter != null;
             // The last sync date is read before the items so the header matches the data just
             // loaded.
@@ -537,7 +537,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
             {
                 // The server id is passed as 0 and the detail page finds the item by ClientId, as
                 // in the delete path.
-                var identifier = new ProjectItemIdentifier(0, pco.ClientId, WorkItemEntityType.Project, ProjectIdentifier);
+                var identifier = new ProjectItemIdentifier(0, pco.ClientId, WorkItemEntityType.PCO, ProjectIdentifier);
                 await TeamNavigationService.PushPCODetailPage(identifier);
             }
             return pco;

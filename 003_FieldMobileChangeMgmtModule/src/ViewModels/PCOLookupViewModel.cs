@@ -162,7 +162,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
         {
             var navParams = new NavigationParameters();
 
-            if (_lookupType == ChangeLookupTypes.PCOLookupPhase)
+            if (_lookupType == ChangeLookupTypes.Phase)
             {
                 PCOLookupPhase lookupItem = new PCOLookupPhase
                 {
@@ -172,11 +172,11 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
                 };
                 navParams.Add(_backNavParamKey, lookupItem);
             }
-            else if (_lookupType == ChangeLookupTypes.PCOLookupCostType)
+            else if (_lookupType == ChangeLookupTypes.CostType)
             {
                 navParams.Add(_backNavParamKey, item.AdditionalLookupData);
             }
-            else if (_lookupType == ChangeLookupTypes.PCOLookupAddOn)
+            else if (_lookupType == ChangeLookupTypes.AddOn)
             {
                 navParams.Add(_backNavParamKey, item.AdditionalLookupData);
             }
@@ -210,51 +210,51 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
         private async Task FillLookupList()
         {
             List<LookupVM> lookupVMs = new List<LookupVM>();
-            if (_lookupType == ChangeLookupTypes.PCOLookupPhase)
+            if (_lookupType == ChangeLookupTypes.Phase)
             {
-                var phaseLookups = await PCOLookupService.ReadLookupPhasesForProject(_projectIdentifier).ConfigureAwait(false);
+                var phaseLookups = await PCOLookupService.ReadLookupPhasesForProject(_projectIdentifier, default).ConfigureAwait(false);
                 lookupVMs = phaseLookups.Select(x => new LookupVM { Id = x?.Id, Display = x?.Display, Code = x?.Code }).ToList();
             }
-            else if (_lookupType == ChangeLookupTypes.PCOLookupCostType)
+            else if (_lookupType == ChangeLookupTypes.CostType)
             {
                 // Cost types are filtered by the first additional id.
-                var phaseLookups = await PCOLookupService.ReadLookupCostTypeForPhase(_projectIdentifier, _additionalIds.FirstOrDefault()).ConfigureAwait(false);
+                var phaseLookups = await PCOLookupService.ReadLookupCostTypeForPhase(_projectIdentifier, _additionalIds.FirstOrDefault(), default).ConfigureAwait(false);
                 // The source object is kept in AdditionalLookupData so selection can return it
                 // unchanged.
                 lookupVMs = phaseLookups.Select(x => new LookupVM { Id = x?.Id?.ToString() ?? null, Display = x?.Display, Code = x?.Code, AdditionalLookupData = x }).ToList();
             }
-            else if (_lookupType == ChangeLookupTypes.PCOLookupAddOn)
+            else if (_lookupType == ChangeLookupTypes.AddOn)
             {
-                var lookups = await PCOLookupService.ReadLookupAddOnsForProject(_projectIdentifier).ConfigureAwait(false);
+                var lookups = await PCOLookupService.ReadLookupAddOnsForProject(_projectIdentifier, default).ConfigureAwait(false);
                 lookupVMs = lookups.Select(x => new LookupVM { Id = x?.Id?.ToString() ?? null, Display = x?.Display, Code = x?.Code, AdditionalLookupData = x }).ToList();
             }
-            else if (_lookupType == ChangeLookupTypes.PCOLookupPurchaseOrder)
+            else if (_lookupType == ChangeLookupTypes.PurchaseOrder)
             {
-                var lookups = await PCOLookupService.ReadLookupPurchaseOrderForVendor(_projectIdentifier, _additionalIds.FirstOrDefault()).ConfigureAwait(false);
+                var lookups = await PCOLookupService.ReadLookupPurchaseOrderForVendor(_projectIdentifier, _additionalIds.FirstOrDefault(), default).ConfigureAwait(false);
                 lookupVMs = lookups.Select(x => new LookupVM { Id = x?.Id?.ToString() ?? null, Display = x?.Display, Code = x?.Code }).ToList();
             }
-            else if (_lookupType == ChangeLookupTypes.PCOLookupPurchaseOrderItem)
+            else if (_lookupType == ChangeLookupTypes.PurchaseOrderItem)
             {
                 // Item lookups take two ids: the first and the last entries of _additionalIds.
                 // With one id, both arguments are that same value.
-                var lookups = await PCOLookupService.ReadLookupPurchaseOrderItemForPO(_projectIdentifier, _additionalIds.FirstOrDefault(), _additionalIds.LastOrDefault()).ConfigureAwait(false);
+                var lookups = await PCOLookupService.ReadLookupPurchaseOrderItemForPO(_projectIdentifier, _additionalIds.FirstOrDefault(), _additionalIds.LastOrDefault(), default).ConfigureAwait(false);
                 lookupVMs = lookups.Select(x => new LookupVM { Id = x?.Id?.ToString() ?? null, Display = x?.Display, Code = x?.Code }).ToList();
             }
-            else if (_lookupType == ChangeLookupTypes.PCOLookupSubcontract)
+            else if (_lookupType == ChangeLookupTypes.Subcontract)
             {
-                var lookups = await PCOLookupService.ReadLookupSubcontractForVendor(_projectIdentifier, _additionalIds.FirstOrDefault()).ConfigureAwait(false);
+                var lookups = await PCOLookupService.ReadLookupSubcontractForVendor(_projectIdentifier, _additionalIds.FirstOrDefault(), default).ConfigureAwait(false);
                 lookupVMs = lookups.Select(x => new LookupVM { Id = x?.Id?.ToString() ?? null, Display = x?.Display, Code = x?.Code }).ToList();
             }
-            else if (_lookupType == ChangeLookupTypes.PCOLookupSubcontractItem)
+            else if (_lookupType == ChangeLookupTypes.SubcontractItem)
             {
-                var lookups = await PCOLookupService.ReadLookupSubcontractItemForSL(_projectIdentifier, _additionalIds.FirstOrDefault(), _additionalIds.LastOrDefault()).ConfigureAwait(false);
+                var lookups = await PCOLookupService.ReadLookupSubcontractItemForSL(_projectIdentifier, _additionalIds.FirstOrDefault(), _additionalIds.LastOrDefault(), default).ConfigureAwait(false);
                 lookupVMs = lookups.Select(x => new LookupVM { Id = x?.Id?.ToString() ?? null, Display = x?.Display, Code = x?.Code }).ToList();
             }
             else
             {
                 // Any type not handled above goes through the generic project lookup read, which
                 // takes the type itself.
-                var lookups = await PCOLookupService.ReadLookupsForProject(_projectIdentifier, _lookupType).ConfigureAwait(false);
+                var lookups = await PCOLookupService.ReadLookupsForProject(_projectIdentifier, _lookupType, default).ConfigureAwait(false);
                 lookupVMs = lookups.Select(x => new LookupVM { Id = x?.Id?.ToString() ?? null, Display = x?.Display, Code = x?.Code }).ToList();
             }
             await SetPCOLookup(lookupVMs).ConfigureAwait(false);

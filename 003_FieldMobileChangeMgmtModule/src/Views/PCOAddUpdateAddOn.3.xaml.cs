@@ -9,9 +9,6 @@ using Xamarin.Forms.Xaml;
 namespace Field.Mobile.ChangeMgmtModule.Views {
     public partial class PCOAddUpdateAddOn : Xamarin.Forms.ContentPage {
         
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private Field.Mobile.Common.Views.Controls.TeamNavigationBar NavigationBar;
-        
         private void __InitComponentRuntime() {
             Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(PCOAddUpdateAddOn));
             NavigationBar = ((Field.Mobile.Common.Views.Controls.TeamNavigationBar)(this.FindByName("NavigationBar")));

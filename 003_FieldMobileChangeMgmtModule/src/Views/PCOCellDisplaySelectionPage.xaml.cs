@@ -2,6 +2,7 @@ using Field.Mobile.Common.Views.Controls;
 using Field.Mobile.ChangeMgmtModule.ViewModels;
 using Field.Mobile.ChangeMgmtModule.Models;
 using Syncfusion.ListView.XForms;
+using ItemTappedEventArgs = Syncfusion.ListView.XForms.ItemTappedEventArgs;
 
 
 using Xamarin.Forms;

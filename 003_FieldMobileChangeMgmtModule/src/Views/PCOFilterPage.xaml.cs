@@ -20,7 +20,7 @@ namespace Field.Mobile.ChangeMgmtModule.Views
 
             // Hides the system navigation bar because the XAML supplies its own TeamNavigationBar
             // with close and apply actions.
-            NavigationPage.SetHasNavigationBar(this, false);
+            Xamarin.Forms.NavigationPage.SetHasNavigationBar(this, false);
         }
     }
 }

@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 
-using Field.Mobile.Common.PageModels;
 using Field.Mobile.Common.Views.Controls;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,5 +1,4 @@
 using Field.Mobile.Common.Enums;
-using Field.Mobile.Common.Resources.Localization;
 using Field.Strings;
 using System;
 using Xamarin.Forms;
@@ -23,13 +22,13 @@ namespace Field.Mobile.IssueModule.Converters
             string result = string.Empty;
             switch (mode)
             {
-                case CreateEditMode.CreateIssue:
+                case CreateEditMode.Create:
                     result = IssueLocalization.NewIssue_Format;
                     break;
-                case CreateEditMode.EditIssue:
+                case CreateEditMode.Edit:
                     result = IssueLocalization.EditIssue_Format;
                     break;
-                case CreateEditMode.DraftIssue:
+                case CreateEditMode.EditDraft:
                     result = IssueLocalization.DraftIssue_Format;
                     break;
             }

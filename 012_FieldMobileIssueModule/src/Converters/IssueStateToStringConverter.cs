@@ -34,7 +34,7 @@ namespace Field.Mobile.IssueModule.Converters
                     // states use the issue strings.
                     result = FieldLocalization.Draft;
                     break;
-                case IssueState.Open:
+                case IssueState.Opened:
                     result = FieldLocalization.Open;
                     break;
                 case IssueState.Forwarded:

@@ -28,7 +28,7 @@ namespace Field.Mobile.IssueModule.Extensions
                 Detail = recentIssue.DocumentTypeDescription,
                 Number = recentIssue.Number,
                 Type = IssueLocalization.Issue,
-                FileIconType = Models.Enums.FileIconType.Issue,
+                FileIconType = Models.Enums.FileIconType.Document,
                 TimeStamp = DateTimeOffset.Now,
                 EntityType = 52L,
                 EnterpriseId = recentIssue.EnterpriseId,

@@ -149,22 +149,22 @@ namespace Field.Mobile.IssueModule.Services
 
                     switch (currentSort)
                     {
-                        case SortOption.CreatedDateTime:
+                        case SortOption.Created:
                             orderedIssues = isDescendingSort ? issues.OrderByDescending(x => x.CreatedDateTime).ToList() : issues.OrderBy(x => x.CreatedDateTime).ToList();
                             break;
 
-                        case SortOption.LastUpdateDateTime:
+                        case SortOption.Modified:
                             orderedIssues = isDescendingSort ? issues.OrderByDescending(x => x.UpdatedDateTime).ToList() : issues.OrderBy(x => x.UpdatedDateTime).ToList();
                             break;
 
-                        case SortOption.ThreadId:
+                        case SortOption.Number:
                             // Issue numbers are strings, so the comparer orders them numerically.
                             // For example, "2" comes before "10" where a plain string sort would
                             // put "10" first.
                             orderedIssues = isDescendingSort ? issues.OrderByDescending(x => x.Number, new StringsAsNumbersComparer()).ToList() : issues.OrderBy(x => x.Number, new StringsAsNumbersComparer()).ToList();
                             break;
 
-                        case SortOption.DueByDate:
+                        case SortOption.Due:
                             orderedIssues = isDescendingSort ? issues.OrderByDescending(x => x.DueByDate).ToList() : issues.OrderBy(x => x.DueByDate).ToList();
                             break;
 
@@ -305,18 +305,18 @@ namespace Field.Mobile.IssueModule.Services
             {
                 switch (issue.State)
                 {
-                    case IssueState.New:
+                    case IssueState.Draft:
                         ballInCourtAssnId = issue.AuthorGlobalUserId ?? Guid.Empty;
                         break;
-                    case IssueState.Open:
-                    case IssueState.Forward:
+                    case IssueState.Opened:
+                    case IssueState.Forwarded:
                     case IssueState.Completed:
                         ballInCourtAssnId = issue.ResponsibleAssignmentId ?? Guid.Empty;
                         break;
-                    case IssueState.Assign:
+                    case IssueState.Assigned:
                         ballInCourtAssnId = issue.ToAssignmentId ?? Guid.Empty;
                         break;
-                    case IssueState.SentBack:
+                    case IssueState.Responded:
                         // In SentBack the ball goes to the To party only when the issue is
                         // currently assigned to it; otherwise it returns to the responsible party.
                         ballInCourtAssnId = issue.AssignedToAssignmentId == issue.ToAssignmentId
@@ -339,21 +339,21 @@ namespace Field.Mobile.IssueModule.Services
         /// </summary>
         public BallInCourtState GetBallInCourtState(Issue issue)
         {
-            BallInCourtState ballInCourtState = BallInCourtState.Unknown;
+            BallInCourtState ballInCourtState = BallInCourtState.None;
 
             if (issue is not null)
             {
                 switch (issue.State)
                 {
-                    case IssueState.New:
+                    case IssueState.Draft:
                         ballInCourtState = BallInCourtState.YouDraft;
                         break;
-                    case IssueState.Open:
-                    case IssueState.Forward:
+                    case IssueState.Opened:
+                    case IssueState.Forwarded:
                     case IssueState.Completed:
                         ballInCourtState = BallInCourtState.You;
                         break;
-                    case IssueState.SentBack:
+                    case IssueState.Responded:
                         // In SentBack the user holds the ball only when the current assignee is
                         // the responsible party; otherwise someone else does.
                         if(issue.AssignedToAssignmentId == issue.ResponsibleAssignmentId)
@@ -364,11 +364,11 @@ namespace Field.Mobile.IssueModule.Services
                             ballInCourtState = BallInCourtState.Others;
                         }
                         break;
-                    case IssueState.Assign:
+                    case IssueState.Assigned:
                         ballInCourtState = BallInCourtState.Others;
                         break;
                     case IssueState.Closed:
-                        ballInCourtState = BallInCourtState.Unknown;
+                        ballInCourtState = BallInCourtState.None;
                         break;
                 }
             }
@@ -689,7 +689,7 @@ namespace Field.Mobile.IssueModule.Services
         }
         private long GetProvisionalActionAuthorization(IssueState state)
         {
-            if (state == IssueState.New)
+            if (state == IssueState.Draft)
             {
                 //You have the ability to perform all actions with the exception of viewing workflow history.
                 IssueActionAuthorization issueActionAuth = IssueActionAuthorization.CanOpen | IssueActionAuthorization.CanClose | IssueActionAuthorization.CanEdit
@@ -722,7 +722,7 @@ namespace Field.Mobile.IssueModule.Services
 
                     WorkflowActionUpdate workflowActionUpdate = new(issue)
                     {
-                        WorkflowState = (int)IssueState.Open
+                        WorkflowState = (int)IssueState.Opened
                     };
 
                     await WorkflowActionUpdateRepository.Upsert(workflowActionUpdate, linkedCts.Token).ConfigureAwait(false);
@@ -770,7 +770,7 @@ namespace Field.Mobile.IssueModule.Services
                 ResponsibleAssignmentId = toAssignment?.AssignmentId,
                 ResponsibleAssignmentType = toAssignment?.AssignmentType ?? default,
                 NotifyRecipients = notifyRecipients,
-                WorkflowState = (int)IssueState.Forward
+                WorkflowState = (int)IssueState.Forwarded
             };
 
             // Cancellation inside the helper is swallowed, so the event below and the push still
@@ -793,7 +793,7 @@ namespace Field.Mobile.IssueModule.Services
                 ToAssignmentId = toAssignment?.AssignmentId,
                 ToAssignmentType = toAssignment?.AssignmentType ?? default,
                 NotifyRecipients = notifyRecipients,
-                WorkflowState = (int)IssueState.SentBack
+                WorkflowState = (int)IssueState.Responded
             };
 
             await WorkflowActionHelper(issue, workflowActionUpdate, participantAssignments, token);
@@ -815,7 +815,7 @@ namespace Field.Mobile.IssueModule.Services
                 ToAssignmentType = toAssignment?.AssignmentType ?? default,
                 NotifyRecipients = notifyRecipients,
                 DueDate = dueDate,
-                WorkflowState = (int)IssueState.Assign
+                WorkflowState = (int)IssueState.Assigned
             };
 
             await WorkflowActionHelper(issue, workflowActionUpdate, participantAssignments, token);
@@ -965,12 +965,12 @@ namespace Field.Mobile.IssueModule.Services
 
             switch (issue.State)
             {
-                case IssueState.New:
+                case IssueState.Draft:
                 case IssueState.Closed:
                     break;
 
-                case IssueState.Open:
-                case IssueState.Forward:
+                case IssueState.Opened:
+                case IssueState.Forwarded:
                     assignedFromAssgnId = issue.AuthorGlobalUserId;
                     // The author is a user, not an assignment, so the type is forced to the enum's
                     // zero value.
@@ -981,7 +981,7 @@ namespace Field.Mobile.IssueModule.Services
                     assignedToAssgnName = issue.ResponsibleContactName;
                     break;
 
-                case IssueState.Assign:
+                case IssueState.Assigned:
                     assignedFromAssgnId = issue.ResponsibleAssignmentId;
                     assignedFromAssgnType = issue.ResponsibleAssignmentType;
                     assignedFromAssgnName = issue.ResponsibleContactName;
@@ -990,7 +990,7 @@ namespace Field.Mobile.IssueModule.Services
                     assignedToAssgnName = issue.ToContactName;
                     break;
 
-                case IssueState.SentBack:
+                case IssueState.Responded:
                     // When the responsible party was the one who last assigned, the send-back runs
                     // from the To party back to the responsible party; otherwise the direction is
                     // reversed.

@@ -1,6 +1,6 @@
 using Field.DTOs;
 using Field.DTOs.Enums;
-using Field.Mobile.Common.Constants;
+using static Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Enums;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Helpers;
@@ -482,8 +482,8 @@ namespace Field.Mobile.IssueModule.ViewModels
         public ICommand CloseCommand => _closeCommand ?? (_closeCommand = new Command(GoBack));
         public ICommand CompleteCommand => _completeCommand ?? (_completeCommand = new Command(async ()=> await SendIssue()));
         public ICommand SaveDraftCommand => _saveDraftCommand ?? (_saveDraftCommand = new Command(async () => await SaveIssueInState(IssueState.Draft)));
-        public ICommand OpenResponsibleContactListCommand => _openResponsibleContactListCommand ?? (_openResponsibleContactListCommand = new Command(async () => await OpenList(SelectionListType.ResponsibleContacts, SelectedResponsibleAssignment, _settings.ResponsiblePartyContactRoleFilter)));
-        public ICommand OpenAssignToContactListCommand => _openAssignToContactListCommand ?? (_openAssignToContactListCommand = new Command(async () => await OpenList(SelectionListType.ToContact, SelectedToAssignment, _settings.AssignToContactRoleFlter)));
+        public ICommand OpenResponsibleContactListCommand => _openResponsibleContactListCommand ?? (_openResponsibleContactListCommand = new Command(async () => await OpenList(SelectionListType.FromAssignment, SelectedResponsibleAssignment, _settings.ResponsiblePartyContactRoleFilter)));
+        public ICommand OpenAssignToContactListCommand => _openAssignToContactListCommand ?? (_openAssignToContactListCommand = new Command(async () => await OpenList(SelectionListType.ToAssignment, SelectedToAssignment, _settings.AssignToContactRoleFlter)));
         public ICommand OpenCcSelectionCommand => _openCcSelectionCommand ?? (_openCcSelectionCommand = new Command(async () => await OpenCcSelection()));
         public ICommand OpenTypeListCommand => _openTypeListCommand ?? (_openTypeListCommand = new Command(async () => await OpenList(SelectionListType.DocumentType, SelectedDocumentType, "ISSUE")));
         public ICommand OpenDatePickerCommand => _openDatePickerCommand ?? (_openDatePickerCommand = new Command(OpenDatePicker));
@@ -560,8 +560,8 @@ namespace Field.Mobile.IssueModule.ViewModels
                     // setter never fires here and would never compute the first due date.
                     SetDueDateForPriority();
                     break;
-                case CreateEditMode.AutoCreateFromOffline:
-                case CreateEditMode.EditFromOffline:
+                case CreateEditMode.EditDraft:
+                case CreateEditMode.Edit:
                     await PreloadFieldsForEdit();
                     break;
             }
@@ -993,12 +993,12 @@ namespace Field.Mobile.IssueModule.ViewModels
             switch (Mode)
             {
                 case CreateEditMode.Create:
-                    await SaveIssueInState(IssueState.Open);
+                    await SaveIssueInState(IssueState.Opened);
                     break;
-                case CreateEditMode.EditFromOffline:
+                case CreateEditMode.Edit:
                     await SaveIssueInState(_originalIssue.State);
                     break;
-                case CreateEditMode.AutoCreateFromOffline:
+                case CreateEditMode.EditDraft:
                     await SendDraftIssue();
                     break;
             }
@@ -1133,7 +1133,7 @@ namespace Field.Mobile.IssueModule.ViewModels
             issue.ToAssignmentId = SelectedToAssignment?.AssignmentId;
             issue.ToAssignmentType = SelectedToAssignment?.AssignmentType ?? AssignmentType.User;
             issue.DocumentTypeId = SelectedDocumentType?.Id;
-            issue.StatusCodeId = SelectedStatusCode?.Id;
+            issue.StatusCodeId = (int?)SelectedStatusCode?.Id;
             issue.SpecSectionId = SelectedSpecSection?.Id;
             issue.DrawingReference = DrawingReferenceText;
             issue.Title = TitleText;
@@ -1240,8 +1240,8 @@ namespace Field.Mobile.IssueModule.ViewModels
                                 FieldLocalization.Save_Draft, FieldLocalization.Send, FieldLocalization.Discard);
                         }
                         break;
-                    case CreateEditMode.AutoCreateFromOffline:
-                    case CreateEditMode.EditFromOffline:
+                    case CreateEditMode.EditDraft:
+                    case CreateEditMode.Edit:
                         if (HasMadeEditChanges())
                         {
                             action = await PageDialogService.DisplayActionSheetAsync(FieldLocalization.Unsaved_Changes, FieldLocalization.Cancel, null,
@@ -1253,7 +1253,7 @@ namespace Field.Mobile.IssueModule.ViewModels
                 // on the form.
                 if (action == FieldLocalization.Send)
                 {
-                    await SaveIssueInState(IssueState.Open);
+                    await SaveIssueInState(IssueState.Opened);
                 }
                 else if (action == FieldLocalization.Save_Draft)
                 {

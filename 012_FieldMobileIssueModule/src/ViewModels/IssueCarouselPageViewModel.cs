@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 
-using Field.DTOs.Cacheable.Bases;
 using Field.DTOs.Enums;
 using Field.Mobile.Common.Helpers;
 using Field.Mobile.Common.Services.Interfaces;
@@ -19,7 +18,7 @@ using Prism.Navigation;
 using Unity;
 using Xamarin.Forms;
 
-using IssueStrings = Field.Strings.Modules.IssueModule.Strings;
+using PullQueryParams = Field.Models.PullQueryParams;
 
 namespace Field.Mobile.IssueModule.ViewModels
 {
@@ -111,12 +110,12 @@ namespace Field.Mobile.IssueModule.ViewModels
         {
             // Last-modified, newest first, is only the starting value. GetEntities replaces it
             // with the saved sort before any query runs.
-            _sort = PullQueryParams.SortOption.LASTMODIFIED;
+            _sort = PullQueryParams.SortOption.Modified;
             _isDescendingSort = true;
 
             // The navigation bar's right action runs ExecuteEntityActionCommand. It shows the edit
             // icon set below, and its text is empty so only the icon appears.
-            SetupTeamNavigationBar(TeamNavigationBar.LeftButtonType.TextButton,
+            SetupTeamNavigationBar(TeamNavigationBar.LeftButtonType.Back,
                 false,
                 true,
                 true,

@@ -76,7 +76,7 @@ namespace Field.Mobile.IssueModule.ViewModels
         /// <summary>
         /// Gets or sets the service referenced by this view model.
         /// </summary>
-        [Dependency]
+        [Unity.Dependency]
         public IListFilterService FilterService
         {
             get => filterService;
@@ -95,7 +95,7 @@ namespace Field.Mobile.IssueModule.ViewModels
         /// <summary>
         /// Gets or sets the service referenced by this view model.
         /// </summary>
-        [Dependency]
+        [Unity.Dependency]
         public IProjectService ProjectService
         {
             get => projectService;
@@ -477,7 +477,7 @@ namespace Field.Mobile.IssueModule.ViewModels
 
             // The To date is set only when the saved filter has one. Otherwise DateDueTo keeps its
             // default of today.
-            if (_currentFilter.DueDate != null && _currentFilter.DueDate.FilterType != DateFilterType.All)
+            if (_currentFilter.DueDate != null && _currentFilter.DueDate.FilterType != DateFilterType.None)
             {
                 this.SelectedDateFilterType = _currentFilter.DueDate.FilterType;
                 this.DateDueFrom = _currentFilter.DueDate.FromDate.DateTime;
@@ -545,14 +545,14 @@ namespace Field.Mobile.IssueModule.ViewModels
         {
             // Opens the type picker for the "ISSUE" document category, with the current types
             // preselected. The result comes back as SelectedDocumentType in OnNavigatedTo.
-            await this.TeamNavigationService.PushSelectionListModal(_projectIdentifier, SelectionListType.IssueTypes, this.SelectedDocumentTypes, null, true, "ISSUE");
+            await this.TeamNavigationService.PushSelectionListModal(_projectIdentifier, SelectionListType.DocumentType, this.SelectedDocumentTypes, null, true, "ISSUE");
         }
 
         private async Task GoToOrgSelection()
         {
             // The organization picker's result comes back as SelectedOrganization in
             // OnNavigatedTo.
-            await this.TeamNavigationService.PushSelectionListModal(_projectIdentifier,SelectionListType.Organizations, selectedItems: this.SelectedOrganizations);
+            await this.TeamNavigationService.PushSelectionListModal(_projectIdentifier,SelectionListType.Organization, this.SelectedOrganizations, isMultiSelect: true);
         }
 
         private async Task GoToDateTypeSelection()
@@ -596,7 +596,7 @@ namespace Field.Mobile.IssueModule.ViewModels
         /// </summary>
         private void OnRemoveDateDueByFilter()
         {
-            this.SelectedDateFilterType = DateFilterType.All;
+            this.SelectedDateFilterType = DateFilterType.None;
             this.DateDueFrom = DateTime.Now;
             this.DateDueTo = DateTime.Now;
             UpdateCanApply();
@@ -645,11 +645,11 @@ namespace Field.Mobile.IssueModule.ViewModels
             }
 
             // Check if there is a date filter - dates shouldn't matter when no filtering
-            var previousFilterType = _currentFilter.DueDate?.FilterType ?? DateFilterType.All;
+            var previousFilterType = _currentFilter.DueDate?.FilterType ?? DateFilterType.None;
             // Dates are compared by day only, so a time of day left over from DateTime.Now in
             // OnRemoveDateDueByFilter does not count as a change.
             if (previousFilterType != this.SelectedDateFilterType
-                || (previousFilterType != DateFilterType.All
+                || (previousFilterType != DateFilterType.None
                     && _currentFilter.DueDate?.FromDate.Date != this.DateDueFrom.Date) 
                 || (previousFilterType == DateFilterType.Range
                     && _currentFilter.DueDate?.ToDate?.Date != this.DateDueTo.Date))
@@ -670,7 +670,7 @@ namespace Field.Mobile.IssueModule.ViewModels
             {
                 // Are we supposed to remove the filters?
                 if (!this.SelectedStates.Any()
-                    && this.SelectedDateFilterType == DateFilterType.All
+                    && this.SelectedDateFilterType == DateFilterType.None
                     && !this.SelectedDocumentTypes.Any()
                     && !this.SelectedOrganizations.Any()
                     && !this.SelectedImpact.HasValue)
@@ -690,14 +690,14 @@ namespace Field.Mobile.IssueModule.ViewModels
                     var filter = new IssueListFilter
                     {
                         States = states,
-                        Types = this.SelectedDocumentTypes?.Select(x => x.Id).ToList() ?? new List<long>(),
+                        Types = this.SelectedDocumentTypes?.Select(x => (long)x.Id).ToList() ?? new List<long>(),
                         Organizations = this.SelectedOrganizations?.Select(x => x.Id).ToList() ?? new List<int>(),
                         Impact = this.SelectedImpact.GetValueOrDefault()
                     };
 
                     // A DueDate is written only for non-All types, so an All selection saves with
                     // a null DueDate. UpdateCanApply and Initialize both treat that as All.
-                    if (this.SelectedDateFilterType != DateFilterType.All)
+                    if (this.SelectedDateFilterType != DateFilterType.None)
                     {
                         filter.DueDate = new DateFilter
                         {

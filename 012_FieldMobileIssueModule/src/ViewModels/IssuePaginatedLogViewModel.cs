@@ -1,4 +1,3 @@
-using Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Converters;
 using Field.Mobile.Common.Enums;
 using Field.Mobile.Common.Events;
@@ -28,8 +27,6 @@ using Unity;
 using Prism.Navigation;
 using Prism.Events;
 using Common.Events;
-using static Common.Events.EventAggregatorExtensions;
-using Field.Mobile.Common.Components;
 using Field.DTOs.Enums;
 
 namespace Field.Mobile.IssueModule.ViewModels
@@ -188,7 +185,7 @@ namespace Field.Mobile.IssueModule.ViewModels
 
         protected override async Task<int> GetPagedEntitiesRemotely()
         {
-            return await IssueSyncProcessor.PullIssueList(ProjectIdentifier, isSilent: true, cancellationToken: Cts.Token, searchParams: PullSearchParams).ConfigureAwait(false);
+            return await IssueSyncProcessor.PullIssueList(ProjectIdentifier, userRequested: false, token: Cts.Token, searchParams: PullSearchParams).ConfigureAwait(false);
         }
 
         protected override async Task SetupFilter()
@@ -217,7 +214,7 @@ namespace Field.Mobile.IssueModule.ViewModels
             }
             if (CurrentFilter?.Types != null && CurrentFilter.Types.Any())
             {
-                var typeList = await this.ProjectService.GetProjectDocumentTypes(this.ProjectIdentifier.ProjectId, nameof(EntityType.ISSUE)).ConfigureAwait(false);
+                var typeList = await this.ProjectService.GetProjectDocumentTypes(this.ProjectIdentifier.ProjectId, "ISSUE").ConfigureAwait(false);
                 // Filter ids that are no longer among the project's types are dropped from the
                 // display and do not raise an error.
                 CurrentTypeFilterDisplays = typeList.Where(x => CurrentFilter.Types.Contains(x.Id)).Select(x => x.DocumentTypeDescription).ToList();
@@ -240,7 +237,7 @@ namespace Field.Mobile.IssueModule.ViewModels
             if (postStateChanged.IsPosting && postStateChanged.ProjectItemIdentifier.ItemId == default)
             {
                 var shallowFilterParams = PullSearchParams?.GetShallowCloneWithOnlyFilterandSearch();
-                var isInFilteredList = await IssueService.IsIssueInFilteredList(postStateChanged.ProjectItemIdentifier.ProjectId, Cts.Token, clientId: postStateChanged.ProjectItemIdentifier.ItemClientId).ConfigureAwait(false);
+                var isInFilteredList = await IssueService.IsIssueInFilteredList(postStateChanged.ProjectItemIdentifier.ProjectId, Cts.Token, shallowFilterParams, postStateChanged.ProjectItemIdentifier.ItemClientId).ConfigureAwait(false);
 
                 if (isInFilteredList)
                 {

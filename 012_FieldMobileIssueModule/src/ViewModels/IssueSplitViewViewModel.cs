@@ -6,13 +6,11 @@ using Prism.Navigation;
 using Field.Mobile.Common.ViewModels;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Settings;
-using Field.Mobile.Common.Services.ContextTracking;
 using Field.Mobile.Common.Enums;
 using Field.Models.Enums;
 using Field.DTOs.Enums;
 using Field.Mobile.IssueModule.Services.Interfaces;
 using Field.Models;
-using Field.Mobile.Common.Args;
 using Field.Mobile.Common.Events;
 using Field.Mobile.Common.Helpers;
 

@@ -7,7 +7,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Xamarin.Forms;
-using Field.Mobile.Common.Args;
 using Field.Models.Enums;
 using Field.Mobile.Common.Services.Navigation;
 using Field.Mobile.IssueModule.Services.Interfaces;
@@ -41,13 +40,13 @@ namespace Field.Mobile.IssueModule.ViewModels
             // here, as the list is built only from this array.
             var orderedStates = new[]
             {
-                IssueState.Open,
-                IssueState.InProgress,
-                IssueState.ReadyForReview,
-                IssueState.Closed,
-                IssueState.Rejected,
-                IssueState.Cancelled,
-                IssueState.OnHold
+                IssueState.Draft,
+                IssueState.Opened,
+                IssueState.Forwarded,
+                IssueState.Assigned,
+                IssueState.Responded,
+                IssueState.Completed,
+                IssueState.Closed
             };
 
             // Each item holds the IssueState itself, which Initialize and GoBack cast back from

@@ -142,7 +142,7 @@ namespace Field.Mobile.IssueModule.ViewModels
                 return;
 
             // Failed issues open in edit mode on the existing item, not as new ones.
-            await TeamNavigationService.PushCreateEdit(new ProjectItemIdentifier(issueCell), CreateEditMode.EditExisting);
+            await TeamNavigationService.PushCreateEdit(new ProjectItemIdentifier(issueCell), CreateEditMode.Edit);
 
         }
 

@@ -1,12 +1,8 @@
 using System.Collections.Immutable;
-using Field.Mobile.ChangeMgmtModule.Services.V5;
 using Field.Mobile.ChangeMgmtModule.ViewModels.Controls;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Helpers;
 using Field.Models;
-using Field.Models.Extensions;
-using Field.Strings.Strings.Mobile.AllModules.ChangeManagement;
-using Field.Strings.Strings.Mobile.AllModules.Common;
 using Prism.Ioc;
 using Unity;
 

@@ -4,7 +4,6 @@ using Field.DTOs.Enums;
 using Field.Mobile.ChangeMgmtModule.Sync.Interface;
 using Field.Mobile.Common.Events;
 using Field.Mobile.Common.Helpers;
-using Field.Mobile.Common.Logging;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Services;
@@ -51,7 +50,7 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
             // Add-ons carry no project-item id here, so zeros are passed and the entry is tied to
             // its parent PCO as a ChangeOrderPCO work item.
             return new SyncingEntity(pcoAddOn, 0, "PCOAddOn", SyncableEntityType.PCOAddOn, 0,
-                pcoAddOn.PCOId, WorkItemEntityType.ChangeOrderPCO, 0);
+                pcoAddOn.PCOId, WorkItemEntityType.PCO, 0);
         }
 
         /// <summary>
@@ -343,7 +342,7 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
 
             await TeamErrorRepository.UpsertItemTeamErrors(errors, token).ConfigureAwait(false);
 
-            var identifier = new ProjectItemIdentifier(0, pcoAddOn.PCOId, WorkItemEntityType.ChangeOrderPCO);
+            var identifier = new ProjectItemIdentifier(0, pcoAddOn.PCOId, WorkItemEntityType.PCO);
             EventAggregator.GetEvent<PostProjectItemEvent>().Publish(new ProjectItemPostStateChanged(false, true, identifier));
         }
     }

@@ -48,7 +48,7 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
             // constructor expects.
             return new SyncingEntity(pcoCost, 0, nameof(PCOCost),
                 SyncableEntityType.PCOCost, 0, pcoCost.PCOId,
-                WorkItemEntityType.PcoCost);
+                WorkItemEntityType.PCO);
         }
 
         public async Task<bool> HasPendingPush(CancellationToken token)
@@ -406,7 +406,7 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
                 }
             };
             await TeamErrorRepository.UpsertItemTeamErrors(errors, token).ConfigureAwait(false);
-            var identifier = new ProjectItemIdentifier(default, pcoCost.PCOId, WorkItemEntityType.PcoCost, default);
+            var identifier = new ProjectItemIdentifier(0, pcoCost.PCOId, WorkItemEntityType.PCO, default);
             EventAggregator.GetEvent<PostProjectItemEvent>().Publish(
                 new ProjectItemPostStateChanged(false, true, identifier
                     , false));

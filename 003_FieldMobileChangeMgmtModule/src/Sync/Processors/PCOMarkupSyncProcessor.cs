@@ -1,3 +1,4 @@
+using Field.DTOs;
 using Field.DTOs.ChangeManagement;
 using Field.Mobile.Common.Helpers;
 using Field.Mobile.Common.Models;
@@ -136,7 +137,7 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
             catch (OperationCanceledException e)
             {
                 Field.Mobile.Common.Events.PostProjectItemEvent postEvent = EventAggregator.GetEvent<Field.Mobile.Common.Events.PostProjectItemEvent>();
-                postEvent.Publish(new Field.Mobile.Common.Events.ProjectItemPostStateChanged(isPost: false, isError: true));
+                postEvent.Publish(new Field.Mobile.Common.Events.ProjectItemPostStateChanged(stillPosting: false, hasError: true));
 
                 return FinishPush(PushResultType.Error, e.Message);
             }
@@ -145,7 +146,7 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
                 LogException(e);
 
                 Field.Mobile.Common.Events.PostProjectItemEvent postEvent = EventAggregator.GetEvent<Field.Mobile.Common.Events.PostProjectItemEvent>();
-                postEvent.Publish(new Field.Mobile.Common.Events.ProjectItemPostStateChanged(isPost: false, isError: true));
+                postEvent.Publish(new Field.Mobile.Common.Events.ProjectItemPostStateChanged(stillPosting: false, hasError: true));
 
                 return FinishPush(PushResultType.Error, e.Message);
             }
@@ -198,7 +199,7 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
 
         private async Task<string> PushUpdatedPCOMarkup(Field.Models.PCOMarkup pcoMarkup, ProjectIdentifier projectIdentifier, Field.Models.PCOItem pcoItem, CancellationToken token)
         {
-            var requestUri = projectIdentifier.BuildEndpoint($"Change/ChangeOrders/{pcoMarkup.PCOId}/ChangeOrderItems/{pcoMarkup.PCOItemId}/Markups/Update");
+            var requestUri = RequestUriBuilder.BuildEndpoint(projectIdentifier, $"Change/ChangeOrders/{pcoMarkup.PCOId}/ChangeOrderItems/{pcoMarkup.PCOItemId}/Markups/Update");
             var pcoMarkupToSendDto = TeamMapper.Instance.Map<PcoMarkupUpdateDto>(pcoMarkup);
 
             try
@@ -216,7 +217,7 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
                     await PCOHelper.UpdateAddOnTotals(pcoItem.Id, token);
                     await PCOHelper.UpdatePCOItemInTotals(pcoItem, token).ConfigureAwait(false);
 
-                    EventAggregator.GetEvent<Field.Mobile.Common.Events.PCOUpdateEvent>().Publish(new Field.Mobile.Common.Events.ChangePostStateChanged(pcoMarkup.PCOId, pcoMarkup.PCOItemId, pcoMarkup.Id, hasBeenPushed: true, isDeleted: false, Field.Mobile.Common.Enums.ChangeEventType.PcoMarkup));
+                    EventAggregator.GetEvent<Field.Mobile.Common.Events.PCOUpdateEvent>().Publish(new Field.Mobile.Common.Events.ChangePostStateChanged(pcoMarkup.PCOId, pcoMarkup.PCOItemId, pcoMarkup.Id, isPosting: true, hasError: false, Field.Mobile.Common.Enums.ChangeEventType.Markup));
                 }
                 else
                 {
@@ -259,7 +260,7 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
             // markup.
             var identifier = new ProjectItemIdentifier(0, pcoMarkup.PCOId, Field.DTOs.Enums.WorkItemEntityType.PCO);
             EventAggregator.GetEvent<Field.Mobile.Common.Events.PostProjectItemEvent>()
-                .Publish(new Field.Mobile.Common.Events.ProjectItemPostStateChanged(isPost: false, isError: true, identifier));
+                .Publish(new Field.Mobile.Common.Events.ProjectItemPostStateChanged(stillPosting: false, hasError: true, identifier));
         }
     }
 }

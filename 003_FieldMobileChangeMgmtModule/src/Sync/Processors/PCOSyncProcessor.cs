@@ -148,7 +148,7 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
 											  .ConfigureAwait(false);
 
 			EventAggregator.GetEvent<ProjectSyncSuccessfulEvent>()
-						   .Publish(ProjectSyncKey.ChangeMgmtSettings);
+						   .Publish(ProjectSyncKey.PCOSettings);
 		}
 
 		private async Task PullPCOViewList(
@@ -202,7 +202,7 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
 
 				Logger.Log(mergeMsg);
 				EventAggregator.GetEvent<ChangeSyncSuccessfulEvent>()
-							   .Publish(ChangeSyncKey.PCOsList);
+							   .Publish(ChangeSyncKey.PCOLog);
 			}
 			catch (Exception e)
 			{
@@ -416,7 +416,7 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
 				#endregion
 
 				EventAggregator.GetEvent<ChangeSyncSuccessfulEvent>()
-							   .Publish(ChangeSyncKey.PCOById);
+							   .Publish(ChangeSyncKey.PCOCoreData);
 			}
 			catch (Exception e)
 			{
@@ -692,7 +692,7 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
 					}
 
 					EventAggregator.GetEvent<ChangeSyncSuccessfulEvent>()
-								   .Publish(ChangeSyncKey.PCOsList);
+								   .Publish(ChangeSyncKey.PCOLog);
 				}
 			}
 			catch (ServerErrorException e)
@@ -857,7 +857,7 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
 		/// </summary>
 		private SyncingEntity CreateSyncingEntityFromPCO(PCOView pco) => new SyncingEntity(
 			pco, 0, pco.Title,
-			SyncableEntityType.PCOs, 0,
+			SyncableEntityType.PCO, 0,
 			pco.ClientId,
 			WorkItemEntityType.PCO,
 			0);

@@ -1,4 +1,4 @@
-using Field.Mobile.Common.Constants;
+using static Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Sync;
 using System;
 using System.ComponentModel;

@@ -1,5 +1,5 @@
 using Field.Mobile.ChangeMgmtModule.Services.Interfaces;
-using Field.Mobile.Common.Constants;
+using static Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Sync;
 using Field.Models;
 using Field.Strings;

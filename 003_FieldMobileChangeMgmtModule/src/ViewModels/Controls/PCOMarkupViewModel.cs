@@ -1,8 +1,6 @@
 using Field.Mobile.ChangeMgmtModule.Services;
 using Field.Mobile.ChangeMgmtModule.Services.Interfaces;
-using Field.Mobile.ChangeMgmtModule.Views.Change.Pages;
-using Field.Mobile.Common.Commands;
-using Field.Mobile.Common.Constants;
+using static Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Sync;
 using Field.Models;
 using System;

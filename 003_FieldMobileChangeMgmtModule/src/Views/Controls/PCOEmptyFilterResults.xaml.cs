@@ -14,10 +14,10 @@ namespace Field.Mobile.ChangeMgmtModule.Views.Controls
         /// Every change, including one made through a XAML binding that bypasses the CLR setter,
         /// runs OnCurrentFilterChanged and so rebuilds the display.
         /// </summary>
-        public static BindableProperty CurrentFilterProperty = BindableProperty.Create(nameof(CurrentFilter), typeof(Models.PCOListFilter), typeof(PCOEmptyFilterResults), null, BindingMode.OneWay, propertyChanged: OnCurrentFilterChanged);
-        public Models.PCOListFilter CurrentFilter
+        public static BindableProperty CurrentFilterProperty = BindableProperty.Create(nameof(CurrentFilter), typeof(Field.Models.PCOListFilter), typeof(PCOEmptyFilterResults), null, BindingMode.OneWay, propertyChanged: OnCurrentFilterChanged);
+        public Field.Models.PCOListFilter CurrentFilter
         {
-            get { return (Models.PCOListFilter)GetValue(CurrentFilterProperty); }
+            get { return (Field.Models.PCOListFilter)GetValue(CurrentFilterProperty); }
             set
             {
                 // Setting an equal filter returns early, so no extra PropertyChanged is raised.

@@ -152,7 +152,7 @@ namespace Field.Mobile.Common.Views.Controls
             // A tap does nothing until a navigation service and an assignment are both set.
             if (TeamNavigationService == null || TappableAssignment == null) return;
 
-            // Only Person and DistributionGroup navigate. Any other assignment type makes the tap
+            // Only User and DistributionGroup navigate. Any other assignment type makes the tap
             // a no-op.
             switch (TappableAssignment.AssignmentType)
             {

@@ -31,8 +31,8 @@ namespace Field.Mobile.Common.Views.Controls
 
         /// <summary>
         /// The changed callback keeps the detail rows, clear button, chevron and colon in step with
-        /// the filter type. It does not run for the default All, so the initial visibility in the
-        /// XAML must match the All state.
+        /// the filter type. It does not run for the default None, so the initial visibility in the
+        /// XAML must match the None state.
         /// </summary>
         public static BindableProperty DateFilterTypeProperty = BindableProperty.Create(nameof(DateFilterType), typeof(DateFilterType), 
             typeof(DateFilterSelector), DateFilterType.None, BindingMode.TwoWay, propertyChanged: OnDateFilterTypeChanged);
@@ -138,7 +138,7 @@ namespace Field.Mobile.Common.Views.Controls
             var dateFilterSelector = bindable as DateFilterSelector;
             if (dateFilterSelector != null)
             {
-                // Only All counts as unset. Range is the one type that also shows the end date
+                // Only None counts as unset. Range is the one type that also shows the end date
                 // row.
                 var dateFilterSet = dateFilterSelector.DateFilterType != DateFilterType.None;
                 dateFilterSelector.DateFilterLayout.IsVisible = dateFilterSet;

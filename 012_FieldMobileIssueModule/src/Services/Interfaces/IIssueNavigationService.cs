@@ -25,7 +25,7 @@ namespace Field.Mobile.IssueModule.Services.Interfaces
         /// <summary>
         /// The mode picks create, edit or draft behaviour and the page title.
         /// </summary>
-        Task PushCreateEdit(ProjectItemIdentifier identifier, CreateEditMode mode, bool removeCurrentPage,
+        Task PushCreateEdit(ProjectItemIdentifier identifier, CreateEditMode mode, bool removeCurrentPage = false,
             bool autoNavigateAfterCreate = false, bool relateFromDrawing = false, bool isFullModal = false);
 
         Task PushWorkflowActionPage(ProjectItemIdentifier identifier, IssueStateChangeAction issueStateChangeAction);

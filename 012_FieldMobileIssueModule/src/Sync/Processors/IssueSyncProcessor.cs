@@ -7,6 +7,8 @@ using Common.Events;
 using Field.DTOs;
 using Field.DTOs.Enums;
 using Field.DTOs.Relations;
+using Field.Mobile.Common;
+using Field.Mobile.Common.Enums;
 using Field.Mobile.Common.Events;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Helpers;
@@ -197,7 +199,7 @@ namespace Field.Mobile.IssueModule.Sync.Processors
             {
                 // A project the server reports as not found has all its local issues deleted,
                 // including ones with unsent changes. Any other error leaves local data as it is.
-                if (result.Key == FailedSyncKey.ProjectNotFoundNew)
+                if (result.Key == FailedSyncKey.NotFound)
                 {
                     foreach (var li in localIssues)
                     {
@@ -307,7 +309,7 @@ namespace Field.Mobile.IssueModule.Sync.Processors
 
             if (!isPaginatedPull)
             {
-                EventAggregator.GetEvent<IssueSyncSuccessfulEvent>().Publish(IssueSyncKey.IssueListMerge);
+                EventAggregator.GetEvent<IssueSyncSuccessfulEvent>().Publish(IssueSyncKey.IssueList);
             }
 
             return results.EntireRemoteCount;
@@ -337,7 +339,7 @@ namespace Field.Mobile.IssueModule.Sync.Processors
             // The merge takes a list, so the single settings object is wrapped in one.
             await IssueProjectSettingsRepository.MergeIssueProjectSettingsDtos(new List<IssueProjectSettingsDto>() { settingsResult }, token).ConfigureAwait(false);
 
-            EventAggregator.GetEvent<ProjectSyncSuccessfulEvent>().Publish(ProjectSyncKey.IssueProjectSettings);
+            EventAggregator.GetEvent<ProjectSyncSuccessfulEvent>().Publish(ProjectSyncKey.IssueSettings);
         }
 
         #endregion //Pull Methods
@@ -407,7 +409,7 @@ namespace Field.Mobile.IssueModule.Sync.Processors
             var issue = Issue.MapFromDto(result.IssueDto);
             await Repository.Upsert(issue, token).ConfigureAwait(false);
 
-            EventAggregator.GetEvent<IssueSyncSuccessfulEvent>().Publish(IssueSyncKey.IssueCoreDataMerge);
+            EventAggregator.GetEvent<IssueSyncSuccessfulEvent>().Publish(IssueSyncKey.CoreData);
         }
 
         private async Task PullHighlightActivityLogs(ProjectItemIdentifier issueIdentifier, bool userRequested, CancellationToken token)
@@ -449,7 +451,7 @@ namespace Field.Mobile.IssueModule.Sync.Processors
                 await ActivityLogRepository.Upsert(a, token);
             }
 
-            EventAggregator.GetEvent<IssueSyncSuccessfulEvent>().Publish(IssueSyncKey.HighlightActivityLogsMerge);
+            EventAggregator.GetEvent<IssueSyncSuccessfulEvent>().Publish(IssueSyncKey.HighlightActivityLogs);
         }
 
         private async Task PullRelatedRecords(ProjectItemIdentifier issueIdentifier, CancellationToken token)
@@ -492,7 +494,7 @@ namespace Field.Mobile.IssueModule.Sync.Processors
 
             Logger.Log(mergeResult);
 
-            EventAggregator.GetEvent<IssueSyncSuccessfulEvent>().Publish(IssueSyncKey.RelatedRecordsMerge);
+            EventAggregator.GetEvent<IssueSyncSuccessfulEvent>().Publish(IssueSyncKey.RelatedRecords);
         }
 
         private async Task PullComments(ProjectItemIdentifier issueIdentifier, bool userRequested, CancellationToken token)
@@ -524,7 +526,7 @@ namespace Field.Mobile.IssueModule.Sync.Processors
 
             Logger.Log(commentsMergeResultMsg);
 
-            EventAggregator.GetEvent<IssueSyncSuccessfulEvent>().Publish(IssueSyncKey.CommentsMerge);
+            EventAggregator.GetEvent<IssueSyncSuccessfulEvent>().Publish(IssueSyncKey.Comments);
         }
 
         #region Push Methods
@@ -601,7 +603,7 @@ namespace Field.Mobile.IssueModule.Sync.Processors
                             }
                             else
                             {
-                                dtoForSending.SyncAction = currIssue.Id == 0 ? SyncAction.Create : SyncAction.Update;
+                                dtoForSending.SyncAction = currIssue.Id == 0 ? SyncAction.Create : SyncAction.Edit;
                                 issueDtosToPost.Add(dtoForSending);
                             }
                         }
@@ -782,11 +784,11 @@ namespace Field.Mobile.IssueModule.Sync.Processors
         private async Task DoWorkflowActionUpdate(WorkflowActionUpdate workflowAction, ExpandedIssueDto issueDto, Issue issue, CancellationToken token)
         {
             var issueIdentifier = new ProjectItemIdentifier(issue);
-            // The target workflow state picks the endpoint. Sent uses the send endpoint with the
-            // full issue; every other handled state is a workflow action PUT with an action type.
+            // The target workflow state picks the endpoint. Opened (a draft sent) uses the send
+            // endpoint with the full issue; every other state is a workflow action PUT with an action type.
             switch ((IssueState)workflowAction.WorkflowState)
             {
-                case IssueState.Sent:
+                case IssueState.Opened:
                     var sendUri = RequestUriBuilder.BuildEndpoint(issueIdentifier, "send");
 
                     try
@@ -806,18 +808,18 @@ namespace Field.Mobile.IssueModule.Sync.Processors
 
                     await PutWorkflowActionUpdate(workflowAction, issue, (int)WorkflowActionType.Close, token);
                     break;
-                case IssueState.Opened:
+                case IssueState.Forwarded:
 
-                    await PutWorkflowActionUpdate(workflowAction, issue, (int)WorkflowActionType.Reopen, token);
+                    await PutWorkflowActionUpdate(workflowAction, issue, (int)WorkflowActionType.Forward, token);
                     break;
-                case IssueState.Overdue:
-                    await PutWorkflowActionUpdate(workflowAction, issue, (int)WorkflowActionType.Escalate, token);
+                case IssueState.Assigned:
+                    await PutWorkflowActionUpdate(workflowAction, issue, (int)WorkflowActionType.Assign, token);
                     break;
-                case IssueState.Void:
-                    await PutWorkflowActionUpdate(workflowAction, issue, (int)WorkflowActionType.Void, token);
+                case IssueState.Responded:
+                    await PutWorkflowActionUpdate(workflowAction, issue, (int)WorkflowActionType.Respond, token);
                     break;
-                case IssueState.Draft:
-                    await PutWorkflowActionUpdate(workflowAction, issue, (int)WorkflowActionType.Save, token);
+                case IssueState.Completed:
+                    await PutWorkflowActionUpdate(workflowAction, issue, (int)WorkflowActionType.MarkComplete, token);
                     break;
                 default:
                     // Any state not listed throws. That exception reaches the catch in

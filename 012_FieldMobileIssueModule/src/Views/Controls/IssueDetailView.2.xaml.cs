@@ -3,13 +3,8 @@ using Xamarin.Forms.Xaml;
 
 namespace Field.Mobile.IssueModule.Views.Controls
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("Views\\Controls\\IssueDetailView.xaml")]
     public partial class IssueDetailView : ContentView
     {
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private global::Xamarin.Forms.ScrollView DetailsSrollView;
-        
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
         private void __InitComponentRuntime() {
             // Load the XAML first; FindByName finds nothing before that.
