@@ -1,3 +1,8 @@
+using DralaRix.Common.Localization;
+using Field.Host.Services;
+using Field.Mobile.Common.Extensions.Permissions.Interfaces;
+using Field.Mobile.Common.Services;
+using Field.Mobile.Common.Services.Interfaces;
 using Prism;
 using Prism.Ioc;
 
@@ -12,13 +17,26 @@ namespace Field.Host
     {
         public void RegisterTypes(IContainerRegistry containerRegistry)
         {
-            // Once parts 004 and 002 build, as AndroidInitializer does, one line each (a part's
-            // shared implementation where one exists, else a desktop one in this folder):
-            // ICookieCutter, ILocalize, IRuntimePlatformService, IShareFilesService, IGetAppAssembly,
-            // IVersionService, ITempFolderService, IBackgroundDownloadService, IHttpClientBuilder,
-            // ILocalNotificationPlatformService, IDialogService, IOfficeToPdfService,
-            // IPdfCompareService, IMediaService, IThumbnailService, ISystemSettings,
-            // IReadWritePermission.
+            // As AndroidInitializer: Register gives each resolve its own instance. A part's shared
+            // implementation where one exists (HttpClientBuilder, BaseRuntimePlatformService), else
+            // the desktop's in Services/.
+            containerRegistry.Register<ICookieCutter, CookieCutter>();
+            containerRegistry.Register<ILocalize, Localize>();
+            containerRegistry.Register<IRuntimePlatformService, RuntimePlatformService>();
+            containerRegistry.Register<IShareFilesService, ShareFilesService>();
+            containerRegistry.Register<IGetAppAssembly, AssemblyService>();
+            containerRegistry.Register<IVersionService, VersionService>();
+            containerRegistry.Register<ITempFolderService, TempFolderService>();
+            containerRegistry.Register<IBackgroundDownloadService, BackgroundDownloadService>();
+            containerRegistry.Register<IHttpClientBuilder, HttpClientBuilder>();
+            containerRegistry.Register<ILocalNotificationPlatformService, LocalNotificationPlatformService>();
+            containerRegistry.Register<IDialogService, DialogService>();
+            containerRegistry.Register<IOfficeToPdfService, OfficeToPdfService>();
+            containerRegistry.Register<IPdfCompareService, PdfCompareService>();
+            containerRegistry.Register<IMediaService, MediaService>();
+            containerRegistry.Register<IThumbnailService, ThumbnailService>();
+            containerRegistry.Register<ISystemSettings, SystemSettings>();
+            containerRegistry.Register<IReadWritePermission, ReadWriteStoragePermission>();
         }
     }
 }

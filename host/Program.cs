@@ -36,14 +36,10 @@ namespace Field.Host
             return 0;
         }
 
-        // As MainActivity's LoadApplication(new App(new AndroidInitializer())). The App of part
-        // 002 does not build yet; when it does, this returns new App(new HostInitializer()).
+        // As MainActivity's LoadApplication(new App(new AndroidInitializer())).
         static Application CreateApplication()
         {
-            return new Application
-            {
-                MainPage = new ContentPage { Title = "Field", Content = new Label { Text = "The App of part 002 does not build yet." } },
-            };
+            return new Field.Mobile.Application.App(new HostInitializer());
         }
     }
 }

@@ -72,25 +72,8 @@ using Field.Mobile.Common.Dependency;
 
 namespace Field.Mobile.Application
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class App : PrismApplication
     {
-        #region Constructors
-        /// <remarks>
-        /// The Xamarin Forms XAML Previewer in Visual Studio uses the
-        /// default constructor(without arguments) to create an instance
-        /// of App because it cannot guess the platform initializer.
-        /// </remarks>
-        [Obsolete("App(): This constructor is obsolete, use a constructor with a platform initializer instead.")]
-        [ExcludeFromCodeCoverage]
-        public App()
-        {
-            // Loads App.xaml, which defines the shared TabBodyTemplate that detail pages use for
-            // next/previous, error, skeleton and loading states.
-            InitializeComponent();
-        }
-        #endregion
-
         /// <summary>
         /// Registers and resolves types.
         /// </summary>
@@ -118,10 +101,6 @@ namespace Field.Mobile.Application
             // Container at that moment, not while types are being registered; it must be
             // resolvable by the time IFieldService is first requested, or that request fails.
             container.RegisterSingleton<IFieldService, FieldService>(() => new FieldService(Container.Resolve<IDataServiceFacade>()));
-            // The static MessagingCenter.Instance is registered, so code that gets
-            // IMessagingCenter from the container and code that calls MessagingCenter directly
-            // share one set of subscriptions.
-            container.RegisterInstance(typeof(IMessagingCenter), MessagingCenter.Instance);
             container.RegisterSingleton<ICurrentMenuItem, CurrentMenuItem>();
 
 
@@ -162,17 +141,8 @@ namespace Field.Mobile.Application
             // reference for the life of the app.
             container.RegisterSingleton<BaseMenuItem>(() => new BaseMenuItem(this.Container));
             container.RegisterSingleton<IPunchListItemPhotoService, PunchListItemPhotoService>();
-            // Register rather than RegisterSingleton, so
-            // CrossDownloadManager.Current.PlatformFileDownloader is read again on every resolve
-            // instead of being captured once.
-            container.Register<IDownloadFile>(()=>CrossDownloadManager.Current.PlatformFileDownloader);
             container.RegisterSingleton<IAlertService, AlertService>();
             container.RegisterSingleton<IApplicationPermissionService, ApplicationPermissionService>();
-            #region third party services
-            // CrossMedia.Current is read once here and that same object is returned for every
-            // IMedia resolve.
-            container.RegisterInstance(typeof(IMedia), CrossMedia.Current);
-            #endregion
             #endregion
 
 
@@ -262,14 +232,6 @@ namespace Field.Mobile.Application
             // from PopupPageViews.
             container.RegisterForNavigation<DeveloperOptionsPopup, DeveloperOptionsViewModel>(DeveloperPopupViews.DeveloperOptions);
             #endregion
-        }
-
-        /// <summary>
-        /// Called when app is starting.
-        /// </summary>
-        protected override void OnStart()
-        {
-            base.OnStart();
         }
     }
 }

@@ -34,7 +34,7 @@ namespace Field.Mobile.DailyLogModule
 
         public DataTemplate DetailDataTemplate(object vm) => GetDailyLogDataTemplate(vm);
 
-        public ModuleName ModuleName => ModuleName.DailyLogs;
+        public ModuleName ModuleName => ModuleName.DailyLog;
 
         public IEnumerable<WorkItemEntityType> WorkItemTypes => new List<WorkItemEntityType> { WorkItemEntityType.DailyLog };
 
@@ -78,7 +78,7 @@ namespace Field.Mobile.DailyLogModule
             // A log that is missing, started or a created draft still opens for editing; any other
             // state opens for review. This rule is repeated in the two methods below and all three
             // must stay in step.
-            if (dailyLog != null && dailyLog.State != DailyLogState.Started && dailyLog.State != DailyLogState.DraftCreated)
+            if (dailyLog != null && dailyLog.State != DailyLogState.Opened && dailyLog.State != DailyLogState.Created)
                 return new ReviewView();
 
             return new DetailView();
@@ -89,7 +89,7 @@ namespace Field.Mobile.DailyLogModule
             DailyLog dailyLog = await _dailyLogService.GetDailyLogAsync(itemIdentifier.ItemId);
             // The same state rule picks the view model, so it matches the view returned by
             // GetWorkItemDetailView.
-            if (dailyLog == null || dailyLog.State == DailyLogState.Started || dailyLog.State == DailyLogState.DraftCreated)
+            if (dailyLog == null || dailyLog.State == DailyLogState.Opened || dailyLog.State == DailyLogState.Created)
             {
                 DetailPageViewModel detailViewModel = container.ResolveViewModel<DetailPageViewModel>(navigationService);
                 // The host's command is handed on so the page can ask to switch to the other view.
@@ -108,13 +108,13 @@ namespace Field.Mobile.DailyLogModule
             // it pushes pages.
             _dailyLogNavigationService.PrismNavigationService = prismService;
             DailyLog dailyLog = await _dailyLogService.GetDailyLogAsync(itemIdentifier.ItemId);
-            if (dailyLog == null || dailyLog.State == DailyLogState.Started || dailyLog.State == DailyLogState.DraftCreated)
+            if (dailyLog == null || dailyLog.State == DailyLogState.Opened || dailyLog.State == DailyLogState.Created)
             {
-                await _dailyLogNavigationService.PushDailyLogDetailPage(itemIdentifier, removePreviousPage: false, isModal: false);
+                await _dailyLogNavigationService.PushDailyLogDetailPage(itemIdentifier);
             }
             else
             {
-                await _dailyLogNavigationService.PushDailyLogReviewPage(itemIdentifier, removePreviousPage: false, isModal: false);
+                await _dailyLogNavigationService.PushDailyLogReviewPage(itemIdentifier);
             }
         }
 

@@ -16,6 +16,14 @@ namespace FieldServer
 
         public static void Main(string[] args)
         {
+            Build(args).Run();
+        }
+
+        /// <summary>
+        /// Builds the server without starting it, so a test can start it in its own process.
+        /// </summary>
+        public static WebApplication Build(string[] args)
+        {
             var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, ContentRootPath = AppContext.BaseDirectory });
             var settings = builder.Configuration.GetSection("FieldServer");
             if (string.IsNullOrEmpty(builder.Configuration["urls"]))
@@ -66,7 +74,7 @@ namespace FieldServer
             ChangeOrderEndpoints.Map(project, api);
 
             Console.WriteLine($"FieldServer: {store.Describe()}");
-            app.Run();
+            return app;
         }
     }
 }

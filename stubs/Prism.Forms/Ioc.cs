@@ -59,8 +59,8 @@ namespace Prism.Ioc
 
     public static class IContainerRegistryExtensions
     {
-        public static IContainerRegistry Register<TFrom, TTo>(this IContainerRegistry registry) where TTo : TFrom
-            => registry.Register(typeof(TFrom), typeof(TTo));
+        public static IContainerRegistry Register<TFrom, TTo>(this IContainerRegistry registry, string name = null) where TTo : TFrom
+            => registry.Register(typeof(TFrom), typeof(TTo), name);
 
         public static IContainerRegistry Register<T>(this IContainerRegistry registry, Func<T> factory)
             => registry.Register(typeof(T), _ => factory());
@@ -70,6 +70,12 @@ namespace Prism.Ioc
 
         public static IContainerRegistry RegisterSingleton<TFrom, TTo>(this IContainerRegistry registry) where TTo : TFrom
             => registry.RegisterSingleton(typeof(TFrom), typeof(TTo));
+
+        public static IContainerRegistry RegisterSingleton<T>(this IContainerRegistry registry)
+            => registry.RegisterSingleton(typeof(T), typeof(T));
+
+        public static IContainerRegistry RegisterInstance<T>(this IContainerRegistry registry, T instance)
+            => registry.RegisterInstance(typeof(T), instance);
 
         public static IContainerRegistry RegisterSingleton<T>(this IContainerRegistry registry, Func<T> factory)
             => registry.RegisterSingleton(typeof(T), _ => factory());

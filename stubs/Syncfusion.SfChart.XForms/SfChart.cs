@@ -91,9 +91,18 @@ namespace Syncfusion.SfChart.XForms
                 SetInheritedBindingContext(series, BindingContext);
         }
 
+        Size _drawnSize = new Size(-1, -1);
+
+        /// <summary>
+        /// Redraws only for a new size: setting the drawn Content lays the chart out again, at the
+        /// same size.
+        /// </summary>
         protected override void OnSizeAllocated(double width, double height)
         {
             base.OnSizeAllocated(width, height);
+            if (_drawnSize == new Size(width, height))
+                return;
+            _drawnSize = new Size(width, height);
             Draw();
         }
 

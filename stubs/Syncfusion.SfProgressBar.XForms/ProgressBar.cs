@@ -62,9 +62,18 @@ namespace Syncfusion.XForms.ProgressBar
 
         protected abstract void Draw();
 
+        private Size _drawnSize = new Size(-1, -1);
+
+        /// <summary>
+        /// Redraws only for a new size: setting the drawn Content lays the bar out again, at the
+        /// same size.
+        /// </summary>
         protected override void OnSizeAllocated(double width, double height)
         {
             base.OnSizeAllocated(width, height);
+            if (_drawnSize == new Size(width, height))
+                return;
+            _drawnSize = new Size(width, height);
             Draw();
         }
     }

@@ -1,4 +1,4 @@
-using Field.Mobile.Common.Constants;
+using static Field.Mobile.Common.Constants;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -9,6 +9,7 @@ using Prism.Mvvm;
 using Prism.Navigation;
 using Unity;
 using Xamarin.Forms;
+using DependencyAttribute = Unity.DependencyAttribute;
 
 namespace Field.Mobile.Application.Auth
 {

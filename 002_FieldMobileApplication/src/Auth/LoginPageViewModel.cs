@@ -15,8 +15,6 @@ using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Strings;
 using DralaRix.Telemetry;
-using Field.Models.Common;
-using Field.Mobile.Application.Views;
 using Field.Mobile.Common.Helpers;
 
 namespace Field.Mobile.Application.Auth

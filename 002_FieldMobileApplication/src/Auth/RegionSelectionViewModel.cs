@@ -10,6 +10,7 @@ using Prism.Mvvm;
 using Prism.Navigation;
 using Syncfusion.ListView.XForms;
 using Xamarin.Forms;
+using ItemTappedEventArgs = Syncfusion.ListView.XForms.ItemTappedEventArgs;
 
 namespace Field.Mobile.Application.Auth
 {
@@ -91,12 +92,12 @@ namespace Field.Mobile.Application.Auth
             // Short pause before popping so the tap's selection feedback can be seen.
             await Task.Delay(350);
 
-            _ = await _teamNavigationService.Pop();
+            await _teamNavigationService.Pop();
         }
 
         private async void CloseCommandAction()
         {
-            _ = await _teamNavigationService.Pop();
+            await _teamNavigationService.Pop();
         }
 
         #endregion

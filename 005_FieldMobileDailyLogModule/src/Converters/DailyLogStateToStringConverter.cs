@@ -21,15 +21,15 @@ namespace Field.Mobile.DailyLogModule.Converters
 
             switch (logState)
             {
-                case DailyLogState.None:
+                case DailyLogState.Created:
                     return DailyLogLocalization.DailyLogState_NotStarted_AllCaps;
-                case DailyLogState.InProgress:
+                case DailyLogState.Opened:
                     return DailyLogLocalization.DailyLogState_InProgress_AllCaps;
                 // Submitted and completed logs share the same completed label.
                 case DailyLogState.Submitted:
-                case DailyLogState.Completed:
+                case DailyLogState.Approved:
                     return DailyLogLocalization.DailyLogState_Completed_AllCaps;
-                case DailyLogState.NoWorkDone:
+                case DailyLogState.HasNoWork:
                     return DailyLogLocalization.DailyLogState_NoWorkDone_AllCaps;
                 default:
                     // States without a label show their enum name in upper case.

@@ -24,7 +24,7 @@ namespace Field.Mobile.DailyLogModule.Converters
 
             switch (code)
             {
-                case WeatherConditionCode.Clear:
+                case WeatherConditionCode.ClearDay:
                     // Clear and other day-or-night pairs use separate day and night images.
                     icon = "clear_day";
                     break;
@@ -37,10 +37,10 @@ namespace Field.Mobile.DailyLogModule.Converters
                 case WeatherConditionCode.Fog:
                     icon = "fog";
                     break;
-                case WeatherConditionCode.HailPelletsSleet:
+                case WeatherConditionCode.HailSleet:
                     icon = "hail_pellets_sleet";
                     break;
-                case WeatherConditionCode.MostlyClear:
+                case WeatherConditionCode.MostlyClearDay:
                     icon = "mostly_clear_day";
                     break;
                 case WeatherConditionCode.MostlyClearNight:
@@ -52,7 +52,7 @@ namespace Field.Mobile.DailyLogModule.Converters
                 case WeatherConditionCode.Overcast:
                     icon = "overcast";
                     break;
-                case WeatherConditionCode.PartlyCloudy:
+                case WeatherConditionCode.PartlyCloudyDay:
                     icon = "partly_cloudy_day";
                     break;
                 case WeatherConditionCode.PartlyCloudyNight:
@@ -80,7 +80,7 @@ namespace Field.Mobile.DailyLogModule.Converters
                     icon = "wintry_mix";
                     break;
                 // Unknown and unlisted codes give no image name.
-                case WeatherConditionCode.Unknown:
+                case WeatherConditionCode.Undefined:
                 default:
                     break;
             }

@@ -1,4 +1,5 @@
 using System;
+using Field.DTOs.Enums;
 using Field.Models;
 using Field.Models.Enums;
 using Field.Strings;
@@ -26,7 +27,7 @@ namespace Field.Mobile.DailyLogModule.Extensions
                 Type = DailyLogLocalization.DailyLog,
                 FileIconType = FileIconType.DailyLog,
                 TimeStamp = DateTimeOffset.Now,
-                EntityType = (long)RecentEntityType.DailyLog,
+                EntityType = (long)WorkItemEntityType.DailyLog,
                 EnterpriseId = recentDailyLog.EnterpriseId,
                 BusinessUnitId = recentDailyLog.BusinessUnitId,
                 ProjectId = recentDailyLog.ProjectId,

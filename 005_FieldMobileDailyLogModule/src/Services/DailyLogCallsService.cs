@@ -46,7 +46,7 @@ namespace Field.Mobile.DailyLogModule.Services
                         foreach (var call in calls)
                         {
                             call.Attachments =
-                                await GetAttachmentsForDailyLogChildItem(AttachmentEntityType.DailyLogCallEntry, call.Id,
+                                await GetAttachmentsForDailyLogChildItem(AttachmentEntityType.DailyLogCallLog, call.Id,
                                     call.ClientId, ct).ConfigureAwait(false);
                         }
 

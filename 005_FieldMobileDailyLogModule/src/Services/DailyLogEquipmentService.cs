@@ -79,7 +79,7 @@ namespace Field.Mobile.DailyLogModule.Services
                             // The attachment lookup is given the caller's ct and not the linked
                             // token. Cancelling BaseService.Token does not stop these calls
                             // directly; only the ct passed in does.
-                            equipmentLog.Attachments = await this.GetAttachmentsForDailyLogChildItem(AttachmentEntityType.Equipment, equipmentLog.Id, equipmentLog.ClientId, ct);
+                            equipmentLog.Attachments = await this.GetAttachmentsForDailyLogChildItem(AttachmentEntityType.DailyLogEquipment, equipmentLog.Id, equipmentLog.ClientId, ct);
                         }
                     }
 
@@ -162,7 +162,7 @@ namespace Field.Mobile.DailyLogModule.Services
 
                     // ignoreAttempts: true asks for a push even if earlier attempts were counted
                     // against it.
-                    SyncManager.StartBackgroundPush(ignoreAttempts: true);
+                    SyncManager.StartBackgroundPush(true);
                 }
                 catch (OperationCanceledException)
                 {
@@ -206,7 +206,7 @@ namespace Field.Mobile.DailyLogModule.Services
                     // The push starts once, after the whole loop, and not once per entry. If
                     // cancellation stops the loop partway, the entries already saved stay in the
                     // repository but no push is started here.
-                    SyncManager.StartBackgroundPush(ignoreAttempts: true);
+                    SyncManager.StartBackgroundPush(true);
                 }
                 catch (OperationCanceledException)
                 {
@@ -314,7 +314,7 @@ namespace Field.Mobile.DailyLogModule.Services
                         await EquipmentLogRepository.Upsert(foundEquipmentLog, linkedCts.Token).ConfigureAwait(false);
 
                         // Unlike the save methods, deleting publishes no PostEquipmentLogEvent.
-                        SyncManager.StartBackgroundPush(ignoreAttempts: true);
+                        SyncManager.StartBackgroundPush(true);
                     }
                 }
                 catch (OperationCanceledException)

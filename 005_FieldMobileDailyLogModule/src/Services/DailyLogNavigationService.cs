@@ -32,15 +32,15 @@ namespace Field.Mobile.DailyLogModule.Services
             if (_navigationStack == null) return;
 
             // bail if we're already on the desired page
-            if (IsNavigationStackAtDesiredPage(projectIdentifier, ProjectDetailsSegues.DAILY_LOG)) return;
+            if (IsNavigationStackAtDesiredPage(projectIdentifier, DailyLogViews.DailyLog)) return;
 
             INavigationParameters navParams = (new NavigationParameters()).AddProjectIdentifierParameters(projectIdentifier);
 
             var viewUri = GetRootNav(resetToRoot);
-            viewUri += ProjectDetailsSegues.DAILY_LOG;
+            viewUri += DailyLogViews.DailyLog;
             // The item goes on the stack before NavigateAsync runs, so it stays there even if
             // navigation later fails.
-            _navigationStack.Push(new NavigationStackItem(ProjectDetailsSegues.DAILY_LOG, navParams));
+            _navigationStack.Push(new NavigationStackItem(DailyLogViews.DailyLog, navParams));
 
             await PrismNavigationService.NavigateAsync(viewUri, navParams);
         }
@@ -61,7 +61,7 @@ namespace Field.Mobile.DailyLogModule.Services
                 navParameters.Add("WorkLogsChanged", true);
             }
 
-            var path = DailyLogSegues.WORKLIST;
+            var path = DailyLogViews.WorkList;
             if (removeCurrentPage)
             {
                 // The pop must match the "../" prefix below: one tracked item removed for the one
@@ -71,7 +71,7 @@ namespace Field.Mobile.DailyLogModule.Services
                 path = "../" + path;
             }
 
-            _navigationStack.Push(new NavigationStackItem(DailyLogSegues.WORKLIST, navParameters));
+            _navigationStack.Push(new NavigationStackItem(DailyLogViews.WorkList, navParameters));
             await PrismNavigationService.NavigateAsync(path, navParameters);
 
         }
@@ -79,7 +79,7 @@ namespace Field.Mobile.DailyLogModule.Services
         public async Task PushEquipmentListPage(ProjectItemIdentifier dailyLogIdentifier, bool removeCurrentPage = false, bool equipmentLogChanged = false)
         {
             var navParameters = new NavigationParameters().AddProjectItemIdentifierParameters(dailyLogIdentifier);
-            var path = DailyLogSegues.EQUIPMENTLIST;
+            var path = DailyLogViews.EquipmentList;
             if (equipmentLogChanged)
             {
                 navParameters.Add(DailyLogIntentParameters.EQUIPMENTLOG_CHANGED_PARAM, true);
@@ -91,7 +91,7 @@ namespace Field.Mobile.DailyLogModule.Services
                 path = "../" + path;
             }
 
-            _navigationStack.Push(new NavigationStackItem(DailyLogSegues.EQUIPMENTLIST, navParameters));
+            _navigationStack.Push(new NavigationStackItem(DailyLogViews.EquipmentList, navParameters));
             await PrismNavigationService.NavigateAsync(path, navParameters);
         }
 
@@ -110,8 +110,8 @@ namespace Field.Mobile.DailyLogModule.Services
                 navParameters.Add("IsFirstCreate", true);
             }
 
-            _navigationStack.Push(new NavigationStackItem(DailyLogSegues.CREATEEDITWORKLOG, navParameters));
-            await PrismNavigationService.NavigateAsync(DailyLogSegues.CREATEEDITWORKLOG, navParameters);
+            _navigationStack.Push(new NavigationStackItem(DailyLogViews.CreateEditWorkLog, navParameters));
+            await PrismNavigationService.NavigateAsync(DailyLogViews.CreateEditWorkLog, navParameters);
         }
 
         /// <summary>
@@ -122,7 +122,7 @@ namespace Field.Mobile.DailyLogModule.Services
         {
             var navigationParameters = new NavigationParameters().AddProjectItemIdentifierParameters(dailyLogIdentifier);
 
-            string path = DailyLogSegues.DETAILPAGE;
+            string path = DailyLogViews.DetailPage;
 
             if (skipReviewPage)
             {
@@ -132,11 +132,11 @@ namespace Field.Mobile.DailyLogModule.Services
 
             if (ShowNextPrevious)
             {
-                navigationParameters.Add(INTENT_PARAM.CAN_VIEW_NEXT_PREVIOUS, true);
+                navigationParameters.Add(NavParams.CanViewNextPrevious, true);
 
             }
 
-            _navigationStack.Push(new NavigationStackItem(DailyLogSegues.DETAILPAGE, navigationParameters));
+            _navigationStack.Push(new NavigationStackItem(DailyLogViews.DetailPage, navigationParameters));
             // The last argument is the animation flag, so the animation is turned off when a page
             // is being replaced.
             await PrismNavigationService.NavigateAsync(path, navigationParameters, false, !skipReviewPage);
@@ -148,15 +148,15 @@ namespace Field.Mobile.DailyLogModule.Services
             var navigationParameters = new NavigationParameters().AddProjectItemIdentifierParameters(dailyLogIdentifier);
             // This item has no parameters, unlike most others here, so whatever reads the stack
             // later gets none back for this page.
-            _navigationStack.Push(new NavigationStackItem(DailyLogSegues.ACTIVITYLIST));
-            await PrismNavigationService.NavigateAsync(DailyLogSegues.ACTIVITYLIST, navigationParameters);
+            _navigationStack.Push(new NavigationStackItem(DailyLogViews.ActivityListPage));
+            await PrismNavigationService.NavigateAsync(DailyLogViews.ActivityListPage, navigationParameters);
         }
 
         public async Task PushDailyLogCreateEditActivityPage(ProjectItemIdentifier dailyLogIdentifier, DailyLogActivityType activityType)
         {
             var navigationParameters = new NavigationParameters() { { DailyLogIntentParameters.ACTIVITY_TYPE, activityType } }.AddProjectItemIdentifierParameters(dailyLogIdentifier);
-            _navigationStack.Push(new NavigationStackItem(DailyLogSegues.CREATEEDITACTIVITY, navigationParameters));
-            await PrismNavigationService.NavigateAsync(DailyLogSegues.CREATEEDITACTIVITY, navigationParameters);
+            _navigationStack.Push(new NavigationStackItem(DailyLogViews.CreateEditActivity, navigationParameters));
+            await PrismNavigationService.NavigateAsync(DailyLogViews.CreateEditActivity, navigationParameters);
 
 
         }
@@ -167,8 +167,8 @@ namespace Field.Mobile.DailyLogModule.Services
         public async Task PushDailyLogCreateEditActivityPage(ProjectItemIdentifier dailyLogIdentifier, Guid? activityLogClientId = null)
         {
             var navigationParameters = new NavigationParameters() { { DailyLogIntentParameters.ACTIVITYLOG_CLIENTID_PARAM, activityLogClientId } }.AddProjectItemIdentifierParameters(dailyLogIdentifier);
-            _navigationStack.Push(new NavigationStackItem(DailyLogSegues.CREATEEDITACTIVITY, navigationParameters));
-            await PrismNavigationService.NavigateAsync(DailyLogSegues.CREATEEDITACTIVITY, navigationParameters);
+            _navigationStack.Push(new NavigationStackItem(DailyLogViews.CreateEditActivity, navigationParameters));
+            await PrismNavigationService.NavigateAsync(DailyLogViews.CreateEditActivity, navigationParameters);
 
         }
 
@@ -179,7 +179,7 @@ namespace Field.Mobile.DailyLogModule.Services
         public async Task PushDailyLogReviewPage(ProjectItemIdentifier dailyLogIdentifier, bool skipEditPage = false, bool ShowNextPrevious = false)
         {
             var navigationParameters = new NavigationParameters().AddProjectItemIdentifierParameters(dailyLogIdentifier);
-            string path = DailyLogSegues.REVIEWPAGE;
+            string path = DailyLogViews.ReviewPage;
 
             if (skipEditPage)
             {
@@ -189,10 +189,10 @@ namespace Field.Mobile.DailyLogModule.Services
 
             if (ShowNextPrevious)
             {
-                navigationParameters.Add(INTENT_PARAM.CAN_VIEW_NEXT_PREVIOUS, true);
+                navigationParameters.Add(NavParams.CanViewNextPrevious, true);
             }
 
-            _navigationStack.Push(new NavigationStackItem(DailyLogSegues.REVIEWPAGE, navigationParameters));
+            _navigationStack.Push(new NavigationStackItem(DailyLogViews.ReviewPage, navigationParameters));
             // The third argument is null here but false on the detail page; the animation flag is
             // the fourth argument in both.
             await PrismNavigationService.NavigateAsync(path, navigationParameters, null, !skipEditPage);
@@ -211,8 +211,8 @@ namespace Field.Mobile.DailyLogModule.Services
                 navParameters.Add("IsFirstCreate", true);
             }
 
-            _navigationStack.Push(new NavigationStackItem(DailyLogSegues.CREATEEDITEQUIPMENTLOG, navParameters));
-            await PrismNavigationService.NavigateAsync(DailyLogSegues.CREATEEDITEQUIPMENTLOG, navParameters);
+            _navigationStack.Push(new NavigationStackItem(DailyLogViews.CreateEditEquipmentLog, navParameters));
+            await PrismNavigationService.NavigateAsync(DailyLogViews.CreateEditEquipmentLog, navParameters);
         }
 
         /// <summary>
@@ -223,22 +223,22 @@ namespace Field.Mobile.DailyLogModule.Services
         {
             INavigationParameters navParams = (new NavigationParameters()).AddProjectItemIdentifierParameters(dailyLogIdentifier);
             navParams.Add(selectedAssigneeParameter.Key, selectedAssigneeParameter.Value);
-            _navigationStack.Push(new NavigationStackItem(DailyLogSegues.COPYPREVIOUSSELECTIONLIST, navParams));
-            await PrismNavigationService.NavigateAsync(DailyLogSegues.COPYPREVIOUSSELECTIONLIST, navParams);
+            _navigationStack.Push(new NavigationStackItem(DailyLogViews.CopyPreviousSelectionList, navParams));
+            await PrismNavigationService.NavigateAsync(DailyLogViews.CopyPreviousSelectionList, navParams);
         }
 
         public async Task PushDailyLogNoteListPage(ProjectItemIdentifier dailyLogIdentifier)
         {
             var navigationParameters = new NavigationParameters().AddProjectItemIdentifierParameters(dailyLogIdentifier);
-            _navigationStack.Push(new NavigationStackItem(DailyLogSegues.NOTESLIST));
-            await PrismNavigationService.NavigateAsync(DailyLogSegues.NOTESLIST, navigationParameters);
+            _navigationStack.Push(new NavigationStackItem(DailyLogViews.NotesListPage));
+            await PrismNavigationService.NavigateAsync(DailyLogViews.NotesListPage, navigationParameters);
         }
 
         public async Task PushDailyLogCreateEditNotePage(ProjectItemIdentifier dailyLogIdentifier, DailyLogNoteType noteType)
         {
             var navigationParameters = new NavigationParameters() { { DailyLogIntentParameters.NOTE_TYPE, noteType } }.AddProjectItemIdentifierParameters(dailyLogIdentifier);
-            _navigationStack.Push(new NavigationStackItem(DailyLogSegues.CREATEEDITNOTE, navigationParameters));
-            await PrismNavigationService.NavigateAsync(DailyLogSegues.CREATEEDITNOTE, navigationParameters);
+            _navigationStack.Push(new NavigationStackItem(DailyLogViews.CreateEditNote, navigationParameters));
+            await PrismNavigationService.NavigateAsync(DailyLogViews.CreateEditNote, navigationParameters);
 
         }
         /// <summary>
@@ -247,14 +247,14 @@ namespace Field.Mobile.DailyLogModule.Services
         public async Task PushDailyLogCreateEditNotePage(ProjectItemIdentifier dailyLogIdentifier, Guid? noteClientId = null)
         {
             var navigationParameters = new NavigationParameters() { { DailyLogIntentParameters.NOTE_CLIENTID, noteClientId } }.AddProjectItemIdentifierParameters(dailyLogIdentifier);
-            _navigationStack.Push(new NavigationStackItem(DailyLogSegues.CREATEEDITNOTE, navigationParameters));
-            await PrismNavigationService.NavigateAsync(DailyLogSegues.CREATEEDITNOTE, navigationParameters);
+            _navigationStack.Push(new NavigationStackItem(DailyLogViews.CreateEditNote, navigationParameters));
+            await PrismNavigationService.NavigateAsync(DailyLogViews.CreateEditNote, navigationParameters);
         }
 
         public async Task PushCallListPage(ProjectItemIdentifier dailyLogIdentifier, bool removeCurrentPage = false, bool callLogChanged = false)
         {
             var navParameters = new NavigationParameters().AddProjectItemIdentifierParameters(dailyLogIdentifier);
-            var path = DailyLogSegues.CALLLIST;
+            var path = DailyLogViews.CallList;
             if (callLogChanged)
             {
                 navParameters.Add(DailyLogIntentParameters.CALLLOGS_CHANGED_PARAM, true);
@@ -266,7 +266,7 @@ namespace Field.Mobile.DailyLogModule.Services
                 path = "../" + path;
             }
 
-            _navigationStack.Push(new NavigationStackItem(DailyLogSegues.CALLLIST, navParameters));
+            _navigationStack.Push(new NavigationStackItem(DailyLogViews.CallList, navParameters));
             await PrismNavigationService.NavigateAsync(path, navParameters);
         }
 
@@ -283,16 +283,16 @@ namespace Field.Mobile.DailyLogModule.Services
                 navParameters.Add("IsFirstCreate", true);
             }
 
-            _navigationStack.Push(new NavigationStackItem(DailyLogSegues.CREATEEDITCALLLOG, navParameters));
-            await PrismNavigationService.NavigateAsync(DailyLogSegues.CREATEEDITCALLLOG, navParameters);
+            _navigationStack.Push(new NavigationStackItem(DailyLogViews.CreateEditCallLog, navParameters));
+            await PrismNavigationService.NavigateAsync(DailyLogViews.CreateEditCallLog, navParameters);
         }
 
         public async Task PushDailyLogWeatherListPage(ProjectItemIdentifier dailyLogIdentifier)
         {
             var navParams = new NavigationParameters().AddProjectItemIdentifierParameters(dailyLogIdentifier);
 
-            _navigationStack.Push(new NavigationStackItem(DailyLogSegues.WEATHERLIST));
-            await PrismNavigationService.NavigateAsync(DailyLogSegues.WEATHERLIST, navParams);
+            _navigationStack.Push(new NavigationStackItem(DailyLogViews.WeatherList));
+            await PrismNavigationService.NavigateAsync(DailyLogViews.WeatherList, navParams);
         }
 
         public async Task PushDailyLogCreateEditWeatherObservationPage(ProjectItemIdentifier dailyLogIdentifier, Guid? weatherClientId = null)
@@ -304,15 +304,15 @@ namespace Field.Mobile.DailyLogModule.Services
                 // call variants.
                 navParams.Add(DailyLogIntentParameters.WEATHER_CLIENTID_PARAM, weatherClientId);
             }
-            _navigationStack.Push(new NavigationStackItem(DailyLogSegues.CREATEEDITWEATHEROBSERVATION, navParams));
+            _navigationStack.Push(new NavigationStackItem(DailyLogViews.CreateEditWeatherObservation, navParams));
 
-            await PrismNavigationService.NavigateAsync(DailyLogSegues.CREATEEDITWEATHEROBSERVATION, navParams);
+            await PrismNavigationService.NavigateAsync(DailyLogViews.CreateEditWeatherObservation, navParams);
         }
 
         public async Task PushBotPage(ProjectItemIdentifier dailyLogIdentifier)
         {
             var navParams = new NavigationParameters().AddProjectItemIdentifierParameters(dailyLogIdentifier);
-            var pageName = DailyLogSegues.BOTPAGE;
+            var pageName = DailyLogViews.BotPage;
             _navigationStack.Push(new NavigationStackItem(pageName, navParams));
 
             await PrismNavigationService.NavigateAsync(pageName, navParams);
@@ -321,7 +321,7 @@ namespace Field.Mobile.DailyLogModule.Services
         public async Task PushCreateDailyLogPage(ProjectIdentifier projectIdentifier)
         {
             var navParams = new NavigationParameters().AddProjectIdentifierParameters(projectIdentifier);
-            var pageName = DailyLogSegues.CREATEDAILYLOGPAGE;
+            var pageName = DailyLogViews.CreateDailyLogPage;
             _navigationStack.Push(new NavigationStackItem(pageName, navParams));
 
             await PrismNavigationService.NavigateAsync(pageName, navParams);
@@ -332,7 +332,7 @@ namespace Field.Mobile.DailyLogModule.Services
             // ItemEntityType is added on top of the identifier parameters, so the carousel page
             // can read it directly.
             var navParams = new NavigationParameters { { "ItemEntityType", projectItemIdentifier.ItemEntityType } }.AddProjectItemIdentifierParameters(projectItemIdentifier);
-            var view = DailyLogSegues.DAILYLOG_CAROUSELPAGE;
+            var view = DailyLogViews.DailyLogCarouselPage;
             _navigationStack.Push(new NavigationStackItem(view, navParams));
             await PrismNavigationService.NavigateAsync(view, navParams);
 

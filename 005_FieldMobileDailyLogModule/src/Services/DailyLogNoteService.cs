@@ -53,7 +53,7 @@ namespace Field.Mobile.DailyLogModule.Services
                         {
                             // This call gets the caller's ct, not the linked token, so cancelling
                             // the service Token does not stop these attachment reads.
-                            note.Attachments = await GetAttachmentsForDailyLogChildItem(AttachmentEntityType.Note, note.Id, note.ClientId, ct).ConfigureAwait(false);
+                            note.Attachments = await GetAttachmentsForDailyLogChildItem(AttachmentEntityType.DailyLogNote, note.Id, note.ClientId, ct).ConfigureAwait(false);
                         }   
                     }
                     return notes;

@@ -10,7 +10,7 @@ using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Services;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Settings;
-using Field.Mobile.Common.Constants;
+using static Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.DailyLogModule.Enums;
@@ -176,7 +176,7 @@ namespace Field.Mobile.DailyLogModule.Services
                     // never flagged.
                     foreach(var dailyLog in dailyLogs)
                     {
-                        dailyLog.IsAssignedToMe = dailyLog.ResponsibleAssignmentId == AppSettingService.CurrentUserGlobalUserId && dailyLog.State < DailyLog.States.Submitted;
+                        dailyLog.IsAssignedToMe = dailyLog.ResponsibleAssignmentId == AppSettingService.CurrentUserGlobalUserId && dailyLog.State < DailyLogState.Submitted;
                     }
                     if (includeHasChildError)
                     {

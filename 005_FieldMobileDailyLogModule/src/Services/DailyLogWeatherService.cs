@@ -11,6 +11,7 @@ using Field.Mobile.Common.Sync;
 using Field.Mobile.DailyLogModule.Events;
 using Field.Mobile.DailyLogModule.Services.Interfaces;
 using Field.Models;
+using WeatherCaptureTime = Field.Models.WeatherCaptureTime;
 using Prism.Events;
 using Unity;
 
@@ -102,7 +103,7 @@ namespace Field.Mobile.DailyLogModule.Services
                             // Attachments are loaded one observation at a time, so the cost grows
                             // with the number of observations. This call gets the caller's ct, not
                             // the linked token, so it does not see a cancellation of Token.
-                            List<Attachment> s = await GetAttachmentsForDailyLogChildItem(AttachmentEntityType.Weather,
+                            List<Attachment> s = await GetAttachmentsForDailyLogChildItem(AttachmentEntityType.DailyLogWeather,
                                     observation.Id,
                                     observation.ClientId,
                                     ct)

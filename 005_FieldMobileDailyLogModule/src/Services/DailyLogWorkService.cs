@@ -71,7 +71,7 @@ namespace Field.Mobile.DailyLogModule.Services
                             DailyLogWork i = workLog;
                             // Each work log is fetched one at a time with the caller's ct, not the
                             // linked token.
-                            List<Attachment> s = await GetAttachmentsForDailyLogChildItem(AttachmentEntityType.WorkLog, workLog.Id, workLog.ClientId, ct).ConfigureAwait(false);
+                            List<Attachment> s = await GetAttachmentsForDailyLogChildItem(AttachmentEntityType.DailyLogWork, workLog.Id, workLog.ClientId, ct).ConfigureAwait(false);
                             i.Attachments = s;
                         }
                     }

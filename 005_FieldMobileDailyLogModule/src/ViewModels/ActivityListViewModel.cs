@@ -350,7 +350,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
         {
             // Only syncs with the TimeLogs key for this same daily log trigger a reload. Syncs for
             // other logs or other keys are ignored.
-            if (dailyLogSyncIdentifierAndKey.SyncKey == DailyLogSyncKey.TimeLogs &&
+            if (dailyLogSyncIdentifierAndKey.SyncKey == DailyLogSyncKey.ActivityLogs &&
                 dailyLogSyncIdentifierAndKey.ItemIdentifier.MatchesIdentifier(_dailyLogIdentifier))
             {
                 await UpdateActivityLogInfoAsync();

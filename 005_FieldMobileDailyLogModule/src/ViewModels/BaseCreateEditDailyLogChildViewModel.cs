@@ -7,9 +7,7 @@ using System.Windows.Input;
 using Common.Events;
 using Field.DTOs;
 using Field.DTOs.Enums;
-using Field.Interfaces.Models;
 using Field.Mobile.Common.Events;
-using Field.Mobile.Common.Messages;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.ViewModels;
@@ -175,7 +173,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 		{
 			switch (syncKey)
 			{
-				case DailyLogSyncKey.DailyLogAttachmentUpdate:
+				case DailyLogSyncKey.Attachments:
 					await UpdateAttachmentsAsync();
 					break;
 			}
@@ -222,7 +220,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 																				entityType,
 																				new Dictionary<AttachmentEntityType, string>
 						  {
-								{ AttachmentEntityType.DailyLogTask, _dailyLogIdentifier.ItemId.ToString() },
+								{ AttachmentEntityType.DailyLog, _dailyLogIdentifier.ItemId.ToString() },
 								{ entityType, entityId.ToString() }
 						  });
 			// A null result is treated like an empty one, which means nothing is added or flagged.
@@ -248,7 +246,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 					await AttachmentService.SendAttachmentAsync(attachmentsInCollection, entityClientId);
 
 					// The push only starts after the send call has completed.
-					SyncManager.StartBackgroundPush(informServerThisIsTriggeredByTheClient: true);
+					SyncManager.StartBackgroundPush(true);
 
 					DailyLogTelemetry.AddChildTelemetryAttachmentEvent("AddedAttachment", _dailyLogIdentifier, entityType, entityClientId, entityId);
 				}

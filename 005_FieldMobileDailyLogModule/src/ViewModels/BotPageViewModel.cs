@@ -1,6 +1,5 @@
 using Field.DTOs;
 using Field.DTOs.Enums;
-using Field.Interfaces.Services;
 using Field.Mobile.Common.Events;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
@@ -56,6 +55,9 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 				SetProperty(ref _permissionService, value);
 			}
 		}
+
+		[Dependency]
+		public IAuthenticationService AuthenticationService { get; set; }
 
 		[Dependency]
 		public IDailyLogService DailyLogService

@@ -77,7 +77,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             IEventAggregator eventAggregator,
             INavigationMenuViewModel navigationMenuViewModel,
             ILogger logger) :
-            base(navigationService, teamNavigationService, eventAggregator, navigationMenuViewModel, logger)
+            base(navigationService, teamNavigationService, eventAggregator, navigationMenuViewModel, logger, false)
         {
         }
 
@@ -180,7 +180,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
         {
             // Both the sync key and the log identifier must match, so syncs of other logs or other
             // data leave this list alone.
-            if (dailyLogSyncIdentifierAndKey.SyncKey == DailyLogSyncKey.OFFLINE_CALL_LOG
+            if (dailyLogSyncIdentifierAndKey.SyncKey == DailyLogSyncKey.CallLogs
                 && dailyLogSyncIdentifierAndKey.ItemIdentifier.MatchesIdentifier(_dailyLogIdentifier))
             {
                 await UpdateListAsync("daily log call list refreshed");

@@ -44,7 +44,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
 		DateTime _assignedDate = DateTime.Now.Date;
 
-		DailyLogConfigurationType _dailyLogConfigurationType = DailyLogConfigurationType.DailyContractorLog;
+		DailyLogConfigurationType _dailyLogConfigurationType = DailyLogConfigurationType.CompanyLog;
 
 		string _titleErrorText;
 		string _dateErrorText;
@@ -187,7 +187,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 			_closeCommand ?? (_closeCommand = new Command(GoBack));
 
 		public ICommand OpenAssignToContactListCommand =>
-			_openAssignToContactListCommand ?? (_openAssignToContactListCommand = new Command(async () => await OpenList(SelectionListType.ProjectAssignableContacts, SelectedToAssignment)));
+			_openAssignToContactListCommand ?? (_openAssignToContactListCommand = new Command(async () => await OpenList(SelectionListType.ToAssignment, SelectedToAssignment)));
 
 		public ICommand OpenAdditionalContributorsSelectionCommand =>
 			_openAdditionalContributorsSelectionCommand ??
@@ -207,7 +207,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
 		public void UpdateConfigurationType(bool IsSubcontractorLog)
 		{
-			DailyLogConfigurationType = IsSubcontractorLog ? DailyLogConfigurationType.SubcontractorLog : DailyLogConfigurationType.DailyContractorLog;
+			DailyLogConfigurationType = IsSubcontractorLog ? DailyLogConfigurationType.SubcontractorLog : DailyLogConfigurationType.CompanyLog;
 		}
 
 		public override async void Initialize(INavigationParameters parameters)
@@ -229,7 +229,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
 			ProjectIdentifier = parameters.GetProjectIdentifierFromParams();
 			// Defaults the responsible person to the current user's own person assignment.
-			SelectedToAssignment = await AssignmentService.GetAssignment(AppSettingService?.CurrentUserGlobalUserId, AssignmentType.Person);
+			SelectedToAssignment = await AssignmentService.GetAssignment(AppSettingService?.CurrentUserGlobalUserId, AssignmentType.User);
 			// This instance is kept only for telemetry. Its ClientId is copied onto the log that
 			// is actually created, so the "CreatingDailyLog" and "CreatedDailyLog" events refer to
 			// the same client id.
@@ -262,7 +262,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 				AdditionalContributorsAssignmentList.ToList(),
 				DailyLogLocalization.AdditionalContributors,
 				"SelectedParticipants",
-				SelectionListType.ProjectParticipants);
+				SelectionListType.Participant);
 		}
 
 		public void SetViewModelProperties(CreateDailyLogStateRestoreData dailyLogFormData)
@@ -442,7 +442,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 			// Any non-null title counts as a change, including an empty one. The date is compared
 			// with today at call time, so a form opened before midnight reads as changed after it.
 			return (Title != null ||
-					DailyLogConfigurationType != DailyLogConfigurationType.DailyContractorLog ||
+					DailyLogConfigurationType != DailyLogConfigurationType.CompanyLog ||
 					AssignedDate != DateTime.Now.Date ||
 					SelectedToAssignment != null ||
 					AdditionalContributorsAssignmentList.Any());
@@ -458,7 +458,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
 		async Task OpenLogTypeList(SelectionListType listType, object currentSelection)
 		{
-			await TeamNavigationService.PushSelectionListModal(ProjectIdentifier, listType, new List<object> { currentSelection }, new List<DailyLogConfigurationType>() { DailyLogConfigurationType.DailyContractorLog, DailyLogConfigurationType.SubcontractorLog });
+			await TeamNavigationService.PushSelectionListModal(ProjectIdentifier, listType, new List<object> { currentSelection }, new List<DailyLogConfigurationType>() { DailyLogConfigurationType.CompanyLog, DailyLogConfigurationType.SubcontractorLog });
 		}
 	}
 }

@@ -282,7 +282,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                 if (CallLog != null && !restoredState)
                 {
                     SetViewModelProperties(CallLog);
-                    SyncManager.StartBackgroundPull(CallLog, false, true);
+                    SyncManager.StartBackgroundPull<DailyLogCallLog, DailyLogCallLog>(CallLog, false, true);
                     CallLog.AddTelemetryEvent("ItemDetail", "EditingCall");
                 }
                 else if (!restoredState)
@@ -340,7 +340,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
         protected override async Task EditDescription()
         {
-            await TeamNavigationService.PushEditTextModal(Description, Strings.Description);
+            await TeamNavigationService.PushEditTextModal(Description, Strings.DailyLogLocalization.Description);
         }
 
         protected override async Task UpdateAttachmentsAsync()
@@ -493,7 +493,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             CallLog.AddTelemetryEvent("ItemDetail", "DeletingCall");
 
             var action =
-                await PageDialogService.DisplayActionSheetAsync(Strings.DeleteCallLogDialogText,
+                await PageDialogService.DisplayActionSheetAsync(Strings.DailyLogLocalization.DeleteCallLogDialogText,
                     FieldStrings.Cancel, FieldStrings.Delete);
 
             // Any other choice, including Cancel, keeps the call and stays on the screen.

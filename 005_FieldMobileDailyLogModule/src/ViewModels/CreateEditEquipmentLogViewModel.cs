@@ -1,4 +1,3 @@
-using Field.Mobile.Common.Services.Auth;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.DailyLogModule.Extensions;
 using Field.Mobile.DailyLogModule.Services.Interfaces;
@@ -197,7 +196,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
         public ICommand OpenEquipmentSelectionCommand => _openEquipmentSelectionCommand ?? (_openEquipmentSelectionCommand = new Command(async () => await OpenEquipmentSelection()));
         public ICommand DeleteEquipmentLogCommand => _deleteEquipmentLogCommand ?? (_deleteEquipmentLogCommand = new Command(async () => await DeleteEquipmentLog()));
         public ICommand RollOverPreviousCommand => _rollOverPreviousCommand ?? (_rollOverPreviousCommand = new Command(async () => await RollOverPreviousEquipmentLog()));
-        public ICommand AddAttachmentComand => _addAttachmentCommand ?? (_addAttachmentCommand = new Command(async () => await AddAttachment(AttachmentEntityType.Equipment, EquipmentLog.Id, EquipmentLog.ClientId)));
+        public ICommand AddAttachmentComand => _addAttachmentCommand ?? (_addAttachmentCommand = new Command(async () => await AddAttachment(AttachmentEntityType.DailyLogEquipment, EquipmentLog.Id, EquipmentLog.ClientId)));
 
         private ICommand _backCommand;
         private ICommand _completeCommand;
@@ -242,8 +241,8 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                     Guid.TryParse(equipmentLogClientIdAsString, out equipmentLogClientId);
                 }
 
-                DailyLogEquipment equipmentLogRestore = StateRestoreService.GetSavedStateData<DailyLogEquipment>(NavigationConstants.CreateEditEquipmentLogData);
-                Equipment equipmentRestore = StateRestoreService.GetSavedStateData<Equipment>(NavigationConstants.CreateEditEquipmentLogEquipment);
+                DailyLogEquipment equipmentLogRestore = StateRestoreService.GetSavedStateData<DailyLogEquipment>("CreateEditEquipmentLogData");
+                Equipment equipmentRestore = StateRestoreService.GetSavedStateData<Equipment>("CreateEditEquipmentLogEquipment");
                 // Restored values are applied only when saved log data exists. Otherwise
                 // restoredState stays false and the stored log's values fill the form as on a
                 // fresh open.
@@ -307,7 +306,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             if (IsNewNavigation(parameters)) { return; }
 
             // Coming back from list selection or edit text - set the name and description from that page
-            if (parameters.TryGetValue(NavigationConstants.SelectedEquipment, out Equipment selectedEquipment))
+            if (parameters.TryGetValue(CreateEditNavParams.SelectedEquipment, out Equipment selectedEquipment))
             {
                 Equipment = selectedEquipment;
             }
@@ -318,7 +317,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                 SetViewModelProperties(equipment, Equipment);
             }
 
-            if (parameters.TryGetValue(NavigationConstants.NewText, out string newDescription))
+            if (parameters.TryGetValue(NavParams.NewText, out string newDescription))
             {
                 // Queued on the main thread like SetViewModelProperties, so it runs after any copy
                 // queued just above, and the edited description is not overwritten.
@@ -334,8 +333,8 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             // survives suspension. If no equipment is chosen, the log keeps its previous values.
             UpdateEquipmentLogWithViewModelProperties();
 
-            StateRestoreService.SaveData(NavigationConstants.CreateEditEquipmentLogData, EquipmentLog);
-            StateRestoreService.SaveData(NavigationConstants.CreateEditEquipmentLogEquipment, Equipment);
+            StateRestoreService.SaveData("CreateEditEquipmentLogData", EquipmentLog);
+            StateRestoreService.SaveData("CreateEditEquipmentLogEquipment", Equipment);
         }
 
         protected override async Task UpdateAttachmentsAsync()
@@ -345,7 +344,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             List<Attachment> attachments = new List<Attachment>();
 
             attachments = await DailyLogService.GetAttachmentsForDailyLogChildItem(
-                                    AttachmentEntityType.Equipment,
+                                    AttachmentEntityType.DailyLogEquipment,
                                     EquipmentLog.Id,
                                     EquipmentLog.ClientId,
                                     _cts.Token).ConfigureAwait(false);
@@ -372,22 +371,19 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
         async Task DeleteEquipmentLog()
         {
-            // A draft and a submitted daily log get different delete warnings.
-            string deleteQuestion = _dailyLogIdentifier.IsDraft ? ViewModelLocatorConstants.LogNotSubmittedDescriptionDelete
-                                                                : ViewModelLocatorConstants.LogSubmittedDescriptionDelete;
+            string deleteQuestion = DailyLogLocalization.DeleteEquipmentLogDialogText;
 
-            var dismissResult = await AreYouSureYouWantTo(Common.Strings.CommonLocalization.Delete,
-                                                              Common.Strings.CommonLocalization.Cancel,
+            var dismissResult = await AreYouSureYouWantTo(FieldLocalization.Delete,
+                                                              FieldLocalization.Cancel,
                                                               deleteQuestion,
-                                                              ViewModelLocatorConstants.Delete,
+                                                              FieldLocalization.Delete,
                                                               true);
             if (dismissResult)
             {
                 // The delete is sent before navigating, and it runs only after the user confirms.
-                await DailyLogEquipmentService.Delete(EquipmentLog, _cts.Token);
+                await DailyLogEquipmentService.DeleteChild(EquipmentLog, _cts.Token);
                 EquipmentLog.AddTelemetryEvent("ItemDetail", "DeletedEquipment");
-                //Back two pages to get off of the EditEquipmentListPage and back to whichever page pushed it
-                await GoBack(null, 2);
+                await TeamNavigationService.Pop(new NavigationParameters { { "EquipmentLogChanged", true } }, true);
             }
         }
 
@@ -396,13 +392,13 @@ namespace Field.Mobile.DailyLogModule.ViewModels
         /// </summary>
         async void GoBackCommand()
         {
-            var dismissResult = await AreYouSureYouWantTo(ViewModelLocatorConstants.Ok,
-                                                                        ViewModelLocatorConstants.Cancel,
-                                                                        ViewModelLocatorConstants.CannotUndoDescription,
-                                                                        ViewModelLocatorConstants.DiscardChanges,
+            var dismissResult = await AreYouSureYouWantTo(FieldLocalization.OK,
+                                                                        FieldLocalization.Cancel,
+                                                                        FieldLocalization.Unsaved_Changes,
+                                                                        FieldLocalization.DiscardChanges,
                                                                         true);
             if (dismissResult)
-                await GoBack(null, 1);
+                await TeamNavigationService.Pop();
         }
 
         #endregion INavigation actions
@@ -437,9 +433,9 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
             //Add usage analytics telemetry
             if (IsCreating)
-                EquipmentLog.AddTelemetryEvent("ItemDetail", TelemetryConstants.CreatedEquipment);
+                EquipmentLog.AddTelemetryEvent("ItemDetail", "CreatedEquipment");
             else
-                EquipmentLog.AddTelemetryEvent("ItemDetail", TelemetryConstants.EditedEquipment);
+                EquipmentLog.AddTelemetryEvent("ItemDetail", "EditedEquipment");
 
             //If creating a new log and there are attachments, sent the attachments after the log is saved and send the identifier since the log will not have a clientId yet
             if (EquipmentLog.Id == 0 && Attachments.Any())

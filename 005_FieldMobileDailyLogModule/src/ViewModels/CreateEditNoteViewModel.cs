@@ -34,7 +34,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
         private CancellationTokenSource _cts;
 
-        private DailyLogNoteType _noteType = DailyLogNoteType.General;
+        private DailyLogNoteType _noteType = DailyLogNoteType.NoteIssueConcern;
 
         private DailyLogNote _dailyLogNote;
 
@@ -268,7 +268,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             if (sectionUse != null)
             {
                 if (sectionUse.UseNoteGeneral)
-                    _visibleNoteTypes.Add(DailyLogNoteType.General);
+                    _visibleNoteTypes.Add(DailyLogNoteType.NoteIssueConcern);
                 if (sectionUse.UseNoteQualityObservation)
                     _visibleNoteTypes.Add(DailyLogNoteType.QualityObservation);
                 if (sectionUse.UseNoteSafetyObservation)
@@ -422,7 +422,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
         {
             // The current type is passed as the preselected value, and the chosen type comes back
             // through OnNavigatedTo as "NoteType".
-            await TeamNavigationService.PushSelectionListModal(_dailyLogIdentifier.ProjectIdentifier, SelectionListType.DailyLogNoteType, new List<DailyLogNoteType> { NoteType }, _visibleNoteTypes);
+            await TeamNavigationService.PushSelectionListModal(_dailyLogIdentifier.ProjectIdentifier, SelectionListType.NoteType, new List<DailyLogNoteType> { NoteType }, _visibleNoteTypes);
         }
         #endregion
 

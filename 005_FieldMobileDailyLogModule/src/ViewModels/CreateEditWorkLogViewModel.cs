@@ -225,7 +225,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
         private ICommand _addAttachmentCommand;
         public ICommand AddAttachmentComand =>
-            _addAttachmentCommand ?? (_addAttachmentCommand = new Command(async () => await AddAttachment(AttachmentEntityType.WorkLog, WorkLog.Id, WorkLog.ClientId)));
+            _addAttachmentCommand ?? (_addAttachmentCommand = new Command(async () => await AddAttachment(AttachmentEntityType.DailyLogWork, WorkLog.Id, WorkLog.ClientId)));
 
         #endregion
 
@@ -239,15 +239,6 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                                                                  navigationMenuViewModel,
                                                                  logger)
         {
-            // The completed-date cell height follows IsSaving: it is hidden (-1) while saving or
-            // when the item is not completed.
-            PropertyChanged += (sender, args) =>
-            {
-                if (args.PropertyName == nameof(IsSaving))
-                {
-                    DateCompletedCellHeight = !IsSaving && IsCompleted ? Constants.DateCompletedCellHeight :  -1;
-                }
-            };
         }
 
         public override async void Initialize(INavigationParameters parameters)
@@ -315,7 +306,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                     //Fire off projectLog pull
                     //Known issue: we may find that the DailyLog has been updated already and we could be unnecessarily refreshing the log.
                     //This is an acceptablt tradeoff for now
-                    SyncManager.StartBackgroundPull<DailyLogWork,DailyLogWork>(WorkLog, ignoreSynced: false, pullChildren: true);
+                    SyncManager.StartBackgroundPull<DailyLogWork,DailyLogWork>(WorkLog, false, true);
                 }
                 else if (!dataRestored)
                 {
@@ -374,7 +365,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
             var attachments = new List<Attachment>();
             // ConfigureAwait(false) means UpdateAttachmentsUI may run off the UI thread.
-            attachments = await DailyLogService.GetAttachmentsForDailyLogChildItem(AttachmentEntityType.WorkLog, WorkLog.Id, WorkLog.ClientId, _cts.Token).ConfigureAwait(false);
+            attachments = await DailyLogService.GetAttachmentsForDailyLogChildItem(AttachmentEntityType.DailyLogWork, WorkLog.Id, WorkLog.ClientId, _cts.Token).ConfigureAwait(false);
             UpdateAttachmentsUI(attachments);
         }
 
@@ -417,7 +408,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
             var orgContactsList = currentItems;
             await TeamNavigationService.PushSelectionListModal(_dailyLogIdentifier.ProjectIdentifier,
-                                                               SelectionListType.OrganizationContact,
+                                                               SelectionListType.OrganizationOrContact,
                                                                orgContactsList,
                                                                null,
                                                                false,
@@ -442,19 +433,9 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             {
                 if (IsMatchingWorkLog(previous))
                 {
-                    KeyValuePair<string, object> navigationParam = CreateSelectedWorkLogParameter(previous);
-
-                    if (OrganizationOrContact is Organization org)
-                    {
-                        // A new create page is pushed with an empty id, carrying the chosen party
-                        // and the entry to copy. It arrives through OnNavigatedTo as
-                        // SelectedLogToCopy.
-                        await TeamNavigationService.PushCreateEditWork(_gdlEntityIdentifier.ProjectIdentifier, Guid.Empty, org, navigationParam);
-                    }
-                    else if (OrganizationOrContact is Contact contact)
-                    {
-                        await TeamNavigationService.PushCreateEditWork(_gdlEntityIdentifier.ProjectIdentifier, Guid.Empty, contact, navigationParam);
-                    }
+                    // The matching entry's hours, quantity and description fill this page; the
+                    // chosen organization or contact stays.
+                    SetViewModelProperties(previous, OrganizationOrContact);
 
                     // Only the first match is used; with no match or no chosen party, nothing
                     // happens.
@@ -518,14 +499,14 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
         async Task DeleteWorkLog()
         {
-            var confirm = await _popupService.DisplayAlert(FieldStrings.AreYouSure, FieldStrings.DeleteWorkLogConfirmation,
-                FieldStrings.DeleteConfirmation, FieldStrings.Cancel);
+            var confirm = await PageDialogService.DisplayAlertAsync(FieldLocalization.Delete, string.Format(DailyLogLocalization.DeleteWorkLogDialogText, Description),
+                FieldLocalization.Delete, FieldLocalization.Cancel);
 
             // The alert result is compared with true so that only an explicit confirm deletes.
             if (confirm == true)
             {
                 await DailyLogWorkService.DeleteChild(WorkLog, default(CancellationToken));
-                await TeamNavigationService.PopDisplayAlert(FieldStrings.YouHaveDeletedWorkLog);
+                await TeamNavigationService.Pop(new NavigationParameters { { "WorkLogsChanged", true } }, true);
             }
         }
 
@@ -534,11 +515,11 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             // Only new entries prompt about discarding; leaving an edit is not confirmed.
             if (IsCreating)
             {
-				string alertTitle = FieldStrings.AreYouSure;
-				string alertMessage = FieldStrings.UnsavedContentAlertMessage;
-				string confirmButtonText = FieldStrings.DiscardContentButton;
-				string cancelButtonText = FieldStrings.Cancel;
-				var discardPrompt = await _popupService.DisplayAlert(alertTitle, alertMessage, confirmButtonText, cancelButtonText);
+				string alertTitle = FieldLocalization.DiscardChanges;
+				string alertMessage = FieldLocalization.Unsaved_Changes;
+				string confirmButtonText = FieldLocalization.Discard;
+				string cancelButtonText = FieldLocalization.Cancel;
+				var discardPrompt = await PageDialogService.DisplayAlertAsync(alertTitle, alertMessage, confirmButtonText, cancelButtonText);
                 // Cancel keeps the user on the page with the edits as they are.
                 if (discardPrompt == false)
                 {
@@ -547,7 +528,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                 }
             }
 
-            await TeamNavigationService.GoBack();
+            await TeamNavigationService.Pop();
         }
     }
 }

@@ -6,7 +6,7 @@ using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.ViewModels;
 using Field.Mobile.Common.ViewModels.Interfaces;
-using Field.Mobile.Common.Views.Controls.TeamNavigationBar;
+using static Field.Mobile.Common.Views.Controls.TeamNavigationBar;
 using Field.Mobile.DailyLogModule.Services.Interfaces;
 using Prism.Events;
 using Prism.Navigation;
@@ -46,7 +46,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 			base(navigationService, teamNavigationService, eventAggregator, navigationMenuViewModel, unityContainer, hostedModuleService, logger)
 		{
 			SetupTeamNavigationBar(
-				LeftButtonType.Filter,
+				LeftButtonType.Back,
 				false,
 				true,
 				true,

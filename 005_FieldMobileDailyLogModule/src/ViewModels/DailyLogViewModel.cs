@@ -137,7 +137,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
         {
             LoadingState = new ContentLoadingStateViewModel();
             _navigationMenuViewModel = navigationMenuViewModel;
-           QuickNavFooterViewModel = new QuickNavigationFooterViewModel(TeamNavigationService, customResourceStringService, appSettingService, projectService, hostedModuleService, ProjectNavigationItem.Dailylogs);
+           QuickNavFooterViewModel = new QuickNavigationFooterViewModel(TeamNavigationService, customResourceStringService, appSettingService, projectService, hostedModuleService, ProjectNavigationItem.DailyLogs);
         }
 
         public override async void Initialize(INavigationParameters parameters)
@@ -228,7 +228,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             // Logs are grouped by the date part of AssignedDate only; for example two logs
             // assigned at 08:00 and 17:30 on one day fall in the same group.
             List<DailyLogGroup<DateTimeOffset, DailyLog>> groupedDailyLogs = dailyLogs.GroupBy(x => (DateTimeOffset)x.AssignedDate.Date)
-                    .Select(x => new DailyLogGroup<DateTimeOffset, DailyLog>(x)).ToList();
+                    .Select(x => new DailyLogGroup<DateTimeOffset, DailyLog>(x.Key, x)).ToList();
 
             // A group counts as having work once any log in it is past Draft; a group of drafts
             // only keeps whatever HasNoWork the group starts with.
@@ -236,7 +236,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             {
                 foreach(var log in group)
                 {
-                    if(log.State != DailyLogState.Draft)
+                    if(log.State != DailyLogState.Created)
                     {
                         group.HasNoWork = false;
                         break;
@@ -270,7 +270,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             subscriber.Subscribe<StartSendEvent, ProjectItemIdentifier>(pi => RefreshSingleCellData(pi));
             subscriber.Subscribe<PostProjectItemEvent, ProjectItemPostStateChanged>(postState => RefreshCellData(postState));
             subscriber.Subscribe<SyncFailedEvent<SyncIdentifier<ProjectItemIdentifier>>, SyncIdentifier<ProjectItemIdentifier>>(async x => await RemoveItem(x));
-            subscriber.Subscribe<QuickNavChangedEvent>(() => QuickNavFooterViewModel.GenerateQuickTabs(ProjectNavigationItem.Dailylogs));
+            subscriber.Subscribe<QuickNavChangedEvent>(() => QuickNavFooterViewModel.GenerateQuickTabs(ProjectNavigationItem.DailyLogs));
         }
 
         private async Task RemoveItem(SyncIdentifier<ProjectItemIdentifier> syncIdentifier)
@@ -458,7 +458,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                 RaisePropertyChanged("ShowAssignedToMe");
                 // Moving a log past Draft marks its group as having work; the flag is never set
                 // back to true here.
-                if (dailyLog.State != DailyLogState.Draft)
+                if (dailyLog.State != DailyLogState.Created)
                 {
                     dailyLogGroup.HasNoWork = false;
                 }
@@ -473,8 +473,8 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                 var dailyLogIdentifier = new ProjectItemIdentifier(dailyLog);
                 // New and InProgress logs open for editing; every other state opens the review
                 // page.
-                if (dailyLog.State == DailyLogState.InProgress ||
-                    dailyLog.State == DailyLogState.New)
+                if (dailyLog.State == DailyLogState.Opened ||
+                    dailyLog.State == DailyLogState.Created)
                     await TeamNavigationService.PushDailyLogDetailPage(dailyLogIdentifier);
                 else
                     await TeamNavigationService.PushDailyLogReviewPage(dailyLogIdentifier);
@@ -485,7 +485,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
         {
             // Only a successful post of a log reloads the list; other daily log sync keys are
             // ignored here.
-            if (dailyLogSyncIdentifierAndKey.SyncKey == DailyLogSyncKey.PostDailyLog)
+            if (dailyLogSyncIdentifierAndKey.SyncKey == DailyLogSyncKey.DailyLogs)
             {
                 await GetDailyLogs();
             }

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Common.Events;
 using Field.DTOs.Enums;
-using Field.Mobile.Common.Enumerations;
 using Field.Mobile.Common.Events;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Services.Interfaces;
@@ -754,9 +753,9 @@ namespace Field.Mobile.DailyLogModule.ViewModels
         public ICommand AddVisitorCommand => _addVisitorCommand ?? (_addVisitorCommand = new DelegateCommand(() => OpenCreateEditActivityView(DailyLogActivityType.Visitor)));
         public ICommand OpenNotesListCommand => _openNotesListCommand ?? (_openNotesListCommand = new DelegateCommand(OpenNotesList));
         public ICommand NoteTappedCommand => _noteTappedCommand ?? (_noteTappedCommand = new DelegateCommand<DailyLogNote>(EditNote));
-        public ICommand AddNotesCommand => _addNotesCommand ?? (_addNotesCommand = new DelegateCommand(() => OpenCreateEditNotesView(DailyLogNoteType.General)));
-        public ICommand AddSafetyCommand => _addSafetyCommand ?? (_addSafetyCommand = new DelegateCommand(() => OpenCreateEditNotesView(DailyLogNoteType.Safety)));
-        public ICommand AddQualityCommand => _addQualityCommand ?? (_addQualityCommand = new DelegateCommand(() => OpenCreateEditNotesView(DailyLogNoteType.Quality)));
+        public ICommand AddNotesCommand => _addNotesCommand ?? (_addNotesCommand = new DelegateCommand(() => OpenCreateEditNotesView(DailyLogNoteType.NoteIssueConcern)));
+        public ICommand AddSafetyCommand => _addSafetyCommand ?? (_addSafetyCommand = new DelegateCommand(() => OpenCreateEditNotesView(DailyLogNoteType.SafetyObservation)));
+        public ICommand AddQualityCommand => _addQualityCommand ?? (_addQualityCommand = new DelegateCommand(() => OpenCreateEditNotesView(DailyLogNoteType.QualityObservation)));
         public ICommand PostDailyLogCommand => _postDailyLogCommand ?? (_postDailyLogCommand = new DelegateCommand(PostDailyLog));
         public ICommand AddWorkSummaryCommand => _addWorkSummaryCommand ?? (_addWorkSummaryCommand = new Command<bool>(openEditor =>
         {
@@ -784,7 +783,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             // Default width for the master-detail layout; Initialize widens it to 2000 when the
             // page is opened standalone.
             _tabletWidth = 740;
-            _leftButtonType = TeamNavigationBar.LeftButtonType.Tablet;
+            _leftButtonType = TeamNavigationBar.LeftButtonType.Menu;
             _isEmptyLog = true;
             _isLogUnavailable = false;
             _canViewLog = true;
@@ -914,10 +913,10 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                         DailyLog.Description = DescriptionRichText?.Text;
                         DailyLog.DescriptionHtml = DescriptionRichText?.HtmlText;
                         var publishEventForStateChange = false;
-                        if (DailyLog.State == DailyLogState.Unsent)
+                        if (DailyLog.State == DailyLogState.Created)
                         {
-                            DailyLog.State = DailyLogState.Open;
-                            DailyLog.PreviousState = (int) DailyLogState.Unsent;
+                            DailyLog.State = DailyLogState.Opened;
+                            DailyLog.PreviousState = (int) DailyLogState.Created;
                             publishEventForStateChange = true;
                         }
                         await DailyLogService.SendUpdatedDailyLog(DailyLog, Cts.Token).ConfigureAwait(false);
@@ -976,17 +975,17 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
             // Logs in any state other than Unsent are left untouched, so calling this after every
             // child edit is harmless.
-            if ((dailylog.State == DailyLogState.Unsent))
+            if ((dailylog.State == DailyLogState.Created))
             {
-                dailylog.State = DailyLogState.Open;
-                dailylog.PreviousState = (int) DailyLogState.Unsent;
+                dailylog.State = DailyLogState.Opened;
+                dailylog.PreviousState = (int) DailyLogState.Created;
 
                 await Device.InvokeOnMainThreadAsync(() =>
                 {
                     if (DailyLog != null)
                     {
-                        DailyLog.State = DailyLogState.Open;
-                        DailyLog.PreviousState = (int) DailyLogState.Unsent;
+                        DailyLog.State = DailyLogState.Opened;
+                        DailyLog.PreviousState = (int) DailyLogState.Created;
                     }
                 });
 
@@ -1013,22 +1012,22 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             {
                 switch (syncIdentifier.Key)
                 {
-                    case FailedSyncKey.DailyLogAllFailed:
-                    case FailedSyncKey.DailylogAllFailedWithFail:
+                    case FailedSyncKey.Forbidden:
+                    case FailedSyncKey.UnAuthorized:
                     // Unrecoverable failures show the unavailable view, mark the log as SyncError
                     // and then resend the current copy.
-                    case FailedSyncKey.DailylogFetchLogMissing:
+                    case FailedSyncKey.NotFound:
                         ShowUnavailable();
                         if (DailyLog != null)
                         {
-                            DailyLog.SyncStatus = SyncState.SyncError;
+                            DailyLog.SyncStatus = SyncState.NotFound;
                         }
 
                         break;
                     // A fetch failure only shows the cannot-load view when nothing is loaded; an
                     // already shown log stays as is. The return skips the resend below.
-                    case FailedSyncKey.DailyLogFetch:
-                    case FailedSyncKey.DailyLogFetchLog:
+                    case FailedSyncKey.ErrorOccured:
+                    case FailedSyncKey.Offline:
                         if (DailyLog == null)
                         {
                             ShowCantLoad();
@@ -1082,28 +1081,28 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             if (dailyLogSyncIdentifierAndKey.ItemIdentifier.MatchesIdentifier(_dailyLogIdentifier))
             switch (dailyLogSyncIdentifierAndKey.SyncKey)
             {
-                case DailyLogSyncKey.DailyLog:
+                case DailyLogSyncKey.CoreData:
                     await UpdateDailyLogAsync();
                     break;
-                case DailyLogSyncKey.DailyLogWork:
+                case DailyLogSyncKey.WorkLogs:
                     await UpdateWorkLogInfoAsync();
                     break;
-                case DailyLogSyncKey.DailyLogActivity:
+                case DailyLogSyncKey.ActivityLogs:
                     await UpdateActivityLogInfoAsync();
                     break;
-                case DailyLogSyncKey.DailyLogEquipment:
+                case DailyLogSyncKey.EquipmentLogs:
                     await UpdateEquipmentLogsAsync();
                     break;
-                case DailyLogSyncKey.DailyLogNote:
+                case DailyLogSyncKey.Notes:
                     await UpdateNotesAsync();
                     break;
-                case DailyLogSyncKey.DailyLogCall:
+                case DailyLogSyncKey.CallLogs:
                     await UpdateCallLogsAsync();
                     break;
-                case DailyLogSyncKey.DailyLogWeather:
+                case DailyLogSyncKey.Weather:
                     await UpdateWeatherInfoAsync();
                     break;
-                case DailyLogSyncKey.DailyLogSection:
+                case DailyLogSyncKey.Settings:
                     await UpdateSectionUseAsync();
                     break;
             }
@@ -1153,11 +1152,11 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                     if (SectionUseModel.UseActivityVisitor)
                         visibleActivityTypes.Add(DailyLogActivityType.Visitor);
                     if (SectionUseModel.UseNoteGeneral)
-                        visibleNoteTypes.Add(DailyLogNoteType.General);
+                        visibleNoteTypes.Add(DailyLogNoteType.NoteIssueConcern);
                     if (SectionUseModel.UseNoteQualityObservation)
-                        visibleNoteTypes.Add(DailyLogNoteType.Quality);
+                        visibleNoteTypes.Add(DailyLogNoteType.QualityObservation);
                     if (SectionUseModel.UseNoteSafetyObservation)
-                        visibleNoteTypes.Add(DailyLogNoteType.Safety);
+                        visibleNoteTypes.Add(DailyLogNoteType.SafetyObservation);
 
                     ShowActivitySection = visibleActivityTypes.Any();
                     ShowNoteSection = visibleNoteTypes.Any();
@@ -1224,14 +1223,14 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                     // Sync states not listed here leave the current view flags unchanged.
                     switch (state)
                     {
-                        case SyncState.InSync:
+                        case SyncState.OK:
                             ShowLog();
                             break;
-                        case SyncState.SyncError:
-                        case SyncState.SendError:
+                        case SyncState.NotFound:
+                        case SyncState.NotAuthorized:
                             ShowUnavailable();
                             break;
-                        case SyncState.FetchError:
+                        case SyncState.Error:
                             ShowCantLoad();
                             break;
                     }
@@ -1313,7 +1312,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                 }
 
                 // update to open state if there are resources and DailyLog is in unsent state.
-                if (workLogs != null && workLogs.Count > 0 && (DailyLog?.State == DailyLogState.Unsent) && (DailyLog.Id != 0))
+                if (workLogs != null && workLogs.Count > 0 && (DailyLog?.State == DailyLogState.Created) && (DailyLog.Id != 0))
                 {
                     // Moves the log to Open only once it has a server id;
                     // UpdateDailyLogStateToOpen then reloads the whole log.
@@ -1347,7 +1346,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             }
 
             // update to open state if there are resources and DailyLog is in unsent state.
-            if ((HasActivityLogs) && (DailyLog?.State == DailyLogState.Unsent) && (DailyLog.Id != 0))
+            if ((HasActivityLogs) && (DailyLog?.State == DailyLogState.Created) && (DailyLog.Id != 0))
             {
                 await UpdateDailyLogStateToOpen(DailyLog);
             }
@@ -1373,7 +1372,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             }
 
             // update to open state if there are resources and DailyLog is in unsent state.
-            if (HasNotes && (DailyLog?.State == DailyLogState.Unsent) && (DailyLog.Id != 0))
+            if (HasNotes && (DailyLog?.State == DailyLogState.Created) && (DailyLog.Id != 0))
             {
                 await UpdateDailyLogStateToOpen(DailyLog);
             }
@@ -1411,7 +1410,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                 }
 
                 // update to open state if there are resources and DailyLog is in unsent state.
-                if (equipmentLogs != null && equipmentLogs.Count > 0 && (DailyLog?.State == DailyLogState.Unsent) && (DailyLog.Id != 0))
+                if (equipmentLogs != null && equipmentLogs.Count > 0 && (DailyLog?.State == DailyLogState.Created) && (DailyLog.Id != 0))
                 {
                     await UpdateDailyLogStateToOpen(DailyLog);
                 }
@@ -1437,7 +1436,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                 }
 
                 // update to open state if there are resources and DailyLog is in unsent state.
-                if (callLogs != null && callLogs.Count > 0 && (DailyLog?.State == DailyLogState.Unsent) && (DailyLog.Id != 0))
+                if (callLogs != null && callLogs.Count > 0 && (DailyLog?.State == DailyLogState.Created) && (DailyLog.Id != 0))
                 {
                     await UpdateDailyLogStateToOpen(DailyLog);
                 }
@@ -1462,7 +1461,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                 if (!await PageDialogService.DisplayAlertAsync(DailyLogLocalization.NoWorkDoneMessageTitle, noWorkDoneMessageText, FieldLocalization.OK, FieldLocalization.Cancel))
                     return;
 
-                _dailyLog.State = DailyLogState.NoWorkDone;
+                _dailyLog.State = DailyLogState.HasNoWork;
             }
             else
             {
@@ -1473,9 +1472,9 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
 				// A submitter alone cannot complete a log already marked no work done; it is then
 				// resent in its current state.
-				if (CanComplete || IsProjectEditor || (CanSubmit && DailyLog.State != DailyLogState.NoWorkDone))
+				if (CanComplete || IsProjectEditor || (CanSubmit && DailyLog.State != DailyLogState.HasNoWork))
                 {
-                    _dailyLog.State = DailyLogState.Complete;
+                    _dailyLog.State = DailyLogState.Submitted;
                 }
             }
 
@@ -1531,7 +1530,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
         /// </summary>
         private async Task UpdateDailyLogStateToOpen(DailyLog dailyLog)
         {
-            dailyLog.State = DailyLogState.Open;
+            dailyLog.State = DailyLogState.Opened;
 
             await DailyLogService.SendUpdatedDailyLog(dailyLog, Cts.Token).ConfigureAwait(false);
             await UpdateDailyLogAsync();

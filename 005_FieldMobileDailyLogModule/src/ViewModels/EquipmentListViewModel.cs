@@ -1,5 +1,4 @@
 using Common.Events;
-using Field.Mobile.Common.Services.Appointment;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
 using Field.Mobile.Common.Sync;
@@ -26,7 +25,6 @@ using Xamarin.Forms;
 using Field.DTOs.Enums;
 using Field.Strings;
 using Field.Mobile.Common.Events;
-using Field.Common.Models;
 using Newtonsoft.Json;
 using Prism.Mvvm;
 
@@ -123,7 +121,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
         public EquipmentListViewModel(INavigationService navigationService, IDailyLogNavigationService teamNavigationService,
             IEventAggregator eventAggregator, INavigationMenuViewModel navigationMenuViewModel, ILogger logger) : base(navigationService, teamNavigationService,
-            eventAggregator, navigationMenuViewModel, logger, onScreenCreateDetail: false)
+            eventAggregator, navigationMenuViewModel, logger, false)
         {
         }
 
@@ -141,7 +139,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             // this daily log.
             await UpdateListAsync("daily log equipment list initial");
 
-            SyncManager.StartBackgroundPull<DailyLogEquipment>(isUserInitiated: false, identifier: _dailyLogIdentifier, itemTypeIncluded: true);
+            SyncManager.StartBackgroundPull<DailyLogEquipment>(false, _dailyLogIdentifier, true);
         }
 
         public override async void OnNavigatedTo(INavigationParameters parameters)
@@ -160,7 +158,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                 await UpdateListAsync("daily log equipment list changed");
             }
 
-            SyncManager.StartBackgroundPull<DailyLogEquipment>(isUserInitiated: false, identifier: _dailyLogIdentifier, itemTypeIncluded: true);
+            SyncManager.StartBackgroundPull<DailyLogEquipment>(false, _dailyLogIdentifier, true);
         }
 
         protected override void AddEventSubscriptions(IEventSubscriber subscriber)
@@ -186,7 +184,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
         {
             // Only reloads for an equipment sync of this same daily log. Syncs of other logs or
             // other sections are ignored.
-            if (dailyLogSyncIdentifierAndKey.SyncKey == DailyLogSyncKey.DailyLogEquipments
+            if (dailyLogSyncIdentifierAndKey.SyncKey == DailyLogSyncKey.EquipmentLogs
                 && dailyLogSyncIdentifierAndKey.ItemIdentifier.MatchesIdentifier(_dailyLogIdentifier))
             {
                 await UpdateListAsync("daily log equipment list refreshed");
@@ -214,7 +212,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                 IsRequestedRefresh = false;
                 return;
             }
-            SyncManager.StartBackgroundPull<DailyLogEquipment>(isUserInitiated: true, identifier: _dailyLogIdentifier, itemTypeIncluded: true);
+            SyncManager.StartBackgroundPull<DailyLogEquipment>(true, _dailyLogIdentifier, true);
         }
 
         protected override EquipmentCell CreateItemViewModel(DailyLogEquipment equipmentLog)
@@ -317,7 +315,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             var navParams = _equipmentLogsChanged
                 ? new NavigationParameters {{"EquipmentLogChanged", true}}
                 : null;
-            await TeamNavigationService.Pop(navParams, animated: true);
+            await TeamNavigationService.Pop(navParams, true);
         }
 
         private async Task GoToCreate()

@@ -7,7 +7,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Common.Events;
-using Common.Sync;
 using Field.DTOs.Enums;
 using Field.Mobile.Common.Events;
 using Field.Mobile.Common.Extensions;
@@ -302,15 +301,15 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
         public ICommand AddNotesCommand => _addNotesCommand ??
                                            (_addNotesCommand = new DelegateCommand(() =>
-                                               OpenCreateEditNotesView(DailyLogNoteType.Note)));
+                                               OpenCreateEditNotesView(DailyLogNoteType.NoteIssueConcern)));
 
         public ICommand AddSafetyCommand => _addSafetyCommand ??
                                             (_addSafetyCommand = new DelegateCommand(() =>
-                                                OpenCreateEditNotesView(DailyLogNoteType.Safety)));
+                                                OpenCreateEditNotesView(DailyLogNoteType.SafetyObservation)));
 
         public ICommand AddQualityCommand => _addQualityCommand ??
                                              (_addQualityCommand = new DelegateCommand(() =>
-                                                 OpenCreateEditNotesView(DailyLogNoteType.Quality)));
+                                                 OpenCreateEditNotesView(DailyLogNoteType.QualityObservation)));
 
         public ICommand NoteTappedCommand => _noteTappedCommand ??
                                              (_noteTappedCommand = new DelegateCommand<DailyLogChildWithAttachmentCells<DailyLogNote>>(EditNote));
@@ -332,7 +331,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
         public override async void Initialize(INavigationParameters parameters)
         {
             base.Initialize(parameters);
-            _dailyLogIdentifier = parameters.GetProjectItemIdentifierFromParams(WorkItemEntityType.Daily);
+            _dailyLogIdentifier = parameters.GetProjectItemIdentifierFromParams(WorkItemEntityType.DailyLog);
             // Because of ConfigureAwait(false), the code after this await may run off the UI
             // thread. That is why UpdateNotesAsync posts all of its bound-property changes to the
             // main thread.
@@ -460,7 +459,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                 foreach (var note in validNotes)
                     switch (note.DailyLogNoteTypeId)
                     {
-                        case DailyLogNoteType.Note:
+                        case DailyLogNoteType.NoteIssueConcern:
                             noteEntries.Add(new DailyLogChildWithAttachmentCells<DailyLogNote>(note, note.Attachments.Select(
                                     x => new AttachmentCellViewModel(x, _dailyLogIdentifier, RuntimePlatformService, TeamNavigationService, false)))
                                 {
@@ -470,7 +469,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                                 }
                             );
                             break;
-                        case DailyLogNoteType.Safety:
+                        case DailyLogNoteType.SafetyObservation:
                             safetyEntries.Add(new DailyLogChildWithAttachmentCells<DailyLogNote>(note, note.Attachments.Select(
                                     x => new AttachmentCellViewModel(x, _dailyLogIdentifier, RuntimePlatformService, TeamNavigationService, false)))
                                 {
@@ -478,7 +477,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                                 }
                             );
                             break;
-                        case DailyLogNoteType.Quality:
+                        case DailyLogNoteType.QualityObservation:
                             qualityEntries.Add(new DailyLogChildWithAttachmentCells<DailyLogNote>(note, note.Attachments.Select(
                                         x => new AttachmentCellViewModel(x, _dailyLogIdentifier, RuntimePlatformService, TeamNavigationService, false)))
                                     {

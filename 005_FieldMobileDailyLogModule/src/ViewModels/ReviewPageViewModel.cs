@@ -16,7 +16,6 @@ using Field.Mobile.DailyLogModule.Models;
 using Field.Mobile.DailyLogModule.Services;
 using Field.Mobile.DailyLogModule.Services.Interfaces;
 using Field.Mobile.DailyLogModule.ViewModels.Controls;
-using Field.Mobile.DailyLogModule.Views;
 using Field.Models;
 using Field.Models.Enums;
 using Field.Strings;
@@ -790,10 +789,10 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             await UpdateNotesInfoAsync();
             await UpdateCallLogInfoAsync();
 
-            // Opened with an entity type parameter, the page shows a pull-up arrow instead of the
-            // hamburger button.
+            // Opened with an entity type parameter, the page shows a back button instead of the
+            // menu button.
             if (parameters.ContainsKey("EntityTypeId"))
-                LeftButtonType = LeftButtonType.PullUpArrow;
+                LeftButtonType = LeftButtonType.Back;
         }
 
         /// <summary>
@@ -972,29 +971,29 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             if (dailyLogSyncIdentifierAndKey.ItemIdentifier.MatchesIdentifier(_dailyLogIdentifier))
                 switch (dailyLogSyncIdentifierAndKey.SyncKey)
                 {
-                    case DailyLogSyncKey.DailyLogSynced:
+                    case DailyLogSyncKey.CoreData:
                         await UpdateDailyLogAsync();
                         break;
                     // Submitted or updated captures and observation updates all reload the whole
                     // weather section.
-                    case DailyLogSyncKey.DailyLogWeatherCaptureSubmitted:
-                    case DailyLogSyncKey.DailyLogWeatherCaptureUpdated:
-                    case DailyLogSyncKey.DailyLogWeatherObservationUpdated:
+                    case DailyLogSyncKey.CapturedWeather:
+                    case DailyLogSyncKey.CapturedWeatherSummary:
+                    case DailyLogSyncKey.Weather:
                         await UpdateWeatherInfoAsync();
                         break;
-                    case DailyLogSyncKey.DailyLogWorkLogSynced:
+                    case DailyLogSyncKey.WorkLogs:
                         await UpdateWorkLogInfoAsync();
                         break;
-                    case DailyLogSyncKey.DailyLogActivityLogSynced:
+                    case DailyLogSyncKey.ActivityLogs:
                         await UpdateActivityLogInfoAsync();
                         break;
-                    case DailyLogSyncKey.DailyLogEquipmentLogSynced:
+                    case DailyLogSyncKey.EquipmentLogs:
                         await UpdateEquipmentLogInfoAsync();
                         break;
-                    case DailyLogSyncKey.DailyLogNoteLogSynced:
+                    case DailyLogSyncKey.Notes:
                         await UpdateNotesInfoAsync();
                         break;
-                    case DailyLogSyncKey.DailyLogCallLogSynced:
+                    case DailyLogSyncKey.CallLogs:
                         await UpdateCallLogInfoAsync();
                         break;
                 }
@@ -1041,7 +1040,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                     IsAssignedToMe = DailyLog.ResponsibleAssignmentId ==
                                       AppSettingService.CurrentUserGlobalUserId;
                     // Any state except NoWorkDone counts as having work done.
-                    HasWorkDone = DailyLog.State != DailyLogState.NoWorkDone;
+                    HasWorkDone = DailyLog.State != DailyLogState.HasNoWork;
                     ResponsibleAssignment = await AssignmentService.GetAssignment(DailyLog.ResponsibleAssignmentId, DailyLog.ResponsibleAssignmentType);
 
                     ActionBarIsVisible = true;
@@ -1265,7 +1264,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                                                     new AttachmentCellViewModel(x, _dailyLogIdentifier, RuntimePlatformService, TeamNavigationService))));
                                         break;
                                     // Visitors
-                                    case DailyLogActivityType.Visitors:
+                                    case DailyLogActivityType.Visitor:
                                         VisitorEntries.Add
                                             (new DailyLogChildWithAttachmentCells<DailyLogActivity>(activityLog,
                                                 activityLog.Attachments.Select(x =>
@@ -1319,21 +1318,21 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                                 switch (itemNote.DailyLogNoteTypeId)
                                 {
                                     // General Note
-                                    case DailyLogNoteType.General:
+                                    case DailyLogNoteType.NoteIssueConcern:
                                         NotesEntries.Add
                                             (new DailyLogChildWithAttachmentCells<DailyLogNote>(itemNote,
                                                 itemNote.Attachments.Select(x =>
                                                    new AttachmentCellViewModel(x, _dailyLogIdentifier, RuntimePlatformService, TeamNavigationService))));
                                         break;
                                     // Safety/Security Note
-                                    case DailyLogNoteType.Safety:
+                                    case DailyLogNoteType.SafetyObservation:
                                         SafetyEntries.Add
                                            (new DailyLogChildWithAttachmentCells<DailyLogNote>(itemNote,
                                                itemNote.Attachments.Select(x =>
                                                   new AttachmentCellViewModel(x, _dailyLogIdentifier, RuntimePlatformService, TeamNavigationService))));
                                         break;
                                     // Quality Note
-                                    case DailyLogNoteType.Quality:
+                                    case DailyLogNoteType.QualityObservation:
                                         QualityEntries.Add
                                            (new DailyLogChildWithAttachmentCells<DailyLogNote>(itemNote,
                                               itemNote.Attachments.Select(x =>
@@ -1408,11 +1407,11 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             // does nothing.
             switch (DailyLog.State)
             {
-                case DailyLogState.Unsigned:
+                case DailyLogState.Submitted:
                     SignDailyLog();
                     break;
-                case DailyLogState.Signed:
-                case DailyLogState.NoWorkDone:
+                case DailyLogState.Approved:
+                case DailyLogState.HasNoWork:
                     ReopenDailyLog();
                     break;
             }
@@ -1435,9 +1434,9 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             // immediately without waiting for the send.
             Device.BeginInvokeOnMainThread(async () =>
             {
-                DailyLog.State = DailyLogState.Signed;
+                DailyLog.State = DailyLogState.Approved;
                 // PreviousState records the state the log left, stored as its integer value.
-                DailyLog.PreviousState = (int)DailyLogState.Unsigned;
+                DailyLog.PreviousState = (int)DailyLogState.Submitted;
                 await DailyLogService.SendUpdatedDailyLog(DailyLog,Cts.Token).ConfigureAwait(false);
             });
 
@@ -1461,15 +1460,15 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             {
                 // Reopening a NoWorkDone log returns it to New. Reopening a Signed log returns it
                 // to HasWorkDone. In both cases the prior state is kept in PreviousState.
-                if (DailyLog.State == DailyLogState.NoWorkDone)
+                if (DailyLog.State == DailyLogState.HasNoWork)
                 {
-                    DailyLog.State = DailyLogState.New;
-                    DailyLog.PreviousState = (int)DailyLogState.NoWorkDone;
+                    DailyLog.State = DailyLogState.Created;
+                    DailyLog.PreviousState = (int)DailyLogState.HasNoWork;
                 }
-                else if (DailyLog.State == DailyLogState.Signed)
+                else if (DailyLog.State == DailyLogState.Approved)
                 {
-                    DailyLog.State = DailyLogState.HasWorkDone;
-                    DailyLog.PreviousState = (int)DailyLogState.Signed;
+                    DailyLog.State = DailyLogState.Opened;
+                    DailyLog.PreviousState = (int)DailyLogState.Approved;
                 }
 
                 await DailyLogService.SendUpdatedDailyLog(DailyLog,Cts.Token).ConfigureAwait(false);
@@ -1539,7 +1538,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
         private bool _equipmentLogsExpanded = false;
         private bool _noteLogsExpanded = false;
         private bool _callLogsExpanded = false;
-        private LeftButtonType _leftButtonType = LeftButtonType.Hamburger;
+        private LeftButtonType _leftButtonType = LeftButtonType.Menu;
         private DailyLog _dailyLog;
         private Assignment _responsibleAssignment;
         private ICommand _switchToDetailCommand;

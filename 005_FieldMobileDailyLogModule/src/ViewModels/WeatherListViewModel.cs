@@ -20,7 +20,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Unity;
 using Command = Xamarin.Forms.Command;
-using Field.Mobile.Common.Services.XamarinStandardOverride;
 using Field.Mobile.DailyLogModule.Services.Interfaces;
 
 namespace Field.Mobile.DailyLogModule.ViewModels
@@ -275,9 +274,9 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
             // These pulls start after the cached data is loaded, so the screen fills before server
             // results come in through OnDailyLogSynced. Unlike PullToRefresh they pass false.
-            SyncManager.StartBackgroundPull<DailyLogWeather>(false, _dailyLogIdentifier,synchronousManualSync: true);
-            SyncManager.StartBackgroundPull<DailyLogCapturedWeather>(false, _dailyLogIdentifier, synchronousManualSync: true);
-            SyncManager.StartBackgroundPull<DailyLogCapturedWeatherSummary>(false, _dailyLogIdentifier, synchronousManualSync: true);
+            SyncManager.StartBackgroundPull<DailyLogWeather>(false, _dailyLogIdentifier,true);
+            SyncManager.StartBackgroundPull<DailyLogCapturedWeather>(false, _dailyLogIdentifier, true);
+            SyncManager.StartBackgroundPull<DailyLogCapturedWeatherSummary>(false, _dailyLogIdentifier, true);
         }
 
         public override async void OnNavigatedTo(INavigationParameters parameters)
@@ -296,9 +295,9 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                 await UpdateObservationsAsync();
             }
 
-            SyncManager.StartBackgroundPull<DailyLogWeather>(false, _dailyLogIdentifier, synchronousManualSync: true);
-            SyncManager.StartBackgroundPull<DailyLogCapturedWeather>(false, _dailyLogIdentifier, synchronousManualSync: true);
-            SyncManager.StartBackgroundPull<DailyLogCapturedWeatherSummary>(false, _dailyLogIdentifier, synchronousManualSync: true);
+            SyncManager.StartBackgroundPull<DailyLogWeather>(false, _dailyLogIdentifier, true);
+            SyncManager.StartBackgroundPull<DailyLogCapturedWeather>(false, _dailyLogIdentifier, true);
+            SyncManager.StartBackgroundPull<DailyLogCapturedWeatherSummary>(false, _dailyLogIdentifier, true);
         }
 
         protected override void AddEventSubscriptions(IEventSubscriber subscriber)
@@ -318,13 +317,13 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             {
                 switch (dailyLogSyncIdentifierAndKey.SyncKey)
                 {
-                    case global::Common.Events.DailyLogSyncKey.DailyLogWeather:
+                    case global::Common.Events.DailyLogSyncKey.Weather:
                         await UpdateObservationsAsync();
                         break;
-                    case global::Common.Events.DailyLogSyncKey.DailyLogCapturedWeatherSummary:
+                    case global::Common.Events.DailyLogSyncKey.CapturedWeatherSummary:
                     // Summary and captured weather reload together because both feed the same
                     // capture list.
-                    case global::Common.Events.DailyLogSyncKey.DailyLogCapturedWeather:
+                    case global::Common.Events.DailyLogSyncKey.CapturedWeather:
                         try
                         {
                             await PopulateCapturedWeather(Cts.Token);
@@ -350,7 +349,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             if (SyncManager.IsSyncingItem<DailyLogWeather>()) {
                 IsRequestedRefresh = false;
             } else {
-                SyncManager.StartBackgroundPull<DailyLogWeather>(true, _dailyLogIdentifier, synchronousManualSync: true);
+                SyncManager.StartBackgroundPull<DailyLogWeather>(true, _dailyLogIdentifier, true);
             }
         }
 

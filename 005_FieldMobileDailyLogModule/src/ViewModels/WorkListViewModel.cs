@@ -8,7 +8,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows.Input;
 using Common.Events;
 using Field.DTOs.Enums;
-using Field.Mobile.Common.Error;
 using Field.Mobile.Common.Events;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Services;
@@ -185,7 +184,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
         {
             // Only work-log syncs for this same daily log trigger a reload. Other sync keys and
             // other logs are ignored.
-            if (dailyLogSyncIdentifierAndKey.SyncKey == DailyLogSyncKey.WorkLogSync 
+            if (dailyLogSyncIdentifierAndKey.SyncKey == DailyLogSyncKey.WorkLogs 
                 && dailyLogSyncIdentifierAndKey.ItemIdentifier.MatchesIdentifier(_dailyLogIdentifier))
             {
                 await UpdateListAsync("daily log work list refreshed", false);

@@ -5,12 +5,6 @@ namespace Field.Mobile.DailyLogModule.Views
 {
     public partial class ActivityList : ContentPage
     {
-        public ActivityList()
-        {
-            InitializeComponent();
-            SetupListViews();
-        }
-
         /// <summary>
         /// Each list is a bindable layout rather than a ListView, so a fresh ActivityDetailCell is
         /// created per item with no recycling. Accidents, deliveries and visitors therefore share

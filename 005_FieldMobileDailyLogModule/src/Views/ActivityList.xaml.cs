@@ -12,6 +12,7 @@ namespace Field.Mobile.DailyLogModule.Views
     public ActivityList()
     {
       InitializeComponent();
+      SetupListViews();
 
       // The XAML supplies its own TeamNavigationBar, so the standard bar is hidden to avoid
       // showing two.

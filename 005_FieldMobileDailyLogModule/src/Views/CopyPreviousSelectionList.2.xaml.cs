@@ -9,9 +9,11 @@ using Xamarin.Forms.Xaml;
 
 namespace Field.Mobile.DailyLogModule.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CopyPreviousSelectionList : ContentPage
     {
+        private TeamNavigationBar NavigationBar;
+        private ListView SelectionList;
+
         /// <summary>
         /// Builds the page in code: top bar, border, header labels, then the recycled entry list,
         /// registered by name for lookup.
@@ -110,14 +112,7 @@ namespace Field.Mobile.DailyLogModule.Views
             itemSelectedBehavior.Converter = (IValueConverter)Application.Current.Resources["EventArgsToSelectedItemConverter"];
             SelectionList.Behaviors.Add(itemSelectedBehavior);
 
-            var itemTemplate = new DataTemplate();
-            var itemTemplateLoader = new m
-            {
-                parentValues = new object[] { itemTemplate, SelectionList, layout, this },
-                root = this
-            };
-            ((IDataTemplate)itemTemplate).LoadTemplate = itemTemplateLoader.LoadDataTemplate;
-            SelectionList.ItemTemplate = itemTemplate;
+            SelectionList.ItemTemplate = CreateItemTemplate();
             layout.Children.Add(SelectionList);
 
             var nameScope = NameScope.GetNameScope(this) ?? new NameScope();

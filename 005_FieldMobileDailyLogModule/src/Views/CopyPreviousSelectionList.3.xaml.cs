@@ -5,12 +5,10 @@ using Field.Mobile.Common.Views.Controls;
 using Field.Mobile.DailyLogModule.Services;
 using Field.Mobile.DailyLogModule.ViewModels;
 using Field.DTOs;
-using Field.Models.PMWeb;
 using Field.Mobile.DailyLogModule.Models;
 
 namespace Field.Mobile.DailyLogModule.Views
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class CopyPreviousSelectionList : ContentPage
 	{
 	}

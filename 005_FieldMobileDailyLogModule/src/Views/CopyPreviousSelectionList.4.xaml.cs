@@ -7,14 +7,8 @@ using Xamarin.Forms.Xaml;
 
 namespace Field.Mobile.DailyLogModule.Views
 {
-    [XamlCompilation (XamlCompilationOptions.Compile)]
     public partial class CopyPreviousSelectionList : ContentPage
     {
-        public CopyPreviousSelectionList()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Builds a row with quantity, icon, hours and caption on one line, the description under
         /// it and a separator below. Bindings expect a row object exposing Item (with Quantity,

@@ -1,5 +1,4 @@
 using Field.Mobile.DailyLogModule.ViewModels;
-using Field.Mobile.DailyLogModule.EventArguments;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System;

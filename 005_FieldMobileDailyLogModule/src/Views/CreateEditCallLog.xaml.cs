@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Field.Mobile.DailyLogModule.Views
 {
-    [XamlFilePath("Views\\CreateEditCallLog.xaml")]
     public partial class CreateEditCallLog : ContentPage
     {
         /// <summary>

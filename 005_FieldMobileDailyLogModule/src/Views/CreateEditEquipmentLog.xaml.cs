@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Field.Mobile.DailyLogModule.Views
 {
-	[XamlFilePath("Views\\CreateEditEquipmentLog.xaml")]
 	public partial class CreateEditEquipmentLog : ContentPage
 	{
 		public CreateEditEquipmentLog()

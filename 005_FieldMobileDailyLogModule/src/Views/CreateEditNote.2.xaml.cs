@@ -4,6 +4,7 @@ using Field.Mobile.Common.Converters;
 using Field.Mobile.Common.Helpers;
 using Field.Mobile.Common.Style;
 using Field.Mobile.Common.Views.Controls;
+using Field.Mobile.DailyLogModule.Converters;
 using Field.Mobile.DailyLogModule.Views.Controls;
 using Field.Strings.XamlMarkupExtensions;
 using Xamarin.Forms;
@@ -15,6 +16,8 @@ namespace Field.Mobile.DailyLogModule.Views
 {
     public partial class CreateEditNote : ContentPage
     {
+        private TeamNavigationBar NavigationBar;
+
         private void InitializeComponent()
         {
             var __Resources = new ResourceDictionary();
@@ -224,12 +227,12 @@ namespace Field.Mobile.DailyLogModule.Views
             __AttachmentsSeparator.SetBinding(VisualElement.IsVisibleProperty, "AreAttachmentsVisible");
             __AttachmentsStack.Children.Add(__AttachmentsSeparator);
 
-            var __AttachmentsGrid = new AttachmentList
+            var __AttachmentsGrid = new Controls.AttachmentList
             {
                 Padding = new Thickness(0d, 0d, 0d, 10d)
             };
             __AttachmentsGrid.SetBinding(VisualElement.IsVisibleProperty, "AreAttachmentsVisible");
-            __AttachmentsGrid.SetBinding(AttachmentList.DeleteCommandProperty, "ClearAttachmentCommand");
+            __AttachmentsGrid.SetBinding(Controls.AttachmentList.DeleteCommandProperty, "ClearAttachmentCommand");
             __AttachmentsStack.Children.Add(__AttachmentsGrid);
             __MainGrid.Children.Add(__AttachmentsStack);
             __MainGridScrollView.Content = __MainGrid;

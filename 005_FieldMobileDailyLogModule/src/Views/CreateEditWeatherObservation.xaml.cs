@@ -2,7 +2,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 namespace Field.Mobile.DailyLogModule.Views
 {
-	[XamlFilePath("Views\\CreateEditWeatherObservation.xaml")]
 	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class CreateEditWeatherObservation : ContentPage
 	{

@@ -7,11 +7,13 @@ namespace Field.Mobile.DailyLogModule.Views
 	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class NotesList : ContentPage
 	{
-		public NotesList ()
-		{
-            InitializeComponent();
+        private void InitializeLists()
+        {
             // Runs after InitializeComponent, which creates NavigationBar from the XAML.
-            NavigationBar.IsSynching = true;
+            NavigationBar.IsSyncing = true;
+            BindableLayout.SetItemTemplate(NotesConcernsList, NotesConcernsTemplate);
+            BindableLayout.SetItemTemplate(SafetyList, SafetyTemplate);
+            BindableLayout.SetItemTemplate(QualityList, QualityTemplate);
         }
 
         /// <summary>

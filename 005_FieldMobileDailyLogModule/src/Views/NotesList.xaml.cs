@@ -8,6 +8,7 @@ namespace Field.Mobile.DailyLogModule.Views
         public NotesList()
         {
             InitializeComponent();
+            InitializeLists();
             NavigationPage.SetHasNavigationBar(this, false);
 
             // Only the desktop idiom also hides the back button; other idioms keep it.

@@ -15,11 +15,8 @@ namespace Field.Mobile.DailyLogModule.Views
     [XamlFilePath("Views\\WorkList.xaml")]
     public partial class WorkList : ContentPage
     {
-
-        public WorkList()
-        {
-            InitializeComponent();
-        }
+        private TeamNavigationBar NavigationBar;
+        private ListView DailyLogWorkList;
 
         /// <summary>
         /// Resolves localized and automation-id strings in code by invoking the markup extensions
@@ -57,7 +54,7 @@ namespace Field.Mobile.DailyLogModule.Views
 
             NavigationBar = new TeamNavigationBar();
             NavigationBar.StyleId = "NavigationBar";
-            NavigationBar.SetValue(TeamNavigationBar.LeftButtonStyleProperty, TeamNavigationBar.LeftButtonType.IconWithText);
+            NavigationBar.SetValue(TeamNavigationBar.LeftButtonStyleProperty, TeamNavigationBar.LeftButtonType.Back);
             NavigationBar.SetBinding(TeamNavigationBar.BackCommandProperty, "BackCommand");
             NavigationBar.SetBinding(TeamNavigationBar.IsSyncingProperty, "IsFetchingData");
             NavigationBar.ModalTitle = DailyLogText("Work");
@@ -216,7 +213,7 @@ namespace Field.Mobile.DailyLogModule.Views
             {
                 Grid stackLayout = new Grid();
 
-                EquipmentLogListDescriptionViewHeader topSectionSpacer = new EquipmentLogListDescriptionViewHeader();
+                LastSyncedBanner topSectionSpacer = new LastSyncedBanner();
 
                 int topSectionSpacerRow = 1;
 
@@ -239,7 +236,7 @@ namespace Field.Mobile.DailyLogModule.Views
                 Grid stackLayout = new Grid();
 
                 stackLayout.RowDefinitions.Add(new RowDefinition() { Height = (GridLength)new GridLengthTypeConverter().ConvertFromInvariantString("Auto") });
-                EquipmentLogListTemplate equipmentLogListTemplate = new EquipmentLogListTemplate();
+                View equipmentLogListTemplate = new WorkCell().View;
 
                 stackLayout.Children.Add(equipmentLogListTemplate);
 

@@ -9,12 +9,10 @@ using Xamarin.Forms.Xaml;
 
 namespace Field.Mobile.DailyLogModule.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class WorkList : ContentPage
     {
-        public WorkList()
+        private void InitializeTemplates()
         {
-            InitializeComponent();
             // The factory runs each time the header is built, so every header gets its own banner.
             DailyLogWorkList.HeaderTemplate = new DataTemplate(CreateSyncBanner);
             DailyLogWorkList.ItemTemplate = new DataTemplate(() => new WorkCell());
@@ -26,7 +24,7 @@ namespace Field.Mobile.DailyLogModule.Views
             // String paths fail silently at runtime if they are renamed on the binding context.
             banner.SetBinding(LastSyncedBanner.LastSyncDateProperty, "LastSyncDate");
             banner.SetBinding(LastSyncedBanner.SyncErrorCountProperty, "SyncErrorCount");
-            banner.SetValue(Layout.PaddingProperty, new Thickness(10, 0, 10, 0));
+            banner.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(10, 0, 10, 0));
             return banner;
         }
     }

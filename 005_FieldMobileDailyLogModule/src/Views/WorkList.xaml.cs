@@ -10,6 +10,7 @@ namespace Field.Mobile.DailyLogModule.Views
         public WorkList()
         {
             InitializeComponent();
+            InitializeTemplates();
 
             NavigationPage.SetHasNavigationBar(this, false);
 

@@ -24,12 +24,12 @@ namespace Field.Mobile.DailyLogModule.Services.Interfaces
         /// <summary>
         /// Fetches a daily log for the daily log Id supplied
         /// </summary>
-        Task<DailyLog> GetDailyLogAsync(long dailyLogId, CancellationToken ct);
+        Task<DailyLog> GetDailyLogAsync(long dailyLogId, CancellationToken ct = default);
 
         /// <summary>
         /// Fetches a daily log for the daily log client Id supplied
         /// </summary>
-        Task<DailyLog> GetDailyLogAsync(Guid dailyLogClientId, CancellationToken ct);
+        Task<DailyLog> GetDailyLogAsync(Guid dailyLogClientId, CancellationToken ct = default);
 
         /// <summary>
         /// Fetches a list of daily logs for the project Id supplied

@@ -85,8 +85,8 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
 
                 // Both the Activity and the Attachment keys are published, because the attachments
                 // of these entries were merged in the same pass.
-                EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.Activity));
-                EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.Attachment));
+                EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.ActivityLogs));
+                EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.Attachments));
             }
             else
             {
@@ -133,9 +133,9 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
                     var mergeResultMsg = await MergeAttachments(aciviyLog.Attachments, newActivityLog, token).ConfigureAwait(false);
                     Logger.Log(mergeResultMsg);
 
-                    EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.Activity));
+                    EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.ActivityLogs));
                     Logger.Log($"Finished merge for DailyLog activity log {aciviyLog}");
-                    EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.Attachment));
+                    EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.Attachments));
                 }
                 else
                 {
@@ -153,7 +153,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
         {
             // Attachments are looked up by the entry's server Id and client Id. The work-item type
             // is not used for this lookup.
-            var identifier = new ProjectItemIdentifier(activityLog.Id, activityLog.ClientId, WorkItemEntityType.NONE);
+            var identifier = new ProjectItemIdentifier(activityLog.Id, activityLog.ClientId, WorkItemEntityType.Default);
             var localList = await AttachmentRepository.ReadAttachments(identifier, AttachmentEntityType.DailyLogActivity, token).ConfigureAwait(false);
             // A null attachment list from the server is merged as empty. This lets the merge drop
             // local copies the server no longer has.
@@ -190,8 +190,8 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
         }
 
         private SyncingEntity CreateSyncingEntityFromActivity(DailyLogActivity activity) =>
-            new SyncingEntity(activity, activity.Id, activity.Description, SyncableEntityType.ActivityLog,
-                activity.DailyLogId, activity.DailyLogClientId, WorkItemEntityType.DailyLogActivity,
+            new SyncingEntity(activity, activity.Id, activity.Description, SyncableEntityType.DailyLogActivity,
+                activity.DailyLogId, activity.DailyLogClientId, WorkItemEntityType.DailyLog,
                 activity.EnterpriseId);
 
         public async Task<PushResult> Push(CancellationToken token)

@@ -1,9 +1,7 @@
 using Common.Events;
-using Common.Extensions;
 using Field.DTOs;
 using Field.DTOs.Enums;
 using Field.Mobile.Common;
-using Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Events;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Models;
@@ -11,6 +9,7 @@ using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Services;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.Sync.Interfaces;
+using Field.Mobile.Common.Sync.Processors;
 using Field.Mobile.DailyLogModule.Events;
 using Field.Mobile.DailyLogModule.Sync.Interfaces;
 using Field.Models;
@@ -88,10 +87,10 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
                 }
 
                 var syncSuccessfulEvent = EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>();
-                syncSuccessfulEvent.Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.CallLog));
+                syncSuccessfulEvent.Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.CallLogs));
 
                 // Callback to refresh the Everything Package widgets.
-                syncSuccessfulEvent.Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.EverythingPackageDailyLogs));
+                syncSuccessfulEvent.Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.None));
             }
             else
             {
@@ -146,12 +145,12 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
                     Logger.Log(mergeResultMsg);
 
                     var syncSuccessfulEvent = EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>();
-                    syncSuccessfulEvent.Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.CallLog));
+                    syncSuccessfulEvent.Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.CallLogs));
 
                     Logger.Log($"Finished merge for DailyLog call log {result}");
 
                     // Callback to refresh the Everything Package widgets.
-                    syncSuccessfulEvent.Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.EverythingPackageDailyLogs));
+                    syncSuccessfulEvent.Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.None));
                 }
                 else
                 {
@@ -215,7 +214,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
 
         private SyncingEntity CreateSyncingEntityFromCall(DailyLogCallLog callLog)
         {
-            return new SyncingEntity(callLog, callLog.Id, callLog.Caller, SyncableEntityType.DailyLogCallLog, callLog.DailyLogId, callLog.DailyLogClientId, WorkItemEntityType.DailyLog, callLog.EnterpriseId);
+            return new SyncingEntity(callLog, callLog.Id, callLog.Caller, SyncableEntityType.DailyLogCall, callLog.DailyLogId, callLog.DailyLogClientId, WorkItemEntityType.DailyLog, callLog.EnterpriseId);
         }
         #endregion
 
@@ -280,13 +279,13 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
             {
                 // A cancelled push is reported as a failed push, but it is not sent to
                 // LogException.
-                EventAggregator.GetEvent<PostCallLogEvent>().Publish(new ClientIdPostStateChanged(submissionAttempted: false, error: true));
+                EventAggregator.GetEvent<PostCallLogEvent>().Publish(new ClientIdPostStateChanged(false, true, Guid.Empty));
                 return FinishPush(PushResultType.FailedToPush, e.Message);
             }
             catch (Exception e)
             {
                 LogException(e);
-                EventAggregator.GetEvent<PostCallLogEvent>().Publish(new ClientIdPostStateChanged(submissionAttempted: false, error: true));
+                EventAggregator.GetEvent<PostCallLogEvent>().Publish(new ClientIdPostStateChanged(false, true, Guid.Empty));
                 return FinishPush(PushResultType.FailedToPush, e.Message);
             }
         }
@@ -478,14 +477,14 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
             if (!entityClientId.HasValue)
                 return;
 
-            List<Attachment> pendingAttachments = await AttachmentRepository.GetAllAttachmentsPendingSendByItemClientId(entityClientId.Value, AttachmentEntityType.DailyLogCalls, token).ConfigureAwait(false);
+            List<Attachment> pendingAttachments = await AttachmentRepository.GetAllAttachmentsPendingSendByItemClientId(entityClientId.Value, AttachmentEntityType.DailyLogCallLog, token).ConfigureAwait(false);
             if (pendingAttachments != null)
             {
                 foreach (Attachment pendingAttachment in pendingAttachments)
                 {
                     pendingAttachment.SetEntityIdentifiers(new Dictionary<AttachmentEntityType, string> {
-                        { AttachmentEntityType.DailyLogs, dailyLogId.ToString() },
-                        { AttachmentEntityType.DailyLogCalls, entityId.ToString() }
+                        { AttachmentEntityType.DailyLog, dailyLogId.ToString() },
+                        { AttachmentEntityType.DailyLogCallLog, entityId.ToString() }
                     });
                 }
                 await AttachmentRepository.UpsertAll(pendingAttachments, token).ConfigureAwait(false);
@@ -515,7 +514,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
             }
 
             Telemetry.TrackEvent("DailyLogModule", "DailyLogCallsSyncProcessor", "PushError");
-            EventAggregator.GetEvent<PostCallLogEvent>().Publish(new ClientIdPostStateChanged(submissionAttempted: false, error: true, modelClientId: relatedModelClientId));
+            EventAggregator.GetEvent<PostCallLogEvent>().Publish(new ClientIdPostStateChanged(false, true, relatedModelClientId));
         }
 
         private async Task ProcessNotFoundError(DailyLogCallLog deletedCallLog, CancellationToken token)
@@ -523,7 +522,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
             Logger.Log($"[CALLLOG.PUSH] Updating {deletedCallLog} as deleted");
             await CallsRepository.Delete(deletedCallLog, token);
             await TeamErrorRepository.DeleteItemTeamErrors(deletedCallLog.ClientId, token).ConfigureAwait(false);
-            EventAggregator.GetEvent<PostCallLogEvent>().Publish(new ClientIdPostStateChanged(submissionAttempted: false, error: false, modelClientId: deletedCallLog.ClientId));
+            EventAggregator.GetEvent<PostCallLogEvent>().Publish(new ClientIdPostStateChanged(false, false, deletedCallLog.ClientId));
         }
 
         private async Task ProcessPushSuccess(DailyLogCallLogDto callLogResult, CancellationToken token)
@@ -534,7 +533,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
 
             await CallsRepository.UpdateFromServer(sentCallLog, token).ConfigureAwait(false);
             await TeamErrorRepository.DeleteItemTeamErrors(sentCallLog.ClientId, token).ConfigureAwait(false);
-            EventAggregator.GetEvent<PostCallLogEvent>().Publish(new ClientIdPostStateChanged(submissionAttempted: false, error: false, modelClientId: sentCallLog.ClientId));
+            EventAggregator.GetEvent<PostCallLogEvent>().Publish(new ClientIdPostStateChanged(false, false, sentCallLog.ClientId));
         }
 
         private async Task ProcessServerError(DailyLogCallLogDto callLogDto, CancellationToken token)
@@ -556,7 +555,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
 
             await TeamErrorRepository.InsertItemTeamErrors(errors, token).ConfigureAwait(false);
 
-            EventAggregator.GetEvent<PostCallLogEvent>().Publish(new ClientIdPostStateChanged(submissionAttempted: false, error: true, modelClientId: callLogDto.ClientId.Value));
+            EventAggregator.GetEvent<PostCallLogEvent>().Publish(new ClientIdPostStateChanged(false, true, callLogDto.ClientId.Value));
         }
 
         #endregion
@@ -579,8 +578,8 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
         {
             // The attachments are looked up by the call log's own Id and ClientId, with no parent
             // work item type.
-            var identifier = new ProjectItemIdentifier(dailyLogCallLog.Id, dailyLogCallLog.ClientId, WorkItemEntityType.None);
-            List<Attachment> localList = await AttachmentRepository.ReadAttachments(identifier, AttachmentEntityType.DailyLogCalls, token).ConfigureAwait(false);
+            var identifier = new ProjectItemIdentifier(dailyLogCallLog.Id, dailyLogCallLog.ClientId, WorkItemEntityType.Default);
+            List<Attachment> localList = await AttachmentRepository.ReadAttachments(identifier, AttachmentEntityType.DailyLogCallLog, token).ConfigureAwait(false);
 
             List<Attachment> attachments =
                 attachmentDtos?.Select(x => Attachment.MapFromDto(x, dailyLogCallLog.ClientId)).ToList() ??

@@ -45,7 +45,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
 
 				// The success event is published only after the merge has finished, so listeners
 				// that read the store find the merged summary.
-				EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.DailyLogCapturedWeatherSummary));
+				EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.CapturedWeatherSummary));
 			}
 			else
 			{

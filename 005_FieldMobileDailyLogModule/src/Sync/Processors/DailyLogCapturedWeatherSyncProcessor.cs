@@ -46,7 +46,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
 
 				// This is published only after the merge, and the key tells listeners that the
 				// readings, not the summary, were synced.
-				EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.DailyLogCapturedWeather));
+				EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.CapturedWeather));
 			}
 			else
 			{

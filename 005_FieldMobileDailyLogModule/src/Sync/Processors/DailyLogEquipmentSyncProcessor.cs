@@ -89,7 +89,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
                     await EquipmentRepository.Upsert(newEquipmentLog, token);
                     string mergeResultMsg =  await MergeAttachments(result.Attachments, newEquipmentLog, token).ConfigureAwait(false);
                     Logger.Log(mergeResultMsg);
-                    EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.Equipment));
+                    EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.EquipmentLogs));
 
                     Logger.Log($"Finished merge for DailyLog equipment log {result}");
                     EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.Attachments));
@@ -114,7 +114,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
             ProjectItemIdentifier identifier = new ProjectItemIdentifier(equipmentLog.Id, equipmentLog.ClientId);
 
             List<Attachment> localList =
-                await AttachmentRepository.ReadAttachments(identifier, AttachmentEntityType.Equipment, token).ConfigureAwait(false);
+                await AttachmentRepository.ReadAttachments(identifier, AttachmentEntityType.DailyLogEquipment, token).ConfigureAwait(false);
 
             List<Attachment> attachments = attachmentDtos?.Select(x => Attachment.MapFromDto(x, equipmentLog.ClientId)).ToList() ?? new List<Attachment>();
             string mergeResultMsg = await AttachmentRepository.SimpleMerge(localList, attachments, token).ConfigureAwait(false);
@@ -140,7 +140,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
         private SyncingEntity CreateSyncingEntityFromEquipment(DailyLogEquipment equipment)
         {
             return new SyncingEntity(equipment, equipment.Id, equipment.Description, SyncableEntityType.DailyLogEquipment, 
-                equipment.DailyLogId, equipment.DailyLogClientId, WorkItemEntityType.DailyLogEquipment, equipment.EnterpriseId);
+                equipment.DailyLogId, equipment.DailyLogClientId, WorkItemEntityType.DailyLog, equipment.EnterpriseId);
         }
 
         public async Task<PushResult> Push(CancellationToken token)
@@ -591,7 +591,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
             // Both the Equipment and the Attachments success events are published after every DTO
             // has been processed.
             EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem,
-                DailyLogSyncKey.Equipment));
+                DailyLogSyncKey.EquipmentLogs));
 
             EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem,
                 DailyLogSyncKey.Attachments));
@@ -613,7 +613,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
             // skipped.
             if (!entityClientId.HasValue) return;
 
-            List<Attachment> pendingAttachments = await AttachmentRepository.GetAllAttachmentsPendingSendByItemClientId(entityClientId.Value, AttachmentEntityType.Equipment, token).ConfigureAwait(false);
+            List<Attachment> pendingAttachments = await AttachmentRepository.GetAllAttachmentsPendingSendByItemClientId(entityClientId.Value, AttachmentEntityType.DailyLogEquipment, token).ConfigureAwait(false);
             if (pendingAttachments != null)
             {
                 foreach (Attachment pendingAttachment in pendingAttachments)
@@ -621,7 +621,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
                     pendingAttachment.SetEntityIdentifiers(new Dictionary<AttachmentEntityType, string>
                     {
                         {AttachmentEntityType.DailyLog, dailyLogId.ToString()},
-                        {AttachmentEntityType.Equipment, entityId.ToString()}
+                        {AttachmentEntityType.DailyLogEquipment, entityId.ToString()}
                     });
                 }
 

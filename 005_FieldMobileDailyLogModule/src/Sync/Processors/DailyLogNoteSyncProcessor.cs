@@ -79,8 +79,8 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
 
                 // Both events are raised only after every note and its attachments are merged, so
                 // listeners see the final state.
-                EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.Photos));
-                EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.NoteCount));
+                EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.Attachments));
+                EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.Notes));
             }
             else
             {
@@ -130,11 +130,11 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
 
                     Logger.Log(mergeResultMsg);
 
-                    EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.Photos));
+                    EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.Attachments));
 
                     Logger.Log($"Finished merge for DailyLog note {result}");
 
-                    EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.NoteCount));
+                    EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.Notes));
 
                 }
                 else
@@ -522,7 +522,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
                 await AttachmentRepository.UpsertAll(pendingAttachments, token).ConfigureAwait(false);
                 // Started as user requested so the relinked attachments are uploaded right away
                 // rather than after the background delay.
-                SyncManager.StartBackgroundPush(userRequested: true);
+                SyncManager.StartBackgroundPush(true);
             }
         }
 

@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using Common.Events;
 using Field.DTOs;
 using Field.DTOs.Enums;
-using Field.Mobile.Common.Constants;
+using static Field.Mobile.Common.Constants;
 using Field.Mobile.Common.Events;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Models;
@@ -115,11 +115,11 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
             {
                 // Logs created offline while still open are posted once; the server is always sent
                 // state Open on create, so nothing more is needed for these.
-                string newDailyLogError = await PushNewDailyLogs(dirtyDailyLogs.Where(x => x.Id == 0 && x.State == DailyLogState.Open).ToList(), token);
+                string newDailyLogError = await PushNewDailyLogs(dirtyDailyLogs.Where(x => x.Id == 0 && x.State == DailyLogState.Opened).ToList(), token);
                 // Logs created offline and already closed or otherwise past Open need two calls: a
                 // create, which forces state Open, then a PUT that carries the real local state.
                 // Only the create result of this group is checked for failure below.
-                string createAndUpdate = await PushNewDailyLogsAndUpdate(dirtyDailyLogs.Where(x => x.Id == 0 && x.State != DailyLogState.Open).ToList(), token);
+                string createAndUpdate = await PushNewDailyLogsAndUpdate(dirtyDailyLogs.Where(x => x.Id == 0 && x.State != DailyLogState.Opened).ToList(), token);
                 // A log with a nonzero Id already exists on the server, so it is updated with a
                 // PUT. PushUpdatedDailyLogs always returns null, so its failures reach the user
                 // through ProcessPushError rather than through this return value.
@@ -222,7 +222,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
                     var dailyLogDto = DailyLog.MapToDto(dailyLogObj);
                     // New logs are always created as Open. A different local state is applied
                     // afterwards by PushNewDailyLogsAndUpdate.
-                    dailyLogDto.State = DailyLogState.Open;
+                    dailyLogDto.State = (int)DailyLogState.Opened;
                     // Participants are read by ClientId because an unsent log has no server Id
                     // yet.
                     var participants = await ParticipantRepository.GetParticipantsByEntityClientId(dailyLogObj.ClientId,
@@ -415,7 +415,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
             {
                 // Only a retriable network failure raises SyncFailedEvent; other failures are only
                 // logged.
-                if (response.Key == FailedSyncKey.RetriableNetworkFailure)
+                if (response.Key == FailedSyncKey.ErrorOccured)
                     EventAggregator.GetEvent<SyncFailedEvent<ProjectEntityListIdentifier>>().Publish(new ProjectEntityListIdentifier(projectIdentifier, WorkItemEntityType.DailyLog));
 
                 Logger.Log($"Unsuccessful fetch for project {projectIdentifier.ProjectId} DailyLog");
@@ -467,7 +467,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
             }
 
             EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(
-                new DailyLogSyncIdentifierAndKey(new ProjectItemIdentifier(), DailyLogSyncKey.DailyLogProjectSettings));
+                new DailyLogSyncIdentifierAndKey(new ProjectItemIdentifier(), DailyLogSyncKey.Settings));
 
         }
 
@@ -505,7 +505,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
 
             //Publish Event
             EventAggregator.GetEvent<ProjectSyncSuccessfulEvent>().Publish(
-                ProjectSyncKey.DailyLogCapturedWeatherSettings);
+                ProjectSyncKey.Settings);
         }
 
         public async Task PullItem(ProjectItemIdentifier id, bool userRequested, CancellationToken token)
@@ -555,7 +555,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
             await MergeCoreData(result, token).ConfigureAwait(false);
 
             EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>()
-                .Publish(new DailyLogSyncIdentifierAndKey(id, DailyLogSyncKey.DailyLogCoreData));
+                .Publish(new DailyLogSyncIdentifierAndKey(id, DailyLogSyncKey.CoreData));
         }
 
         private async Task MergeCoreData(DailyLogDto result, CancellationToken token)

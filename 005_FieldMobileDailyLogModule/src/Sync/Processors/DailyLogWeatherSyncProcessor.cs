@@ -93,7 +93,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
 
                 EventAggregator
                     .GetEvent<DailyLogSyncSuccessfulEvent>()
-                    .Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.Atachments));
+                    .Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.Attachments));
             }
             else
             {
@@ -155,7 +155,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
 
                     EventAggregator
                         .GetEvent<DailyLogSyncSuccessfulEvent>()
-                        .Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.Atachments));
+                        .Publish(new DailyLogSyncIdentifierAndKey(projectItem, DailyLogSyncKey.Attachments));
                 }
                 else
                 {
@@ -172,9 +172,9 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
                                                     DailyLogWeather weather,
                                                     CancellationToken token)
         {
-            // WorkItemEntityType.None is used because the attachments are looked up by
+            // WorkItemEntityType.Default is used because the attachments are looked up by
             // AttachmentEntityType.DailyLogWeather, not by work item type.
-            var identifier = new ProjectItemIdentifier(weather.Id, weather.ClientId, DTOEnums.WorkItemEntityType.None);
+            var identifier = new ProjectItemIdentifier(weather.Id, weather.ClientId, DTOEnums.WorkItemEntityType.Default);
 
             var localList = await AttachmentRepository.ReadAttachments(identifier, AttachmentEntityType.DailyLogWeather, token)
                                                       .ConfigureAwait(false);

@@ -76,8 +76,8 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
             }
 
             // daily logs have equipment and personnel columns in the summary table that depend on these merges being done
-            EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem , DailyLogSyncKey.Equipment));
-            EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem , DailyLogSyncKey.Personnel));
+            EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem , DailyLogSyncKey.EquipmentLogs));
+            EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem , DailyLogSyncKey.WorkLogs));
         }
 
         protected override string GetRequestUri(object identifier)
@@ -125,9 +125,9 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
             var mergeResultMsg = await MergeAttachments(workLogDto.Attachments, newWorkLog, token).ConfigureAwait(false);
             Logger.Log(mergeResultMsg);
 
-            EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem , DailyLogSyncKey.Equipment));
+            EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem , DailyLogSyncKey.EquipmentLogs));
             Logger.Log($"Finished merge for DailyLog work log {workLogDto}");
-            EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem , DailyLogSyncKey.Personnel));
+            EventAggregator.GetEvent<DailyLogSyncSuccessfulEvent>().Publish(new DailyLogSyncIdentifierAndKey(projectItem , DailyLogSyncKey.WorkLogs));
         }
 
         private async Task<string> MergeAttachments(IEnumerable<AttachmentDto> attachmentDtos, DailyLogWork workLog, CancellationToken token)
@@ -165,7 +165,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
         {
             // Wraps a work log for the sync status list, carrying both the server and client ids
             // of its daily log so it can be shown before the log has a server id.
-            return new SyncingEntity(work, work.Id, work.Description, SyncableEntityType.WorkLog, work.DailyLogId, work.DailyLogClientId, WorkItemEntityType.DailyLogWork, work.EnterpriseId);
+            return new SyncingEntity(work, work.Id, work.Description, SyncableEntityType.DailyLogWork, work.DailyLogId, work.DailyLogClientId, WorkItemEntityType.DailyLog, work.EnterpriseId);
         }
 
         public async Task<PushResult> Push(CancellationToken token)

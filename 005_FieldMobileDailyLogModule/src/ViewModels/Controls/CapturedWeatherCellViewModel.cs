@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using Field.Models;
-using Field.Mobile.Common.Caches;
-using Field.Mobile.DailyLogModule.Constants;
 using Field.Mobile.DailyLogModule.Services.Interfaces;
 using PropertyChanged;
 using Xamarin.Forms;

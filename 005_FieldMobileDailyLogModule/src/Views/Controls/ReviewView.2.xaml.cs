@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Field.Mobile.DailyLogModule.Views.Controls
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ReviewView : ContentView
     {
         private Grid ActionToolbarLayout;

@@ -6,8 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Field.Mobile.DailyLogModule.Views.Controls
 {
-	[global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
-	[global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Views\\Controls\\ReviewView.xaml")]
 	public partial class ReviewView : global::Xamarin.Forms.ContentView
 	{
 		/// <summary>

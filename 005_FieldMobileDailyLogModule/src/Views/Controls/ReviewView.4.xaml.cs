@@ -32,5 +32,17 @@ namespace Field.Mobile.DailyLogModule.Views.Controls
             typeof(ICommand),
             typeof(ReviewView),
             null);
+
+        public ICommand PreviousCommand
+        {
+            get => (ICommand)GetValue(PreviousCommandProperty);
+            set => SetValue(PreviousCommandProperty, value);
+        }
+
+        public ICommand NextCommand
+        {
+            get => (ICommand)GetValue(NextCommandProperty);
+            set => SetValue(NextCommandProperty, value);
+        }
     }
 }

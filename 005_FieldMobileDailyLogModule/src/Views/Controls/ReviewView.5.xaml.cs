@@ -76,7 +76,7 @@ namespace Field.Mobile.DailyLogModule.Views.Controls
             // hidden when the converter reports an empty collection.
             attachmentList.SetBinding(VisualElement.IsVisibleProperty, new Binding("Attachments", converter: countConverter));
             attachmentList.SetBinding(AttachmentList.AttachmentsProperty, new Binding("Attachments"));
-            attachmentList.SetValue(Layout.PaddingProperty, new Thickness(0, 5, 0, 5));
+            attachmentList.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0, 5, 0, 5));
             root.Children.Add(attachmentList);
 
             return root;

@@ -10,6 +10,10 @@ namespace Field.Mobile.DailyLogModule.Views.Controls
         {
             // Builds the markup layout; named elements stay null until this runs.
             InitializeComponent();
+            BindableLayout.SetItemTemplate(CapturedWeatherList, CreateCapturedWeatherTemplate());
+            BindableLayout.SetItemTemplate(WeatherObservationsList, CreateWeatherObservationTemplate());
+            BindableLayout.SetItemTemplate(WorkLogList, new DataTemplate(CreateLaborItemView));
+            BindableLayout.SetItemTemplate(EquipmentLogList, new DataTemplate(CreateEquipmentItemView));
         }
     }
 }

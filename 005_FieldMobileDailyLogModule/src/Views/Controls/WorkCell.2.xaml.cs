@@ -6,11 +6,5 @@ namespace Field.Mobile.DailyLogModule.Views.Controls
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class WorkCell : SelectionStyleViewCell
     {
-        public WorkCell()
-        {
-            // Builds the row from WorkCell.xaml; bindings resolve against the cell's
-            // BindingContext.
-            InitializeComponent();
-        }
     }
 }

@@ -3,7 +3,7 @@ using Xamarin.Forms.Xaml;
 
 namespace Field.Mobile.DailyLogModule.Views.Controls
 {
-    public partial class WorkCell : ContentView 
+    public partial class WorkCell
     {
         public WorkCell()
         {

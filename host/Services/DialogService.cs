@@ -1,0 +1,62 @@
+// The desktop host's implementation of the platform service IDialogService: alerts and snackbars
+// are XF.Material's dialogs (its stand-in), which the current page's own DisplayAlert shows and
+// the host answers; a snackbar stays until it is answered. Dismissing closes the open alerts as
+// the back button does.
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Field.Mobile.Common.Services.Interfaces;
+using Xamarin.Forms;
+using XF.Material.Forms.UI.Dialogs;
+using XF.Material.Forms.UI.Dialogs.Configurations;
+
+namespace Field.Host.Services
+{
+    public class DialogService : IDialogService
+    {
+        public void DisplayAlert(string title, string message, string accept, string cancel, Action acceptAction, Action cancelAction)
+        {
+            _ = DisplayAlertAsync(title, message, accept, cancel, acceptAction, cancelAction);
+        }
+
+        /// <summary>
+        /// Without cancel, the alert has the accept button alone.
+        /// </summary>
+        public async Task DisplayAlertAsync(string title, string message, string accept, string cancel = null, Action acceptAction = null, Action cancelAction = null)
+        {
+            if (cancel == null)
+            {
+                await MaterialDialog.Instance.AlertAsync(message, title, accept);
+                acceptAction?.Invoke();
+                return;
+            }
+            var accepted = await MaterialDialog.Instance.ConfirmAsync(message, title, accept, cancel);
+            if (accepted == true)
+            {
+                acceptAction?.Invoke();
+            }
+            else if (accepted == false)
+            {
+                cancelAction?.Invoke();
+            }
+        }
+
+        public Task DisplaySnackbar(string message, int duration = 2750, bool isShowingQuickNav = true, MaterialSnackbarConfiguration configuration = null)
+        {
+            return MaterialDialog.Instance.SnackbarAsync(message, duration, configuration);
+        }
+
+        public async Task DisplaySnackbar(string message, string actionButtonText, Action buttonAction, int duration = 2750, bool isShowingQuickNav = true, MaterialSnackbarConfiguration configuration = null)
+        {
+            if (await MaterialDialog.Instance.SnackbarAsync(message, actionButtonText, duration, configuration))
+            {
+                buttonAction?.Invoke();
+            }
+        }
+
+        public Task DismissCurrentDialogsAsync()
+        {
+            return Device.InvokeOnMainThreadAsync(() => HostPlatform.Dialogs.ToList().ForEach(dialog => dialog.Answer(null)));
+        }
+    }
+}
