@@ -5,6 +5,7 @@ using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
+using SlideOverKit;
 using Syncfusion.ListView.XForms;
 using SelectionMode = Xamarin.Forms.SelectionMode;
 using Xamarin.Forms;
@@ -92,7 +93,14 @@ namespace Field.Host
             {
                 screen.AddChrome(page);
             }
-            if (screen.Page != null)
+            // SlideOverKit draws a shown slide menu over its page (the menu is no child of the
+            // page): while it is open, the menu is what the phone shows and takes the taps.
+            var slideMenu = (screen.Page as MenuContainerPage)?.SlideMenu;
+            if (slideMenu?.IsVisible == true)
+            {
+                screen.Walk(slideMenu, screen.Add(null, "slide menu", slideMenu, null, "open"));
+            }
+            else if (screen.Page != null)
             {
                 screen.Walk(screen.Page, null);
             }
@@ -163,7 +171,7 @@ namespace Field.Host
                     var text = label.FormattedText?.ToString() ?? label.Text;
                     if (!string.IsNullOrEmpty(text) && (container == null || HasTaps(label)))
                     {
-                        item = Add(container, "label", label, text);
+                        item = Add(container, "label", label, text, disabled, HasTaps(label) ? SendTaps(label) : null);
                     }
                     else if (!string.IsNullOrEmpty(text))
                     {
@@ -242,13 +250,7 @@ namespace Field.Host
             {
                 // SfListView's rows are views that take a tap.
                 var kind = view is ListViewItem ? "row" : view is GroupHeaderItem ? "group" : "tap";
-                item = Add(container, kind, view, null, disabled, Enabled(view, () =>
-                {
-                    foreach (var recognizer in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
-                    {
-                        recognizer.SendTapped(view);
-                    }
-                }));
+                item = Add(container, kind, view, null, disabled, SendTaps(view));
                 if (view is ListViewItem row && string.IsNullOrEmpty(item.AutomationId))
                 {
                     item.AutomationId = row.Content?.AutomationId;
@@ -274,6 +276,14 @@ namespace Field.Host
         }
 
         static bool HasTaps(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>().Any();
+
+        static Action SendTaps(View view) => Enabled(view, () =>
+        {
+            foreach (var recognizer in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
+            {
+                recognizer.SendTapped(view);
+            }
+        });
 
         static Action Enabled(VisualElement element, Action tap) => () =>
         {

@@ -234,6 +234,8 @@ namespace Field.Mobile.Application
             containerRegistry.RegisterSingleton<ISyncingEntityService, SyncingEntityService>();
             containerRegistry.RegisterSingleton<IUrlDownloadService, UrlDownloadService>();
             containerRegistry.RegisterSingleton<IWorkItemsService, WorkItemsService>();
+            containerRegistry.RegisterSingleton<ITagManagementService, TagManagementService>();
+            containerRegistry.RegisterSingleton<IUserImpersonationService, UserImpersonationService>();
             containerRegistry.RegisterSingleton<ISelectionListSettingsFactory, SelectionListSettingsFactory>();
 
             // Sync processors, resolved by interface (SyncManager finds the one registration whose
@@ -271,7 +273,7 @@ namespace Field.Mobile.Application
             containerRegistry.RegisterForNavigation<ModuleSelectionPage, ModuleSelectionPageViewModel>(CommonViews.ModuleSelectionPage);
             containerRegistry.RegisterForNavigation<ThirdPartyLicenses, ThirdPartyLicensesViewModel>(CommonViews.ThirdPartyLicenses);
             containerRegistry.RegisterForNavigation<ProjectHome, ProjectHomeViewModel>(CommonViews.ProjectHome);
-            containerRegistry.RegisterForNavigation<Projects, ProjectsViewModel>(CommonViews.Projects);
+            containerRegistry.RegisterForNavigation<Projects, ProjectPaginatedListViewModel>(CommonViews.Projects);
             containerRegistry.RegisterForNavigation<WorkItems, WorkItemsViewModel>(CommonViews.WorkItems);
             containerRegistry.RegisterForNavigation<WorkItemsSplitView, WorkItemsSplitViewViewModel>(CommonViews.WorkItemsSplitView);
             containerRegistry.RegisterForNavigation<BulletinList, BulletinListViewModel>(CommonViews.BulletinList);

@@ -52,6 +52,13 @@ namespace Field.Mobile.Common.ViewModels
         {
             PrismNavigationService = navigationService;
             TeamNavigationService = teamNavigationService;
+            // The page's own navigation service goes to a team navigation service that has none
+            // yet (each ITeamNavigationService resolve is new; the modules' shared ones get theirs
+            // from their project home builders and deep links).
+            if (teamNavigationService != null && teamNavigationService.PrismNavigationService == null)
+            {
+                teamNavigationService.PrismNavigationService = navigationService;
+            }
             EventAggregator = eventAggregator;
             NavigationMenuViewModel = navigationMenuViewModel;
             Logger = logger;
