@@ -167,6 +167,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 			// A posted attachment reloads the whole list through the subclass rather than
 			// appending locally.
 			subscriber.Subscribe<PostAttachmentEvent>(async () => await UpdateAttachmentsAsync());
+			subscriber.Subscribe<DailyLogSyncSuccessfulEvent, DailyLogSyncIdentifierAndKey>(async x => await OnDailyLogUpdated(x.SyncKey));
 		}
 
 		private async Task OnDailyLogUpdated(DailyLogSyncKey syncKey)

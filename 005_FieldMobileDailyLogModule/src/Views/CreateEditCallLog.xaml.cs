@@ -6,6 +6,7 @@ using Xamarin.Forms.Xaml;
 
 namespace Field.Mobile.DailyLogModule.Views
 {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CreateEditCallLog : ContentPage
     {
         /// <summary>

@@ -5,6 +5,7 @@ using Xamarin.Forms.Xaml;
 
 namespace Field.Mobile.DailyLogModule.Views
 {
+	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class CreateEditEquipmentLog : ContentPage
 	{
 		public CreateEditEquipmentLog()

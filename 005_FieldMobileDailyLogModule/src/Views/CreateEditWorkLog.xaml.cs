@@ -1,8 +1,10 @@
 using System.Linq;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 
 namespace Field.Mobile.DailyLogModule.Views    
 {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CreateEditWorkLog : ContentPage
     {
         #region Construction
