@@ -51,15 +51,12 @@ namespace Prism.Navigation
 
         /// <summary>
         /// New when the page is being navigated to, Back when it shows again after the page above
-        /// it left. Only parameters handed out by a navigation carry it.
+        /// it left. Parameters made by hand, as a carousel hands them to the page it shows, are a
+        /// first showing: New.
         /// </summary>
         public static NavigationMode GetNavigationMode(this INavigationParameters parameters)
         {
-            if (!parameters.ContainsKey(NavigationModeKey))
-            {
-                throw new InvalidOperationException("These parameters were not handed out by a navigation, so they have no navigation mode.");
-            }
-            return parameters.GetValue<NavigationMode>(NavigationModeKey);
+            return parameters.ContainsKey(NavigationModeKey) ? parameters.GetValue<NavigationMode>(NavigationModeKey) : NavigationMode.New;
         }
     }
 

@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Field.Host;
+using Field.Mobile.Application;
+using Field.Mobile.Common.Services.Interfaces;
+using Field.Mobile.Common.Settings;
+using Field.Mobile.Common.Views;
+using Prism.Ioc;
+using Xunit;
+
+namespace Field.Tests
+{
+    /// <summary>
+    /// Demo mode on the App as the host starts it: the intro screen's demo button fills the demo
+    /// database from part 006's bundled records, and its attachments come from part 004's files.
+    /// </summary>
+    [Collection(nameof(HostPlatformCollection))]
+    public class DemoModeTests
+    {
+        private static Phone Start()
+        {
+            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("FIELD_DATA_DIR")))
+                Environment.SetEnvironmentVariable("FIELD_DATA_DIR", Path.Combine(Path.GetTempPath(), "field-tests-" + Guid.NewGuid().ToString("N")));
+            HostPlatform.Init();
+            new AppSettingService { AuthenticationToken = null, AppInDemoMode = false };
+            return new Phone(new App(new HostInitializer()));
+        }
+
+        [Fact]
+        public void TheDemoButtonFillsTheDemoDatabaseAndTheProjectListShowsTheDemoProjects()
+        {
+            var phone = Start();
+            try
+            {
+                phone.Run("tap IntroScreen_DemoButton");
+                var toDo = phone.Show();
+                Assert.IsType<WorkItems>(toDo.Page);
+                Assert.Contains(toDo.Items, item => item.Texts.Contains("Main switchboard modifications"));
+
+                phone.Run("tap HamburgerMenu_Button");
+                phone.Run("tap Change Project");
+                var projects = phone.Show();
+                Assert.IsType<Projects>(projects.Page);
+                Assert.Contains(projects.Items, item => item.Texts.Contains("RMC-101 - Riverside Medical Center"));
+                Assert.Contains(projects.Items, item => item.Texts.Contains("HVT-102 - Harbor View Office Tower"));
+            }
+            finally
+            {
+                // The settings are the process's: the other tests start signed out of demo mode.
+                new AppSettingService { AuthenticationToken = null, AppInDemoMode = false };
+            }
+        }
+
+        [Fact]
+        public async Task TheDemoAttachmentsAreCopiedOutOfTheirResources()
+        {
+            Start();
+            var demo = ContainerLocator.Container.Resolve<IDemoModeService>();
+            var folder = DralaRix.Storage.FileSystem.Current.LocalStorage;
+
+            Assert.True(new FileInfo((await demo.SaveDemoImageAttachment(folder)).Path).Length > 0);
+            Assert.True(new FileInfo((await demo.SaveDemoPDFImageAttachment(folder)).Path).Length > 0);
+            Assert.StartsWith("%PDF", File.ReadAllText(await demo.SaveDemoPdfAttachment(folder)));
+        }
+    }
+}
