@@ -29,20 +29,11 @@ namespace Field.Tests
     [Collection(nameof(HostPlatformCollection))]
     public class AppTests
     {
-        private static Phone Start()
-        {
-            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("FIELD_DATA_DIR")))
-                Environment.SetEnvironmentVariable("FIELD_DATA_DIR", Path.Combine(Path.GetTempPath(), "field-tests-" + Guid.NewGuid().ToString("N")));
-            HostPlatform.Init();
-            // No one signed in: the App starts where a new user does.
-            new AppSettingService { AuthenticationToken = null, AppInDemoMode = false };
-            return new Phone(new App(new HostInitializer()));
-        }
 
         [Fact]
         public void StartsOnTheIntroScreenWhoseHiddenFrameOpensTheEnvironmentsOnTheFourthTap()
         {
-            var phone = Start();
+            var phone = TestApp.Start();
             Assert.IsType<IntroScreen>(phone.Show().Page);
 
             for (var tap = 1; tap < 4; tap++)
@@ -63,7 +54,7 @@ namespace Field.Tests
         [Fact]
         public void TheRegionSelectorListsTheProductionRegionsAndSignInOpensWithTheChosenEnvironment()
         {
-            var phone = Start();
+            var phone = TestApp.Start();
             var selector = phone.Show().Items.First(item => item.Tap != null && item.AutomationId == null);
             phone.Run("tap " + selector.Texts.Single());
             var regions = phone.Show();
@@ -87,7 +78,7 @@ namespace Field.Tests
         [Fact]
         public void EveryRegisteredPageResolvesWithItsViewModel()
         {
-            Start();
+            TestApp.Start();
             var container = ContainerLocator.Container;
             var names = container.GetContainer().Registrations
                 .Where(registration => registration.RegisteredType == typeof(Page))

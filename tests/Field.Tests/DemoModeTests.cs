@@ -19,19 +19,11 @@ namespace Field.Tests
     [Collection(nameof(HostPlatformCollection))]
     public class DemoModeTests
     {
-        private static Phone Start()
-        {
-            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("FIELD_DATA_DIR")))
-                Environment.SetEnvironmentVariable("FIELD_DATA_DIR", Path.Combine(Path.GetTempPath(), "field-tests-" + Guid.NewGuid().ToString("N")));
-            HostPlatform.Init();
-            new AppSettingService { AuthenticationToken = null, AppInDemoMode = false };
-            return new Phone(new App(new HostInitializer()));
-        }
 
         [Fact]
         public void TheDemoButtonFillsTheDemoDatabaseAndTheProjectListShowsTheDemoProjects()
         {
-            var phone = Start();
+            var phone = TestApp.Start();
             try
             {
                 phone.Run("tap IntroScreen_DemoButton");
@@ -48,15 +40,14 @@ namespace Field.Tests
             }
             finally
             {
-                // The settings are the process's: the other tests start signed out of demo mode.
-                new AppSettingService { AuthenticationToken = null, AppInDemoMode = false };
+                TestApp.SignOut();
             }
         }
 
         [Fact]
         public async Task TheDemoAttachmentsAreCopiedOutOfTheirResources()
         {
-            Start();
+            TestApp.Start();
             var demo = ContainerLocator.Container.Resolve<IDemoModeService>();
             var folder = DralaRix.Storage.FileSystem.Current.LocalStorage;
 
