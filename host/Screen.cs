@@ -229,7 +229,7 @@ namespace Field.Host
                     break;
                 case WebView webView:
                     WebViewLoader.Watch(webView);
-                    item = Add(container, "web", webView, WebViewLoader.Shown(webView));
+                    item = Add(container, "web", webView, WebViewLoader.Shown(webView), null, null, WebViewLoader.Typing(webView));
                     break;
                 case ListView listView:
                     ListRows(listView, Add(container, "list", listView, null));
@@ -250,17 +250,38 @@ namespace Field.Host
             {
                 // SfListView's rows are views that take a tap.
                 var kind = view is ListViewItem ? "row" : view is GroupHeaderItem ? "group" : "tap";
-                item = Add(container, kind, view, null, disabled, SendTaps(view));
+                item = overlays.TryGetValue(view, out var over) ? over : Add(container, kind, view, null, disabled, SendTaps(view));
                 if (view is ListViewItem row && string.IsNullOrEmpty(item.AutomationId))
                 {
                     item.AutomationId = row.Content?.AutomationId;
                 }
             }
-            foreach (var child in ((IElementController)element).LogicalChildren)
+            var children = ((IElementController)element).LogicalChildren.ToList();
+            foreach (var child in children)
             {
-                Walk(child, item ?? container);
+                // In a grid, a later child that takes taps lies over the earlier children in its
+                // cells: as on a phone, a tap on what they show reaches it.
+                var overlay = element is Grid && child is View covered
+                    ? children.Skip(children.IndexOf(child) + 1).OfType<View>().LastOrDefault(above => above.IsVisible && HasTaps(above) && Covers(above, covered))
+                    : null;
+                Walk(child, overlay == null ? item ?? container : Overlay(overlay, item ?? container));
             }
         }
+
+        readonly Dictionary<View, ScreenItem> overlays = new Dictionary<View, ScreenItem>();
+
+        ScreenItem Overlay(View view, ScreenItem container)
+        {
+            if (!overlays.TryGetValue(view, out var item))
+            {
+                item = overlays[view] = Add(container, "tap", view, null, view.IsEnabled ? null : "disabled", SendTaps(view));
+            }
+            return item;
+        }
+
+        static bool Covers(View over, View under) =>
+            Grid.GetRow(over) <= Grid.GetRow(under) && Grid.GetRow(under) + Grid.GetRowSpan(under) <= Grid.GetRow(over) + Grid.GetRowSpan(over)
+            && Grid.GetColumn(over) <= Grid.GetColumn(under) && Grid.GetColumn(under) + Grid.GetColumnSpan(under) <= Grid.GetColumn(over) + Grid.GetColumnSpan(over);
 
         // A phone's web view loads its source whether it is shown or not.
         static void WatchWebViews(Element element)

@@ -1,11 +1,18 @@
 // Stands in for the phone's web view behind Xamarin.Forms' WebView: setting Source to a URL loads it
 // over HTTP, following redirects one at a time, and raises Navigating before each URL it goes to
-// (a handler may cancel) and Navigated once a page has loaded or failed.
+// (a handler may cancel) and Navigated once a page has loaded or failed. No script runs here: of an
+// HTML page, the content of its element with id "editor" (the rich text editor's container) is
+// what the page shows and what typing replaces, and the editor page's reads GetRichText() (its
+// HTML) and GetText() (its text with Quill's closing line break) are answered from it, as a phone's
+// web view returns a script's value (JSON); other scripts give null.
 using System;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Runtime.CompilerServices;
+using System.Text.Json;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using Xamarin.Forms;
 
 namespace Field.Host
@@ -16,6 +23,7 @@ namespace Field.Host
         {
             public int Load;
             public string Shown = "(nothing loaded)";
+            public string Editor;
         }
 
         static readonly ConditionalWeakTable<WebView, State> states = new ConditionalWeakTable<WebView, State>();
@@ -38,6 +46,7 @@ namespace Field.Host
             }
             var state = new State();
             states.Add(webView, state);
+            ((IWebViewController)webView).EvaluateJavaScriptRequested += script => Task.FromResult(Evaluate(state, script));
             webView.PropertyChanged += (sender, e) =>
             {
                 if (e.PropertyName == WebView.SourceProperty.PropertyName)
@@ -56,7 +65,31 @@ namespace Field.Host
         /// </summary>
         public static string Shown(WebView webView)
         {
-            return states.TryGetValue(webView, out var state) ? state.Shown : "(nothing loaded)";
+            return states.TryGetValue(webView, out var state) ? state.Editor ?? state.Shown : "(nothing loaded)";
+        }
+
+        /// <summary>
+        /// The typing that the web view's page takes: its editor's content, as paragraphs of the
+        /// typed text; null when the page has no editor.
+        /// </summary>
+        public static Action<string> Typing(WebView webView)
+        {
+            if (!states.TryGetValue(webView, out var state) || state.Editor == null)
+            {
+                return null;
+            }
+            return text => state.Editor = string.Concat(text.Split('\n').Select(line => "<p>" + (line.Length > 0 ? WebUtility.HtmlEncode(line) : "<br>") + "</p>"));
+        }
+
+        static string Evaluate(State state, string script)
+        {
+            var call = Regex.Match(script, @"(\w+)\(\);").Groups[1].Value;
+            if (state.Editor == null || (call != "GetRichText" && call != "GetText"))
+            {
+                return "null";
+            }
+            var text = WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(state.Editor, "(<br>)?</(p|li|h\\d)>", "\n"), "<[^>]*>", string.Empty));
+            return JsonSerializer.Serialize(call == "GetRichText" ? state.Editor : text.Length > 0 ? text : "\n");
         }
 
         // async void, so the main-thread loop counts a load as work in progress until it ends.
@@ -67,6 +100,8 @@ namespace Field.Host
             if (!(source is UrlWebViewSource urlSource) || string.IsNullOrEmpty(urlSource.Url))
             {
                 state.Shown = source is HtmlWebViewSource ? "(html)" : "(nothing loaded)";
+                var editor = Regex.Match((source as HtmlWebViewSource)?.Html ?? string.Empty, "<div id=\"editor\">(.*?)</div>", RegexOptions.Singleline);
+                state.Editor = editor.Success ? editor.Groups[1].Value : null;
                 return;
             }
             var url = urlSource.Url;

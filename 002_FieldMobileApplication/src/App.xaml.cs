@@ -37,6 +37,7 @@ using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.Sync.Interfaces;
 using Field.Mobile.Common.Sync.Processors;
 using Field.Mobile.Common.ViewModels;
+using Field.Mobile.Common.ViewModels.SelectionLists;
 using Field.Mobile.Common.Views;
 using Field.Mobile.Common.Views.Controls;
 using Field.Mobile.ChangeMgmtModule;
@@ -237,6 +238,14 @@ namespace Field.Mobile.Application
             containerRegistry.RegisterSingleton<ITagManagementService, TagManagementService>();
             containerRegistry.RegisterSingleton<IUserImpersonationService, UserImpersonationService>();
             containerRegistry.RegisterSingleton<ISelectionListSettingsFactory, SelectionListSettingsFactory>();
+            containerRegistry.Register<ISelectionListSettings, SelectionListSettingsToAssignment>(SelectionListType.ToAssignment.ToString());
+            containerRegistry.Register<ISelectionListSettings, SelectionListSettingsFromAssignment>(SelectionListType.FromAssignment.ToString());
+            containerRegistry.Register<ISelectionListSettings, SelectionListSettingsDocumentType>(SelectionListType.DocumentType.ToString());
+            containerRegistry.Register<ISelectionListSettings, SelectionListSettingsStatusCode>(SelectionListType.StatusCode.ToString());
+            containerRegistry.Register<ISelectionListSettings, SelectionListSettingsSpecSection>(SelectionListType.SpecSection.ToString());
+            containerRegistry.Register<ISelectionListSettings, SelectionListSettingsOrganization>(SelectionListType.Organization.ToString());
+            containerRegistry.Register<ISelectionListSettings, SelectionListSettingsEnterpriseForImpersonation>(SelectionListType.EnterpriseForImpersonation.ToString());
+            containerRegistry.Register<ISelectionListSettings, SelectionListSettingsContactForImpersonation>(SelectionListType.ContactForImpersonation.ToString());
 
             // Sync processors, resolved by interface (SyncManager finds the one registration whose
             // interface is ISyncProcessor<T>); the pushing ones go into ProcessorsThatPush.
@@ -483,14 +492,16 @@ namespace Field.Mobile.Application
             containerRegistry.RegisterSingleton<PCOProjectHomeBuilder>();
             containerRegistry.RegisterSingleton<PCORelatableEntity>();
 
-            // Sync processors, resolved by interface; all five push, the change order one first so that new
-            // orders have their server ids before their children and comments go.
+            // Sync processors, resolved by interface; all six push, the change order one first and then its
+            // line items, so that new orders and items have their server ids before their children go.
             containerRegistry.Register<IPCOSyncProcessor, PCOSyncProcessor>();
+            containerRegistry.Register<IPCOItemSyncProcessor, PCOItemSyncProcessor>();
             containerRegistry.Register<IPCOCostSyncProcessor, PCOCostSyncProcessor>();
             containerRegistry.Register<IPCOAddOnSyncProcessor, PCOAddOnSyncProcessor>();
             containerRegistry.Register<IPCOMarkupSyncProcessor, PCOMarkupSyncProcessor>();
             containerRegistry.Register<IPCOCommentSyncProcessor, PCOCommentSyncProcessor>();
             SyncManager.ProcessorsThatPush.Add(typeof(IPCOSyncProcessor));
+            SyncManager.ProcessorsThatPush.Add(typeof(IPCOItemSyncProcessor));
             SyncManager.ProcessorsThatPush.Add(typeof(IPCOCostSyncProcessor));
             SyncManager.ProcessorsThatPush.Add(typeof(IPCOAddOnSyncProcessor));
             SyncManager.ProcessorsThatPush.Add(typeof(IPCOMarkupSyncProcessor));
@@ -529,6 +540,10 @@ namespace Field.Mobile.Application
             containerRegistry.RegisterSingleton<IDailyLogNoteService, DailyLogNoteService>();
             containerRegistry.RegisterSingleton<IDailyLogCallsService, DailyLogCallsService>();
             containerRegistry.RegisterSingleton<IDailyLogWeatherService, DailyLogWeatherService>();
+            containerRegistry.Register<ISelectionListSettings, SelectionListSettingsDailyLogActivityType>(SelectionListType.DailyLogActivityType.ToString());
+            containerRegistry.Register<ISelectionListSettings, SelectionListSettingsNoteType>(SelectionListType.NoteType.ToString());
+            containerRegistry.Register<ISelectionListSettings, SelectionListSettingsEquipment>(SelectionListType.Equipment.ToString());
+            containerRegistry.Register<ISelectionListSettings, SelectionListSettingsOrganizationOrContact>(SelectionListType.OrganizationOrContact.ToString());
 
             // Sync: SyncManager finds pullers by registration (ISyncProcessor<T>, IPullIndividualRecords<DailyLog, ProjectItemIdentifier>,
             // IPullIndividualRecords<DailyLogWork, DailyLogWork> and the like for the children), so each processor is registered under
@@ -585,7 +600,8 @@ namespace Field.Mobile.Application
             containerRegistry.RegisterSingleton<IDocControlNavigationService, DocControlNavigationService>();
             containerRegistry.RegisterSingleton<IDocumentControlService, DocumentControlService>();
             containerRegistry.RegisterSingleton<IFolderService, FolderService>();
-            containerRegistry.RegisterSingleton<IDocumentCacheService, DocumentCacheService>();
+            // Not one instance: each resolve takes the IFileCacheService registered then (demo mode swaps in its own).
+            containerRegistry.Register<IDocumentCacheService, DocumentCacheService>();
             containerRegistry.RegisterSingleton<IBlobClient, AzureBlobClient>();
             containerRegistry.RegisterSingleton<DocControlProjectHomeBuilder>();
             // Unusual: UnsupportedDocumentViewModel resolves the loading dialog as IUserDialogs; the stand-in's

@@ -420,6 +420,8 @@ namespace Field.Mobile.DatabaseModule
             // storage is removed, including the demo file and databases of other users who signed
             // in on this device.
             var filesToRemove = files.Where(x => _appSettingService.AppInDemoMode ? x.Name == DemoDatabaseFileName : x.Name.EndsWith(".db3"));
+            // Pooled read-only connections would otherwise go on reading the deleted files.
+            SqliteConnection.ClearAllPools();
             foreach (var dbFile in filesToRemove)
             {
                 try
@@ -850,6 +852,7 @@ namespace Field.Mobile.DatabaseModule
             PopulateDataFromFile<Album>(conn);
             PopulateDataFromFile<AlbumContent>(conn);
             PopulateDataFromFile<Tag>(conn);
+            PopulateDataFromFile<Relationship>(conn);
             PopulateDataFromFile<PCO>(conn);
             PopulateDataFromFile<PCOAddOn>(conn);
             PopulateDataFromFile<PCOComment>(conn);

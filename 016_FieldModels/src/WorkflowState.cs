@@ -22,7 +22,5 @@ namespace Field.Models
         /// </summary>
         Open = 9,
         Hold = 10,
-        Reviewed = 11,
-        VOID = 12,
     }
 }

@@ -484,7 +484,7 @@ namespace Field.Strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Select an option.
+        ///   Looks up a localized string similar to A folder with this name already exists.
         /// </summary>
         public static string FileNameErrorText {
             get {

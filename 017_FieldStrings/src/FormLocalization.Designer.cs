@@ -93,7 +93,7 @@ namespace Field.Strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Add templates to create a new form..
+        ///   Looks up a localized string similar to Add templates to create new {0}..
         /// </summary>
         public static string EmptyFormsText {
             get {
@@ -102,7 +102,7 @@ namespace Field.Strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to No forms found.
+        ///   Looks up a localized string similar to No {0} found.
         /// </summary>
         public static string EmptyFormsTitle {
             get {
@@ -120,7 +120,7 @@ namespace Field.Strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Form:.
+        ///   Looks up a localized string similar to Form.
         /// </summary>
         public static string Form {
             get {
@@ -138,7 +138,7 @@ namespace Field.Strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Created on.
+        ///   Looks up a localized string similar to Created on {0:d}.
         /// </summary>
         public static string FormCreatedDate {
             get {
@@ -183,7 +183,7 @@ namespace Field.Strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to is not one of the supported types: JPEG, PNG, or textual file formats, or csv-RFC 4180..
+        ///   Looks up a localized string similar to {0} is not one of the supported types: JPEG, PNG, or textual file formats, or csv-RFC 4180..
         /// </summary>
         public static string InvalidFileType {
             get {
@@ -210,7 +210,7 @@ namespace Field.Strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to selectedTemplateCategoryText.
+        ///   Looks up a localized string similar to Category: {0}.
         /// </summary>
         public static string SelectedTemplateCategoryText {
             get {
@@ -219,7 +219,7 @@ namespace Field.Strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to selectedTemplateText.
+        ///   Looks up a localized string similar to Template: {0}.
         /// </summary>
         public static string SelectedTemplateText {
             get {
@@ -228,7 +228,7 @@ namespace Field.Strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to templates.
+        ///   Looks up a localized string similar to Templates.
         /// </summary>
         public static string Templates {
             get {
@@ -237,7 +237,7 @@ namespace Field.Strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to unselectedTemplateCategoryText.
+        ///   Looks up a localized string similar to Select Category.
         /// </summary>
         public static string UnselectedTemplateCategoryText {
             get {
@@ -246,7 +246,7 @@ namespace Field.Strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to unselectedTemplateText.
+        ///   Looks up a localized string similar to Select Template.
         /// </summary>
         public static string UnselectedTemplateText {
             get {

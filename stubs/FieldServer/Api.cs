@@ -51,8 +51,13 @@ namespace FieldServer
 
         public static Guid User(HttpContext context) => (Guid)context.Items[UserKey];
 
-        public static DateTimeOffset? LastSync(HttpContext context) =>
-            LastSyncDeltas && DateTimeOffset.TryParse(context.Request.Query["lastSync"], CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal, out var since) ? since : (DateTimeOffset?)null;
+        /// <summary>
+        /// The app merges most list pulls as the whole list (what is missing is deleted), so those
+        /// get the whole list whatever lastSync says; only a pull the app merges as the changes
+        /// since lastSync (forms) asks for changes (delta).
+        /// </summary>
+        public static DateTimeOffset? LastSync(HttpContext context, bool delta = false) =>
+            delta && LastSyncDeltas && DateTimeOffset.TryParse(context.Request.Query["lastSync"], CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal, out var since) ? since : (DateTimeOffset?)null;
 
         public static int QueryInt(HttpContext context, string name, int fallback) =>
             int.TryParse(context.Request.Query[name], out var value) ? value : fallback;
@@ -170,7 +175,9 @@ namespace FieldServer
                 UserId = user,
                 Username = profile == null ? SignIn.Email : $"{profile.FirstName} {profile.LastName}",
                 OrganizationName = profile?.OrganizationName,
-                ActivityTime = DateTimeOffset.UtcNow
+                ActivityTime = DateTimeOffset.UtcNow,
+                Properties = new List<PropertiesDto>(),
+                ChangeLogs = new List<ChangeLogDto>()
             });
         }
 

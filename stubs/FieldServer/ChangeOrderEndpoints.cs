@@ -31,6 +31,11 @@ namespace FieldServer
                 return api.Project(ent, proj) == null ? null : new PcoSummaryDto { Items = items, TotalRows = items.Count };
             }));
             orders.MapGet("/projectsettings", (int ent, int proj) => api.Read(() => api.Project(ent, proj) == null ? null : store.ChangeOrderSettings));
+            orders.MapGet("/{id:guid}/Comments", (int proj, Guid id) => api.Read(() =>
+            {
+                var comments = store.ChangeOrderComments.Where(x => x.ChangeOrderId == id).OrderBy(x => x.Timestamp).ToList();
+                return Find(api, proj, id) == null ? null : new PcoCommentsDto { Comments = comments, TotalCount = comments.Count };
+            }));
             orders.MapGet("/{id:guid}/Source/{source}", (int proj, Guid id) => api.Read(() => Find(api, proj, id)));
             orders.MapPost("/Create", async (HttpContext c, int ent, int proj) =>
             {
@@ -45,16 +50,17 @@ namespace FieldServer
                         return api.Ok(id);
                     var status = sent.StatusId.HasValue ? Lookup(lookups.ChangeStatusCodes, proj, sent.StatusId.Value) : null;
                     var contract = sent.ContractId.HasValue ? Lookup(lookups.ChangeContracts, proj, sent.ContractId.Value) : null;
-                    var number = $"PCO-{store.ChangeOrderSummaries.Where(x => x.ProjectId == proj).Count() + 1:000}";
+                    var number = sent.Number ?? $"PCO-{store.ChangeOrderSummaries.Where(x => x.ProjectId == proj).Count() + 1:000}";
                     store.ChangeOrders.Save(new PcoDto
                     {
                         Id = id, Type = type, Status = status, Contract = contract, OriginationDate = sent.OriginationDate ?? DateTime.UtcNow.Date,
+                        Number = number, Title = sent.Title, Description = sent.Description, Priority = sent.Priority, Source = "Team",
                         Rom = sent.Rom, Items = new List<PcoItemDto>(), Attachments = new List<PcoAttachmentDto>(), Totals = new PcoTotalDto(), UpdatedDate = DateTime.UtcNow
                     });
                     store.ChangeOrderSummaries.Save(new PcoSummaryEntryDto
                     {
-                        Id = id, Number = number, EnterpriseId = ent, ProjectId = proj, Type = type.Display, Status = status?.Display, Source = "Field",
-                        Customer = contract?.Display, OriginationDate = sent.OriginationDate ?? DateTime.UtcNow.Date, Rom = sent.Rom, ContractChangeAmount = 0
+                        Id = id, Number = number, EnterpriseId = ent, ProjectId = proj, Type = type.Display, Status = status?.Display, Source = "Team",
+                        Subject = sent.Title, Description = sent.Description, Customer = contract?.Display, OriginationDate = sent.OriginationDate ?? DateTime.UtcNow.Date, Rom = sent.Rom, ContractChangeAmount = 0
                     });
                     History(api, c, id, "Created", $"{number} created");
                     return api.Ok(id);
@@ -71,8 +77,8 @@ namespace FieldServer
                         return api.NotFound<Guid>();
                     if (order.IsCommitted)
                         return api.BadRequest<Guid>("A change order transferred to the ERP cannot be changed", id);
-                    if (sent.Title != null) summary.Subject = sent.Title.Value;
-                    if (sent.Description != null) summary.Description = sent.Description.Value;
+                    if (sent.Title != null) order.Title = summary.Subject = sent.Title.Value;
+                    if (sent.Description != null) order.Description = summary.Description = sent.Description.Value;
                     if (sent.OriginationDate != null) order.OriginationDate = summary.OriginationDate = sent.OriginationDate.Value;
                     if (sent.Rom != null) order.Rom = summary.Rom = sent.Rom.Value;
                     if (sent.StatusId != null)
@@ -125,6 +131,54 @@ namespace FieldServer
                 History(api, c, id, "TransferToERP", $"{summary.Number} transferred");
                 return api.Ok<object>(id);
             }));
+
+            orders.MapPost("/{id:guid}/ChangeOrderItems/Create", async (HttpContext c, int proj, Guid id) =>
+            {
+                var sent = await Api.Body<PcoItemCreateDto>(c);
+                return api.Write(() =>
+                {
+                    var order = Find(api, proj, id);
+                    if (order == null || sent == null)
+                        return api.NotFound<PcoItemCreateReponseDto>();
+                    if (order.IsCommitted)
+                        return api.BadRequest<PcoItemCreateReponseDto>("A change order transferred to the ERP cannot be changed", id);
+                    if (string.IsNullOrWhiteSpace(sent.Number))
+                        return api.BadRequest<PcoItemCreateReponseDto>("A line item needs a number", sent.PotentialChangeOrderItemId);
+                    order.Items ??= new List<PcoItemDto>();
+                    var orderItem = order.Items.FirstOrDefault(x => x.Id == sent.PotentialChangeOrderItemId);
+                    if (orderItem == null)
+                    {
+                        orderItem = new PcoItemDto
+                        {
+                            Id = sent.PotentialChangeOrderItemId ?? Guid.NewGuid(), ChangeOrderId = id, Number = sent.Number, ApprovedDate = sent.ApprovalDate,
+                            CostItems = new List<PcoCostDto>(), AddOnItems = new List<PcoAddOnDto>(), MarkupItems = new List<PcoMarkupDto>()
+                        };
+                        SetItem(lookups, proj, orderItem, sent.Description, (double?)sent.FixedTotal, sent.Notes, sent.NotesHtml, (double?)sent.Quantity, sent.ScheduleImpact,
+                            sent.ScheduleOfValuesId, sent.StatusId, sent.UnitOfMeasureId, (double?)sent.UnitPrice);
+                        order.Items.Add(orderItem);
+                        Recalculate(api, order);
+                        History(api, c, id, "Updated", $"Line item {orderItem.Number} added");
+                    }
+                    return api.Ok(new PcoItemCreateReponseDto { Id = orderItem.Id, DefaultAddOns = new List<PcoAddOnDto>() });
+                });
+            });
+            orders.MapPost("/{id:guid}/ChangeOrderItems/{itemId:guid}/Update", async (HttpContext c, int proj, Guid id, Guid itemId) =>
+            {
+                var sent = await Api.Body<PcoItemUpdateDto>(c);
+                return api.Write(() => ChangeItem<object>(api, c, proj, id, itemId, sent == null, orderItem =>
+                {
+                    if (sent.ApprovalDate != null) orderItem.ApprovedDate = sent.ApprovalDate.Value;
+                    SetItem(lookups, proj, orderItem, sent.Description == null ? orderItem.Description : sent.Description.Value,
+                        sent.FixedTotal == null ? orderItem.FixedTotal : (double?)sent.FixedTotal.Value,
+                        sent.Notes == null ? orderItem.Notes : sent.Notes.Value, sent.NotesHtml == null ? orderItem.NotesHtml : sent.NotesHtml.Value,
+                        sent.Quantity == null ? orderItem.Quantity : (double?)sent.Quantity.Value, sent.ScheduleImpact == null ? orderItem.ScheduleImpact : sent.ScheduleImpact.Value,
+                        Or(sent.ScheduleOfValuesId, orderItem.ContractBillingItem?.Id), Or(sent.StatusId, orderItem.Status?.Id), Or(sent.UnitOfMeasureId, orderItem.UnitOfMeasure?.Id),
+                        sent.UnitPrice == null ? orderItem.UnitPrice : (double?)sent.UnitPrice.Value);
+                    return () => (object)orderItem.Id;
+                }));
+            });
+            orders.MapPost("/{id:guid}/ChangeOrderItems/{itemId:guid}/Delete", (HttpContext c, int proj, Guid id, Guid itemId) => api.Write(() =>
+                ChangeItem<object>(api, c, proj, id, itemId, false, orderItem => () => (object)(Find(api, proj, id).Items.Remove(orderItem) ? itemId : Guid.Empty))));
 
             var item = orders.MapGroup("/{id:guid}/ChangeOrderItems/{itemId:guid}");
             item.MapPost("/Costs/Create", async (HttpContext c, int proj, Guid id, Guid itemId) =>
@@ -181,6 +235,7 @@ namespace FieldServer
                     var addOn = new PcoAddOnDto
                     {
                         Id = sent.Id ?? Guid.NewGuid(), AddOnCode = code, Name = code?.Display, BasisId = code?.Basis,
+                        Basis = code?.Basis, BasisCostType = code?.BasisCostType, CalcMethod = code?.CalcMethod,
                         AddOnAmount = sent.AddOnAmount ?? code?.AddOnAmount, AddOnPercent = sent.AddOnPercent ?? code?.AddOnPercent,
                         CostType = sent.PhaseCostTypeId.HasValue ? Lookup(lookups.ChangeCostTypes, proj, sent.PhaseCostTypeId.Value) : null,
                         roundToWholeDollar = code?.RoundToWholeDollar ?? false
@@ -202,6 +257,9 @@ namespace FieldServer
                     {
                         addOn.AddOnCode = sent.ProjectAddOnId.Value.HasValue ? Lookup(lookups.ChangeAddOns, proj, sent.ProjectAddOnId.Value.Value) : null;
                         addOn.Name = addOn.AddOnCode?.Display;
+                        addOn.Basis = addOn.BasisId = addOn.AddOnCode?.Basis;
+                        addOn.BasisCostType = addOn.AddOnCode?.BasisCostType;
+                        addOn.CalcMethod = addOn.AddOnCode?.CalcMethod;
                     }
                     if (sent.PhaseCostTypeId != null)
                         addOn.CostType = sent.PhaseCostTypeId.Value.HasValue ? Lookup(lookups.ChangeCostTypes, proj, sent.PhaseCostTypeId.Value.Value) : null;
@@ -373,6 +431,8 @@ namespace FieldServer
 
         static T Lookup<T>(List<T> list, int projectId, Guid id) where T : PcoLookupDto => Of(list, projectId).FirstOrDefault(x => x.Id == id);
 
+        static string Code(string display) => display?.Split('-')[0].Trim().ToUpperInvariant();
+
         static int Position(List<Guid> ids, Guid id) => ids.IndexOf(id) < 0 ? int.MaxValue : ids.IndexOf(id);
 
         static decimal? Or(DecimalValue value, decimal? current) => value == null ? current : value.Value;
@@ -405,6 +465,16 @@ namespace FieldServer
             cost.SubcontractItem = subcontractItem == null ? null : new PcoLookupSubcontractDto { Id = subcontractItem.Id, Code = subcontractItem.Code, Display = subcontractItem.Display, EnterpriseId = subcontractItem.EnterpriseId, ProjectId = subcontractItem.ProjectId, VendorId = cost.Vendor?.Id ?? Guid.Empty };
         }
 
+        static void SetItem(FieldData lookups, int projectId, PcoItemDto item, string description, double? fixedTotal, string notes, string notesHtml, double? quantity, int? scheduleImpact,
+            Guid? scheduleOfValuesId, Guid? statusId, Guid? unitId, double? unitPrice)
+        {
+            item.Description = description; item.FixedTotal = fixedTotal; item.Notes = notes; item.NotesHtml = notesHtml;
+            item.Quantity = quantity; item.ScheduleImpact = scheduleImpact; item.UnitPrice = unitPrice;
+            item.ContractBillingItem = scheduleOfValuesId.HasValue ? Lookup(lookups.ChangeScheduleOfValues, projectId, scheduleOfValuesId.Value) : null;
+            item.Status = statusId.HasValue ? Lookup(lookups.ChangeStatusCodes, projectId, statusId.Value) : null;
+            item.UnitOfMeasure = unitId.HasValue ? Lookup(lookups.ChangeUnitsOfMeasure, projectId, unitId.Value) : null;
+        }
+
         /// <summary>
         /// The markup row of the cost's cost type, added when the item has none yet.
         /// </summary>
@@ -421,7 +491,7 @@ namespace FieldServer
         /// <summary>
         /// Changes one item of a change order; a change that returns null found nothing to change.
         /// Totals are then worked out again: each cost from its amounts, markups on the costs of
-        /// their cost type, add-ons as an amount or a percent of costs and markups.
+        /// their cost type, add-ons as an amount or a percent of their basis.
         /// </summary>
         static IResult ChangeItem<T>(Api api, HttpContext context, int projectId, Guid id, Guid itemId, bool noBody, Func<PcoItemDto, Func<T>> change)
         {
@@ -451,16 +521,24 @@ namespace FieldServer
                 foreach (var markup in item.MarkupItems)
                 {
                     markup.NetAmount = item.CostItems.Where(x => x.CostType?.Id == markup.CostType?.Id).Sum(x => x.Total ?? 0);
-                    markup.MarkupAmount = markup.NetAmount * (markup.MarkupPercent ?? 0) / 100;
+                    // Percents are fractions, as the app keeps them (0.1 is 10%).
+                    markup.MarkupAmount = markup.NetAmount * (markup.MarkupPercent ?? 0);
                     markup.Total = markup.RoundToWholeDollar ? Math.Round(markup.MarkupAmount ?? 0) : markup.MarkupAmount;
                 }
                 var costTotal = item.CostItems.Sum(x => x.Total ?? 0);
                 var markupTotal = item.MarkupItems.Sum(x => x.Total ?? 0);
                 foreach (var addOn in item.AddOnItems)
                 {
-                    addOn.NetAmount = costTotal + markupTotal;
-                    var total = addOn.AddOnAmount ?? addOn.NetAmount * (addOn.AddOnPercent ?? 0) / 100;
-                    addOn.Total = addOn.roundToWholeDollar ? Math.Round(total ?? 0) : total;
+                    // The codes of the app (ChangeMgmtConstants), read as the app does (the text
+                    // before a dash, any case): the basis is the costs (C), the costs of the
+                    // add-on's cost type (CT) or the costs and their markups (CM); a percentage
+                    // (PC) is that fraction of the basis, a fixed add-on (FX) keeps its amount.
+                    var basis = Code(addOn.Basis);
+                    addOn.NetAmount = basis == "C" ? costTotal
+                        : basis == "CT" ? item.CostItems.Where(x => x.CostType?.Id == addOn.CostType?.Id).Sum(x => x.Total ?? 0)
+                        : basis == "CM" ? costTotal + markupTotal : 0;
+                    var total = Code(addOn.CalcMethod) == "PC" ? addOn.NetAmount * (addOn.AddOnPercent ?? 0) : addOn.AddOnAmount ?? 0;
+                    addOn.AddOnAmount = addOn.Total = addOn.roundToWholeDollar ? Math.Round(total ?? 0) : total;
                 }
                 item.CostTotal = (double)costTotal;
                 item.MarkupTotal = (double)markupTotal;

@@ -1,11 +1,13 @@
 // Stands in for the field API's project files: folders (root, tree, children, content, create,
 // update, bulk delete) and documents with their versions, whose files go to the blob store at
-// the SAS address handed out and count once the version is set active.
+// the SAS address handed out and count once the version is set active; folders and documents made
+// or renamed here get a line in their activity logs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using Field.DTOs;
+using Field.DTOs.Enums;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Routing;
@@ -22,7 +24,8 @@ namespace FieldServer
             var store = api.Store;
             IEnumerable<ProjectDocumentsNavigationItemDto> Folders(int proj) => store.Folders.Where(x => x.ProjectId == proj && !x.IsTrash);
 
-            project.MapGet("/folders/root", (int proj) => api.Read(() => Folders(proj).FirstOrDefault(x => (x.ParentId ?? 0) == 0)));
+            // A project's root folder has ParentId 1, as the app reads it (FolderMetaDataRepository.ReadRootFolderByProjectId).
+            project.MapGet("/folders/root", (int proj) => api.Read(() => Folders(proj).FirstOrDefault(x => x.ParentId == 1)));
             project.MapGet("/folders/tree", (HttpContext c, int proj) => api.Read(() => store.Folders.Since(Api.LastSync(c), x => x.ProjectId == proj && !x.IsTrash).Select(x => WithChildren(api, x)).ToList()));
             project.MapGet("/folders/{id:long}", (int proj, long id) => api.Read(() => Folders(proj).FirstOrDefault(x => x.Id == id) is ProjectDocumentsNavigationItemDto folder ? FolderItem(folder) : null));
             project.MapGet("/folders/{id:long}/children", (int proj, long id) => api.Read(() =>
@@ -58,6 +61,7 @@ namespace FieldServer
                     sent.CreatedByGlobalUserId = sent.UpdatedByGlobalUserId = Api.User(c);
                     sent.CreatedDateTime = sent.UpdatedDateTime = DateTimeOffset.UtcNow;
                     store.Folders.Save(parent);
+                    api.Log(c, WorkItemEntityType.Folder, sent.Id, ent, "Created");
                     return api.Ok(WithChildren(api, store.Folders.Save(sent)));
                 });
             });
@@ -74,6 +78,7 @@ namespace FieldServer
                     folder.Name = sent.Name.Trim();
                     folder.UpdatedByGlobalUserId = Api.User(c);
                     folder.UpdatedDateTime = DateTimeOffset.UtcNow;
+                    api.Log(c, WorkItemEntityType.Folder, folder.Id, folder.EnterpriseId, "Modified");
                     return api.Ok(WithChildren(api, store.Folders.Save(folder)));
                 });
             });
@@ -82,7 +87,7 @@ namespace FieldServer
                 var sent = await Api.Body<List<ProjectDocumentsNavigationItemDto>>(c) ?? new List<ProjectDocumentsNavigationItemDto>();
                 return api.Write(() =>
                 {
-                    var deleted = sent.Where(x => (Folders(proj).FirstOrDefault(f => f.Id == x.Id)?.ParentId ?? 0) != 0).ToList();
+                    var deleted = sent.Where(x => (Folders(proj).FirstOrDefault(f => f.Id == x.Id)?.ParentId ?? 1) != 1).ToList();
                     foreach (var folder in deleted)
                         DeleteFolder(api, proj, folder.Id);
                     return api.Ok(deleted);
@@ -109,6 +114,7 @@ namespace FieldServer
                     sent.ActionAuthorization = (int)store.ItemActionAuthorization;
                     sent.CreatedBy = sent.OwnedBy = sent.ModifiedBy = Api.User(c);
                     sent.CreatedDate = sent.ModifiedDate = now;
+                    api.Log(c, WorkItemEntityType.Document, sent.Id, ent, "Created");
                     return api.Ok(store.Documents.Save(sent));
                 });
             });
@@ -239,7 +245,9 @@ namespace FieldServer
             ParentId = folder.ParentId ?? 0, ClientId = folder.ClientId, EnterpriseId = folder.EnterpriseId,
             BusinessUnitId = folder.BusinessUnitId, ProjectId = folder.ProjectId, IsTrash = folder.IsTrash, IsDeleted = folder.IsDeleted,
             ActionAuthorization = folder.ActionAuthorization, CreatedDate = folder.CreatedDateTime ?? DateTimeOffset.MinValue,
-            CreatedBy = folder.CreatedByGlobalUserId ?? Guid.Empty, ModifiedDate = folder.UpdatedDateTime, ModifiedBy = folder.UpdatedByGlobalUserId
+            CreatedBy = folder.CreatedByGlobalUserId ?? Guid.Empty, ModifiedDate = folder.UpdatedDateTime, ModifiedBy = folder.UpdatedByGlobalUserId,
+            // The app reads the newer fields that the obsolete ones above mirror.
+            CreatedDateTime = folder.CreatedDateTime, CreatedByGlobalUserId = folder.CreatedByGlobalUserId, UpdatedDateTime = folder.UpdatedDateTime, UpdatedByGlobalUserId = folder.UpdatedByGlobalUserId
         };
 
         static NavigationGridItemDto DocumentItem(Api api, DocumentDto document)
@@ -254,7 +262,8 @@ namespace FieldServer
                 CurrentVersionNumber = version?.VersionNumber ?? 0, CurrentVersionCreatedBy = version?.CreatedBy,
                 CurrentVersionCreatedByGlobalUserId = version?.CreatedBy, CurrentVersionCreatedDate = version?.CreatedDate ?? document.CreatedDate,
                 CurrentVersionCreatedDateTime = version?.CreatedDate ?? document.CreatedDate, CreatedDate = document.CreatedDate,
-                CreatedBy = document.CreatedBy, ModifiedDate = document.ModifiedDate, ModifiedBy = document.ModifiedBy
+                CreatedBy = document.CreatedBy, ModifiedDate = document.ModifiedDate, ModifiedBy = document.ModifiedBy,
+                CreatedDateTime = document.CreatedDate, CreatedByGlobalUserId = document.CreatedBy, UpdatedDateTime = document.ModifiedDate, UpdatedByGlobalUserId = document.ModifiedBy
             };
         }
 

@@ -150,13 +150,17 @@ namespace FieldServer
             return api.Answer(api.Store.Projects.Save(project));
         }
 
+        /// <summary>
+        /// Before the user has chosen a project the app searches under enterprise and business
+        /// unit 0: then every project that the user may open.
+        /// </summary>
         static List<ProjectSearchDto> Search(Api api, HttpContext context, int enterpriseId, long businessUnitId)
         {
             var page = Math.Max(1, Api.QueryInt(context, "page", 1));
             var pageSize = Math.Max(1, Api.QueryInt(context, "pageSize", 50));
             string text = context.Request.Query["searchText"];
             return api.Store.Projects
-                .Where(x => x.EnterpriseId == enterpriseId && (businessUnitId == 0 || x.BusinessUnitId == businessUnitId) && x.HasAccess && !x.IsArchived)
+                .Where(x => (enterpriseId == 0 || x.EnterpriseId == enterpriseId) && (businessUnitId == 0 || x.BusinessUnitId == businessUnitId) && x.HasAccess && !x.IsArchived)
                 .Where(x => string.IsNullOrWhiteSpace(text)
                             || (x.ProjectCode ?? string.Empty).Contains(text, StringComparison.OrdinalIgnoreCase)
                             || (x.ProjectDescription ?? string.Empty).Contains(text, StringComparison.OrdinalIgnoreCase))
@@ -213,7 +217,9 @@ namespace FieldServer
                     Properties = new[]
                     {
                         new WorkItemPropertiesDto { Id = workItemId * 10 + 1, WorkItemId = workItemId, Name = "Number", Value = number },
-                        new WorkItemPropertiesDto { Id = workItemId * 10 + 2, WorkItemId = workItemId, Name = "Title", Value = title }
+                        new WorkItemPropertiesDto { Id = workItemId * 10 + 2, WorkItemId = workItemId, Name = "Title", Value = title },
+                        // The to-do list shows an issue by its "Path".
+                        new WorkItemPropertiesDto { Id = workItemId * 10 + 3, WorkItemId = workItemId, Name = "Path", Value = title }
                     }
                 });
             }
@@ -230,7 +236,7 @@ namespace FieldServer
         }
 
         /// <summary>
-        /// Counts of the project's open RFIs, issues and submittals: all of them, and those in the
+        /// Counts of the project's open RFIs, issues, submittals and daily logs: all of them, and those in the
         /// user's court; overdue and coming due within a week.
         /// </summary>
         static List<ProjectMetricsDto> Metrics(Api api, Guid user, int enterpriseId, int projectId)
@@ -276,7 +282,8 @@ namespace FieldServer
                     {
                         Count(WorkItemEntityType.Rfi, store.Rfis.Where(x => x.ProjectId == projectId && x.IsCurrentRevision && x.State != 0 && x.State < 5).Select(x => (x.AssignedToAssignmentId == user, x.DueByDate))),
                         Count(WorkItemEntityType.Issue, store.Issues.Where(x => x.ProjectId == projectId && x.IsCurrentRevision && x.State != 0 && x.State < 5).Select(x => (x.AssignedToAssignmentId == user || x.ResponsibleAssignmentId == user, x.DueByDate))),
-                        Count(WorkItemEntityType.Submittal, store.Submittals.Where(x => x.ProjectId == projectId && x.IsCurrentRevision && x.State != 0 && x.State != 6).Select(x => (x.AssignedToAssignmentId == user, x.AssigneeDueDate)))
+                        Count(WorkItemEntityType.Submittal, store.Submittals.Where(x => x.ProjectId == projectId && x.IsCurrentRevision && x.State != 0 && x.State != 6).Select(x => (x.AssignedToAssignmentId == user, x.AssigneeDueDate))),
+                        Count(WorkItemEntityType.DailyLog, store.DailyLogs.Where(x => x.ProjectId == projectId && IsOpenDailyLog(x)).Select(x => (x.ResponsibleAssignmentId == user, (DateTimeOffset?)null)))
                     }
                 }
             };

@@ -16,13 +16,22 @@ namespace FieldServer
 {
     public static class FormEndpoints
     {
+        /// <summary>
+        /// A form instance as the stand-in keeps it: the DTO, whose ContextId is the form's number
+        /// within its project, with the project it belongs to (the app knows that from the address).
+        /// </summary>
+        public sealed class ProjectForm : TemplateInstanceDto
+        {
+            public int ProjectId { get; set; }
+        }
+
         public static void Map(RouteGroupBuilder project, Api api)
         {
             var store = api.Store;
-            TemplateInstanceDto Instance(int proj, Guid id) => store.FormInstances.Find(id) is TemplateInstanceDto form && form.ContextId == proj && !form.Deleted ? form : null;
+            ProjectForm Instance(int proj, Guid id) => store.FormInstances.Find(id) is ProjectForm form && form.ProjectId == proj && !form.Deleted ? form : null;
 
             project.MapGet("/Forms", (HttpContext c, int ent, int proj) => api.Read(() =>
-                api.Project(ent, proj) == null ? null : store.FormInstances.Since(Api.LastSync(c), x => x.ContextId == proj).Select(x => WithGroups(api, x)).ToList()));
+                api.Project(ent, proj) == null ? null : store.FormInstances.Since(Api.LastSync(c, delta: true), x => x.ProjectId == proj).Select(x => WithGroups(api, x)).ToList()));
             project.MapGet("/Forms/{id:guid}", (int proj, Guid id) => api.Read(() => Instance(proj, id) == null ? null : store.FormInstanceDetails.Find(id)));
             project.MapGet("/Forms/templates", (HttpContext c) => api.Read(() => store.FormTemplates.Since(Api.LastSync(c), x => x.Active)));
             project.MapGet("/Forms/lookupLists", () => api.Read(() => new LookupListIdentitiesDto
@@ -45,9 +54,9 @@ namespace FieldServer
                     var detail = new TemplateInstanceDetailDto
                     {
                         Id = id,
-                        ContextId = proj,
+                        ContextId = store.FormInstances.Since(null, x => x.ProjectId == proj).Select(x => x.ContextId).DefaultIfEmpty(0).Max() + 1,
                         Name = (string)sent["Number"] ?? template.Name,
-                        Description = template.Name,
+                        Description = (string)sent["Description"] ?? template.Name,
                         ETag = Guid.NewGuid().ToString("N"),
                         TemplateId = template.Id,
                         TemplateVersionId = template.TemplateVersionId,
@@ -67,10 +76,11 @@ namespace FieldServer
                     };
                     Answer(detail, Elements(sent["GroupInstances"]));
                     var now = DateTimeOffset.UtcNow;
-                    store.FormInstances.Save(new TemplateInstanceDto
+                    store.FormInstances.Save(new ProjectForm
                     {
-                        Id = id, ContextId = proj, TemplateId = template.Id, TemplateVersionId = template.TemplateVersionId, CategoryId = template.CategoryId,
+                        Id = id, ProjectId = proj, ContextId = detail.ContextId, TemplateId = template.Id, TemplateVersionId = template.TemplateVersionId, CategoryId = template.CategoryId,
                         MostRecentTemplateVersion = template.TemplateVersionId, CreatedDateTime = now, ModifiedDateTime = now, ModifiedByUserId = Api.User(c),
+                        Description = detail.Description, TemplateName = template.Name,
                         EffectivePermissions = template.EffectivePermissions
                     });
                     return api.Ok(store.FormInstanceDetails.Save(detail));
@@ -178,8 +188,10 @@ namespace FieldServer
                 var attachments = answer["Attachments"] ?? answer["FormElementInstanceAttachments"];
                 if (attachments is JArray)
                     element.Attachments = attachments.ToObject<List<FormElementInstanceAttachmentDto>>().Select(x => { x.FileBytes = null; return x; }).ToList();
+                // The app sends an answer's comments whole each time, a deleted one marked
+                // IsDeleted (kept out) and the others without their ids (given new ones).
                 if (answer["Comments"] is JArray comments)
-                    element.Comments = comments.ToObject<List<FormCommentDto>>();
+                    element.Comments = comments.ToObject<List<FormCommentDto>>().Where(x => !x.IsDeleted).Select(x => { x.Id ??= Guid.NewGuid().ToString(); return x; }).ToList();
             }
         }
 
@@ -187,7 +199,7 @@ namespace FieldServer
         {
             var form = api.Store.FormInstances.Find(id);
             var detail = api.Store.FormInstanceDetails.Find(id);
-            if (form == null || detail == null || form.ContextId != projectId || form.Deleted)
+            if (form == null || detail == null || form.ProjectId != projectId || form.Deleted)
                 return api.NotFound<TemplateInstanceDetailDto>();
             if (sent == null)
                 return api.BadRequest<TemplateInstanceDetailDto>("No form sent", id);
@@ -196,6 +208,7 @@ namespace FieldServer
             form.DistributionGroupUserIds = change(detail) ?? form.DistributionGroupUserIds;
             form.Assignment = detail.Assignment;
             form.IsClosed = (bool?)sent["MarkClosed"] ?? false;
+            form.Description = detail.Description = (string)sent["Description"] ?? detail.Description;
             form.ModifiedByUserId = Api.User(context);
             form.ModifiedDateTime = DateTimeOffset.UtcNow;
             detail.ETag = Guid.NewGuid().ToString("N");

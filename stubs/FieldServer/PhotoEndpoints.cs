@@ -1,5 +1,5 @@
 // Stands in for the field API's photo endpoints: albums (root, tree, children, contents, create,
-// delete), photos (upload to the SAS address handed out, then setActive), the timeline and tags.
+// delete), photos (upload to the SAS address handed out, then setActive; delete), the timeline and tags.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -55,7 +55,7 @@ namespace FieldServer
                     sent.BusinessUnitId = bu;
                     sent.ProjectId = proj;
                     sent.ObjectTypeId = AlbumType;
-                    sent.AlbumType ??= "Album";
+                    sent.AlbumType ??= "Public";
                     sent.ActionAuthorization = (int)store.ItemActionAuthorization;
                     sent.CreatedByGlobalUserId = sent.UpdatedByGlobalUserId = Api.User(c);
                     sent.CreatedDateTime = sent.UpdatedDateTime = DateTimeOffset.UtcNow;
@@ -86,7 +86,7 @@ namespace FieldServer
                     photo.Id = store.NextId();
                     photo.BlobId = store.NextId();
                     photo.Name = string.IsNullOrWhiteSpace(photo.Name) ? $"{photo.ClientId}.jpg" : photo.Name;
-                    photo.Status = "Pending";
+                    photo.Status = "Inactive";
                     photo.EnterpriseId = ent;
                     photo.BusinessUnitId = bu;
                     photo.ProjectId = proj;
@@ -95,6 +95,21 @@ namespace FieldServer
                     photo.CreatedByGlobalUserId = photo.UpdatedByGlobalUserId = Api.User(c);
                     photo.CreatedDateTime = photo.UpdatedDateTime = DateTimeOffset.UtcNow;
                     return api.Ok<PhotoDto>(WithBlob(api, c, store.Photos.Save(photo)));
+                });
+            });
+            project.MapPost("/Photos/Delete", async (HttpContext c, int proj) =>
+            {
+                var sent = await Api.Body<List<PhotoDto>>(c) ?? new List<PhotoDto>();
+                return api.Write(() =>
+                {
+                    var deleted = sent.Where(x => store.Photos.Find(x.Id) is ExpandedPhotoDto photo && photo.ProjectId == proj).ToList();
+                    foreach (var photo in deleted)
+                    {
+                        if (Album(proj, store.Photos.Find(photo.Id).ParentId) is AlbumDto album)
+                            store.Albums.Save(album);
+                        store.Photos.Delete(photo.Id);
+                    }
+                    return api.Ok(deleted);
                 });
             });
             project.MapPost("/Photos/{id:long}/setActive", (HttpContext c, int proj, long id) => api.Write(() =>

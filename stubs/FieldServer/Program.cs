@@ -60,6 +60,8 @@ namespace FieldServer
             app.UseRouting();
 
             signIn.Map(app);
+            // The backend's version, which the app asks for outside v4.1 as a bare object.
+            app.MapGet("/version", () => Api.Json(new { Version = typeof(Program).Assembly.GetName().Version.ToString() }));
             var root = app.MapGroup(ApiPrefix);
             var project = root.MapGroup("/enterprises/{ent:int}/businessUnits/{bu:long}/projects/{proj:int}");
             BlobEndpoints.Map(app, api);

@@ -77,7 +77,7 @@ namespace FieldServer
         public List<ExpandedDrawingVersionDto> DrawingVersions { get; set; }
         public List<DrawingRevisionDto> DrawingRevisions { get; set; }
         public List<TemplateDto> FormTemplates { get; set; }
-        public List<TemplateInstanceDto> FormInstances { get; set; }
+        public List<FormEndpoints.ProjectForm> FormInstances { get; set; }
         public List<TemplateInstanceDetailDto> FormInstanceDetails { get; set; }
         public List<LookupListDto> FormLookupLists { get; set; }
         public List<FormElementInstanceAttachmentDto> FormAttachments { get; set; }
@@ -234,7 +234,7 @@ namespace FieldServer
         public Table<ExpandedDrawingVersionDto> DrawingVersions;
         public Table<DrawingRevisionDto> DrawingRevisions;
         public Table<TemplateDto> FormTemplates;
-        public Table<TemplateInstanceDto> FormInstances;
+        public Table<FormEndpoints.ProjectForm> FormInstances;
         public Table<TemplateInstanceDetailDto> FormInstanceDetails;
         public Table<LookupListDto> FormLookupLists;
         public Table<FormElementInstanceAttachmentDto> FormAttachments;
@@ -306,7 +306,7 @@ namespace FieldServer
             store.DrawingVersions = new Table<ExpandedDrawingVersionDto>(store, x => x.Id, data.DrawingVersions);
             store.DrawingRevisions = new Table<DrawingRevisionDto>(store, x => x.Id, data.DrawingRevisions);
             store.FormTemplates = new Table<TemplateDto>(store, x => x.Id, data.FormTemplates);
-            store.FormInstances = new Table<TemplateInstanceDto>(store, x => x.Id, data.FormInstances);
+            store.FormInstances = new Table<FormEndpoints.ProjectForm>(store, x => x.Id, data.FormInstances);
             store.FormInstanceDetails = new Table<TemplateInstanceDetailDto>(store, x => x.Id, data.FormInstanceDetails);
             store.FormLookupLists = new Table<LookupListDto>(store, x => x.Id, data.FormLookupLists);
             store.FormAttachments = new Table<FormElementInstanceAttachmentDto>(store, x => x.ClientId, data.FormAttachments);
@@ -316,6 +316,16 @@ namespace FieldServer
             store.ChangeOrderComments = new Table<PcoCommentDto>(store, x => x.Id, data.ChangeOrderComments);
             store.ChangeOrderHistory = new Table<PcoHistoryEntryDto>(store, x => x.Id, data.ChangeOrderHistory);
             store.Lookups = data;
+            // The app pulls only the daily logs of a window of days before today, so the data
+            // file's logs move forward by whole days: the newest one falls on the day of the start.
+            var days = (DateTime.Today - (data.DailyLogs ?? new List<DailyLogDto>()).Select(x => x.AssignedDate.Date).DefaultIfEmpty(DateTime.Today).Max()).Days;
+            foreach (var log in data.DailyLogs ?? new List<DailyLogDto>())
+            {
+                log.AssignedDate = log.AssignedDate.AddDays(days);
+                log.OpenedDate = log.OpenedDate?.AddDays(days);
+                log.CreatedDateTime = log.CreatedDateTime?.AddDays(days);
+                log.UpdatedDateTime = log.UpdatedDateTime.AddDays(days);
+            }
             foreach (var blob in data.Blobs ?? new Dictionary<string, string>())
                 store.Blobs[blob.Key] = Convert.FromBase64String(blob.Value);
             return store;

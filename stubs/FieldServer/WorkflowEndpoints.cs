@@ -239,7 +239,9 @@ namespace FieldServer
             StatusCodeDto = rfi.StatusCodeId.HasValue ? api.Store.StatusCodes.Find(rfi.StatusCodeId.Value) : null,
             ContactDtos = api.ProjectContacts(rfi.ProjectId),
             DistributionGroups = api.ProjectGroups(rfi.ProjectId),
-            RfiParticipantDtos = api.Participants(ParticipantEntityType.Rfi, rfi.Id)
+            RfiParticipantDtos = api.Participants(ParticipantEntityType.Rfi, rfi.Id),
+            // The app merges both lists of an RFI it pulls; this stand-in keeps no additional responders.
+            AdditionalResponderDtos = new List<RfiAdditionalResponderDto>()
         };
 
         static void CopyRfi(Api api, RfiDto from, RfiDto to)
@@ -402,10 +404,13 @@ namespace FieldServer
                     if (action == null)
                         return api.BadRequest<ExpandedIssueDto>("No workflow action sent", issue.ClientId);
                     var now = DateTimeOffset.UtcNow;
+                    // The app names the step in the path (WorkflowActionType: Respond 1, Forward 4, MarkComplete 8,
+                    // Close 9, Assign 10) and sends no State; a completion to nobody completes and closes.
+                    var state = type switch { 1 => 4, 4 => 2, 8 => action.ToAssignment == null ? 6 : 5, 9 => 6, 10 => 3, _ => action.State };
                     issue.PreviousState = issue.State;
-                    issue.State = action.State;
-                    issue.ClosedDate = action.State == 6 ? now : (DateTimeOffset?)null;
-                    issue.CompletedDate = action.State == 5 ? now : issue.CompletedDate;
+                    issue.State = state;
+                    issue.ClosedDate = state == 6 ? now : (DateTimeOffset?)null;
+                    issue.CompletedDate = state == 5 ? now : issue.CompletedDate;
                     issue.StatusCodeId = (int?)action.StatusCodeId ?? issue.StatusCodeId;
                     issue.DueByDate = action.DueByDate ?? issue.DueByDate;
                     if (action.ResponsibleAssignment != null)
@@ -413,7 +418,13 @@ namespace FieldServer
                         issue.ResponsibleAssignmentId = action.ResponsibleAssignment.Id;
                         issue.ResponsibleAssignment = Assignment(api, action.ResponsibleAssignment);
                     }
-                    var to = action.ToAssignment ?? (action.State == 6 ? null : (BaseAssignmentDto)issue.ResponsibleAssignment);
+                    if (type == 10 && action.ToAssignment != null)
+                    {
+                        issue.ToAssignmentId = action.ToAssignment.Id;
+                        issue.ToAssignmentType = action.ToAssignment.Type;
+                        issue.ToAssignment = Assignment(api, action.ToAssignment);
+                    }
+                    var to = action.ToAssignment ?? (state == 6 ? null : (BaseAssignmentDto)issue.ResponsibleAssignment);
                     issue.AssignedToAssignmentId = to?.Id;
                     issue.AssignedToAssignment = Assignment(api, to);
                     issue.UpdatedDateTime = now;
@@ -471,6 +482,9 @@ namespace FieldServer
             to.DocumentTypeId = from.DocumentTypeId;
             to.ResponsibleAssignmentId = from.ResponsibleAssignment?.Id ?? from.ResponsibleAssignmentId;
             to.ResponsibleAssignment = Assignment(api, to.ResponsibleAssignmentId, from.ResponsibleAssignmentType);
+            to.ToAssignmentId = from.ToAssignment?.Id ?? from.ToAssignmentId;
+            to.ToAssignmentType = from.ToAssignmentType;
+            to.ToAssignment = Assignment(api, to.ToAssignmentId, from.ToAssignmentType);
             to.UpdatedDateTime = DateTimeOffset.UtcNow;
         }
 
@@ -555,6 +569,24 @@ namespace FieldServer
             }));
             project.MapGet("/submittalsettings", (int proj) => api.Read(() => store.SubmittalSettings.Where(x => x.ProjectId == proj).FirstOrDefault()));
             project.MapGet("/packages", (HttpContext c, int proj) => api.Read(() => store.Packages.Since(Api.LastSync(c), x => x.ProjectId == proj)));
+            // New packages: each needs a number and gets a server id, keeping its ClientId.
+            project.MapPost("/packages", async (HttpContext c, int ent, long bu, int proj) =>
+            {
+                var sent = await Api.Body<List<PackageDto>>(c) ?? new List<PackageDto>();
+                return api.Write(() => Api.Json(sent.Select(x =>
+                {
+                    if (api.Project(ent, proj) == null)
+                        return api.Error(HttpStatusCode.NotFound, "Not Found", x.ClientId, x);
+                    if (string.IsNullOrWhiteSpace(x.PackageNumber))
+                        return api.Error(HttpStatusCode.BadRequest, "A package needs a number", x.ClientId, x);
+                    x.Id = (int)store.NextId();
+                    x.EnterpriseId = ent;
+                    x.BusinessUnitId = bu;
+                    x.ProjectId = proj;
+                    x.CompanyId = store.Projects.Find(proj).CompanyId;
+                    return api.Answer(store.Packages.Save(x));
+                }).ToList()));
+            });
             project.MapGet("/submittals/{id:long}", (HttpContext c, int proj, long id) => api.Read(() => FindSubmittal(api, proj, id) is SubmittalDto submittal ? ExpandSubmittal(api, c, submittal) : null));
             project.MapGet("/submittals/{id:long}/revisions", (HttpContext c, int proj, long id) => api.Read(() =>
                 FindSubmittal(api, proj, id) is SubmittalDto submittal
@@ -663,7 +695,8 @@ namespace FieldServer
             {
                 sent.Id = api.Store.NextId();
                 sent.ClientId ??= Guid.NewGuid();
-                sent.Number = NextNumber(api.Store.Submittals.Where(x => x.ProjectId == projectId).Select(x => x.Number), "SUB");
+                // A number typed on the device (no auto-numbering) stays; else the next one is given.
+                sent.Number = string.IsNullOrWhiteSpace(sent.Number) ? NextNumber(api.Store.Submittals.Where(x => x.ProjectId == projectId).Select(x => x.Number), "SUB") : sent.Number;
                 sent.IsCurrentRevision = true;
                 sent.State = 0;
                 sent.CompanyId = api.Store.Projects.Find(projectId).CompanyId;
@@ -708,6 +741,7 @@ namespace FieldServer
                 submittal.AssignedFromAssignmentId = Api.User(context);
                 submittal.AssignedFromAssignment = Assignment(api, Api.User(context));
                 submittal.AssignedToAssignmentId = assignment?.Id;
+                submittal.AssignedToAssignmentType = assignment?.Type ?? 0;
                 submittal.AssignedToAssignment = Assignment(api, assignment);
             }
             if (sent.UpstreamAssignment != null)
@@ -719,6 +753,9 @@ namespace FieldServer
             submittal.UpstreamAssignmentId = submittal.UpstreamAssignment?.Id;
             submittal.DownstreamAssignmentId = submittal.DownstreamAssignment?.Id;
             submittal.ItemOwnerAssignmentId = submittal.ItemOwnerAssignment?.Id;
+            submittal.UpstreamAssignmentType = submittal.UpstreamAssignment?.Type ?? submittal.UpstreamAssignmentType;
+            submittal.DownstreamAssignmentType = submittal.DownstreamAssignment?.Type ?? submittal.DownstreamAssignmentType;
+            submittal.ItemOwnerAssignmentType = submittal.ItemOwnerAssignment?.Type ?? submittal.ItemOwnerAssignmentType;
             submittal.SubmitterDueDate = sent.SubmitterDueDate ?? submittal.SubmitterDueDate;
             submittal.ApproverDueDate = sent.ApproverDueDate ?? submittal.ApproverDueDate;
             submittal.StatusCodeId = (int?)sent.StatusCodeId ?? submittal.StatusCodeId;

@@ -34,7 +34,8 @@ namespace Field.Tests
     /// Pushing a new record through a sync processor and the REST service as the app builds them,
     /// with the server answered by a handler behind the HTTP client.
     /// </summary>
-    public class CommonSyncPushTests
+    [Collection(nameof(HostPlatformCollection))]
+    public class CommonSyncPushTests : IDisposable
     {
         private static readonly FakeServer Server = new FakeServer();
         private readonly Mock<IEquipmentRepository> _repository = new Mock<IEquipmentRepository>();
@@ -43,6 +44,9 @@ namespace Field.Tests
         private readonly EquipmentSyncProcessor _processor;
 
         private readonly Equipment _newEquipment = new Equipment { ClientId = Guid.NewGuid(), EnterpriseId = 7, Description = "Excavator" };
+
+        // The next class that talks to a server builds its own client again.
+        public void Dispose() => typeof(RestService).GetField("_httpClient", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 
         public CommonSyncPushTests()
         {

@@ -24,6 +24,7 @@ namespace Field.Tests
     /// a container as App.RegisterTypes registers them, against the sign-in stand-in
     /// (stubs/FieldServer) started on a free port of 127.0.0.1.
     /// </summary>
+    [Collection(nameof(HostPlatformCollection))]
     public class SignInTests : IAsyncLifetime
     {
         private WebApplication _server;

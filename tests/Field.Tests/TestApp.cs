@@ -20,6 +20,8 @@ namespace Field.Tests
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("FIELD_DATA_DIR")))
                 Environment.SetEnvironmentVariable("FIELD_DATA_DIR", Path.Combine(Path.GetTempPath(), "field-tests-" + Guid.NewGuid().ToString("N")));
             HostPlatform.Init();
+            // A new App starts with no alert of an earlier one open.
+            HostPlatform.Dialogs.Clear();
             SignOut();
             return new Phone(new App(new HostInitializer()));
         }

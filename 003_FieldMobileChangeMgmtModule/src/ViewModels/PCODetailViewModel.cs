@@ -408,12 +408,16 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
 
         /// <summary>
         /// Pulls history from the server into local storage before reloading the view. Reloading
-        /// alone would show the stale local history.
+        /// alone would show the stale local history. Offline (and in demo mode) there is no server
+        /// to ask, so only the local history is reloaded.
         /// </summary>
         private async Task RefreshHistoryAsync()
         {
-            await PCOService
+            if (TeamConnectionService.CheckConnection(CancellationToken.None))
+            {
+                await PCOService
                 .PullHistory(ProjectIdentifier, _identifier.ItemClientId, Cts.Token).ConfigureAwait(false);
+            }
             await UpdateHistoryAsync();
         }
 

@@ -22,7 +22,7 @@ namespace Field.Mobile.Common.Extensions
         {
             var result = await repository.Merge(local, remote, token, isPaginatedPull: true).ConfigureAwait(false);
 
-            var comparer = EqualityComparer<TModel>.Default;
+            var comparer = RepositoryExtensions.SameRecord<TModel>();
             var deletedLocal = (local ?? new List<TModel>())
                 .Where(l => (deleted ?? new List<TModel>()).Any(d => comparer.Equals(l, d)))
                 .Where(l => !(l is OfflineModelBase offline && (offline.IsPendingSend || offline.IsPendingDelete)))

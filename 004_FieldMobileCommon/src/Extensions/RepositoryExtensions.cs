@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -10,8 +11,11 @@ namespace Field.Mobile.Common.Extensions
 {
     /// <summary>
     /// Brings the stored records of a pull up to the server's list. A local and a remote record
-    /// are the same record when the model's Equals says so (its key). A remote record takes the
-    /// place of its local one, keeping the local ClientId; a new remote record is created; a local
+    /// are the same record when the model's Equals says so (its key); for a model without an
+    /// Equals of its own, when their server Id (not 0) or ClientId is the same, as the
+    /// repositories' FindQuery match a stored row. A remote record takes the
+    /// place of its local one, keeping the local ClientId; a new remote record is created (or
+    /// updated, where another pull stored it since the local list was read); a local
     /// record the server no longer lists is deleted. A local record with changes not yet sent
     /// (pending send or delete) is left as it is, so the next push still has it.
     /// </summary>
@@ -53,7 +57,7 @@ namespace Field.Mobile.Common.Extensions
             CancellationToken token, bool isPaginatedPull = false, bool allowMultipleEntityValues = false)
             where TModel : ISyncableModel
         {
-            var comparer = EqualityComparer<TModel>.Default;
+            var comparer = SameRecord<TModel>();
             var unmatched = (local ?? new List<TModel>()).ToList();
             var result = new MergeResult<TModel>();
             var merged = new List<TModel>();
@@ -87,12 +91,41 @@ namespace Field.Mobile.Common.Extensions
             }
 
             token.ThrowIfCancellationRequested();
-            var created = result.CreatedItems.Any() ? await repository.CreateAll(result.CreatedItems, token).ConfigureAwait(false) : 0;
+            var created = result.CreatedItems.Any() ? await repository.UpsertAll(result.CreatedItems, token).ConfigureAwait(false) : 0;
             var updated = result.UpdatedItems.Any() ? await repository.UpdateAll(result.UpdatedItems, token).ConfigureAwait(false) : 0;
             var deleted = result.DeletedItems.Any() ? await repository.DeleteMany(result.DeletedItems, token).ConfigureAwait(false) : 0;
 
             result.MergeMessage = $"Merged {typeof(TModel).Name}: {created} created, {updated} updated, {deleted} deleted";
             return result;
+        }
+
+        /// <summary>
+        /// The model's own Equals where it has one, else the match by server Id or ClientId.
+        /// </summary>
+        internal static IEqualityComparer<TModel> SameRecord<TModel>() where TModel : ISyncableModel
+        {
+            if (typeof(TModel).GetMethod(nameof(Equals), new[] { typeof(object) })?.DeclaringType != typeof(object))
+            {
+                return EqualityComparer<TModel>.Default;
+            }
+            var id = typeof(TModel).GetProperty("Id");
+            var none = id != null && id.PropertyType.IsValueType ? Activator.CreateInstance(id.PropertyType) : null;
+            return new ByIdOrClientId<TModel>((a, b) => a.ClientId == b.ClientId
+                || (id != null && !Equals(id.GetValue(a), none) && Equals(id.GetValue(a), id.GetValue(b))));
+        }
+
+        sealed class ByIdOrClientId<TModel> : IEqualityComparer<TModel>
+        {
+            readonly Func<TModel, TModel, bool> _same;
+
+            public ByIdOrClientId(Func<TModel, TModel, bool> same)
+            {
+                _same = same;
+            }
+
+            public bool Equals(TModel x, TModel y) => _same(x, y);
+
+            public int GetHashCode(TModel obj) => 0;
         }
 
         static bool HasUnsentChanges(ISyncableModel item)

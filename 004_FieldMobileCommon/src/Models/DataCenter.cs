@@ -15,9 +15,11 @@ namespace Field.Mobile.Common
         public const string DemoName = "Demo";
 
         /// <summary>
-        /// Demo mode: no server is called; the data comes from the local demo database.
+        /// Demo mode: no server is called; the data comes from the local demo database. The portal
+        /// host (North America's) only forms the web links that demo records show, such as a
+        /// drawing markup's link to its RFI.
         /// </summary>
-        public static DataCenter Demo => new DataCenter { Name = DemoName, ShortName = DemoName, ProductionViewable = true };
+        public static DataCenter Demo => new DataCenter { Name = DemoName, ShortName = DemoName, ProductionViewable = true, PortalHost = "portal.example" };
 
         public string Name { get; set; }
         public string ShortName { get; set; }

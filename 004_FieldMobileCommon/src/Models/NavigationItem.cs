@@ -47,7 +47,7 @@ namespace Field.Mobile.Common.Models
         {
             switch (item)
             {
-                case ProjectNavigationItem.ProjectHome: return FieldLocalization.ProjectHomePageModule;
+                case ProjectNavigationItem.ProjectHome: return FieldLocalization.Page_Project_Home;
                 case ProjectNavigationItem.Contacts: return FieldLocalization.Contacts;
                 case ProjectNavigationItem.Submittals: return moduleNames.Submittals;
                 case ProjectNavigationItem.RFIs: return moduleNames.RFIs;

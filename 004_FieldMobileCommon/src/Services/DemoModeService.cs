@@ -57,7 +57,7 @@ namespace Field.Mobile.Common.Services
         /// Only these work item types get their module's demo dependencies swapped in and out on
         /// entry and exit.
         /// </summary>
-        private WorkItemEntityType[] TypesForDependencySetup = { WorkItemEntityType.Rfi, WorkItemEntityType.Submittal };
+        private WorkItemEntityType[] TypesForDependencySetup = { WorkItemEntityType.Rfi, WorkItemEntityType.Submittal, WorkItemEntityType.Drawing, WorkItemEntityType.Photo };
 
         public DemoModeService(IContainerRegistry containerRegistry, IAppSettingService settingsService, ILogger logger, IEventAggregator eventAggregator, IHostedModuleService hostedModuleService)
         {

@@ -15,7 +15,8 @@ namespace Field.Mobile.Common.ViewModels
     /// <summary>
     /// The About page (from the menu): the app's and the server's versions and the data center,
     /// with the licences, the privacy policy, the log export, the items still syncing and, for
-    /// users who may, impersonation. Tapping the version five times turns debug mode on or off.
+    /// users who may, impersonation. Tapping the version five times turns debug mode on or off;
+    /// turned on, the debug page opens.
     /// </summary>
     public class AboutPageViewModel : BaseNavigationAwareViewModel<ITeamNavigationService>
     {
@@ -98,13 +99,15 @@ namespace Field.Mobile.Common.ViewModels
             _cts.Cancel();
         }
 
-        private void OnVersionNumberTapped()
+        private async void OnVersionNumberTapped()
         {
             if (++_versionTaps < DebugModeTapCount)
                 return;
 
             _versionTaps = 0;
             AppSettingService.DebugMode = !AppSettingService.DebugMode;
+            if (AppSettingService.DebugMode)
+                await TeamNavigationService.PushDebugPage();
         }
     }
 }

@@ -9,6 +9,8 @@ namespace Field.Mobile.Common.Views
         public CurrentlySyncingList()
         {
             InitializeComponent();
+            // The rows are the cell built in code (CurrentlySyncingList.2.xaml.cs); the XAML template is empty.
+            SyncingEntitiesList.ItemTemplate = new DataTemplate(CreateSyncingItemCell);
 
             // The native bar is hidden because the page's TeamNavigationBar supplies the title and
             // back button.

@@ -309,6 +309,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             if (parameters.TryGetValue(CreateEditNavParams.SelectedEquipment, out Equipment selectedEquipment))
             {
                 Equipment = selectedEquipment;
+                EquipmentName = selectedEquipment?.Description;
             }
 
             // Coming back from list selection of a previous equipment log

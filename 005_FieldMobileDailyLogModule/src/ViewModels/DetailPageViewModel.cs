@@ -834,8 +834,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             }
 
             // UpdateDailyLogAsync must finish first; every section loader below returns without
-            // work while DailyLog is null. Its own body sets DailyLog inside a main-thread
-            // callback, so the loaders can still see null if that callback has not run yet.
+            // work while DailyLog is null.
             await UpdateDailyLogAsync();
             // After ConfigureAwait(false) the remaining steps may continue off the UI thread;
             // anything that touches bound state from here is either marshalled with
@@ -1183,9 +1182,10 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             CanSubmitOrMarkNoWork = CanSubmit || CanMarkNoWork || IsProjectEditor;
             IsBotEnabled = await FeatureService.IsFeatureEnabled(_dailyLogIdentifier.EnterpriseId, "DailyLogBotEnabled.2.12");
 
-            // Every bound change below runs on the main thread. A null result leaves the page as
-            // it was, which includes IsLoading staying true.
-            Device.BeginInvokeOnMainThread(async () =>
+            // Every bound change below runs on the main thread, awaited so the section loaders
+            // that follow see DailyLog. A null result leaves the page as it was, which includes
+            // IsLoading staying true.
+            await Device.InvokeOnMainThreadAsync(async () =>
                 {
                     if (result == null)
                     {

@@ -278,7 +278,9 @@ namespace Field.Mobile.DailyLogModule.ViewModels
         {
             // Returns true only when the user picks Copy, and the previous day's entries are
             // copied only in that case.
-            var shouldCopy = await PageDialogService.DisplayAlertAsync(DailyLogLocalization.CopyPreviousDayEquipmentQuestion,
+            // The question names the day the entries are copied from.
+            var previousDailyLog = await DailyLogService.GetPreviousDailyLog(await DailyLogService.GetDailyLogAsync(_dailyLogIdentifier, default), default);
+            var shouldCopy = await PageDialogService.DisplayAlertAsync(string.Format(DailyLogLocalization.CopyPreviousDayEquipmentQuestion, previousDailyLog?.AssignedDate.ToString("MMM d")),
                 string.Empty, FieldLocalization.Copy, FieldLocalization.Cancel);
             if (shouldCopy)
             {

@@ -283,7 +283,9 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
         private async Task RollOverPreviousDay()
         {
-            var shouldCopy = await PageDialogService.DisplayAlertAsync(DailyLogLocalization.CopyPreviousDayWorkQuestion,
+            // The question names the day the entries are copied from.
+            var previousDailyLog = await DailyLogService.GetPreviousDailyLog(await DailyLogService.GetDailyLogAsync(_dailyLogIdentifier, default), default);
+            var shouldCopy = await PageDialogService.DisplayAlertAsync(string.Format(DailyLogLocalization.CopyPreviousDayWorkQuestion, previousDailyLog?.AssignedDate.ToString("MMM d")),
                 String.Empty, FieldLocalization.Copy, FieldLocalization.Cancel);
 
             if (shouldCopy)

@@ -159,9 +159,9 @@ namespace Field.Mobile.DatabaseModule.Repositories
                       LEFT JOIN Contact c3 ON c3.GlobalUserId == d.CurrentVersionCreatedBy
                       LEFT JOIN Organization o3 ON c3.OrganizationId == o3.Id
                       WHERE d.ParentClientId == ? AND IsDeleted == 0 AND IsPendingDelete == 0 ORDER BY d.ObjectTypeId asc, d.Name COLLATE NOCASE asc";
-            // This maps straight to FolderContentItem, so the aliased name columns are not copied
-            // onto the name properties the way GetContentsByFolderId does it.
-            var results = await Query<FolderContentItem>(sql, token, clientId).ConfigureAwait(false);
+            // The aliased name columns are copied onto the name properties, as GetContentsByFolderId does.
+            var results = await Query<ExpandedFolderContentItem>(sql, token, clientId).ConfigureAwait(false);
+            results?.ForEach(c => { c.CreatedByName = c.CrName; c.CreatedByCompanyName = c.CrOrgName; c.ModifiedByName = c.ModName; c.ModifiedByCompanyName = c.ModOrgName; c.CurrentVersionCreatedByName = c.CVerName; c.CurrentVersionCreatedByCompanyName = c.CVerOrgName; });
             return results?.Cast<FolderContentItem>().ToList() ?? new List<FolderContentItem>();
         }
 

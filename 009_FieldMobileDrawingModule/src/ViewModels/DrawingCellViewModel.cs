@@ -223,17 +223,17 @@ namespace Field.Mobile.DrawingModule.ViewModels
                 // Plan", while a null number gives " - Plan".
                 FormattedSheetTitle = drawing.SheetNumber + " - " + drawing.SheetName;
 
-                // A null reference still shows the localized label, followed by ": " and nothing
-                // else.
-                CurrentRevision = $"{DrawingLocalization.RevisionText}: {drawing.CurrentRevisionReference}";
+                // A null reference still shows the localized label ("Revision:"), followed by a
+                // space and nothing else.
+                CurrentRevision = $"{DrawingLocalization.RevisionText} {drawing.CurrentRevisionReference}";
 
                 // Converted to the device's time zone before formatting, so the shown day can
                 // differ from the stored one near midnight.
                 var issuedDate = drawing.IssuedDateTime?.ToLocalTime();
 
                 // "D" is the current culture's long date pattern; with no issue date the label
-                // keeps its colon and the date part is empty.
-                LocalIssuedDate = $"{DrawingLocalization.IssuedText}: {issuedDate?.ToString("D", System.Globalization.CultureInfo.CurrentCulture) ?? string.Empty}";
+                // ("Issued:") stays and the date part is empty.
+                LocalIssuedDate = $"{DrawingLocalization.IssuedText} {issuedDate?.ToString("D", System.Globalization.CultureInfo.CurrentCulture) ?? string.Empty}";
             }
         }
         

@@ -317,6 +317,9 @@ namespace Field.Mobile.DrawingModule.ViewModels
                         await Compare(Direction.None);
                     else
                         FilePath = RevisionOnePath;
+
+                    // Both files are loaded (DisplayDrawing raised the indicator for each).
+                    IsLoading = false;
                 }
             }
             catch (Exception ex)

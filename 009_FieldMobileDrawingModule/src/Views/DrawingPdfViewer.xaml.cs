@@ -25,6 +25,7 @@ namespace Field.Mobile.DrawingModule.Views
             navigationBar.SetBinding(DrawingTeamNavigationBar.IsSyncingProperty, "IsFetching");
             navigationBar.SetBinding(DrawingTeamNavigationBar.BackCommandProperty, "BackCommand");
             navigationBar.SetBinding(DrawingTeamNavigationBar.PrimaryButtonStyleProperty, "PrimaryButtonType");
+            navigationBar.SetBinding(DrawingTeamNavigationBar.IsOldRevisionLabelVisibleProperty, "IsOlderRevision");
 
             // PDF viewer filling the whole layout
             var viewer = new PdfAnnotationViewer();

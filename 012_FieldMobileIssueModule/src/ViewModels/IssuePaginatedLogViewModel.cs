@@ -426,7 +426,8 @@ namespace Field.Mobile.IssueModule.ViewModels
 
         private async Task UpdateItem(ProjectItemIdentifier itemIdentifier)
         {
-            var issue = await IssueService.GetIssueByClientId(itemIdentifier.ItemClientId).ConfigureAwait(false);
+            // Expanded, as the list reads them: a plain read has no type description for the cell.
+            var issue = await IssueService.GetExpandedIssueAsync(itemIdentifier, Cts.Token).ConfigureAwait(false);
 
             if (issue != null) OnItemUpdated(issue);
         }

@@ -144,7 +144,9 @@ namespace Field.Mobile.PhotoModule.ViewModels
         [Unity.Dependency]
         public IPhotoService PhotoService
         {
-            get => _photoServiceProperty;
+            // Injection leaves _photoServiceProperty null (the setter keeps no value equal to the
+            // constructor's _photoService), so the constructor's service stands in.
+            get => _photoServiceProperty ?? _photoService;
             set
             {
                 if (Equals(_photoServiceProperty, value)) return;
@@ -421,7 +423,9 @@ namespace Field.Mobile.PhotoModule.ViewModels
 
             if (photo != null)
             {
-                CurrentAlbum = await AlbumRepository.GetAlbumById(photo.ParentId, token);
+                // Live, only the root album is stored; another album is asked of the server.
+                CurrentAlbum = await AlbumRepository.GetAlbumById(photo.ParentId, token)
+                    ?? (ConnectionService.IsOnline() ? await PhotoService.GetAlbumByIdFromServer(_projectIdentifier, photo.ParentId, token) : null);
                 // The album is mapped into an AlbumContent because CreatePhoto takes the parent as
                 // AlbumContent.
                 CurrentAlbumContent = TeamMapper.Instance.Map<AlbumContent>(CurrentAlbum);

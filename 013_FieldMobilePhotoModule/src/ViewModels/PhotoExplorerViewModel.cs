@@ -357,8 +357,9 @@ namespace Field.Mobile.PhotoModule.ViewModels
         }
 
         /// <summary>
-        /// Asks the sync for the open album's contents from the server; offline there is nothing to
-        /// ask. The album shows again when the sync reports back.
+        /// Asks the sync for the open album's contents from the server, and for its photos, which
+        /// the viewer opens; offline there is nothing to ask. The album shows again when the sync
+        /// reports back.
         /// </summary>
         private void PullCurrentAlbum(bool userRequested)
         {
@@ -369,6 +370,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
 
             IsLoading = true;
             SyncManager.StartBackgroundPull<AlbumContent>(userRequested, new ProjectItemIdentifier(CurrentAlbum), userRequested);
+            SyncManager.StartBackgroundPull<Photo>(userRequested, new ProjectItemIdentifier(CurrentAlbum), false);
         }
 
         private async Task LoadMoreContents()

@@ -265,6 +265,8 @@ namespace Field.Mobile.PhotoModule.ViewModels
 		{
 			base.AddEventSubscriptions(subscriber);
 			subscriber.Subscribe<SyncSuccessfulEvent<SyncKey>, SyncKey>(TagSyncEventComplete);
+			// A pull refused (demo mode, offline, sync delay not met) shows the local tags.
+			subscriber.Subscribe<NotSyncingEvent>(() => TagSyncEventComplete(SyncKey.Tags));
 		}
 
 		async Task SyncTags(bool userRequested = false, bool shouldPush = false)

@@ -77,7 +77,8 @@ namespace Field.Mobile.RfiModule.ViewModels
             get => _rfi;
             private set
             {
-                if (Equals(_rfi, value)) return;
+                // An Rfi equals any other copy with its Id, so only the same instance is skipped.
+                if (ReferenceEquals(_rfi, value)) return;
                 _rfi = value;
                 RaisePropertyChanged(nameof(Rfi));
             }

@@ -44,15 +44,17 @@ namespace Field.Mobile.RfiModule.ViewModels
                                                   INavigationMenuViewModel navigationMenuViewModel,
                                                   ILogger logger) : base(navigationService, teamNavigationService, eventAggregator, navigationMenuViewModel, logger)
         {
-            // The list holds a fixed set of six states in this display order. Labels are converted
-            // once, here, with the culture current at construction, and are not upper-cased.
+            // The list holds a fixed set of seven states, the ones an RFI of this version takes, in
+            // this display order. Labels are converted once, here, with the culture current at
+            // construction, and are not upper-cased.
             var converter = new WorkflowStateToStringConverter { ToUpper = false };
             States.Add(new SelectableListItemViewModel(WorkflowState.Draft, (string)converter.Convert(WorkflowState.Draft, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)));
-            States.Add(new SelectableListItemViewModel(WorkflowState.Pending, (string)converter.Convert(WorkflowState.Pending, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)));
-            States.Add(new SelectableListItemViewModel(WorkflowState.Reviewed, (string)converter.Convert(WorkflowState.Reviewed, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)));
+            States.Add(new SelectableListItemViewModel(WorkflowState.Sent, (string)converter.Convert(WorkflowState.Sent, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)));
+            States.Add(new SelectableListItemViewModel(WorkflowState.Forwarded, (string)converter.Convert(WorkflowState.Forwarded, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)));
+            States.Add(new SelectableListItemViewModel(WorkflowState.Answered, (string)converter.Convert(WorkflowState.Answered, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)));
             States.Add(new SelectableListItemViewModel(WorkflowState.Responded, (string)converter.Convert(WorkflowState.Responded, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)));
+            States.Add(new SelectableListItemViewModel(WorkflowState.AnswerMarked, (string)converter.Convert(WorkflowState.AnswerMarked, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)));
             States.Add(new SelectableListItemViewModel(WorkflowState.Closed, (string)converter.Convert(WorkflowState.Closed, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)));
-            States.Add(new SelectableListItemViewModel(WorkflowState.VOID, (string)converter.Convert(WorkflowState.VOID, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)));
         }
 
         #endregion

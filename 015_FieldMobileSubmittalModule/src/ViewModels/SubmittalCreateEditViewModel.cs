@@ -1280,6 +1280,33 @@ namespace Field.Mobile.SubmittalModule.ViewModels
         /// </summary>
         public async Task UpdateProperties(Submittal submittal)
         {
+            NumberText = submittal.Number;
+            TitleText = submittal.Title;
+            DescriptionRichText = new RichText { HtmlText = submittal.DescriptionHtml, Text = submittal.Description };
+            SelectedPriority = (Priority)submittal.Priority;
+            DueOnSiteSelectedDate = submittal.DueOnSiteDate?.LocalDateTime;
+            DueOnSiteSelectedDateIsVisible = DueOnSiteSelectedDate != null;
+            LeadDays = submittal.LeadDays;
+            DueToSubmitterSelectedDate = submittal.IssueDueDate?.LocalDateTime;
+            DueToSubmitterSelectedDateIsVisible = DueToSubmitterSelectedDate != null;
+            DueFromSubmitterSelectedDate = submittal.SubmitterDueDate?.LocalDateTime;
+            DueFromSubmitterSelectedDateIsVisible = DueFromSubmitterSelectedDate != null;
+            DueToApproverSelectedDate = submittal.ReviewerDueDate?.LocalDateTime;
+            DueToApproverSelectedDateIsVisible = DueToApproverSelectedDate != null;
+            DueFromApproverSelectedDate = submittal.ApproverDueDate?.LocalDateTime;
+            DueFromApproverSelectedDateIsVisible = DueFromApproverSelectedDate != null;
+            ReferenceText = submittal.Reference;
+            NoteRichText = new RichText { HtmlText = submittal.NotesHtml, Text = submittal.Notes };
+            var ccs = await SubmittalService.GetParticipantAssignments(_submittalIdentifier);
+            var approvers = await SubmittalService.GetAdditionalApproverAssignments(_submittalIdentifier);
+            var reviewers = await SubmittalService.GetAdditionalReviewerAssignments(_submittalIdentifier);
+            Device.BeginInvokeOnMainThread(() =>
+            {
+                CCList.AddRange(ccs);
+                AdditionalApprovers.AddRange(approvers);
+                AdditionalReviewers.AddRange(reviewers);
+            });
+
             if (submittal.SpecSectionId != null)
             {
                 SelectedSpecSection = await ProjectService.GetSpecSectionById(submittal.SpecSectionId);
@@ -2194,8 +2221,8 @@ namespace Field.Mobile.SubmittalModule.ViewModels
 
         /// <summary>
         /// With a master-detail layout, or when creating on a tablet, the page pops back to the
-        /// caller. Modal pages also pop. Otherwise the carousel is pushed for the original
-        /// identifier.
+        /// caller. Modal pages, and a create closed unsaved, also pop. Otherwise the carousel of
+        /// the saved submittal replaces the form.
         /// </summary>
         private async Task GoBackToDetail(bool changed)
         {
@@ -2222,14 +2249,14 @@ namespace Field.Mobile.SubmittalModule.ViewModels
 
                 await TeamNavigationService.Pop(navParams);
             }
-            else if (IsModalPage)
+            else if (IsModalPage || Submittal == null)
             {
                 await TeamNavigationService.Pop(navParams);
             }
             else
             {
                     
-                await TeamNavigationService.PushSubmittalCarouselPage(_submittalIdentifier, null);
+                await TeamNavigationService.PushSubmittalCarouselPage(new ProjectItemIdentifier(Submittal), null, true);
             }
         }
     }

@@ -185,7 +185,9 @@ namespace Field.Mobile.SubmittalModule.ViewModels
             ILogger logger)
             : base(navigationService, teamNavigationService, eventAggregator, navigationMenuViewModel, logger, WorkItemEntityType.Submittal)
         {
-            RightButtonCommand = new DelegateCommand(async () => await TeamNavigationService.PushCreateEditFormModal(_currentItem, CreateEditMode.Edit));
+            // On a phone the form replaces this page and brings the submittal back when saved.
+            RightButtonCommand = new DelegateCommand(async () => await TeamNavigationService.PushCreateEditFormModal(_currentItem, CreateEditMode.Edit,
+                !IsModalPage && !RuntimePlatformService.ShouldUseMasterDetailPage(), isFullModal: IsModalPage));
             RefreshDetailsCommand = new DelegateCommand(async () => await LoadSubmittalAsync());
         }
 

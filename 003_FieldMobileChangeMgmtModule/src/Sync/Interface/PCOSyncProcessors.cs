@@ -10,6 +10,8 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Interface
     /// </summary>
     public interface IPCOSyncProcessor : ISyncProcessor<PCOView>, IPushRecords, IPullIndividualRecords<PCOView, ProjectItemIdentifier> { }
 
+    public interface IPCOItemSyncProcessor : ISyncProcessor<PCOItem>, IPushRecords { }
+
     public interface IPCOCostSyncProcessor : ISyncProcessor<PCOCost>, IPushRecords { }
 
     public interface IPCOAddOnSyncProcessor : ISyncProcessor<PCOAddOn>, IPushRecords { }

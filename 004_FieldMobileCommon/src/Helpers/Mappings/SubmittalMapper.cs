@@ -1,6 +1,7 @@
 using AutoMapper;
 
 using Field.DTOs;
+using Field.Mobile.Common.Models;
 using Field.Models;
 using Field.Models.Enums;
 
@@ -63,6 +64,10 @@ namespace Field.Mobile.Common.Helpers.Mappings
 
             // Same-type map, used to copy one submittal onto another.
             cfg.CreateMap<Submittal, Submittal>();
+
+            // The form's additional approvers and reviewers, stored against the submittal.
+            cfg.CreateMap<Assignment, AdditionalApprover>().ForMember(x => x.Organization, opt => opt.MapFrom(src => src.OrgName));
+            cfg.CreateMap<Assignment, AdditionalReviewer>().ForMember(x => x.Organization, opt => opt.MapFrom(src => src.OrgName));
         }
     }
 }

@@ -257,7 +257,8 @@ namespace Field.Mobile.Common.Services.Navigation
         {
             var parameters = new NavigationParameters
             {
-                { "HtmlTextString", richText },
+                // The editor page loads only for text that is set: a new text starts empty.
+                { "HtmlTextString", richText ?? string.Empty },
                 { "RichTextNavParamKey", richTextNavParamKey },
                 { "HasTextLimit", hasTextLimit },
                 { "EditObjectId", editObject }
@@ -327,7 +328,9 @@ namespace Field.Mobile.Common.Services.Navigation
             {
                 { NavParams.OriginalText, originalText },
                 { NavParams.EditTextTitle, title },
-                { NavParams.EditTextCompleteText, completeText }
+                // Without a text of its own, the modal's right button saves: the callers read the
+                // edited text only from that save.
+                { NavParams.EditTextCompleteText, completeText ?? Field.Strings.FieldLocalization.Save_AllCaps }
             }.AddParameterIf(allowCancel, NavParams.EditTextAllowCancel, true);
             return Push(CommonViews.EditTextModal, parameters, true);
         }

@@ -7,7 +7,7 @@ using Xamarin.Forms;
 namespace Field.Mobile.Common.Views.Controls
 {
     /// <summary>
-    /// The bar above a record list: a search box bound to the list's SearchText (searching runs
+    /// The bar above a record list: a search box bound to the list's Filter (searching runs
     /// its UserActivatedSearchCommand), a sort button (ChangeSortCommand, while CanSort) and a
     /// filter button (FilterCommand, while IsFilterVisible; blue while a filter is active).
     /// </summary>
@@ -27,7 +27,7 @@ namespace Field.Mobile.Common.Views.Controls
         public SortAndFilterBar()
         {
             var search = new SearchBar { Placeholder = FieldLocalization.Search, HorizontalOptions = LayoutOptions.FillAndExpand, BackgroundColor = Color.Transparent };
-            search.SetBinding(SearchBar.TextProperty, "SearchText");
+            search.SetBinding(SearchBar.TextProperty, "Filter");
             search.SetBinding(SearchBar.SearchCommandProperty, "UserActivatedSearchCommand");
 
             var sortImage = new TintedSvgImage { Source = SVGResourcePaths.ListSort, TintColor = DralaRix.Forms.Style.Colors.BritetecGravel, HeightRequest = 24, WidthRequest = 24, VerticalOptions = LayoutOptions.Center };

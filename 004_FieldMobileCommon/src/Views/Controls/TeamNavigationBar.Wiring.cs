@@ -48,7 +48,8 @@ namespace Field.Mobile.Common.Views.Controls
 
             MenuButton.Clicked += (s, e) => MenuCommand?.Execute(null);
             BackButton.Clicked += (s, e) => BackCommand?.Execute(null);
-            CloseButton.Clicked += (s, e) => CloseCommand?.Execute(null);
+            // A page that binds only BackCommand under the Close style closes through it.
+            CloseButton.Clicked += (s, e) => (CloseCommand ?? BackCommand)?.Execute(null);
             RightButtonImage.Clicked += OnRightButton_Pressed;
             RightButtonLabel.Clicked += OnRightButton_Pressed;
             SecondaryRightButtonImage.Clicked += OnSecondaryButton_Pressed;
@@ -61,6 +62,8 @@ namespace Field.Mobile.Common.Views.Controls
             OnLeftButtonStyleSet(this, null, LeftButtonStyle);
             ShowRightButton = ShowRightText = false;
             ShowSecondaryRightButton = ShowSecondaryRightText = false;
+            RightButtonLayout.IsVisible = IsRightButtonVisible;
+            SecondaryRightButtonLayout.IsVisible = IsSecondaryRightButtonVisible;
         }
 
         /// <summary>

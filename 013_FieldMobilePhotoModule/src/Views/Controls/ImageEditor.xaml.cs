@@ -621,6 +621,12 @@ namespace Field.Mobile.PhotoModule.Views.Controls
             // leaves the current source untouched.
             if (bindable is ImageEditor bind && !string.IsNullOrEmpty(bind.ImagePath))
             {
+                // A demo photo's path is its thumbnail's address, not a file.
+                if (Uri.TryCreate(bind.ImagePath, UriKind.Absolute, out var address) && !address.IsFile)
+                {
+                    bind.imageEditor.Source = ImageSource.FromUri(address);
+                    return;
+                }
                 // The file is copied into memory rather than handed over as a FileStream so the
                 // file is closed as soon as this callback returns.
                 MemoryStream memoryStream = new MemoryStream();

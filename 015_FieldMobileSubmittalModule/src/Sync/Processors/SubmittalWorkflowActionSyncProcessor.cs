@@ -173,11 +173,11 @@ namespace Field.Mobile.SubmittalModule.Sync.Processors
                         {
                             Logger.Log($"[SubmittalWorkflowAction.PUSH] Updating {result.Result} as {(SubmittalWorkflowActionType)pending.WorkflowActionType}");
 
-                            // For revise, the first post already goes to the CreateRevision
-                            // endpoint. After it succeeds, a second post with the same dto is sent
-                            // to CreateRevision again, and only that second response drives the
-                            // local revision handling.
-                            if (((SubmittalWorkflowActionType)pending.WorkflowActionType) == SubmittalWorkflowActionType.revise)
+                            // For rejectAndRevise, the first post goes to the Reject endpoint.
+                            // After it succeeds, a second post with the same dto is sent to
+                            // CreateRevision, and only that second response drives the local
+                            // revision handling.
+                            if (((SubmittalWorkflowActionType)pending.WorkflowActionType) == SubmittalWorkflowActionType.rejectAndRevise)
                             {
                                 string createRevisionRequestUri = RequestUriBuilder.BuildEndpoint(entityIdentifier, "CreateRevision");
                                 MobileResponse<ExpandedSubmittalDto> revisionResponse = await RestService.Post<SubmittalWorkflowActionDto, MobileResponse<ExpandedSubmittalDto>>(createRevisionRequestUri, dto, token).ConfigureAwait(false);
@@ -193,10 +193,10 @@ namespace Field.Mobile.SubmittalModule.Sync.Processors
                                     await ProcessPushError(pending, entityIdentifier, token).ConfigureAwait(false);
                                 }
                             }
-                            else if (((SubmittalWorkflowActionType)pending.WorkflowActionType) == SubmittalWorkflowActionType.rejectAndRevise)
+                            else if (((SubmittalWorkflowActionType)pending.WorkflowActionType) == SubmittalWorkflowActionType.revise)
                             {
-                                // For rejectAndRevise, the response to the Reject post itself is
-                                // treated as the new revision.
+                                // For revise, the response to the CreateRevision post itself is
+                                // the new revision.
                                 await ProcessRevisionSuccess(result.Result, entityIdentifier, token).ConfigureAwait(false);
                             }
                             else

@@ -5,7 +5,8 @@ namespace DralaRix.Forms.Views.CommonControls
 {
     /// <summary>
     /// Shows what is selected in a row that the page makes tappable: with UseSelectedItemName the
-    /// name in DisplayText, otherwise only whether something is selected.
+    /// name in DisplayText, otherwise the selected item's property that DisplayText names (e.g.
+    /// "Name"), or only whether something is selected.
     /// </summary>
     public class TappableSelectedItemControl : ContentView
     {
@@ -49,7 +50,8 @@ namespace DralaRix.Forms.Views.CommonControls
             if (SelectedItem == null)
                 _label.Text = "Select";
             else
-                _label.Text = UseSelectedItemName && !string.IsNullOrEmpty(DisplayText) ? DisplayText : "Selected";
+                _label.Text = UseSelectedItemName && !string.IsNullOrEmpty(DisplayText) ? DisplayText
+                    : SelectedItem.GetType().GetProperty(DisplayText ?? string.Empty)?.GetValue(SelectedItem)?.ToString() ?? "Selected";
         }
     }
 }

@@ -1,0 +1,285 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Common.Events;
+using Field.Host;
+using Field.Mobile.ChangeMgmtModule.Helpers.Interface;
+using Field.Mobile.ChangeMgmtModule.Services.Interfaces;
+using Field.Mobile.ChangeMgmtModule.Sync.Interface;
+using Field.Mobile.ChangeMgmtModule.Views;
+using Field.Mobile.Common.Repositories;
+using Field.Mobile.Common.Sync;
+using Field.Models;
+using Prism.Events;
+using Prism.Ioc;
+using Xunit;
+
+namespace Field.Tests
+{
+    /// <summary>
+    /// Change management (part 003) in demo mode (project 101 has "Owner Change - 001" with two
+    /// line items): the log and detail, creating and editing a PCO and its line items, costs,
+    /// add-ons, markups and comments on the screens, and the add-on rules.
+    /// </summary>
+    [Collection(nameof(HostPlatformCollection))]
+    public class ChangeMgmtTests
+    {
+        static bool Shows(Screen screen, string text) => screen.Items.Any(item => item.Texts.Contains(text));
+
+        [Fact]
+        public void TheLogListsTheProjectsPCOsAndOneOpensWithItsItemsAndTotals()
+        {
+            var phone = TestApp.StartDemo();
+            try
+            {
+                phone.Run("tap HamburgerMenu_Button");
+                phone.Run("tap Change Project");
+                phone.Run("tap RMC-101 - Riverside Medical Center");
+                phone.Run("tap HamburgerMenu_Button");
+                phone.Run("tap PCOs");
+                var log = phone.Show();
+                Assert.IsType<PCOLog>(log.Page);
+                Assert.True(Shows(log, "Owner Change - 001"));
+
+                var detail = phone.Run("tap Owner Change - 001");
+                Assert.IsType<PCODetailPage>(phone.Show().Page);
+                Assert.Contains("Door and frame relocation", detail);
+                Assert.Contains("$69.30", detail);
+            }
+            finally
+            {
+                TestApp.SignOut();
+            }
+        }
+
+        // Demo mode, opened on "Owner Change - 001" (a Team-managed PCO) of project 101.
+        static void OnTheDemoPCO(Action<Phone> job)
+        {
+            var phone = TestApp.StartDemo();
+            try
+            {
+                foreach (var line in new[] { "tap HamburgerMenu_Button", "tap Change Project", "tap RMC-101 - Riverside Medical Center", "tap HamburgerMenu_Button", "tap PCOs", "tap Owner Change - 001" })
+                {
+                    phone.Run(line);
+                }
+                Assert.IsType<PCODetailPage>(phone.Show().Page);
+                job(phone);
+            }
+            finally
+            {
+                TestApp.SignOut();
+            }
+        }
+
+        [Fact]
+        public void APCOIsCreatedFromTheLogAndEdited() => OnTheDemoPCO(phone =>
+        {
+            phone.Run("tap CustomNavBar_BackButton");
+            phone.Run("tap CustomNavBar_RightButton");
+            Assert.IsType<PCOCreateEditPage>(phone.Show().Page);
+            phone.Run("type PCOCreateEdit_TitleEntry Curb at gate 2");
+            Assert.Contains("\"Owner Change\"", phone.Run("tap TYPE"));
+            phone.Run("tap Field Condition");
+            var detail = phone.Run("tap CustomNavBar_RightButton");
+            Assert.IsType<PCODetailPage>(phone.Show().Page);
+            Assert.Contains("Curb at gate 2", detail);
+            Assert.Contains("Field Condition", detail);
+
+            phone.Run("tap CustomNavBar_SecondaryRightButton");
+            Assert.IsType<PCOCreateEditPage>(phone.Show().Page);
+            phone.Run("type PCOCreateEdit_TitleEntry Curb and gate 2");
+            Assert.Contains("Curb and gate 2", phone.Run("tap CustomNavBar_RightButton"));
+            Assert.IsType<PCODetailPage>(phone.Show().Page);
+        });
+
+        [Fact]
+        public void ALineItemIsAddedAndEdited() => OnTheDemoPCO(phone =>
+        {
+            phone.Run("tap + ADD LINE ITEM");
+            Assert.IsType<PCOCreateEditLineItem>(phone.Show().Page);
+            phone.Run("type PCOLineItem_NumberEntry 3");
+            phone.Run("type PCOLineItem_DescriptionEntry Extra outlet");
+            Assert.Contains("\"Approved\"", phone.Run("tap STATUS"));
+            phone.Run("tap Pending");
+            Assert.Contains("Extra outlet", phone.Run("tap CustomNavBar_RightButton"));
+
+            var edit = phone.Run("tap PCOItem_EditButton");
+            Assert.Contains("Door and frame relocation", edit);
+            phone.Run("type PCOLineItem_DescriptionEntry Door, frame and closer");
+            var detail = phone.Run("tap CustomNavBar_RightButton");
+            Assert.Contains("Door, frame and closer", detail);
+            Assert.DoesNotContain("Door and frame relocation", detail);
+        });
+
+        [Fact]
+        public void ACostIsEditedWithItsPhaseCostTypeVendorAndUnitLookups() => OnTheDemoPCO(phone =>
+        {
+            phone.Run("tap Door and frame relocation");
+            phone.Run("tap COSTS (2)");
+            Assert.Contains("Apex Electrical", phone.Run("tap Material"));
+            Assert.IsType<PCOItemCostPage>(phone.Show().Page);
+            phone.Run("tap CustomNavBar_RightButton");
+            Assert.IsType<PCOAddUpdateCost>(phone.Show().Page);
+            phone.Run("tap PHASE");
+            phone.Run("tap Electrical");
+            // The cost types offered are those of the chosen phase.
+            Assert.Contains("\"Labor\"", phone.Run("tap COST TYPE"));
+            phone.Run("tap Material");
+            phone.Run("tap VENDOR");
+            phone.Run("tap Apex Electrical");
+            Assert.Contains("\"Hours\"", phone.Run("tap UNIT OF MEASURE"));
+            phone.Run("tap Each");
+            phone.Run("type 1.00 2");
+            var cost = phone.Run("tap CustomNavBar_RightButton");
+            Assert.IsType<PCOItemCostPage>(phone.Show().Page);
+            Assert.Contains("$2400.00", cost);
+            Assert.Contains("$2400.00", phone.Run("tap CustomNavBar_BackButton"));
+        });
+
+        [Fact]
+        public void AnAddOnsPercentAndAMarkupsPercentAreEdited() => OnTheDemoPCO(phone =>
+        {
+            phone.Run("tap Door and frame relocation");
+            phone.Run("tap ADD-ONS (1)");
+            phone.Run("tap Bond");
+            Assert.IsType<PCOItemAddOnPage>(phone.Show().Page);
+            phone.Run("tap CustomNavBar_RightButton");
+            Assert.IsType<PCOAddUpdateAddOn>(phone.Show().Page);
+            phone.Run("type 1.5000% 2");
+            // 2 % of the net amount of $2640.00.
+            Assert.Contains("$52.80", phone.Run("tap CustomNavBar_RightButton"));
+            phone.Run("tap CustomNavBar_BackButton");
+
+            phone.Run("tap MARKUPS (2)");
+            phone.Run("tap Material");
+            Assert.IsType<PCOItemMarkupPage>(phone.Show().Page);
+            phone.Run("tap CustomNavBar_RightButton");
+            Assert.IsType<PCOUpdateMarkup>(phone.Show().Page);
+            phone.Run("type 10.0000% 15");
+            Assert.Contains("$180.00", phone.Run("tap CustomNavBar_RightButton"));
+            Assert.Contains("$180.00", phone.Run("tap CustomNavBar_BackButton"));
+        });
+
+        [Fact]
+        public void ACommentIsAdded() => OnTheDemoPCO(phone =>
+        {
+            phone.Run("tap COMMENTS");
+            phone.Run("tap + ADD COMMENT");
+            phone.Run("type RichTextEditorPage_Webview Pricing sent to owner");
+            var detail = phone.Run("tap CustomNavBar_RightButton");
+            Assert.IsType<PCODetailPage>(phone.Show().Page);
+            Assert.Contains("Pricing sent to owner", detail);
+        });
+
+        [Fact]
+        public void APercentAddOnIsItsShareOfItsBasisAndAFixedOneKeepsItsAmount()
+        {
+            TestApp.Start();
+            try
+            {
+                var helper = ContainerLocator.Container.Resolve<IPCOHelper>();
+                var costs = new List<PCOCost> { new PCOCost { Estimate = 1000, CostTypeCode = "L", CostType = "Labor" }, new PCOCost { Estimate = 500, CostTypeCode = "M", CostType = "Material" } };
+                var markups = new List<PCOMarkup> { new PCOMarkup { MarkupAmount = 150 } };
+
+                var onCostsAndMarkups = new PCOAddOn { CalcMethod = "PC - Percentage", Basis = "CM", AddOnPercent = 0.1m };
+                helper.CalculateAddOn(onCostsAndMarkups, costs, markups);
+                Assert.Equal(165m, onCostsAndMarkups.AddOnAmount);
+
+                var onOneCostType = new PCOAddOn { CalcMethod = "pc", Basis = "CT", BasisCostType = "Material", AddOnPercent = 0.1m, RoundToWholeDollar = true };
+                helper.CalculateAddOn(onOneCostType, costs, markups);
+                Assert.Equal(50m, onOneCostType.AddOnAmount);
+
+                var fixedAddOn = new PCOAddOn { CalcMethod = "FX", Basis = "C", AddOnAmount = 75m, AddOnPercent = 0.2m };
+                helper.CalculateAddOn(fixedAddOn, costs, markups);
+                Assert.Equal(75m, fixedAddOn.AddOnAmount);
+                Assert.Null(fixedAddOn.AddOnPercent);
+            }
+            finally
+            {
+                TestApp.SignOut();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Change management signed in live against the stand-in (one server for the class): a PCO
+    /// created on the screens and line items pushed to PCO-001 of Riverside Library.
+    /// </summary>
+    [Collection(nameof(HostPlatformCollection))]
+    public class ChangeMgmtLiveTests : IClassFixture<LiveApp>
+    {
+        static readonly Guid LivePco = Guid.Parse("00001901-0000-4000-8000-000000000000");
+
+        readonly LiveApp _app;
+
+        public ChangeMgmtLiveTests(LiveApp app)
+        {
+            _app = app;
+        }
+
+        [Fact]
+        public void APCOCreatedOnTheScreensIsSentAndComesBackTeamManaged()
+        {
+            foreach (var line in new[] { "tap HamburgerMenu_Button", "tap Change Project", "tap NW-101 - Riverside Library", "tap HamburgerMenu_Button", "tap PCOs", "tap CustomNavBar_RightButton",
+                "type PCOCreateEdit_TitleEntry Live curb", "type PCOCreateEdit_NumberEntry PCO-077", "tap TYPE", "tap Owner change" })
+            {
+                _app.Phone.Run(line);
+            }
+            Assert.Contains("Live curb", _app.Phone.Run("tap CustomNavBar_RightButton"));
+            Assert.IsType<PCODetailPage>(_app.Phone.Show().Page);
+
+            var views = _app.Resolve<IPCOViewRepository>();
+            var pcos = _app.Resolve<IPCORepository>();
+            var created = _app.Run(() => views.ReadAllByProjectId(LiveApp.Riverside.ProjectId, CancellationToken.None)).Single(x => x.Number == "PCO-077");
+            Assert.True(_app.WaitFor(() => !_app.Run(() => pcos.GetPCOByClientId(created.ClientId, CancellationToken.None)).IsPendingSend));
+            _app.Run(() => _app.Resolve<IPCOSyncProcessor>().PullItem(new ProjectItemIdentifier(0, created.ClientId, Field.DTOs.Enums.WorkItemEntityType.PCO, LiveApp.Riverside), true, CancellationToken.None));
+            var pulled = _app.Run(() => pcos.GetPCOByClientId(created.ClientId, CancellationToken.None));
+            Assert.Equal("Live curb", pulled.Title);
+            Assert.True(_app.Resolve<IPCOService>().IsManagedByTeam(pulled.Source));
+        }
+
+        [Fact]
+        public void ANewLineItemIsPushedWithItsCostAndOneTheServerRefusesStaysUnsent()
+        {
+            var app = _app;
+            {
+                app.Run(() => app.Resolve<IPCOSyncProcessor>().Pull(true, LiveApp.Riverside, CancellationToken.None));
+                app.Run(() => app.Resolve<IPCOSyncProcessor>().PullItem(new ProjectItemIdentifier(0, LivePco, Field.DTOs.Enums.WorkItemEntityType.PCO, LiveApp.Riverside), true, CancellationToken.None));
+                var synced = new List<Guid>();
+                app.Resolve<IEventAggregator>().GetEvent<PCOItemSyncSuccessfulEvent>().Subscribe(x => synced.Add(x.ItemClientId));
+
+                var service = app.Resolve<IPCOService>();
+                var item = new PCOItem { PCOId = LivePco, Number = "9", Description = "Added curb" };
+                var refused = new PCOItem { PCOId = LivePco, Description = "No number" };
+                // A cost added while its item has no server id yet waits for the item.
+                var costs = app.Resolve<IPCOCostRepository>();
+                var cost = new PCOCost { PCOId = LivePco, PCOItemClientId = item.ClientId, Estimate = 250 };
+                cost.MarkForSending();
+                app.Run(() => costs.Create(cost, CancellationToken.None));
+                app.Run(() => service.CreatePCOItem(item, LiveApp.Riverside));
+                app.Run(() => service.CreatePCOItem(refused, LiveApp.Riverside));
+
+                var items = app.Resolve<IPCOItemRepository>();
+                Assert.True(app.WaitFor(() =>
+                {
+                    app.Run(() => app.Resolve<IPCOItemSyncProcessor>().Push(CancellationToken.None));
+                    app.Run(() => app.Resolve<IPCOCostSyncProcessor>().Push(CancellationToken.None));
+                    return !app.Run(() => costs.ReadByClientId(cost.ClientId, CancellationToken.None)).IsPendingSend;
+                }));
+                var sent = app.Run(() => items.ReadByClientId(item.ClientId, CancellationToken.None));
+                Assert.Equal(item.ClientId, sent.Id);
+                Assert.False(sent.IsPendingSend);
+                Assert.Contains(item.ClientId, synced);
+                // A new pull brings the item back from the server with the cost in its total.
+                app.Run(() => app.Resolve<IPCOSyncProcessor>().PullItem(new ProjectItemIdentifier(0, LivePco, Field.DTOs.Enums.WorkItemEntityType.PCO, LiveApp.Riverside), true, CancellationToken.None));
+                var pulled = app.Run(() => items.ReadPCOItemsByPCOId(LivePco, CancellationToken.None));
+                Assert.Contains(pulled, x => x.Id == item.ClientId && x.CostTotal == 250);
+
+                var kept = app.Run(() => items.ReadByClientId(refused.ClientId, CancellationToken.None));
+                Assert.True(kept.HasSendError);
+                Assert.Equal(Guid.Empty, kept.Id);
+            }
+        }
+    }
+}

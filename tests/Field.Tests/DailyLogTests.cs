@@ -1,0 +1,313 @@
+using System;
+using System.Linq;
+using System.Threading;
+using Field.Host;
+using Field.Mobile.Common.Repositories;
+using Field.Mobile.Common.Views;
+using Field.Mobile.DailyLogModule.Views;
+using Xunit;
+
+namespace Field.Tests
+{
+    /// <summary>
+    /// The daily logs module (part 005) on the App as the host starts it in demo mode: project 101
+    /// "Riverside Medical Center" has the logs of Dec 7, 8 and 9, the last one open.
+    /// </summary>
+    [Collection(nameof(HostPlatformCollection))]
+    public class DailyLogTests
+    {
+        const string OpenLog = "Daily Log - Dec 9, 2026";
+
+        static Phone StartOnDailyLogs()
+        {
+            var phone = TestApp.StartDemo();
+            phone.Run("tap HamburgerMenu_Button");
+            phone.Run("tap Change Project");
+            phone.Run("tap RMC-101 - Riverside Medical Center");
+            phone.Run("tap HamburgerMenu_Button");
+            phone.Run("tap Daily Logs");
+            return phone;
+        }
+
+        static bool Shows(Screen screen, string text) => screen.Items.Any(item => item.Texts.Contains(text));
+
+        static void Run(Action<Phone> job)
+        {
+            var phone = StartOnDailyLogs();
+            try
+            {
+                job(phone);
+            }
+            finally
+            {
+                TestApp.SignOut();
+            }
+        }
+
+        [Fact]
+        public void TheListShowsTheProjectsLogsAndALogItsSections() => Run(phone =>
+        {
+            var list = phone.Show();
+            Assert.IsType<DailyLog>(list.Page);
+            Assert.True(Shows(list, OpenLog) && Shows(list, "Daily Log - Dec 7, 2026"));
+
+            var detail = phone.Run("tap " + OpenLog);
+            Assert.IsType<DetailPage>(phone.Show().Page);
+            Assert.Contains("\"80 h\"", detail);
+            Assert.Contains("Level 2 slab pour and electrical rough-in.", detail);
+        });
+
+        [Fact]
+        public void ANewLogNeedsATitleAndThenJoinsTheList() => Run(phone =>
+        {
+            phone.Run("tap CustomNavBar_RightButton");
+            Assert.Contains("Please enter a title for this report", phone.Run("tap CustomNavBar_RightButton"));
+            Assert.IsType<CreateDailyLogPage>(phone.Show().Page);
+
+            phone.Run("type Field Report Pour on level 3");
+            phone.Run("tap CustomNavBar_RightButton");
+            var list = phone.Show();
+            Assert.IsType<DailyLog>(list.Page);
+            Assert.True(Shows(list, "Pour on level 3"));
+        });
+
+        [Fact]
+        public void TheSummaryIsEditedInTheRichTextEditor() => Run(phone =>
+        {
+            phone.Run("tap " + OpenLog);
+            var editor = phone.Run("tap Summary");
+            Assert.IsType<RichTextEditorWebView>(phone.Show().Page);
+            Assert.Contains("<p>Level 2 slab pour and electrical rough-in.</p>", editor);
+
+            phone.Run("type RichTextEditorPage_Webview Level 2 slab poured.");
+            phone.Run("tap SAVE");
+            phone.Run("back");
+            var detail = phone.Run("tap " + OpenLog);
+            Assert.Contains("\"Level 2 slab poured.\"", detail);
+        });
+
+        [Fact]
+        public void AnActivityOfAChosenTypeIsAddedWithItsAuthor() => Run(phone =>
+        {
+            phone.Run("tap " + OpenLog);
+            phone.Run("tap Activity log");
+            phone.Run("tap Deliveries");
+            phone.Run("tap ACTIVITY TYPE*");
+            phone.Run("tap Visitor");
+            phone.Run("tap CreateEditActivity_EditDescriptionButton");
+            phone.Run("type RichTextEditorPage_Webview Fire marshal walkthrough");
+            phone.Run("tap SAVE");
+            var activities = phone.Run("tap CustomNavBar_RightButton");
+
+            Assert.IsType<ActivityList>(phone.Show().Page);
+            Assert.Contains("<p>Fire marshal walkthrough</p>", activities);
+            Assert.DoesNotContain("{0}", activities);
+            Assert.Contains("\"ADDED BY: Demo User\"", activities);
+            Assert.Contains("\"2\"", phone.Run("tap CustomNavBar_BackButton"));
+        });
+
+        [Fact]
+        public void ANoteOfAChosenTypeIsAdded() => Run(phone =>
+        {
+            phone.Run("tap " + OpenLog);
+            phone.Run("tap Notes");
+            phone.Run("tap NotesList_NotesAddButton");
+            phone.Run("tap NOTE TYPE*");
+            phone.Run("tap Quality observations");
+            phone.Run("tap CreateEditNote_DescriptionEditor");
+            phone.Run("type RichTextEditorPage_Webview Rebar spacing checked");
+            phone.Run("tap SAVE");
+            phone.Run("tap CustomNavBar_RightButton");
+
+            var notes = phone.Show();
+            Assert.IsType<NotesList>(notes.Page);
+            Assert.Equal("1", notes.Items.Single(item => item.AutomationId == "NotesList_QualityCountLabel").Texts.Single());
+            Assert.True(Shows(notes, "<p>Rebar spacing checked</p>"));
+        });
+
+        [Fact]
+        public void AWeatherObservationIsAddedBesideTheCapturedWeather() => Run(phone =>
+        {
+            phone.Run("tap " + OpenLog);
+            Assert.Contains("\"34°F\"", phone.Run("tap Weather"));
+            phone.Run("tap CustomNavBar_RightButton");
+            phone.Run("tap Edit");
+            phone.Run("type RichTextEditorPage_Webview Rain from 2 pm");
+            phone.Run("tap SAVE");
+            phone.Run("tap CustomNavBar_RightButton");
+
+            var weather = phone.Show();
+            Assert.IsType<WeatherList>(weather.Page);
+            Assert.True(Shows(weather, "<p>Rain from 2 pm</p>"));
+        });
+
+        [Fact]
+        public void ACallNeedsAName() => Run(phone =>
+        {
+            phone.Run("tap " + OpenLog);
+            phone.Run("tap Calls");
+            phone.Run("tap CustomNavBar_RightButton");
+            phone.Run("tap CreateEditCallLog_DurationPlusButton");
+            phone.Run("tap CustomNavBar_RightButton");
+            Assert.IsType<CreateEditCallLog>(phone.Show().Page);
+
+            phone.Run("type CreateEditCallLog_NameEntry Bob Smith");
+            phone.Run("tap CreateEditCallLog_TimeLabel");
+            phone.Run("type CreateEditCallLog_TimeEntry 14:30");
+            phone.Run("tap Edit");
+            phone.Run("type WorkSummary_DescriptionInput Pump delivery moved");
+            phone.Run("tap CustomNavBar_RightButton");
+            phone.Run("tap CustomNavBar_RightButton");
+
+            var calls = phone.Show();
+            Assert.IsType<CallList>(calls.Page);
+            var call = calls.Items.Single(item => item.Texts.Contains("Bob Smith"));
+            Assert.Contains("15 Minutes", call.Texts);
+            Assert.Contains("Pump delivery moved", call.Texts);
+        });
+
+        [Fact]
+        public void AWorkLogIsAddedForAChosenCompany() => Run(phone =>
+        {
+            phone.Run("tap " + OpenLog);
+            phone.Run("tap Work log");
+            phone.Run("tap CustomNavBar_RightButton");
+            phone.Run("tap CreateEditWorkLog_CompanyOrIndividualControl");
+            phone.Run("tap Summit Architects");
+            phone.Run("type CreateEditWorkLog_QuantityEntry 3");
+            phone.Run("type CreateEditWorkLog_HoursEntry 8");
+            phone.Run("tap DESCRIPTION OF WORK*");
+            phone.Run("type WorkSummary_DescriptionInput Site survey");
+            phone.Run("tap CustomNavBar_RightButton");
+            var work = phone.Run("tap SAVE");
+
+            Assert.IsType<WorkList>(phone.Show().Page);
+            Assert.Contains("\"Summit Architects\" | \"3\" | \"24\" | \"Work hours\" | \"Site survey\"", work);
+            Assert.Contains("\"104 h\"", phone.Run("tap CustomNavBar_BackButton"));
+        });
+
+        [Fact]
+        public void AnEquipmentLogIsAddedForChosenEquipment() => Run(phone =>
+        {
+            phone.Run("tap " + OpenLog);
+            phone.Run("tap Equipment log");
+            phone.Run("tap CustomNavBar_RightButton");
+            phone.Run("tap CreateEditEquipmentLog_EquipmentSelectionControl");
+            var chosen = phone.Run("tap Excavator");
+            Assert.Contains("#CreateEditEquipmentLog_EquipmentSelectionControl \"Excavator\"", chosen);
+            phone.Run("type CreateEditEquipmentLog_ResourcesEntry 1");
+            phone.Run("type CreateEditEquipmentLog_HoursEntry 4");
+            var equipment = phone.Run("tap CustomNavBar_RightButton");
+
+            Assert.IsType<EquipmentList>(phone.Show().Page);
+            Assert.Contains("\"Excavator\" | \"1\" | \"4\"", equipment);
+        });
+
+        [Fact]
+        public void TheToDoListsLogOpensInTheCarouselWithItsSections()
+        {
+            var phone = TestApp.StartDemo();
+            try
+            {
+                var carousel = phone.Run("tap Daily Log");
+                Assert.IsType<WorkItemsCarouselPage>(phone.Show().Page);
+                Assert.Contains("\"Daily Log - Dec 9, 2026\" | \"09 Dec 2026\" | \"Level 2 slab pour and electrical rough-in.\" | \"80 h\" | \"12 h\" | \"1\"", carousel);
+                phone.Run("tap Work log");
+                Assert.IsType<WorkList>(phone.Show().Page);
+            }
+            finally
+            {
+                TestApp.SignOut();
+            }
+        }
+
+        [Fact]
+        public void TheLogBotPageOpensForTheLog() => Run(phone =>
+        {
+            phone.Run("tap " + OpenLog);
+            var bot = phone.Run("tap CustomNavBar_RightButton");
+
+            Assert.IsType<BotPage>(phone.Show().Page);
+            Assert.Contains("#Modal_TitleLabel \"" + OpenLog + "\"", bot);
+            Assert.Contains("#Modal_SubTitleLabel \"09 Dec 2026\"", bot);
+        });
+
+        [Fact]
+        public void APostedLogOpensOnItsReview() => Run(phone =>
+        {
+            phone.Run("tap " + OpenLog);
+            phone.Run("tap POST");
+            var review = phone.Run("tap Post");
+
+            Assert.IsType<ReviewPage>(phone.Show().Page);
+            Assert.Contains("\"Submitted\"", review);
+            Assert.Contains("\"ADDED BY: Demo User\"", review);
+        });
+    }
+
+    /// <summary>
+    /// The daily logs signed in live against the stand-in, one App for the class: project 101
+    /// "Riverside Library" has today's log "Formwork, level 2" (901) and yesterday's completed
+    /// "Shoring, level 3" (900) with its work entry "Shoring crew" (910).
+    /// </summary>
+    [Collection(nameof(HostPlatformCollection))]
+    public class DailyLogLiveTests : IClassFixture<LiveApp>
+    {
+        readonly LiveApp _app;
+
+        public DailyLogLiveTests(LiveApp app) => _app = app;
+
+        void OpenDailyLogs()
+        {
+            for (var step = 0; step < 6 && !(_app.Phone.Show().Page is WorkItems || _app.Phone.Show().Page is DailyLog); step++)
+            {
+                _app.Phone.Run("back");
+            }
+            foreach (var line in new[] { "tap HamburgerMenu_Button", "tap Change Project", "tap NW-101 - Riverside Library", "tap HamburgerMenu_Button", "tap Daily Logs" })
+            {
+                _app.Phone.Run(line);
+            }
+        }
+
+        [Fact]
+        public void ANoteAddedLiveIsPushedAndGetsItsServerId()
+        {
+            OpenDailyLogs();
+            foreach (var line in new[] { "tap Formwork, level 2", "tap Notes", "tap NotesList_NotesAddButton", "tap CreateEditNote_DescriptionEditor",
+                "type RichTextEditorPage_Webview Shoring inspected", "tap SAVE", "tap CustomNavBar_RightButton" })
+            {
+                _app.Phone.Run(line);
+            }
+
+            var notes = _app.Resolve<IDailyLogNotesRepository>();
+            Assert.True(_app.WaitFor(() => _app.Run(() => notes.ReadAll(CancellationToken.None))
+                .Any(note => note.NoteHtml == "<p>Shoring inspected</p>" && note.Id > 0 && note.DailyLogId == 901 && !note.IsPendingSend)));
+        }
+
+        [Fact]
+        public void ANewDaysLogCopiesThePreviousDaysWorkOfItsSeries()
+        {
+            OpenDailyLogs();
+            _app.Phone.Run("tap CustomNavBar_RightButton");
+            _app.Phone.Run("type Field Report Shoring, level 3");
+            _app.Phone.Run("tap CustomNavBar_RightButton");
+            var logs = _app.Resolve<IDailyLogRepository>();
+            var work = _app.Resolve<IDailyLogWorkRepository>();
+            Assert.True(_app.WaitFor(() => _app.Run(() => logs.ReadAll(CancellationToken.None)).Any(log => log.Title == "Shoring, level 3" && log.AssignedDate == DateTime.Today && log.Id > 0)));
+            var today = _app.Run(() => logs.ReadAll(CancellationToken.None)).Single(log => log.Title == "Shoring, level 3" && log.AssignedDate == DateTime.Today);
+
+            // Opening the log pulls the previous log of its series; the next opening offers its work.
+            _app.Phone.Run("tap Shoring, level 3");
+            Assert.True(_app.WaitFor(() => _app.Run(() => work.ReadAll(CancellationToken.None)).Any(entry => entry.Id == 910)));
+            _app.Phone.Run("back");
+            _app.Phone.Run("tap Shoring, level 3");
+            _app.Phone.Run("tap Work log");
+            Assert.Contains("Would you like to copy weather and work from " + DateTime.Today.AddDays(-1).ToString("MMM d"), _app.Phone.Run("tap CreateEditWorkLog_RollOverPreviousButton"));
+            var copied = _app.Phone.Run("tap Copy");
+
+            Assert.Contains("\"Northwind Builders\" | \"4\" | \"36\" | \"Work hours\" | \"Shoring crew\"", copied);
+            Assert.True(_app.WaitFor(() => _app.Run(() => work.ReadAll(CancellationToken.None))
+                .Any(entry => entry.DailyLogId == today.Id && entry.Description == "Shoring crew" && entry.Id > 0 && !entry.IsPendingSend)));
+        }
+    }
+}

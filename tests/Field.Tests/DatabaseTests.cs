@@ -1,0 +1,187 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Field.DTOs;
+using Field.Host;
+using Field.Mobile.Common.Extensions;
+using Field.Mobile.Common.Repositories;
+using Field.Mobile.Common.Services.Interfaces;
+using Field.Mobile.Common.Settings;
+using Field.Mobile.DatabaseModule;
+using Field.Models;
+using Field.Models.PullQueryParams;
+using Prism.Ioc;
+using SimpleMigrations;
+using SQLite;
+using Xunit;
+
+namespace Field.Tests
+{
+    /// <summary>
+    /// The App started in demo mode on a data folder of its own, so its demo database file is new.
+    /// </summary>
+    public sealed class NewDemoDatabase : IDisposable
+    {
+        readonly string _dataDirectory = Environment.GetEnvironmentVariable("FIELD_DATA_DIR");
+
+        public string Folder { get; } = Path.Combine(Path.GetTempPath(), "field-db-tests-" + Guid.NewGuid().ToString("N"));
+
+        public Phone Phone { get; }
+
+        public NewDemoDatabase()
+        {
+            Environment.SetEnvironmentVariable("FIELD_DATA_DIR", Folder);
+            Phone = TestApp.StartDemo();
+        }
+
+        public T Resolve<T>() => ContainerLocator.Container.Resolve<T>();
+
+        public void Dispose()
+        {
+            TestApp.SignOut();
+            Environment.SetEnvironmentVariable("FIELD_DATA_DIR", _dataDirectory);
+        }
+    }
+
+    /// <summary>
+    /// The local database (part 006) as the App registers it: its migrations at start, and the
+    /// repositories of 004 served by it, written and read as the sync and the list pages do. The
+    /// records made here belong to projects 990 to 993, apart from the demo's project 101.
+    /// </summary>
+    [Collection(nameof(HostPlatformCollection))]
+    public class DatabaseTests : IClassFixture<NewDemoDatabase>
+    {
+        static readonly CancellationToken None = CancellationToken.None;
+
+        readonly NewDemoDatabase _demo;
+        readonly IRfiRepository _rfis;
+
+        public DatabaseTests(NewDemoDatabase demo)
+        {
+            _demo = demo;
+            _rfis = demo.Resolve<IRfiRepository>();
+        }
+
+        static Rfi ServerRfi(int projectId, long id, string subject) =>
+            new Rfi { Id = id, ProjectId = projectId, EnterpriseId = 1000, Subject = subject, WorkflowState = WorkflowState.Sent };
+
+        List<Rfi> Stored(int projectId) => _rfis.ReadAllRfisForProject(projectId, None).GetAwaiter().GetResult();
+
+        [Fact]
+        public void StartBringsANewDatabaseFileToTheLatestMigration()
+        {
+            var latest = typeof(LocalDatabase).Assembly.GetTypes()
+                .Select(type => type.GetCustomAttribute<MigrationAttribute>()).Where(migration => migration != null).Max(migration => migration.Version);
+            var database = _demo.Resolve<ILocalDatabase>();
+
+            Assert.True(File.Exists(Path.Combine(_demo.Folder, "DEMO_Field.db3")));
+            Assert.Equal(latest, database.GetAppliedSchemaVersion().Version);
+            Assert.Equal(latest, database.CurrentDbVersion);
+        }
+
+        [Fact]
+        public void AUserDatabaseAtAVersionThisBuildDoesNotShipGoesBackToTheLatestItKnows()
+        {
+            var settings = _demo.Resolve<IAppSettingService>();
+            var database = _demo.Resolve<ILocalDatabase>();
+            var latest = database.CurrentDbVersion;
+            var user = settings.CurrentUserGlobalUserId;
+            try
+            {
+                settings.AppInDemoMode = false;
+                settings.CurrentUserGlobalUserId = Guid.NewGuid();
+                database.InitializeDatabaseAsync().GetAwaiter().GetResult();
+                using (var connection = new SQLiteConnection(Path.Combine(_demo.Folder, $"Field_{settings.CurrentUserGlobalUserId}.db3")))
+                {
+                    connection.Execute("INSERT INTO SchemaVersion (Version, AppliedOn, Description) VALUES (?, ?, ?)", latest + 1, DateTime.Now.Ticks, "A later build");
+                }
+
+                database.InitializeDatabaseAsync().GetAwaiter().GetResult();
+
+                Assert.Equal(latest, database.GetAppliedSchemaVersion().Version);
+            }
+            finally
+            {
+                settings.CurrentUserGlobalUserId = user;
+                settings.AppInDemoMode = true;
+            }
+        }
+
+        [Fact]
+        public void ARecordPulledThenChangedOnTheServerIsUpdatedInPlaceAndReadBack()
+        {
+            var first = ServerRfi(990, 990001, "Anchor bolt size");
+            _rfis.SimpleMergePerformant(Stored(990), new List<Rfi> { first }, None).GetAwaiter().GetResult();
+
+            var changed = ServerRfi(990, 990001, "Anchor bolt size and grade");
+            var message = _rfis.SimpleMergePerformant(Stored(990), new List<Rfi> { changed }, None).GetAwaiter().GetResult();
+
+            var stored = Assert.Single(Stored(990));
+            Assert.Equal("Anchor bolt size and grade", stored.Subject);
+            Assert.Equal(first.ClientId, stored.ClientId);
+            Assert.Equal("Merged Rfi: 0 created, 1 updated, 0 deleted", message);
+        }
+
+        [Fact]
+        public void TheRfiListQueryKeepsOnlyTheRecordsItsFilterAndSearchMatch()
+        {
+            var answered = new PaginatedPullQueryParams<RfiListFilter> { EntityFilter = new RfiListFilter { States = { WorkflowState.Answered } } };
+            var searched = new PaginatedPullQueryParams<RfiListFilter> { Search = "handrail" };
+
+            Assert.Equal(new[] { "Main switchboard modifications" },
+                _rfis.ReadAllRfisForProjectWithFilters(101, answered, None).GetAwaiter().GetResult().Select(rfi => rfi.Subject));
+            Assert.Equal(new[] { "Stair 2 handrail height" },
+                _rfis.ReadAllRfisForProjectWithFilters(101, searched, None).GetAwaiter().GetResult().Select(rfi => rfi.Subject));
+        }
+
+        [Fact]
+        public void AFullPullDeletesWhatTheServerNoLongerListsAndKeepsUnsentRecords()
+        {
+            var kept = ServerRfi(991, 991001, "Kept");
+            var dropped = ServerRfi(991, 991002, "Dropped");
+            var changedHere = ServerRfi(991, 991003, "Changed here");
+            _rfis.SimpleMergePerformant(Stored(991), new List<Rfi> { kept, dropped, changedHere }, None).GetAwaiter().GetResult();
+            changedHere.IsPendingSend = true;
+            _rfis.Upsert(changedHere, None).GetAwaiter().GetResult();
+            _rfis.Create(new Rfi { ProjectId = 991, Subject = "New here", IsPendingSend = true }, None).GetAwaiter().GetResult();
+
+            _rfis.SimpleMergePerformant(Stored(991), new List<Rfi>(), None, isPaginatedPull: true).GetAwaiter().GetResult();
+            Assert.Equal(4, Stored(991).Count);
+
+            _rfis.SimpleMergePerformant(Stored(991), new List<Rfi> { ServerRfi(991, 991001, "Kept"), ServerRfi(991, 991003, "Changed on the server") }, None).GetAwaiter().GetResult();
+            Assert.Equal(new[] { "Changed here", "Kept", "New here" }, Stored(991).Select(rfi => rfi.Subject).OrderBy(subject => subject));
+        }
+
+        [Fact]
+        public void ARecordAnotherPullStoredSinceTheLocalListWasReadIsUpdatedNotInsertedTwice()
+        {
+            var local = Stored(992);
+            _rfis.SimpleMergePerformant(local, new List<Rfi> { ServerRfi(992, 992001, "From the list pull") }, None).GetAwaiter().GetResult();
+            var sameFromThePagePull = ServerRfi(992, 992001, "From the page pull");
+            sameFromThePagePull.ClientId = Stored(992).Single().ClientId;
+
+            _rfis.SimpleMergePerformant(local, new List<Rfi> { sameFromThePagePull }, None, isPaginatedPull: true).GetAwaiter().GetResult();
+
+            Assert.Equal("From the page pull", Assert.Single(Stored(992)).Subject);
+        }
+
+        [Fact]
+        public void AModelWithoutAKeyOfItsOwnIsMatchedByServerIdAndADeltaPullRemovesWhatTheServerDeleted()
+        {
+            var participants = _demo.Resolve<IParticipantRepository>();
+            List<Participant> Stored993() => participants.ReadAll(None).GetAwaiter().GetResult().Where(p => p.EnterpriseId == 993).ToList();
+            Participant FromServer(long id) => new Participant { Id = id, EntityId = 993, EnterpriseId = 993, EntityType = ParticipantEntityType.Rfi };
+            participants.Merge(Stored993(), new List<Participant> { FromServer(993001), FromServer(993002) }, None).GetAwaiter().GetResult();
+
+            var pulledAgain = participants.Merge(Stored993(), new List<Participant> { FromServer(993001) }, None, isPaginatedPull: true).GetAwaiter().GetResult();
+            Assert.Single(pulledAgain.UpdatedItems);
+            Assert.Empty(pulledAgain.CreatedItems);
+
+            participants.DeltaMerge(Stored993(), new List<Participant> { FromServer(993003) }, new List<Participant> { FromServer(993002) }, None).GetAwaiter().GetResult();
+            Assert.Equal(new long[] { 993001, 993003 }, Stored993().Select(p => p.Id).OrderBy(id => id));
+        }
+    }
+}

@@ -1,0 +1,191 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Field.Host;
+using Field.Mobile.Common.Models;
+using Field.Mobile.Common.Repositories;
+using Field.Mobile.Common.Sync;
+using Field.Mobile.Common.Sync.Interfaces;
+using Field.Mobile.RfiModule.Services.Interfaces;
+using Field.Mobile.RfiModule.Sync.Interfaces;
+using Field.Mobile.RfiModule.Views;
+using Field.Models;
+using Field.Models.Enums;
+using Prism.Ioc;
+using Xunit;
+
+namespace Field.Tests
+{
+    /// <summary>
+    /// The RFIs module (part 014) on the App as the host starts it in demo mode: project 101
+    /// "Riverside Medical Center" has RFIs 001 (answered, with a response), 002 and 003 (a draft).
+    /// </summary>
+    [Collection(nameof(HostPlatformCollection))]
+    public class RfiTests
+    {
+        static Phone StartOnRfis()
+        {
+            var phone = TestApp.StartDemo();
+            phone.Run("tap HamburgerMenu_Button");
+            phone.Run("tap Change Project");
+            phone.Run("tap RMC-101 - Riverside Medical Center");
+            phone.Run("tap HamburgerMenu_Button");
+            phone.Run("tap RFIs");
+            return phone;
+        }
+
+        [Fact]
+        public void TheLogListsTheProjectsRfisAndOneOpensInTheCarouselWithItsResponse() => Run(phone =>
+        {
+            var log = phone.Show();
+            Assert.IsType<RfiLog>(log.Page);
+            foreach (var subject in new[] { "Roof drain locations", "Stair 2 handrail height", "Main switchboard modifications" })
+            {
+                Assert.Contains(log.Items, item => item.Kind == "row" && item.Texts.Contains(subject));
+            }
+
+            var detail = phone.Run("tap 001");
+            Assert.IsType<RfiCarouselPage>(phone.Show().Page);
+            Assert.Contains("\"Main switchboard modifications\"", detail);
+            Assert.Contains("<p>Rotation accepted. Relocate the door per the sketch; revised E-201 to follow.</p>", detail);
+        });
+
+        static void Run(Action<Phone> job)
+        {
+            var phone = StartOnRfis();
+            try
+            {
+                job(phone);
+            }
+            finally
+            {
+                TestApp.SignOut();
+            }
+        }
+
+        [Fact]
+        public void ANewRfiNeedsASubjectAndIsSentToAChosenContact() => Run(phone =>
+        {
+            phone.Run("tap CustomNavBar_RightButton");
+            phone.Run("tap CustomNavBar_RightButton");
+            Assert.IsType<CreateEdit>(phone.Show().Page);
+
+            phone.Run("type CreateEdit_SubjectEntry Beam pocket depth");
+            phone.Run("tap SEND TO");
+            phone.Run("tap Maria Lopez");
+            phone.Run("tap QUESTION");
+            phone.Run("type RichTextEditorPage_Webview How deep is the beam pocket?");
+            phone.Run("tap SAVE");
+            phone.Run("tap CustomNavBar_RightButton");
+
+            Assert.IsType<RfiLog>(phone.Show().Page);
+            var rfis = Task.Run(() => ContainerLocator.Container.Resolve<IRfiRepository>().ReadAllRfisForProject(101, CancellationToken.None)).GetAwaiter().GetResult();
+            var created = Assert.Single(rfis, x => x.Subject == "Beam pocket depth");
+            Assert.Equal(WorkflowState.Sent, created.WorkflowState);
+            Assert.Equal("<p>How deep is the beam pocket?</p>", created.QuestionHtml);
+        });
+
+        [Fact]
+        public void AResponseIsAddedFromTheDetailAndMarksTheRfiResponded() => Run(phone =>
+        {
+            phone.Run("tap 002");
+            phone.Run("tap RfiDetail_RespondActionButton");
+            Assert.IsType<AddResponse>(phone.Show().Page);
+            phone.Run("tap AddResponse_Editor");
+            phone.Run("type RichTextEditorPage_Webview 36 in. governs");
+            phone.Run("tap SAVE");
+            var detail = phone.Run("tap CustomNavBar_RightButton");
+
+            Assert.IsType<RfiCarouselPage>(phone.Show().Page);
+            Assert.Contains("\"RESPONDED\"", detail);
+            Assert.Contains("\"<p>36 in. governs</p>\"", detail);
+        });
+
+        [Fact]
+        public void AForwardNeedsAnAssigneeAndHandsTheRfiOn() => Run(phone =>
+        {
+            phone.Run("tap 001");
+            phone.Run("tap RfiDetail_ForwardActionButton");
+            phone.Run("tap CustomNavBar_RightButton");
+            Assert.IsType<ForwardRfi>(phone.Show().Page);
+
+            phone.Run("tap FORWARD TO");
+            phone.Run("tap James Carter");
+            var detail = phone.Run("tap CustomNavBar_RightButton");
+            Assert.IsType<RfiCarouselPage>(phone.Show().Page);
+            Assert.Contains("\"FORWARDED\"", detail);
+            Assert.Contains("\"TO\" | \"James Carter\"", detail);
+        });
+    }
+
+    /// <summary>
+    /// The RFI workflow actions signed in live against the field API stand-in: each is queued
+    /// locally by IRfiService, pushed by the sync, and a new pull brings back the state the server
+    /// gave the RFI (RFI-001 is sent, RFI-002 is responded to).
+    /// </summary>
+    [Collection(nameof(HostPlatformCollection))]
+    public class RfiLiveTests : IClassFixture<LiveApp>
+    {
+        private static readonly Guid Architect = Guid.Parse("6f1c2a9e-3b7d-4c55-9a0e-2d8f41b7c002");
+        private readonly LiveApp _app;
+
+        public RfiLiveTests(LiveApp app) => _app = app;
+
+        private Rfi PulledRfi(long id)
+        {
+            _app.Run(() => _app.Resolve<IRfiSyncProcessor>().Pull(true, LiveApp.Riverside, CancellationToken.None));
+            var rfi = _app.Run(() => _app.Resolve<IRfiRepository>().ReadAllRfisForProject(101, CancellationToken.None)).Single(x => x.Id == id);
+            return _app.Run(() => _app.Resolve<IRfiService>().GetExpandedRfiAsync(new ProjectItemIdentifier(rfi), CancellationToken.None));
+        }
+
+        /// <summary>
+        /// Pushes the processor's queue until the RFI, pulled again, is in the expected state.
+        /// </summary>
+        private Rfi PushUntil(Type processor, long id, WorkflowState state)
+        {
+            Rfi pulled = null;
+            _app.WaitFor(() =>
+            {
+                _app.Run(() => _app.Resolve<ISyncManager>().ProcessorPush(processor));
+                pulled = PulledRfi(id);
+                return pulled.WorkflowState == state;
+            });
+            return pulled;
+        }
+
+        [Fact]
+        public void AResponseIsPushedToItsRfi()
+        {
+            var rfi = PulledRfi(1001);
+            _app.Run(() => _app.Resolve<IRfiService>().RespondToRfi(rfi, new RichText { Text = "Use 12 in. spacing", HtmlText = "<p>Use 12 in. spacing</p>" }));
+
+            var responded = PushUntil(typeof(IResponseSyncProcessor), 1001, WorkflowState.Responded);
+            Assert.Equal(WorkflowState.Responded, responded.WorkflowState);
+            var responses = _app.Run(() => _app.Resolve<IRfiService>().GetRfiResponses(1001, CancellationToken.None));
+            Assert.Contains(responses, x => x.ResponseText == "Use 12 in. spacing" && x.Id > 0);
+        }
+
+        [Fact]
+        public void AForwardedRfiIsPushedWithItsNewAssignee()
+        {
+            var rfi = PulledRfi(1001);
+            var to = new Assignment { AssignmentId = Architect, AssignmentType = AssignmentType.User };
+            _app.Run(() => _app.Resolve<IRfiService>().ForwardRfi(rfi, to, new List<Assignment>(), new RichText { Text = "Please review", HtmlText = "<p>Please review</p>" }));
+
+            var forwarded = PushUntil(typeof(IRfiSyncProcessor), 1001, WorkflowState.Forwarded);
+            Assert.Equal(WorkflowState.Forwarded, forwarded.WorkflowState);
+            Assert.Equal(Architect, forwarded.AssignedToAssignmentId);
+        }
+
+        [Fact]
+        public void ARespondedRfiIsMarkedAnswered()
+        {
+            var rfi = PulledRfi(1002);
+            _app.Run(() => _app.Resolve<IRfiService>().MarkRfiAsAnswered(rfi));
+
+            Assert.Equal(WorkflowState.AnswerMarked, PushUntil(typeof(IRfiSyncProcessor), 1002, WorkflowState.AnswerMarked).WorkflowState);
+        }
+    }
+}

@@ -1,0 +1,259 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Field.Host;
+using Field.Mobile.Common.Models;
+using Field.Mobile.Common.Repositories;
+using Field.Mobile.Common.Sync;
+using Field.Mobile.Common.Sync.Interfaces;
+using Field.Mobile.SubmittalModule.Services.Interfaces;
+using Field.Mobile.SubmittalModule.Sync.Interfaces;
+using Field.Mobile.SubmittalModule.ViewModels;
+using Field.Mobile.SubmittalModule.Views;
+using Field.Models;
+using Xunit;
+using Xamarin.Forms;
+
+namespace Field.Tests
+{
+    /// <summary>
+    /// The submittals module (part 015) on the App as the host starts it in demo mode: project 101
+    /// "Riverside Medical Center" has submittals 26 24 13-001 (submitted, in its second revision)
+    /// and 08 71 00-001 (approved).
+    /// </summary>
+    [Collection(nameof(HostPlatformCollection))]
+    public class SubmittalTests
+    {
+        static Phone StartOnSubmittals()
+        {
+            var phone = TestApp.StartDemo();
+            phone.Run("tap HamburgerMenu_Button");
+            phone.Run("tap Change Project");
+            phone.Run("tap RMC-101 - Riverside Medical Center");
+            phone.Run("tap HamburgerMenu_Button");
+            phone.Run("tap Submittals");
+            return phone;
+        }
+
+        static bool Shows(Screen screen, string text) => screen.Items.Any(item => item.Texts.Contains(text));
+
+        /// <summary>
+        /// What the phone shows once the text is on the screen (the carousel loads its submittal
+        /// in the background), or after ten seconds.
+        /// </summary>
+        static string ShownWith(Phone phone, string text)
+        {
+            var shown = phone.Run("show");
+            for (var second = 0; second < 10 && !shown.Contains(text); second++)
+            {
+                shown = phone.Run("wait 1");
+            }
+            return shown;
+        }
+
+        [Fact]
+        public void TheLogListsTheSubmittalsAndOneOpensInTheCarouselWithItsRevisions()
+        {
+            var phone = StartOnSubmittals();
+            try
+            {
+                var log = phone.Show();
+                Assert.IsType<SubmittalList>(log.Page);
+                Assert.True(Shows(log, "Main switchboard shop drawings"));
+                Assert.True(Shows(log, "Door hardware product data"));
+
+                var detail = phone.Run("tap 26 24 13-001");
+                Assert.IsType<SubmittalCarouselPage>(phone.Show().Page);
+                Assert.Contains("\"SUBMITTED\"", detail);
+                Assert.Contains("\"Priya Shah\"", detail);
+                Assert.Contains("\"Send for Review\"", detail);
+
+                phone.Run("tap REVISIONS");
+                var revisions = phone.Show();
+                Assert.IsType<SubmittalRevisionList>(revisions.Page);
+                Assert.Equal(2, revisions.Items.Count(item => item.Texts.Contains("Version")));
+            }
+            finally
+            {
+                TestApp.SignOut();
+            }
+        }
+
+        [Fact]
+        public void OnATabletTheLogOpensInTheSplitViewWithTheDetailBesideIt()
+        {
+            var phone = TestApp.StartDemo();
+            Device.SetIdiom(TargetIdiom.Tablet);
+            try
+            {
+                phone.Run("tap HamburgerMenu_Button");
+                phone.Run("tap Change Project");
+                phone.Run("tap RMC-101 - Riverside Medical Center");
+                phone.Run("tap HamburgerMenu_Button");
+                phone.Run("tap Submittals");
+                Assert.IsType<SubmittalSplitView>(phone.Show().Page);
+
+                phone.Run("tap 08 71 00-001");
+                var split = phone.Show();
+                Assert.IsType<SubmittalSplitView>(split.Page);
+                Assert.True(Shows(split, "Door hardware product data"));
+                Assert.Equal("08 71 00-001", Assert.IsType<SubmittalSplitViewViewModel>(split.Page.BindingContext).DetailViewModel.Submittal?.Number);
+            }
+            finally
+            {
+                Device.SetIdiom(TargetIdiom.Phone);
+                TestApp.SignOut();
+            }
+        }
+
+        [Fact]
+        public void ANewSubmittalNeedsANumberAndTitleAndIsSavedAsADraft()
+        {
+            var phone = StartOnSubmittals();
+            try
+            {
+                phone.Run("tap CustomNavBar_RightButton");
+                var refused = phone.Run("tap CustomNavBar_RightButton");
+                Assert.IsType<SubmittalCreateEdit>(phone.Show().Page);
+                Assert.Contains("\"A number is required.\"", refused);
+                Assert.Contains("\"A title is required.\"", refused);
+
+                phone.Run("type SubmittalCreateEdit_NumberEntry 03 30 00-001");
+                phone.Run("type SubmittalCreateEdit_TitleEntry Concrete mix design");
+                phone.Run("tap CustomNavBar_RightButton");
+                var saved = ShownWith(phone, "\"DRAFT\"");
+                Assert.IsType<SubmittalCarouselPage>(phone.Show().Page);
+                Assert.Contains("\"DRAFT\"", saved);
+                Assert.Contains("\"Pending sync\"", saved);
+            }
+            finally
+            {
+                TestApp.SignOut();
+            }
+        }
+
+        [Fact]
+        public void AnEditedSubmittalKeepsItsValuesAndShowsItsNewTitle()
+        {
+            var phone = StartOnSubmittals();
+            try
+            {
+                phone.Run("tap 26 24 13-001");
+                phone.Run("tap CustomNavBar_RightButton");
+                var form = ShownWith(phone, "\"Main switchboard shop drawings\"");
+                Assert.IsType<SubmittalCreateEdit>(phone.Show().Page);
+                Assert.Contains("\"26 24 13-001\"", form);
+                Assert.Contains("\"Priya Shah\"", form);
+
+                phone.Run("type SubmittalCreateEdit_TitleEntry Main switchboard shop drawings, rev B");
+                phone.Run("tap CustomNavBar_RightButton");
+                var saved = ShownWith(phone, "\"Main switchboard shop drawings, rev B\"");
+                Assert.IsType<SubmittalCarouselPage>(phone.Show().Page);
+                Assert.Contains("\"Pending sync\"", saved);
+            }
+            finally
+            {
+                TestApp.SignOut();
+            }
+        }
+
+        [Fact]
+        public void TheStateFilterKeepsOnlyTheSubmittalsInTheCheckedStates()
+        {
+            var phone = StartOnSubmittals();
+            try
+            {
+                phone.Run("tap Filter");
+                phone.Run("tap State");
+                phone.Run("tap Approved");
+                phone.Run("tap CustomNavBar_CloseButton");
+                Assert.True(Shows(phone.Show(), "State: Approved"));
+                phone.Run("tap CustomNavBar_RightButton");
+
+                var log = phone.Show();
+                Assert.IsType<SubmittalList>(log.Page);
+                Assert.True(Shows(log, "Door hardware product data"));
+                Assert.False(Shows(log, "Main switchboard shop drawings"));
+            }
+            finally
+            {
+                TestApp.SignOut();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Submittals signed in live against the field API stand-in: a workflow action taken on the
+    /// carousel is pushed and the state the server gives comes back with the next pull; a new
+    /// submittal is pushed, and one the server refuses is kept unsent with its error (SUB-001,
+    /// id 1301, is submitted to the signed-in user).
+    /// </summary>
+    [Collection(nameof(HostPlatformCollection))]
+    public class SubmittalLiveTests : IClassFixture<LiveApp>
+    {
+        private readonly LiveApp _app;
+
+        public SubmittalLiveTests(LiveApp app) => _app = app;
+
+        private List<Submittal> Pulled()
+        {
+            _app.Run(() => _app.Resolve<ISubmittalSyncProcessor>().PullSubmittalList(LiveApp.Riverside, true, CancellationToken.None));
+            return _app.Run(() => _app.Resolve<ISubmittalRepository>().ReadAllSubmittalsForProject(101, true, CancellationToken.None));
+        }
+
+        [Fact]
+        public void SendForReviewAndThenRejectAndReviseArePushedAndTheirStatesComeBack()
+        {
+            var phone = _app.Phone;
+            phone.Run("tap HamburgerMenu_Button");
+            phone.Run("tap Change Project");
+            phone.Run("tap NW-101 - Riverside Library");
+            phone.Run("tap HamburgerMenu_Button");
+            phone.Run("tap Submittals");
+            phone.Run("tap SUB-001");
+            phone.Run("tap Send for Review");
+            phone.Run("tap CustomNavBar_RightButton");
+
+            Assert.True(PushedUntil(() => Pulled().Single(x => x.Id == 1301).State == SubmittalState.InReview));
+            Assert.Empty(_app.Run(() => _app.Resolve<ISubmittalWorkflowActionRepository>().GetPendingSend(CancellationToken.None)));
+
+            // Rejected and revised, the submittal comes back as its next revision, a draft.
+            phone.Run("back");
+            phone.Run("tap SUB-001");
+            phone.Run("tap Reject and Revise");
+            phone.Run("tap CustomNavBar_RightButton");
+            Assert.True(PushedUntil(() => Pulled().Single(x => x.Number == "SUB-001") is Submittal revision
+                && revision.Revision == 1 && revision.State == SubmittalState.Draft));
+        }
+
+        private bool PushedUntil(Func<bool> condition) => _app.WaitFor(() =>
+        {
+            _app.Run(() => _app.Resolve<ISyncManager>().ProcessorPush(typeof(ISubmittalWorkflowActionSyncProcessor)));
+            return condition();
+        });
+
+        [Fact]
+        public void ANewSubmittalIsPushedAndOneWithoutATitleIsKeptUnsentWithItsError()
+        {
+            Submittal New(string title) => new Submittal
+            {
+                ClientId = Guid.NewGuid(), EnterpriseId = 1, BusinessUnitId = 10, ProjectId = 101, Number = "SUB-9" + (title?.Length ?? 0), Title = title
+            };
+            var created = New("Rebar shop drawings");
+            var refused = New(null);
+            var none = new List<Assignment>();
+            _app.Run(() => _app.Resolve<ISubmittalService>().SaveSubmittalAsync(created, none, none, none));
+            _app.Run(() => _app.Resolve<ISubmittalService>().SaveSubmittalAsync(refused, none, none, none));
+
+            var repository = _app.Resolve<ISubmittalRepository>();
+            Assert.True(_app.WaitFor(() =>
+            {
+                _app.Run(() => _app.Resolve<ISyncManager>().ProcessorPush(typeof(ISubmittalSyncProcessor)));
+                return _app.Run(() => repository.GetAllRecordsWithSendError(CancellationToken.None)).Any(x => x.ClientId == refused.ClientId);
+            }));
+            Assert.Contains(Pulled(), x => x.ClientId == created.ClientId && x.Id > 0 && x.Title == "Rebar shop drawings");
+            Assert.DoesNotContain(_app.Run(() => repository.GetAllRecordsPendingSend(CancellationToken.None)), x => x.ClientId == created.ClientId);
+        }
+    }
+}
