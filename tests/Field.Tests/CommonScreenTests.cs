@@ -50,7 +50,8 @@ namespace Field.Tests
                 phone.Run("tap HamburgerMenu_Button");
                 phone.Run("tap Change Project");
                 phone.Run("type Search Harbor");
-                var projects = phone.Show().Items.SelectMany(item => item.Texts).ToList();
+                // The current project stands above the search box; the search filters the list below it.
+                var projects = phone.Show().Items.SelectMany(item => item.Texts).SkipWhile(text => text != "Harbor").ToList();
                 Assert.Contains("HVT-102 - Harbor View Office Tower", projects);
                 Assert.DoesNotContain("RMC-101 - Riverside Medical Center", projects);
             }

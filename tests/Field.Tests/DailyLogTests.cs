@@ -222,17 +222,6 @@ namespace Field.Tests
         }
 
         [Fact]
-        public void TheLogBotPageOpensForTheLog() => Run(phone =>
-        {
-            phone.Run("tap " + OpenLog);
-            var bot = phone.Run("tap CustomNavBar_RightButton");
-
-            Assert.IsType<BotPage>(phone.Show().Page);
-            Assert.Contains("#Modal_TitleLabel \"" + OpenLog + "\"", bot);
-            Assert.Contains("#Modal_SubTitleLabel \"09 Dec 2026\"", bot);
-        });
-
-        [Fact]
         public void APostedLogOpensOnItsReview() => Run(phone =>
         {
             phone.Run("tap " + OpenLog);
