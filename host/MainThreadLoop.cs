@@ -61,8 +61,14 @@ namespace Field.Host
         /// </summary>
         public void Post(Action action, bool background = false)
         {
-            queue.Add((action, background));
+            queue.Add((action, background || Reading && IsMainThread));
         }
+
+        /// <summary>
+        /// True while the host reads a list's rows: a recycled cell bound to each row in turn sets
+        /// off layout work that is no work of the app's, so it is background work.
+        /// </summary>
+        public bool Reading { get; set; }
 
         public override void Post(SendOrPostCallback callback, object state)
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
 using Xamarin.Forms;
@@ -30,6 +31,11 @@ namespace Field.Host
         /// (FIELD_HOST_WAIT, in seconds; 20 without it).
         /// </summary>
         public TimeSpan Limit { get; set; } = TimeSpan.FromSeconds(double.TryParse(Environment.GetEnvironmentVariable("FIELD_HOST_WAIT"), NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds) ? seconds : 20);
+
+        /// <summary>
+        /// How long a tap waits for its target to appear.
+        /// </summary>
+        public TimeSpan TapWait { get; set; } = TimeSpan.FromSeconds(3);
 
         /// <summary>
         /// Lets the app run until it is idle and reads the screen.
@@ -141,7 +147,16 @@ namespace Field.Host
                 case "show":
                     break;
                 case "tap":
-                    note = Tap(rest) ? string.Empty : "(nothing to tap named \"" + rest + "\")\n";
+                    // Like a phone's test driver, a tap waits a while for its target, which the
+                    // app may still be loading in the background.
+                    var waited = Stopwatch.StartNew();
+                    var tapped = Tap(rest);
+                    while (!tapped && waited.Elapsed < TapWait)
+                    {
+                        HostPlatform.MainThread.RunFor(TimeSpan.FromMilliseconds(100));
+                        tapped = Tap(rest);
+                    }
+                    note = tapped ? string.Empty : "(nothing to tap named \"" + rest + "\")\n";
                     break;
                 case "type":
                     note = TypeLine(rest) ? string.Empty : "(nothing to type into named \"" + rest + "\")\n";

@@ -221,6 +221,10 @@ namespace Field.Host
                 case TimePicker timePicker:
                     item = Add(container, "time", timePicker, DateTime.Today.Add(timePicker.Time).ToString(timePicker.Format, CultureInfo.CurrentCulture), disabled, null, text => timePicker.Time = TimeSpan.Parse(text, CultureInfo.CurrentCulture));
                     break;
+                case Image image when !string.IsNullOrEmpty(image.AutomationId):
+                    // A thumbnail shows no text: its AutomationId is how a tap reaches its cell.
+                    item = Add(container, "image", image, null);
+                    break;
                 case ActivityIndicator indicator:
                     if (indicator.IsRunning)
                     {
@@ -325,6 +329,19 @@ namespace Field.Host
             {
                 Walk(child, list);
             }
+            HostPlatform.MainThread.Reading = true;
+            try
+            {
+                ListCells(listView, list);
+            }
+            finally
+            {
+                HostPlatform.MainThread.Reading = false;
+            }
+        }
+
+        void ListCells(ListView listView, ScreenItem list)
+        {
             var templatedItems = ((ITemplatedItemsView<Cell>)listView).TemplatedItems;
             if (!listView.IsGroupingEnabled)
             {

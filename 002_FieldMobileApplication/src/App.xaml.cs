@@ -199,7 +199,8 @@ namespace Field.Mobile.Application
             containerRegistry.RegisterSingleton<IActivityLogService, ActivityLogService>();
             containerRegistry.RegisterSingleton<IAssignmentService, AssignmentService>();
             containerRegistry.RegisterSingleton<IAttachmentService, AttachmentService>();
-            containerRegistry.RegisterSingleton<IAttachmentCacheService, AttachmentCacheService>();
+            // Not one instance: each resolve takes the IFileCacheService registered then (demo mode swaps in its own).
+            containerRegistry.Register<IAttachmentCacheService, AttachmentCacheService>();
             containerRegistry.RegisterSingleton<IFileCacheService, FileCacheService>();
             containerRegistry.RegisterSingleton<IBulletinService, BulletinService>();
             containerRegistry.RegisterSingleton<IContactService, ContactService>();

@@ -455,8 +455,8 @@ namespace Field.Models
 		public static AttachmentDto MapToDto(Attachment attachment)
 		{
 			var identifiers = attachment.GetHydratedEntityIdentifiers();
-			// Blank ids become 0. Any other id must be a decimal number that fits a long, or
-			// Convert.ToInt64 throws. The local ClientId is sent as both ClientId and ExternalId.
+			// Blank ids become 0. Any other Id or AttachmentId must be a decimal number that fits a
+			// long, or Convert.ToInt64 throws. The local ClientId is sent as both ClientId and ExternalId.
 			return new AttachmentDto
 			{
 				// do not store any client id in the id field.
@@ -475,7 +475,8 @@ namespace Field.Models
 				FileBytes = attachment.FileBytes,
 				EntityType = attachment.EntityType,
 				EntityIdentifiers = identifiers,
-				EntityId = string.IsNullOrWhiteSpace(attachment.EntityId) ? 0 : Convert.ToInt64(attachment.EntityId)
+				// An RFI's attachment names it by its client id, which EntityIdentifiers carries.
+				EntityId = long.TryParse(attachment.EntityId, out var entityId) ? entityId : 0
 			};
 		}
 

@@ -229,6 +229,12 @@ namespace FieldServer
         public static AttachmentDto SaveAttachment(Api api, HttpContext context, int enterpriseId, long businessUnitId, int projectId, AttachmentDto attachment)
         {
             var now = DateTimeOffset.UtcNow;
+            // The item is named in EntityIdentifiers: by its id, or (an RFI) by its client id.
+            if (attachment.EntityIdentifiers != null && attachment.EntityIdentifiers.TryGetValue(attachment.EntityType, out var item))
+            {
+                attachment.EntityId = long.TryParse(item, out var itemId) ? itemId
+                    : api.Store.Rfis.Live.FirstOrDefault(x => x.ClientId.ToString() == item)?.Id ?? attachment.EntityId;
+            }
             attachment.Id = api.Store.NextId();
             attachment.AttachmentId = attachment.Id;
             attachment.StorageId = Guid.NewGuid();

@@ -94,6 +94,15 @@ namespace Field.Tests
         });
 
         [Fact]
+        public void TheEditScreenOpensWithThePCOsValuesAndDate() => OnTheDemoPCO(phone =>
+        {
+            var edit = phone.Run("tap CustomNavBar_SecondaryRightButton");
+            Assert.IsType<PCOCreateEditPage>(phone.Show().Page);
+            Assert.Contains("entry #PCOCreateEdit_TitleEntry \"Electrical room door relocation\"", edit);
+            Assert.Contains("date \"12/05/2026\"", edit);
+        });
+
+        [Fact]
         public void ALineItemIsAddedAndEdited() => OnTheDemoPCO(phone =>
         {
             phone.Run("tap + ADD LINE ITEM");

@@ -147,12 +147,13 @@ namespace Field.Tests
             changedHere.IsPendingSend = true;
             _rfis.Upsert(changedHere, None).GetAwaiter().GetResult();
             _rfis.Create(new Rfi { ProjectId = 991, Subject = "New here", IsPendingSend = true }, None).GetAwaiter().GetResult();
+            _rfis.Create(new Rfi { ProjectId = 991, Subject = "Refused here", HasSendError = true }, None).GetAwaiter().GetResult();
 
             _rfis.SimpleMergePerformant(Stored(991), new List<Rfi>(), None, isPaginatedPull: true).GetAwaiter().GetResult();
-            Assert.Equal(4, Stored(991).Count);
+            Assert.Equal(5, Stored(991).Count);
 
             _rfis.SimpleMergePerformant(Stored(991), new List<Rfi> { ServerRfi(991, 991001, "Kept"), ServerRfi(991, 991003, "Changed on the server") }, None).GetAwaiter().GetResult();
-            Assert.Equal(new[] { "Changed here", "Kept", "New here" }, Stored(991).Select(rfi => rfi.Subject).OrderBy(subject => subject));
+            Assert.Equal(new[] { "Changed here", "Kept", "New here", "Refused here" }, Stored(991).Select(rfi => rfi.Subject).OrderBy(subject => subject));
         }
 
         [Fact]

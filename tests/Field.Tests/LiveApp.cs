@@ -51,6 +51,8 @@ namespace Field.Tests
             HostPlatform.Init();
             HostPlatform.Dialogs.Clear();
             new AppSettingService { AuthenticationToken = null, AppInDemoMode = false };
+            // Each App adds its pushing processors to this list of the process's: the new one starts it anew.
+            SyncManager.ProcessorsThatPush.Clear();
             Phone = new Phone(new App(new HostInitializer()));
             for (var tap = 0; tap < 4; tap++)
             {

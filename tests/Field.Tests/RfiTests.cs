@@ -1,19 +1,24 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using Field.DTOs;
 using Field.Host;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Repositories;
+using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.Sync.Interfaces;
+using Field.Mobile.Common.Views;
 using Field.Mobile.RfiModule.Services.Interfaces;
 using Field.Mobile.RfiModule.Sync.Interfaces;
 using Field.Mobile.RfiModule.Views;
 using Field.Models;
 using Field.Models.Enums;
 using Prism.Ioc;
+using Xamarin.Forms;
 using Xunit;
 
 namespace Field.Tests
@@ -118,6 +123,66 @@ namespace Field.Tests
             Assert.Contains("\"FORWARDED\"", detail);
             Assert.Contains("\"TO\" | \"James Carter\"", detail);
         });
+
+        [Fact]
+        public void ADraftIsEditedAndKeptADraft() => Run(phone =>
+        {
+            phone.Run("tap 003");
+            phone.Run("tap CustomNavBar_RightButton");
+            Assert.IsType<CreateEdit>(phone.Show().Page);
+            phone.Run("type CreateEdit_SubjectEntry Roof drains at RTU curbs");
+            phone.Run("tap Save Draft");
+
+            var rfis = Task.Run(() => ContainerLocator.Container.Resolve<IRfiRepository>().ReadAllRfisForProject(101, CancellationToken.None)).GetAwaiter().GetResult();
+            var edited = Assert.Single(rfis, x => x.Number == "003");
+            Assert.Equal("Roof drains at RTU curbs", edited.Subject);
+            Assert.Equal(WorkflowState.Draft, edited.WorkflowState);
+        });
+
+        [Fact]
+        public void TheStateFilterListsOnlyTheChosenStates() => Run(phone =>
+        {
+            phone.Run("tap Filter");
+            phone.Run("tap State");
+            phone.Run("tap Draft");
+            phone.Run("tap CustomNavBar_BackButton");
+            phone.Run("tap Apply");
+
+            var rows = phone.Show().Items.Where(item => item.Kind == "row").ToList();
+            Assert.Equal("Roof drain locations", Assert.Single(rows).Texts.Last());
+        });
+
+        [Fact]
+        public void OnATabletTheLogAndTheChosenRfiShareTheSplitView()
+        {
+            HostPlatform.Init();
+            Device.SetIdiom(TargetIdiom.Tablet);
+            try
+            {
+                Run(phone =>
+                {
+                    Assert.IsType<RfiSplitView>(phone.Show().Page);
+                    var split = phone.Run("tap 002");
+                    Assert.IsType<RfiSplitView>(phone.Show().Page);
+                    Assert.Contains("label #RfiDetail_SubjectLabel \"Stair 2 handrail height\"", split);
+                });
+            }
+            finally
+            {
+                Device.SetIdiom(TargetIdiom.Phone);
+            }
+        }
+
+        [Fact]
+        public void AnImageAttachmentOpensInItsPreview() => Run(phone =>
+        {
+            phone.Run("tap 001");
+            var preview = phone.Run("tap Attachment_Tumbnail");
+
+            Assert.IsType<AttachmentPreview>(phone.Show().Page);
+            Assert.Contains("\"MainSwitchboardMods.jpg\"", preview);
+            Assert.DoesNotContain("\"Error\"", preview);
+        });
     }
 
     /// <summary>
@@ -140,6 +205,14 @@ namespace Field.Tests
             return _app.Run(() => _app.Resolve<IRfiService>().GetExpandedRfiAsync(new ProjectItemIdentifier(rfi), CancellationToken.None));
         }
 
+        private void OpenRfiLog()
+        {
+            foreach (var target in new[] { "HamburgerMenu_Button", "Change Project", "NW-101 - Riverside Library", "HamburgerMenu_Button", "RFIs" })
+            {
+                _app.Phone.Run("tap " + target);
+            }
+        }
+
         /// <summary>
         /// Pushes the processor's queue until the RFI, pulled again, is in the expected state.
         /// </summary>
@@ -153,6 +226,66 @@ namespace Field.Tests
                 return pulled.WorkflowState == state;
             });
             return pulled;
+        }
+
+        [Fact]
+        public void AnRfiTheServerRefusesIsListedUnderDidNotSync()
+        {
+            var rfi = new Rfi
+            {
+                ClientId = Guid.NewGuid(), Subject = string.Empty, EnterpriseId = 1, CompanyId = 1, BusinessUnitId = 10, ProjectId = 101,
+                ToAssignmentId = Architect, ToAssignmentType = AssignmentType.User, DateDue = DateTimeOffset.Now.AddDays(7)
+            };
+            _app.Run(() => _app.Resolve<IRfiService>().SaveRfiAsync(rfi, new List<Assignment>(), WorkflowState.Sent));
+            var repository = _app.Resolve<IRfiRepository>();
+            Assert.True(_app.WaitFor(() =>
+            {
+                _app.Run(() => _app.Resolve<ISyncManager>().ProcessorPush(typeof(IRfiSyncProcessor)));
+                return _app.Run(() => repository.ReadByClientId(rfi.ClientId)).HasSendError;
+            }));
+
+            OpenRfiLog();
+            // The refused RFI's row says so too; the banner under the log is the last to. The
+            // log's pull keeps the refused RFI, which the server never listed.
+            Assert.True(_app.WaitFor(() => _app.Phone.Show().Items.Count(item => item.Texts.Contains("Did not sync")) == 2));
+            HostPlatform.MainThread.Post(_app.Phone.Show().Items.Last(item => item.Texts.Contains("Did not sync")).Tap);
+            Assert.True(_app.WaitFor(() => _app.Phone.Show().Items.Any(item => item.Texts.Contains("Errored"))));
+            Assert.IsType<CurrentlySyncingList>(_app.Phone.Show().Page);
+            var detail = _app.Phone.Run("tap Errored");
+            Assert.IsType<RfiDetail>(_app.Phone.Show().Page);
+            Assert.Contains("\"Did not sync\"", detail);
+            _app.Phone.Run("back");
+            _app.Phone.Run("back");
+        }
+
+        [Fact]
+        public void AnImagePickedOnAnRfiIsSentAsItsAttachment()
+        {
+            var identifier = new ProjectItemIdentifier(PulledRfi(1002));
+            var pickFolder = FormModuleTests.PickFolder();
+            var previous = Environment.GetEnvironmentVariable("FIELD_PICK_DIR");
+            Environment.SetEnvironmentVariable("FIELD_PICK_DIR", pickFolder);
+            try
+            {
+                OpenRfiLog();
+                _app.Phone.Run("tap RFI-002");
+                _app.Phone.Run("tap Gallery");
+
+                // Sent, and listed by the server for its RFI when the RFI is pulled again.
+                Assert.True(_app.WaitFor(() =>
+                {
+                    _app.Run(() => _app.Resolve<ISyncManager>().ProcessorPush(typeof(IAttachmentSyncProcessor)));
+                    _app.Run(() => _app.Resolve<IRfiSyncProcessor>().PullItem(identifier, true, CancellationToken.None));
+                    var attachments = _app.Run(() => _app.Resolve<IAttachmentService>().GetEntityAttachments(identifier, AttachmentEntityType.Rfi, CancellationToken.None));
+                    return attachments.Any(x => x.FileName.StartsWith("IMG_") && !x.IsPendingSend && !string.IsNullOrEmpty(x.Id));
+                }));
+                _app.Phone.Run("back");
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("FIELD_PICK_DIR", previous);
+                Directory.Delete(pickFolder, true);
+            }
         }
 
         [Fact]

@@ -42,10 +42,10 @@ namespace Field.Tests
         /// What the phone shows once the text is on the screen (the carousel loads its submittal
         /// in the background), or after ten seconds.
         /// </summary>
-        static string ShownWith(Phone phone, string text)
+        static string ShownWith(Phone phone, params string[] texts)
         {
             var shown = phone.Run("show");
-            for (var second = 0; second < 10 && !shown.Contains(text); second++)
+            for (var second = 0; second < 10 && !texts.All(shown.Contains); second++)
             {
                 shown = phone.Run("wait 1");
             }
@@ -141,7 +141,7 @@ namespace Field.Tests
             {
                 phone.Run("tap 26 24 13-001");
                 phone.Run("tap CustomNavBar_RightButton");
-                var form = ShownWith(phone, "\"Main switchboard shop drawings\"");
+                var form = ShownWith(phone, "\"Main switchboard shop drawings\"", "\"26 24 13-001\"", "\"Priya Shah\"");
                 Assert.IsType<SubmittalCreateEdit>(phone.Show().Page);
                 Assert.Contains("\"26 24 13-001\"", form);
                 Assert.Contains("\"Priya Shah\"", form);

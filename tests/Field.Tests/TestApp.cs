@@ -3,6 +3,7 @@ using System.IO;
 using Field.Host;
 using Field.Mobile.Application;
 using Field.Mobile.Common.Settings;
+using Field.Mobile.Common.Sync;
 
 namespace Field.Tests
 {
@@ -23,6 +24,8 @@ namespace Field.Tests
             // A new App starts with no alert of an earlier one open.
             HostPlatform.Dialogs.Clear();
             SignOut();
+            // Each App adds its pushing processors to this list of the process's: the new one starts it anew.
+            SyncManager.ProcessorsThatPush.Clear();
             return new Phone(new App(new HostInitializer()));
         }
 

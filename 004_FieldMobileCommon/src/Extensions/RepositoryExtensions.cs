@@ -17,7 +17,8 @@ namespace Field.Mobile.Common.Extensions
     /// place of its local one, keeping the local ClientId; a new remote record is created (or
     /// updated, where another pull stored it since the local list was read); a local
     /// record the server no longer lists is deleted. A local record with changes not yet sent
-    /// (pending send or delete) is left as it is, so the next push still has it.
+    /// (pending send or delete, or refused by the server) is left as it is, so the next push and
+    /// the unsent items still have it.
     /// </summary>
     public static class RepositoryExtensions
     {
@@ -130,7 +131,7 @@ namespace Field.Mobile.Common.Extensions
 
         static bool HasUnsentChanges(ISyncableModel item)
         {
-            return item is OfflineModelBase offline && (offline.IsPendingSend || offline.IsPendingDelete);
+            return item is OfflineModelBase offline && (offline.IsPendingSend || offline.HasSendError || offline.IsPendingDelete);
         }
     }
 }

@@ -9,26 +9,26 @@ namespace DralaRix.Forms.Views.CommonControls
     /// </summary>
     public class NullableDatePicker : DatePicker
     {
-        public static readonly BindableProperty NullableDateProperty = BindableProperty.Create(nameof(NullableDate), typeof(DateTimeOffset?), typeof(NullableDatePicker), null, BindingMode.TwoWay, propertyChanged: OnNullableDateChanged);
+        public static readonly BindableProperty NullableDateProperty = BindableProperty.Create(nameof(NullableDate), typeof(DateTime?), typeof(NullableDatePicker), null, BindingMode.TwoWay, propertyChanged: OnNullableDateChanged);
 
-        public DateTimeOffset? NullableDate
+        public DateTime? NullableDate
         {
-            get => (DateTimeOffset?)GetValue(NullableDateProperty);
+            get => (DateTime?)GetValue(NullableDateProperty);
             set => SetValue(NullableDateProperty, value);
         }
 
         private static void OnNullableDateChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if (newValue is DateTimeOffset date)
-                ((NullableDatePicker)bindable).Date = date.LocalDateTime.Date;
+            if (newValue is DateTime date)
+                ((NullableDatePicker)bindable).Date = date.Date;
         }
 
         protected override void OnPropertyChanged(string propertyName = null)
         {
             base.OnPropertyChanged(propertyName);
             // Keeps the time of day of the value it replaces; only the day changes.
-            if (propertyName == nameof(Date) && NullableDate?.LocalDateTime.Date != Date)
-                NullableDate = new DateTimeOffset(Date + (NullableDate?.LocalDateTime.TimeOfDay ?? TimeSpan.Zero));
+            if (propertyName == nameof(Date) && NullableDate?.Date != Date)
+                NullableDate = Date + (NullableDate?.TimeOfDay ?? TimeSpan.Zero);
         }
     }
 }
