@@ -16,6 +16,8 @@ namespace FieldServer
     public static class PhotoEndpoints
     {
         const int AlbumType = 3;
+        // The app's repositories take the album whose ParentId is 1 as a project's root album.
+        const long RootParentId = 1;
         const int PhotoType = 4;
 
         public static void Map(RouteGroupBuilder project, Api api)
@@ -29,7 +31,7 @@ namespace FieldServer
                     .Concat(Photos(proj).Where(x => x.ParentId == id).OrderByDescending(x => x.TakenDateTime ?? x.CreatedDateTime).Select(x => Content(api, x)))
                     .ToList();
 
-            project.MapGet("/Albums/root", (int proj) => api.Read(() => Albums(proj).FirstOrDefault(x => x.ParentId == 0) is AlbumDto root ? WithChildren(api, root) : null));
+            project.MapGet("/Albums/root", (int proj) => api.Read(() => Albums(proj).FirstOrDefault(x => x.ParentId == RootParentId) is AlbumDto root ? WithChildren(api, root) : null));
             project.MapGet("/Albums/tree", (int proj) => api.Read(() => Albums(proj).Select(x => WithChildren(api, x)).ToList()));
             project.MapGet("/Albums/{id:long}", (int proj, long id) => api.Read(() => Album(proj, id) is AlbumDto album ? WithChildren(api, album) : null));
             project.MapGet("/Albums/{id:long}/Children", (int proj, long id) => api.Read(() =>
