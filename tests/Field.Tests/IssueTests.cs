@@ -229,8 +229,11 @@ namespace Field.Tests
             }));
             Assert.Equal(0, _app.Run(() => repository.ReadByClientId(issue.ClientId)).Id);
 
+            // The refused issue's row may say so too; the banner under the list is the last to.
             Assert.True(ListShows("Did not sync"));
-            var unsent = _app.Phone.Run("tap Did not sync");
+            HostPlatform.MainThread.Post(_app.Phone.Show().Items.Last(item => item.Texts.Contains("Did not sync")).Tap);
+            Assert.True(ListShows("Errored"));
+            var unsent = _app.Phone.Run("show");
             Assert.IsType<CurrentlySyncingList>(_app.Phone.Show().Page);
             Assert.Contains("\"Issue\" | \" \" | \"Send\" | \"•\" | \"Errored\"", unsent);
             var detail = _app.Phone.Run("tap Errored");

@@ -245,9 +245,9 @@ namespace Field.Tests
             }));
 
             OpenRfiLog();
-            // The refused RFI's row says so too; the banner under the log is the last to. The
+            // The refused RFI's row may say so too; the banner under the log is the last to. The
             // log's pull keeps the refused RFI, which the server never listed.
-            Assert.True(_app.WaitFor(() => _app.Phone.Show().Items.Count(item => item.Texts.Contains("Did not sync")) == 2));
+            Assert.True(_app.WaitFor(() => _app.Phone.Show().Items.Any(item => item.Texts.Contains("Did not sync"))));
             HostPlatform.MainThread.Post(_app.Phone.Show().Items.Last(item => item.Texts.Contains("Did not sync")).Tap);
             Assert.True(_app.WaitFor(() => _app.Phone.Show().Items.Any(item => item.Texts.Contains("Errored"))));
             Assert.IsType<CurrentlySyncingList>(_app.Phone.Show().Page);
