@@ -25,7 +25,7 @@ namespace Field.Mobile.Common.Extensions
             var comparer = RepositoryExtensions.SameRecord<TModel>();
             var deletedLocal = (local ?? new List<TModel>())
                 .Where(l => (deleted ?? new List<TModel>()).Any(d => comparer.Equals(l, d)))
-                .Where(l => !(l is OfflineModelBase offline && (offline.IsPendingSend || offline.IsPendingDelete)))
+                .Where(l => !RepositoryExtensions.HasUnsentChanges(l))
                 .ToList();
 
             var removed = deletedLocal.Any() ? await repository.DeleteMany(deletedLocal, token).ConfigureAwait(false) : 0;

@@ -129,7 +129,7 @@ namespace Field.Mobile.Common.Extensions
             public int GetHashCode(TModel obj) => 0;
         }
 
-        static bool HasUnsentChanges(ISyncableModel item)
+        internal static bool HasUnsentChanges(ISyncableModel item)
         {
             return item is OfflineModelBase offline && (offline.IsPendingSend || offline.HasSendError || offline.IsPendingDelete);
         }
