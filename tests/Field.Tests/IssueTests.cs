@@ -231,7 +231,7 @@ namespace Field.Tests
 
             // The refused issue's row may say so too; the banner under the list is the last to.
             Assert.True(ListShows("Did not sync"));
-            HostPlatform.MainThread.Post(_app.Phone.Show().Items.Last(item => item.Texts.Contains("Did not sync")).Tap);
+            _app.TapLast("Did not sync");
             Assert.True(ListShows("Errored"));
             var unsent = _app.Phone.Run("show");
             Assert.IsType<CurrentlySyncingList>(_app.Phone.Show().Page);

@@ -4,9 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using Field.Host;
-using Field.Mobile.Application;
 using Field.Mobile.Common.Services;
-using Field.Mobile.Common.Settings;
 using Field.Mobile.Common.Sync;
 using Microsoft.AspNetCore.Builder;
 using Prism.Ioc;
@@ -48,12 +46,7 @@ namespace Field.Tests
             Task.Run(() => Server.StartAsync()).GetAwaiter().GetResult();
             Environment.SetEnvironmentVariable("FIELD_SERVER_URL", Server.Urls.Single() + "/");
 
-            HostPlatform.Init();
-            HostPlatform.Dialogs.Clear();
-            new AppSettingService { AuthenticationToken = null, AppInDemoMode = false };
-            // Each App adds its pushing processors to this list of the process's: the new one starts it anew.
-            SyncManager.ProcessorsThatPush.Clear();
-            Phone = new Phone(new App(new HostInitializer()));
+            Phone = TestApp.Start();
             for (var tap = 0; tap < 4; tap++)
             {
                 Phone.Run("tap IntroScreen_HiddenEnvironmentFrame");
@@ -97,6 +90,12 @@ namespace Field.Tests
             }
             return condition();
         }
+
+        /// <summary>
+        /// Taps the last item shown with the text: the "Did not sync" banner under a list whose
+        /// refused rows may say so too.
+        /// </summary>
+        public void TapLast(string text) => HostPlatform.MainThread.Post(Phone.Show().Items.Last(item => item.Texts.Contains(text)).Tap);
 
         public void Dispose()
         {

@@ -248,7 +248,7 @@ namespace Field.Tests
             // The refused RFI's row may say so too; the banner under the log is the last to. The
             // log's pull keeps the refused RFI, which the server never listed.
             Assert.True(_app.WaitFor(() => _app.Phone.Show().Items.Any(item => item.Texts.Contains("Did not sync"))));
-            HostPlatform.MainThread.Post(_app.Phone.Show().Items.Last(item => item.Texts.Contains("Did not sync")).Tap);
+            _app.TapLast("Did not sync");
             Assert.True(_app.WaitFor(() => _app.Phone.Show().Items.Any(item => item.Texts.Contains("Errored"))));
             Assert.IsType<CurrentlySyncingList>(_app.Phone.Show().Page);
             var detail = _app.Phone.Run("tap Errored");
