@@ -24,7 +24,8 @@ namespace Field.Host
         public static MainThreadLoop MainThread { get; private set; }
 
         /// <summary>
-        /// The alerts and action sheets that pages opened and the user has not answered, oldest first.
+        /// The alerts, action sheets and snackbars that pages opened and the user has not answered
+        /// (nor, for a snackbar, its time ended), oldest first.
         /// </summary>
         public static List<Dialog> Dialogs { get; } = new List<Dialog>();
 
@@ -48,7 +49,8 @@ namespace Field.Host
             MainThread.Bind();
             Device.PlatformServices = new HostPlatformServices(MainThread);
             Device.Info = new HostDeviceInfo();
-            Device.SetIdiom(TargetIdiom.Phone);
+            // FIELD_IDIOM=Tablet makes the device a tablet, where the modules open their split views.
+            Device.SetIdiom(Enum.TryParse<TargetIdiom>(Environment.GetEnvironmentVariable("FIELD_IDIOM"), true, out var idiom) ? idiom : TargetIdiom.Phone);
             DependencyService.Register<ISystemResourcesProvider, HostSystemResources>();
 
             MessagingCenter.Subscribe<Page, AlertArguments>(subscriber, "Xamarin.SendAlert", (page, arguments) =>
@@ -64,19 +66,24 @@ namespace Field.Host
 
     /// <summary>
     /// An alert or action sheet as the phone shows it: a title, a message and buttons. Back closes
-    /// it without a button (an alert answers false, an action sheet null).
+    /// it without a button (an alert answers false, an action sheet null). A snackbar shows a
+    /// message and at most an action button over the page, which still takes taps; it goes when
+    /// its time ends (answered null).
     /// </summary>
     public sealed class Dialog
     {
         readonly Action<string> answer;
 
-        public Dialog(string title, string message, IReadOnlyList<string> buttons, Action<string> answer)
+        public Dialog(string title, string message, IReadOnlyList<string> buttons, Action<string> answer, bool isSnackbar = false)
         {
             Title = title;
             Message = message;
             Buttons = buttons;
             this.answer = answer;
+            IsSnackbar = isSnackbar;
         }
+
+        public bool IsSnackbar { get; }
 
         public string Title { get; }
 

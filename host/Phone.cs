@@ -53,7 +53,7 @@ namespace Field.Host
         // appear and those that went out of view disappear, as on a phone.
         void Draw()
         {
-            var screen = Screen.Read(application);
+            var screen = Screen.Read(application, false);
             var gone = inView.Where(page => !screen.Pages.Contains(page)).Reverse().ToList();
             var come = screen.Pages.Where(page => !inView.Contains(page)).ToList();
             inView = screen.Pages;
@@ -62,9 +62,10 @@ namespace Field.Host
         }
 
         /// <summary>
-        /// Taps what the target names (an AutomationId or a text shown); an open alert takes the
-        /// tap on one of its buttons. False when nothing there takes a tap. As on a phone, the
-        /// tap, the typing and the back button reach the app through the main thread.
+        /// Taps what the target names (an index @N, an AutomationId or a text shown); an open
+        /// alert takes the tap on one of its buttons, a snackbar on its button and lets the others
+        /// through to the page. False when nothing there takes a tap. As on a phone, the tap, the
+        /// typing and the back button reach the app through the main thread.
         /// </summary>
         public bool Tap(string target)
         {
@@ -77,7 +78,10 @@ namespace Field.Host
                 {
                     HostPlatform.MainThread.Post(() => screen.Dialog.Answer(button));
                 }
-                return button != null;
+                if (button != null || !screen.Dialog.IsSnackbar)
+                {
+                    return button != null;
+                }
             }
             var item = screen.Find(target, false);
             if (item != null)
@@ -102,15 +106,15 @@ namespace Field.Host
         }
 
         /// <summary>
-        /// The hardware back button: it closes an open alert, else goes to the page on top (a
-        /// modal page, which is closed if it does not handle it), else to the main page, whose
-        /// navigation page goes back. When nothing handles it, a phone would leave the app.
+        /// The hardware back button: it closes an open alert (not a snackbar), else goes to the
+        /// page on top (a modal page, which is closed if it does not handle it), else to the main
+        /// page, whose navigation page goes back. When nothing handles it, a phone would leave the app.
         /// </summary>
         public void Back()
         {
             HostPlatform.MainThread.Post(() =>
             {
-                var dialog = HostPlatform.Dialogs.FirstOrDefault();
+                var dialog = HostPlatform.Dialogs.FirstOrDefault(open => !open.IsSnackbar);
                 var navigation = application.MainPage?.Navigation;
                 var modal = navigation?.ModalStack.LastOrDefault();
                 if (dialog != null)
@@ -132,8 +136,21 @@ namespace Field.Host
         }
 
         /// <summary>
+        /// A finger's pull on the list on the page that can be pulled to refresh; false when none can.
+        /// </summary>
+        public bool Refresh()
+        {
+            var pull = Screen.Read(application).Refresh;
+            if (pull != null)
+            {
+                HostPlatform.MainThread.Post(pull);
+            }
+            return pull != null;
+        }
+
+        /// <summary>
         /// Carries out one typed line and returns what the phone shows then (or why not).
-        /// Lines: tap TARGET, type TARGET TEXT, back, show, wait SECONDS.
+        /// Lines: tap TARGET, type TARGET TEXT, refresh, back, show, wait SECONDS.
         /// </summary>
         public string Run(string line)
         {
@@ -161,6 +178,9 @@ namespace Field.Host
                 case "type":
                     note = TypeLine(rest) ? string.Empty : "(nothing to type into named \"" + rest + "\")\n";
                     break;
+                case "refresh":
+                    note = Refresh() ? string.Empty : "(nothing to pull to refresh)\n";
+                    break;
                 case "back":
                     Back();
                     break;
@@ -168,7 +188,7 @@ namespace Field.Host
                     HostPlatform.MainThread.RunFor(TimeSpan.FromSeconds(double.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds) ? seconds : 1));
                     break;
                 default:
-                    return "(commands: tap TARGET, type TARGET TEXT, back, show, wait SECONDS, quit)\n";
+                    return "(commands: tap TARGET, type TARGET TEXT, refresh, back, show, wait SECONDS, quit; TARGET may be an index @N)\n";
             }
             return note + Show();
         }

@@ -21,6 +21,7 @@ namespace Field.Host
         public static int Run(Func<Application> createApplication)
         {
             HostPlatform.Init();
+            Screen.PrintsIndexes = true;
             var phone = new Phone(createApplication());
             Console.Write(phone.Show());
             string line;

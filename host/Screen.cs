@@ -5,8 +5,10 @@ using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
+using Refractored.XamForms.PullToRefresh;
 using SlideOverKit;
 using Syncfusion.ListView.XForms;
+using Syncfusion.SfPullToRefresh.XForms;
 using SelectionMode = Xamarin.Forms.SelectionMode;
 using Xamarin.Forms;
 
@@ -15,9 +17,13 @@ namespace Field.Host
     /// <summary>
     /// One thing on the screen: a label, a button, an entry, a list row, a place to tap ...
     /// Texts are what it shows; labels inside a row or a tappable view are shown on its line.
+    /// Index (printed @N) names it while its page lives; Covered, when a view drawn later lies
+    /// over it.
     /// </summary>
     public sealed class ScreenItem
     {
+        public int Index;
+        public bool Covered;
         public string Kind;
         public string AutomationId;
         public List<string> Texts = new List<string>();
@@ -30,7 +36,12 @@ namespace Field.Host
 
         public override string ToString()
         {
-            var line = new StringBuilder(new string(' ', 2 * Depth)).Append(Kind);
+            var line = new StringBuilder(new string(' ', 2 * Depth));
+            if (Index > 0 && Screen.PrintsIndexes)
+            {
+                line.Append('@').Append(Index).Append(' ');
+            }
+            line.Append(Kind);
             if (!string.IsNullOrEmpty(AutomationId))
             {
                 line.Append(" #").Append(AutomationId);
@@ -47,6 +58,10 @@ namespace Field.Host
             {
                 line.Append(" [").Append(State).Append(']');
             }
+            if (Covered && Screen.PrintsIndexes)
+            {
+                line.Append(" [covered]");
+            }
             return line.ToString();
         }
     }
@@ -59,6 +74,14 @@ namespace Field.Host
     {
         static readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> rowViews = new ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
         static readonly ConditionalWeakTable<CarouselView, object> followed = new ConditionalWeakTable<CarouselView, object>();
+        // The indexes given on each page on top, by the place of what they name on the page (the
+        // page's chrome by itself), so that a control keeps its index while its page lives, and a
+        // list row while the list keeps its place, however often the views are made anew.
+        static readonly ConditionalWeakTable<Page, Dictionary<object, int>> pageIndexes = new ConditionalWeakTable<Page, Dictionary<object, int>>();
+        Dictionary<object, int> indexes = new Dictionary<object, int>();
+        bool numbering;
+        string path;
+        int covered;
 
         /// <summary>
         /// The pages in view, from the main page (or the top modal page) to the page on top.
@@ -69,18 +92,30 @@ namespace Field.Host
 
         public Dialog Dialog { get; private set; }
 
+        /// <summary>
+        /// What a finger's pull does to the first list on the page that can be pulled to refresh; null when none can.
+        /// </summary>
+        public Action Refresh { get; private set; }
+
         public bool CanGoBack { get; private set; }
 
         public Page Page => Pages.LastOrDefault();
 
         /// <summary>
+        /// Whether the printed page shows each item's index (@N) and what is covered, as the host's
+        /// console does; the tests read the page as it was printed before indexes.
+        /// </summary>
+        public static bool PrintsIndexes { get; set; }
+
+        /// <summary>
         /// Reads the screen as the phone draws it; as the platform does for what it draws, the
         /// pages in view are marked platform-enabled (a page's alerts wait for that) and web views
-        /// load their source.
+        /// load their source. New indexes are given only where numbering is asked (what the user
+        /// is shown), not while the app is still at work, so a page settles to the same ones.
         /// </summary>
-        public static Screen Read(Application application)
+        public static Screen Read(Application application, bool numbering = true)
         {
-            var screen = new Screen();
+            var screen = new Screen { numbering = numbering };
             var root = application?.MainPage;
             var modal = root?.Navigation.ModalStack.LastOrDefault();
             screen.CanGoBack = modal != null;
@@ -88,6 +123,10 @@ namespace Field.Host
             {
                 page.IsPlatformEnabled = true;
                 screen.Pages.Add(page);
+            }
+            if (screen.Page != null)
+            {
+                screen.indexes = pageIndexes.GetOrCreateValue(screen.Page);
             }
             foreach (var page in screen.Pages)
             {
@@ -98,13 +137,16 @@ namespace Field.Host
             var slideMenu = (screen.Page as MenuContainerPage)?.SlideMenu;
             if (slideMenu?.IsVisible == true)
             {
+                screen.path = "menu";
                 screen.Walk(slideMenu, screen.Add(null, "slide menu", slideMenu, null, "open"));
             }
             else if (screen.Page != null)
             {
+                screen.path = string.Empty;
                 screen.Walk(screen.Page, null);
             }
-            screen.Dialog = HostPlatform.Dialogs.FirstOrDefault();
+            // An alert is over a snackbar.
+            screen.Dialog = HostPlatform.Dialogs.FirstOrDefault(dialog => !dialog.IsSnackbar) ?? HostPlatform.Dialogs.FirstOrDefault();
             return screen;
         }
 
@@ -146,13 +188,27 @@ namespace Field.Host
 
         ScreenItem Add(ScreenItem parent, string kind, Element element, string text, string state = null, Action tap = null, Action<string> type = null)
         {
-            var item = new ScreenItem { Kind = kind, AutomationId = element?.AutomationId, State = state, Parent = parent, Depth = parent == null ? 0 : parent.Depth + 1, Tap = tap, Type = type };
+            var item = new ScreenItem { Kind = kind, AutomationId = element?.AutomationId, State = state, Parent = parent, Depth = parent == null ? 0 : parent.Depth + 1, Tap = tap, Type = type, Covered = covered > 0 };
+            var key = path == null ? element : (object)(path + " " + kind);
+            if (key != null)
+            {
+                item.Index = indexes.TryGetValue(key, out var index) ? index : numbering ? indexes[key] = indexes.Count + 1 : 0;
+            }
             if (!string.IsNullOrEmpty(text))
             {
                 item.Texts.Add(text);
             }
             Items.Add(item);
             return item;
+        }
+
+        // Walks (or adds) at the next step of the path that names a place on the page.
+        void At(object step, Action action)
+        {
+            var outer = path;
+            path = outer + "/" + step;
+            action();
+            path = outer;
         }
 
         void Walk(Element element, ScreenItem container)
@@ -164,6 +220,7 @@ namespace Field.Host
                 return;
             }
             var disabled = visual != null && !visual.IsEnabled ? "disabled" : null;
+            Refresh = Refresh ?? Pull(element);
             ScreenItem item = null;
             switch (element)
             {
@@ -243,12 +300,16 @@ namespace Field.Host
                     break;
                 case CarouselView carousel:
                     Follow(carousel);
-                    ItemRows(carousel, Add(container, "carousel", carousel, null, carousel.Position.ToString(CultureInfo.InvariantCulture), null,
-                        text => carousel.Position = int.Parse(text, CultureInfo.InvariantCulture)));
+                    ItemRows(carousel, Add(container, "carousel", carousel, null, carousel.Position.ToString(CultureInfo.InvariantCulture), null, text => Swipe(carousel, text)));
                     return;
                 case ItemsView itemsView:
                     ItemRows(itemsView, Add(container, "list", itemsView, null));
                     return;
+            }
+            if (item != null && item.Kind != "button" && element is View gestured && HasTaps(gestured))
+            {
+                // A control with a tap gesture (a checkbox its page toggles) gets the gesture.
+                item.Tap = SendTaps(gestured);
             }
             if (item == null && element is View view && HasTaps(view))
             {
@@ -261,14 +322,26 @@ namespace Field.Host
                 }
             }
             var children = ((IElementController)element).LogicalChildren.ToList();
-            foreach (var child in children)
+            for (var step = 0; step < children.Count; step++)
             {
+                var child = children[step];
                 // In a grid, a later child that takes taps lies over the earlier children in its
                 // cells: as on a phone, a tap on what they show reaches it.
-                var overlay = element is Grid && child is View covered
-                    ? children.Skip(children.IndexOf(child) + 1).OfType<View>().LastOrDefault(above => above.IsVisible && HasTaps(above) && Covers(above, covered))
+                var overlay = element is Grid && child is View under
+                    ? children.Skip(children.IndexOf(child) + 1).OfType<View>().LastOrDefault(above => above.IsVisible && HasTaps(above) && Covers(above, under))
                     : null;
-                Walk(child, overlay == null ? item ?? container : Overlay(overlay, item ?? container));
+                var parent = item ?? container;
+                if (overlay != null)
+                {
+                    At(children.IndexOf(overlay), () => parent = Overlay(overlay, parent));
+                }
+                // A later layout (or view that takes taps) filling the cells of a child lies over it
+                // and takes the touches there: what the child shows is covered.
+                var hidden = element is Grid && child is View below && children.Skip(step + 1).OfType<View>()
+                    .Any(above => above.IsVisible && !above.InputTransparent && (above is Layout || HasTaps(above)) && Fills(above) && Covers(above, below));
+                covered += hidden ? 1 : 0;
+                At(step, () => Walk(child, parent));
+                covered -= hidden ? 1 : 0;
             }
         }
 
@@ -282,6 +355,8 @@ namespace Field.Host
             }
             return item;
         }
+
+        static bool Fills(View view) => view.HorizontalOptions.Alignment == LayoutAlignment.Fill && view.VerticalOptions.Alignment == LayoutAlignment.Fill;
 
         static bool Covers(View over, View under) =>
             Grid.GetRow(over) <= Grid.GetRow(under) && Grid.GetRow(under) + Grid.GetRowSpan(under) <= Grid.GetRow(over) + Grid.GetRowSpan(over)
@@ -297,6 +372,32 @@ namespace Field.Host
             foreach (var child in ((IElementController)element).LogicalChildren)
             {
                 WatchWebViews(child);
+            }
+        }
+
+        // What a finger's pull does to a pull-to-refresh control where pulling is on: the list's
+        // renderer begins its refresh, a refresh view or layout is set refreshing and runs its command.
+        static Action Pull(Element element)
+        {
+            switch (element)
+            {
+                case ListView listView when listView.IsPullToRefreshEnabled && listView.IsEnabled:
+                    return listView.BeginRefresh;
+                case RefreshView refreshView when refreshView.IsEnabled:
+                    return () => refreshView.IsRefreshing = true;
+                case PullToRefreshLayout layout when layout.IsPullToRefreshEnabled && layout.IsEnabled:
+                    return () =>
+                    {
+                        layout.IsRefreshing = true;
+                        if (layout.RefreshCommand?.CanExecute(null) == true)
+                        {
+                            layout.RefreshCommand.Execute(null);
+                        }
+                    };
+                case SfPullToRefresh pullToRefresh when pullToRefresh.IsEnabled:
+                    return pullToRefresh.Pull;
+                default:
+                    return null;
             }
         }
 
@@ -327,7 +428,7 @@ namespace Field.Host
         {
             foreach (var child in ((IElementController)listView).LogicalChildren)
             {
-                Walk(child, list);
+                At("h" + ((IElementController)listView).LogicalChildren.IndexOf(child), () => Walk(child, list));
             }
             HostPlatform.MainThread.Reading = true;
             try
@@ -349,21 +450,24 @@ namespace Field.Host
                 {
                     var cell = templatedItems[index];
                     var row = index;
-                    Row(list, "row", cell, () => listView.NotifyRowTapped(row, cell));
+                    At(row, () => Row(list, "row", cell, () => listView.NotifyRowTapped(row, cell)));
                 }
                 return;
             }
             for (var groupIndex = 0; groupIndex < templatedItems.Count; groupIndex++)
             {
                 var group = templatedItems.GetGroup(groupIndex);
-                var header = Row(list, "group", group.HeaderContent, null);
-                for (var index = 0; index < group.Count; index++)
+                var section = groupIndex;
+                At(section, () =>
                 {
-                    var cell = group[index];
-                    var section = groupIndex;
-                    var row = index;
-                    Row(header, "row", cell, () => listView.NotifyRowTapped(section, row, cell));
-                }
+                    var header = Row(list, "group", group.HeaderContent, null);
+                    for (var index = 0; index < group.Count; index++)
+                    {
+                        var cell = group[index];
+                        var row = index;
+                        At(row, () => Row(header, "row", cell, () => listView.NotifyRowTapped(section, row, cell)));
+                    }
+                });
             }
         }
 
@@ -390,7 +494,7 @@ namespace Field.Host
                     {
                         row.AutomationId = viewCell.View.AutomationId;
                     }
-                    Walk(viewCell.View, row);
+                    At("v", () => Walk(viewCell.View, row));
                     break;
             }
             return row;
@@ -425,9 +529,17 @@ namespace Field.Host
             }
         }
 
+        // A swipe reaches a neighbour: typing a position moves the carousel one place towards it.
+        static void Swipe(CarouselView carousel, string text)
+        {
+            var last = (carousel.ItemsSource?.Cast<object>().Count() ?? 0) - 1;
+            carousel.Position += Math.Sign(Math.Max(0, Math.Min(int.Parse(text, CultureInfo.InvariantCulture), last)) - carousel.Position);
+        }
+
         void ItemRows(ItemsView itemsView, ScreenItem list)
         {
-            var source = itemsView.ItemsSource?.Cast<object>().ToList() ?? new List<object>();
+            var all = itemsView.ItemsSource?.Cast<object>().ToList() ?? new List<object>();
+            var source = all;
             if (itemsView is CarouselView carousel)
             {
                 source = source.Where(data => Equals(data, carousel.CurrentItem)).Take(1).ToList();
@@ -439,19 +551,23 @@ namespace Field.Host
             var groupable = itemsView as GroupableItemsView;
             foreach (var data in source)
             {
-                if (groupable != null && groupable.IsGrouped)
+                At(all.IndexOf(data), () =>
                 {
-                    var header = Add(list, "group", null, null);
-                    Walk(RowView(itemsView, groupable.GroupHeaderTemplate, data), header);
-                    foreach (var member in (IEnumerable)data)
+                    if (groupable != null && groupable.IsGrouped)
                     {
-                        ItemRow(itemsView, header, member);
+                        var header = Add(list, "group", null, null);
+                        At("v", () => Walk(RowView(itemsView, groupable.GroupHeaderTemplate, data), header));
+                        var step = 0;
+                        foreach (var member in (IEnumerable)data)
+                        {
+                            At(step++, () => ItemRow(itemsView, header, member));
+                        }
                     }
-                }
-                else
-                {
-                    ItemRow(itemsView, list, data);
-                }
+                    else
+                    {
+                        ItemRow(itemsView, list, data);
+                    }
+                });
             }
         }
 
@@ -476,7 +592,7 @@ namespace Field.Host
             var view = RowView(itemsView, itemsView.ItemTemplate, data);
             var selected = selectable != null && (Equals(selectable.SelectedItem, data) || selectable.SelectedItems?.Contains(data) == true);
             var row = Add(parent, "row", view, null, selected ? "selected" : null, tap);
-            Walk(view, row);
+            At("v", () => Walk(view, row));
         }
 
         // The views made for a list's items are kept, so that what a tap changes in one stays.
@@ -499,22 +615,24 @@ namespace Field.Host
         }
 
         /// <summary>
-        /// The item that a tap (or typed text) reaches: the first item whose AutomationId is the
-        /// target, else whose text, placeholder or title is the target (exactly, then in any case),
-        /// or the nearest item around it that takes the tap. While an alert is open, only its
-        /// buttons can be reached.
+        /// The item that a tap (or typed text) reaches: the item whose index (@N) is the target,
+        /// else the first item whose AutomationId is the target, else whose text, placeholder or
+        /// title is the target (exactly, then in any case), or the nearest item around it that
+        /// takes the tap; an item that is not covered before one that is. While an alert is open,
+        /// only its buttons can be reached.
         /// </summary>
         public ScreenItem Find(string target, bool typing)
         {
             var matches = new Func<ScreenItem, bool>[]
             {
+                item => item.Index > 0 && target == "@" + item.Index.ToString(CultureInfo.InvariantCulture),
                 item => item.AutomationId == target,
                 item => item.Texts.Contains(target) || item.Hint == target,
                 item => item.Texts.Concat(new[] { item.Hint }).Any(text => string.Equals(text, target, StringComparison.OrdinalIgnoreCase)),
             };
             foreach (var match in matches)
             {
-                foreach (var found in Items.Where(match))
+                foreach (var found in Items.Where(match).OrderBy(item => item.Covered))
                 {
                     for (var item = found; item != null; item = item.Parent)
                     {
@@ -543,7 +661,7 @@ namespace Field.Host
             }
             if (Dialog != null)
             {
-                text.Append("-- alert");
+                text.Append(Dialog.IsSnackbar ? "-- snackbar" : "-- alert");
                 if (!string.IsNullOrEmpty(Dialog.Title))
                 {
                     text.Append(" \"").Append(Dialog.Title).Append('"');

@@ -1,7 +1,7 @@
 // Stands in for the phone's web view behind Xamarin.Forms' WebView: setting Source to a URL loads it
 // over HTTP, following redirects one at a time, and raises Navigating before each URL it goes to
-// (a handler may cancel) and Navigated once a page has loaded or failed. No script runs here: of an
-// HTML page, the content of its element with id "editor" (the rich text editor's container) is
+// (a handler may cancel) and Navigated once a page has loaded or failed. An HTML source shows its
+// text (the page without its markup, scripts and styles). No script runs here: of an HTML page, the content of its element with id "editor" (the rich text editor's container) is
 // what the page shows and what typing replaces, and the editor page's reads GetRichText() (its
 // HTML) and GetText() (its text with Quill's closing line break) are answered from it, as a phone's
 // web view returns a script's value (JSON); other scripts give null.
@@ -61,7 +61,7 @@ namespace Field.Host
         }
 
         /// <summary>
-        /// The URL and title of the page the web view shows.
+        /// The URL and title of the page the web view shows, or the text of its HTML source.
         /// </summary>
         public static string Shown(WebView webView)
         {
@@ -99,8 +99,10 @@ namespace Field.Host
             var load = ++state.Load;
             if (!(source is UrlWebViewSource urlSource) || string.IsNullOrEmpty(urlSource.Url))
             {
-                state.Shown = source is HtmlWebViewSource ? "(html)" : "(nothing loaded)";
-                var editor = Regex.Match((source as HtmlWebViewSource)?.Html ?? string.Empty, "<div id=\"editor\">(.*?)</div>", RegexOptions.Singleline);
+                var html = (source as HtmlWebViewSource)?.Html ?? string.Empty;
+                var text = Regex.Replace(WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(html, "<(script|style|head)\\b[^>]*>.*?</\\1>", " ", RegexOptions.Singleline | RegexOptions.IgnoreCase), "<[^>]*>", " ")), "\\s+", " ").Trim();
+                state.Shown = text.Length > 0 ? text : source is HtmlWebViewSource ? "(html)" : "(nothing loaded)";
+                var editor = Regex.Match(html, "<div id=\"editor\">(.*?)</div>", RegexOptions.Singleline);
                 state.Editor = editor.Success ? editor.Groups[1].Value : null;
                 return;
             }

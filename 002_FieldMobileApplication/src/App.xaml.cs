@@ -247,6 +247,10 @@ namespace Field.Mobile.Application
             containerRegistry.Register<ISelectionListSettings, SelectionListSettingsOrganization>(SelectionListType.Organization.ToString());
             containerRegistry.Register<ISelectionListSettings, SelectionListSettingsEnterpriseForImpersonation>(SelectionListType.EnterpriseForImpersonation.ToString());
             containerRegistry.Register<ISelectionListSettings, SelectionListSettingsContactForImpersonation>(SelectionListType.ContactForImpersonation.ToString());
+            containerRegistry.Register<ISelectionListSettings, SelectionListSettingsPackage>(SelectionListType.Package.ToString());
+            containerRegistry.Register<ISelectionListSettings, SelectionListSettingsParticipant>(SelectionListType.Participant.ToString());
+            containerRegistry.Register<ISelectionListSettings, SelectionListSettingsOrganizationContacts>(SelectionListType.OrganizationContacts.ToString());
+            containerRegistry.Register<ISelectionListSettings, SelectionListSettingsContactsRoles>(SelectionListType.ContactsRoles.ToString());
 
             // Sync processors, resolved by interface (SyncManager finds the one registration whose
             // interface is ISyncProcessor<T>); the pushing ones go into ProcessorsThatPush.
@@ -833,6 +837,14 @@ namespace Field.Mobile.Application
             containerRegistry.RegisterSingleton<ISubmittalWorkflowActionService, SubmittalWorkflowActionService>();
             containerRegistry.RegisterSingleton<ISubmittalPaginationService, SubmittalPaginationService>();
 
+            // The submittal form's and workflow actions' lists on the shared SelectionList page (common region);
+            // SelectionListSettingsFactory gives these by name:
+            containerRegistry.Register<ISelectionListSettings, SelectionListSettingsSubmitter>(SelectionListType.Submitter.ToString());
+            containerRegistry.Register<ISelectionListSettings, SelectionListSettingsReviewer>(SelectionListType.Reviewer.ToString());
+            containerRegistry.Register<ISelectionListSettings, SelectionListSettingsApprover>(SelectionListType.Approver.ToString());
+            containerRegistry.Register<ISelectionListSettings, SelectionListSettingsAdditionalApprovers>(SelectionListType.AdditionalApprovers.ToString());
+            containerRegistry.Register<ISelectionListSettings, SelectionListSettingsAdditionalReviewers>(SelectionListType.AdditionalReviewers.ToString());
+
             // Sync processors: SyncManager finds pullers by registration (ISyncProcessor<Submittal>, ISyncProcessor<Package>,
             // IPullIndividualRecords<Submittal, ProjectItemIdentifier>) and pushes through SyncManager.ProcessorsThatPush in order.
             containerRegistry.RegisterSingleton<ISubmittalSyncProcessor, SubmittalSyncProcessor>();
@@ -884,6 +896,7 @@ namespace Field.Mobile.Application
             Container.Resolve<IHostedModuleService>().AddModuleItem(Container.Resolve<PCOProjectHomeBuilder>());
             Container.Resolve<IRelatedRecordService>().RegisterRelatableEntity(Container.Resolve<PCORelatableEntity>());
             Container.Resolve<IPCOCreateService>().Init();
+            Container.Resolve<IGeneratePdfService>().Init();
             Container.Resolve<IHostedModuleService>().AddModuleItem(Container.Resolve<DailyLogProjectHomeBuilder>());
             Container.Resolve<IHostedModuleService>().AddModuleItem(Container.Resolve<DocControlProjectHomeBuilder>());
             Container.Resolve<IHostedModuleService>().AddModuleItem(Container.Resolve<DrawingProjectHomeBuilder>());

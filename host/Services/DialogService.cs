@@ -1,7 +1,7 @@
-// The desktop host's implementation of the platform service IDialogService: alerts and snackbars
-// are XF.Material's dialogs (its stand-in), which the current page's own DisplayAlert shows and
-// the host answers; a snackbar stays until it is answered. Dismissing closes the open alerts as
-// the back button does.
+// The desktop host's implementation of the platform service IDialogService: alerts are XF.Material's
+// dialogs (its stand-in), which the current page's own DisplayAlert shows and the host answers; a
+// snackbar is shown over the page, which still takes taps, until its duration ends or its action
+// button is tapped, as on a phone. Dismissing closes the open alerts as the back button does.
 using System;
 using System.Linq;
 using System.Threading.Tasks;
@@ -43,15 +43,35 @@ namespace Field.Host.Services
 
         public Task DisplaySnackbar(string message, int duration = 2750, bool isShowingQuickNav = true, MaterialSnackbarConfiguration configuration = null)
         {
-            return MaterialDialog.Instance.SnackbarAsync(message, duration, configuration);
+            return ShowSnackbar(message, null, duration);
         }
 
         public async Task DisplaySnackbar(string message, string actionButtonText, Action buttonAction, int duration = 2750, bool isShowingQuickNav = true, MaterialSnackbarConfiguration configuration = null)
         {
-            if (await MaterialDialog.Instance.SnackbarAsync(message, actionButtonText, duration, configuration))
+            if (await ShowSnackbar(message, actionButtonText, duration))
             {
                 buttonAction?.Invoke();
             }
+        }
+
+        // True when the action button was tapped before the snackbar's time ended.
+        static Task<bool> ShowSnackbar(string message, string actionButtonText, int duration)
+        {
+            var answered = new TaskCompletionSource<bool>();
+            Device.BeginInvokeOnMainThread(() =>
+            {
+                var snackbar = new Dialog(null, message, actionButtonText == null ? Array.Empty<string>() : new[] { actionButtonText }, button => answered.TrySetResult(button != null), true);
+                HostPlatform.Dialogs.Add(snackbar);
+                Device.StartTimer(TimeSpan.FromMilliseconds(duration), () =>
+                {
+                    if (HostPlatform.Dialogs.Contains(snackbar))
+                    {
+                        snackbar.Answer(null);
+                    }
+                    return false;
+                });
+            });
+            return answered.Task;
         }
 
         public Task DismissCurrentDialogsAsync()

@@ -1,10 +1,11 @@
-// The desktop host's implementation of the platform service IOfficeToPdfService: LibreOffice, where
-// this desktop has it, converts the Office file (libreoffice --headless --convert-to pdf); without
-// it, or when it makes no PDF, the conversion fails with an exception, as the callers expect.
+// Stands in for the Android head's Office-to-PDF converter (IOfficeToPdfService), a renderer that
+// draws an Office file's pages into a PDF: no converter runs on these machines, so the PDF made is
+// one page that names the document, and the Office preview goes on as a PDF preview does.
 using System;
-using System.ComponentModel;
-using System.Diagnostics;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Text;
 using System.Threading.Tasks;
 using Field.Mobile.Common.Services.Interfaces;
 
@@ -12,43 +13,37 @@ namespace Field.Host.Services
 {
     public class OfficeToPdfService : IOfficeToPdfService
     {
-        public async Task OfficeToPdfAsync(string inFilePath, string outFilePath)
+        public Task OfficeToPdfAsync(string inFilePath, string outFilePath)
         {
-            // LibreOffice names the PDF after the input file, so it writes into a folder of its own.
-            var outFolder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Field-" + Guid.NewGuid())).FullName;
-            try
+            if (!File.Exists(inFilePath))
             {
-                var startInfo = new ProcessStartInfo("libreoffice") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-                foreach (var argument in new[] { "--headless", "--convert-to", "pdf", "--outdir", outFolder, Path.GetFullPath(inFilePath) })
-                {
-                    startInfo.ArgumentList.Add(argument);
-                }
-                Process process;
-                try
-                {
-                    process = Process.Start(startInfo);
-                }
-                catch (Win32Exception exception)
-                {
-                    throw new NotSupportedException("LibreOffice, which converts Office files to PDF here, cannot be started: " + exception.Message, exception);
-                }
-                using (process)
-                {
-                    var errors = process.StandardError.ReadToEndAsync();
-                    await process.StandardOutput.ReadToEndAsync();
-                    await process.WaitForExitAsync();
-                    var pdfPath = Path.Combine(outFolder, Path.GetFileNameWithoutExtension(inFilePath) + ".pdf");
-                    if (process.ExitCode != 0 || !File.Exists(pdfPath))
-                    {
-                        throw new InvalidOperationException($"LibreOffice made no PDF of {inFilePath}: {await errors}");
-                    }
-                    File.Move(pdfPath, outFilePath, true);
-                }
+                throw new FileNotFoundException("No Office file to convert.", inFilePath);
             }
-            finally
+            // A PDF string in Helvetica: Latin-1 characters, with \ ( ) escaped.
+            var name = new string(Path.GetFileName(inFilePath).Select(character => character > 255 ? '?' : character).ToArray())
+                .Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)");
+            var content = "BT /F1 18 Tf 72 720 Td (" + name + ") Tj ET";
+            var objects = new List<string>
             {
-                Directory.Delete(outFolder, true);
+                "<< /Type /Catalog /Pages 2 0 R >>",
+                "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 612 792] /Resources << /Font << /F1 4 0 R >> >> /Contents 5 0 R >>",
+                "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica >>",
+                "<< /Length " + Encoding.Latin1.GetByteCount(content) + " >>\nstream\n" + content + "\nendstream",
+            };
+            var pdf = new StringBuilder("%PDF-1.4\n");
+            var offsets = new List<int>();
+            for (var number = 1; number <= objects.Count; number++)
+            {
+                offsets.Add(Encoding.Latin1.GetByteCount(pdf.ToString()));
+                pdf.Append(number).Append(" 0 obj\n").Append(objects[number - 1]).Append("\nendobj\n");
             }
+            var xref = Encoding.Latin1.GetByteCount(pdf.ToString());
+            pdf.Append("xref\n0 ").Append(objects.Count + 1).Append("\n0000000000 65535 f \n");
+            offsets.ForEach(offset => pdf.Append(offset.ToString("D10")).Append(" 00000 n \n"));
+            pdf.Append("trailer\n<< /Size ").Append(objects.Count + 1).Append(" /Root 1 0 R >>\nstartxref\n").Append(xref).Append("\n%%EOF\n");
+            File.WriteAllBytes(outFilePath, Encoding.Latin1.GetBytes(pdf.ToString()));
+            return Task.CompletedTask;
         }
     }
 }

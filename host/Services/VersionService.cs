@@ -38,7 +38,7 @@ namespace Field.Host.Services
             try
             {
                 var current = await restService.Get<BackendVersion>(Constants.MobileBackend.Version, ct).ConfigureAwait(false);
-                if (!string.IsNullOrEmpty(current?.Version) && !current.Equals(stored))
+                if (!string.IsNullOrEmpty(current?.Version) && (stored == null || !current.Equals(stored)))
                 {
                     current.Id = stored?.Id ?? 0;
                     await systemSyncRepo.Upsert(current, ct).ConfigureAwait(false);

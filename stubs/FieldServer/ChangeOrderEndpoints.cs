@@ -1,6 +1,8 @@
 // Stands in for the field API's change management: the project's potential change orders (list,
 // detail, create, update, delete, history, transfer), their items' costs, add-ons and markups
-// with the totals worked out again on each change, comments, attachments and the lookups.
+// with the totals worked out again on each change, comments, attachments and the lookups. A
+// create, a header update and a line item's update or removal are confirmed through the change
+// management hub (Notices) to the connection registered with AddSignalRId.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -37,7 +39,7 @@ namespace FieldServer
                 return Find(api, proj, id) == null ? null : new PcoCommentsDto { Comments = comments, TotalCount = comments.Count };
             }));
             orders.MapGet("/{id:guid}/Source/{source}", (int proj, Guid id) => api.Read(() => Find(api, proj, id)));
-            orders.MapPost("/Create", async (HttpContext c, int ent, int proj) =>
+            orders.MapPost("/Create", async (HttpContext c, int ent, int proj, Notices notices) =>
             {
                 var sent = await Api.Body<PcoCreateDto>(c);
                 return api.Write(() =>
@@ -46,6 +48,8 @@ namespace FieldServer
                     if (api.Project(ent, proj) == null || type == null)
                         return api.BadRequest<Guid>("A change order needs a type of the project", sent?.PotentialChangeOrderId);
                     var id = sent.PotentialChangeOrderId ?? Guid.NewGuid();
+                    // The app files the create under the SignalRMessageId it sent.
+                    notices.Change(c, proj, "CreatePotentialChangeOrder", sent.SignalRMessageId);
                     if (Find(api, proj, id) != null)
                         return api.Ok(id);
                     var status = sent.StatusId.HasValue ? Lookup(lookups.ChangeStatusCodes, proj, sent.StatusId.Value) : null;
@@ -66,7 +70,7 @@ namespace FieldServer
                     return api.Ok(id);
                 });
             });
-            orders.MapPost("/{id:guid}/Update", async (HttpContext c, int proj, Guid id) =>
+            orders.MapPost("/{id:guid}/Update", async (HttpContext c, int proj, Guid id, Notices notices) =>
             {
                 var sent = await Api.Body<PcoUpdateDto>(c);
                 return api.Write(() =>
@@ -94,7 +98,9 @@ namespace FieldServer
                     order.UpdatedDate = DateTime.UtcNow;
                     store.ChangeOrderSummaries.Save(summary);
                     store.ChangeOrders.Save(order);
-                    return api.Ok(History(api, c, id, "Updated", $"{summary.Number} updated"));
+                    var message = History(api, c, id, "Updated", $"{summary.Number} updated");
+                    notices.Change(c, proj, "UpdatePotentialChangeOrderHeader", message);
+                    return api.Ok(message);
                 });
             });
             orders.MapPost("/{id:guid}/delete", (int proj, Guid id) => api.Write(() =>
@@ -108,10 +114,30 @@ namespace FieldServer
                 store.ChangeOrderSummaries.Delete(id);
                 return api.Ok(id);
             }));
-            // There is no notification hub here, so a connection id has nowhere to go; the
-            // change order named must still exist.
-            orders.MapPost("/AddSignalRId", (int ent, int proj) => api.Write(() => api.Project(ent, proj) == null ? api.NotFound<object>() : api.Ok<object>(null)));
-            orders.MapPost("/{id:guid}/AddSignalRId", (int proj, Guid id) => api.Write(() => Find(api, proj, id) == null ? api.NotFound<object>() : api.Ok<object>(null)));
+            // The change hub's connection id that the project's (or the order's) confirmations go
+            // to; the change order named must exist.
+            orders.MapPost("/AddSignalRId", async (HttpContext c, int ent, int proj, Notices notices) =>
+            {
+                var connectionId = await Api.Body<string>(c);
+                return api.Write(() =>
+                {
+                    if (api.Project(ent, proj) == null)
+                        return api.NotFound<object>();
+                    notices.Register(c, proj, connectionId);
+                    return api.Ok<object>(null);
+                });
+            });
+            orders.MapPost("/{id:guid}/AddSignalRId", async (HttpContext c, int proj, Guid id, Notices notices) =>
+            {
+                var connectionId = await Api.Body<string>(c);
+                return api.Write(() =>
+                {
+                    if (Find(api, proj, id) == null)
+                        return api.NotFound<object>();
+                    notices.Register(c, proj, connectionId);
+                    return api.Ok<object>(null);
+                });
+            });
             orders.MapGet("/{id:guid}/History", (int proj, Guid id) => api.Read(() => Find(api, proj, id) == null ? null : new PcoHistoryDto
             {
                 HistoryLog = store.ChangeOrderHistory.Where(x => x.ChangeOrderId == id).OrderByDescending(x => x.Time).ToList()
@@ -162,7 +188,7 @@ namespace FieldServer
                     return api.Ok(new PcoItemCreateReponseDto { Id = orderItem.Id, DefaultAddOns = new List<PcoAddOnDto>() });
                 });
             });
-            orders.MapPost("/{id:guid}/ChangeOrderItems/{itemId:guid}/Update", async (HttpContext c, int proj, Guid id, Guid itemId) =>
+            orders.MapPost("/{id:guid}/ChangeOrderItems/{itemId:guid}/Update", async (HttpContext c, int proj, Guid id, Guid itemId, Notices notices) =>
             {
                 var sent = await Api.Body<PcoItemUpdateDto>(c);
                 return api.Write(() => ChangeItem<object>(api, c, proj, id, itemId, sent == null, orderItem =>
@@ -174,11 +200,16 @@ namespace FieldServer
                         sent.Quantity == null ? orderItem.Quantity : (double?)sent.Quantity.Value, sent.ScheduleImpact == null ? orderItem.ScheduleImpact : sent.ScheduleImpact.Value,
                         Or(sent.ScheduleOfValuesId, orderItem.ContractBillingItem?.Id), Or(sent.StatusId, orderItem.Status?.Id), Or(sent.UnitOfMeasureId, orderItem.UnitOfMeasure?.Id),
                         sent.UnitPrice == null ? orderItem.UnitPrice : (double?)sent.UnitPrice.Value);
+                    notices.Change(c, proj, "UpdatePotentialChangeOrderItem", orderItem.Id);
                     return () => (object)orderItem.Id;
                 }));
             });
-            orders.MapPost("/{id:guid}/ChangeOrderItems/{itemId:guid}/Delete", (HttpContext c, int proj, Guid id, Guid itemId) => api.Write(() =>
-                ChangeItem<object>(api, c, proj, id, itemId, false, orderItem => () => (object)(Find(api, proj, id).Items.Remove(orderItem) ? itemId : Guid.Empty))));
+            orders.MapPost("/{id:guid}/ChangeOrderItems/{itemId:guid}/Delete", (HttpContext c, int proj, Guid id, Guid itemId, Notices notices) => api.Write(() =>
+                ChangeItem<object>(api, c, proj, id, itemId, false, orderItem =>
+                {
+                    notices.Change(c, proj, "RemovePotentialChangeOrderItem", itemId);
+                    return () => (object)(Find(api, proj, id).Items.Remove(orderItem) ? itemId : Guid.Empty);
+                })));
 
             var item = orders.MapGroup("/{id:guid}/ChangeOrderItems/{itemId:guid}");
             item.MapPost("/Costs/Create", async (HttpContext c, int proj, Guid id, Guid itemId) =>

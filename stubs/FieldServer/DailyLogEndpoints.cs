@@ -1,5 +1,6 @@
 // Stands in for the field API's daily log endpoints: the project's daily logs and settings, each
-// log with its work, activities, equipment, notes, call logs, weather and captured weather.
+// log with its work, activities, equipment, notes, call logs, weather and captured weather, and a
+// log's PDF (Pdfs).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -63,6 +64,8 @@ namespace FieldServer
                     return api.Ok(WithParticipants(api, store.DailyLogs.Save(log)));
                 });
             });
+            project.MapPost("/dailylogs/{id:long}/GeneratePdf", (HttpContext c, int proj, long id, Notices notices) => Pdfs.Generate(api, c, notices, proj, $"Daily log {id}", () =>
+                Find(api, proj, id) is DailyLogDto log ? $"Daily Log {log.AssignedDate:yyyy-MM-dd} {log.Title}" : null));
             project.MapGet("/dailylogsettings", (HttpContext c, int proj) => api.Read(() => store.DailyLogSettings.Where(x => x.ProjectId == proj).FirstOrDefault()));
             project.MapGet("/weatherobservationsettings", (int proj) => api.Read(() => store.WeatherObservationSettings.Where(x => x.ProjectId == proj).FirstOrDefault()));
             project.MapGet("/dailylogs/{id:long}/dailylogcapturedweather", (HttpContext c, int proj, long id) => api.Read(() =>

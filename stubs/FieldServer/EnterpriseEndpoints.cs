@@ -235,9 +235,25 @@ namespace FieldServer
             return items;
         }
 
+        // The names of the states as the app's lists read them back from a breakdown's label
+        // (its WorkflowState, IssueState, SubmittalState and DailyLogState), by state number.
+        static readonly string[] RfiStates = { "Draft", "Sent", "Forwarded", "Answered", "Responded", "Answer Marked", "Closed" };
+        static readonly string[] IssueStates = { "Draft", "Opened", "Forwarded", "Assigned", "Responded", "Completed", "Closed" };
+        static readonly string[] SubmittalStates = { "Draft", "Issued", "Submitted", "In Review", "Rejected", "Approved", "Closed", "Reissued" };
+        static readonly string[] DailyLogStates = { "Created", "Opened", "Submitted", "Approved", "Has No Work" };
+
+        static string StateLabel(string[] states, int state) => state >= 0 && state < states.Length ? states[state] : state.ToString();
+
+        /// <summary>
+        /// The impacts an RFI or issue is marked with, named as the app's ImpactType.
+        /// </summary>
+        static string[] Impacts(bool cost, bool drawing, bool schedule) =>
+            new[] { cost ? "Cost" : null, drawing ? "Drawing" : null, schedule ? "Schedule" : null }.Where(x => x != null).ToArray();
+
         /// <summary>
         /// Counts of the project's open RFIs, issues, submittals and daily logs: all of them, and those in the
-        /// user's court; overdue and coming due within a week.
+        /// user's court; overdue and coming due within a week; and the same counts by state and by the
+        /// organization of the one the item waits on, with the number of items by impact.
         /// </summary>
         static List<ProjectMetricsDto> Metrics(Api api, Guid user, int enterpriseId, int projectId)
         {
@@ -245,29 +261,48 @@ namespace FieldServer
             if (project == null)
                 return null;
             var now = DateTimeOffset.UtcNow;
-            ProjectEntityMetricsDto Count(WorkItemEntityType type, IEnumerable<(bool Mine, DateTimeOffset? Due)> open)
+            var store = api.Store;
+            string Organization(Guid? assignee)
+            {
+                var contact = assignee.HasValue ? store.Contacts.Find(assignee.Value) : null;
+                return contact == null ? null : store.Organizations.Find(contact.OrganizationId)?.OrganizationName;
+            }
+            ProjectEntitySubMetricDto Sub(string label, List<(bool Mine, DateTimeOffset? Due, string State, Guid? Assignee, string[] Impacts)> list)
+            {
+                var mine = list.Where(x => x.Mine).ToList();
+                return new ProjectEntitySubMetricDto
+                {
+                    Label = label,
+                    NumProjectWideTotal = list.Count,
+                    NumProjectWideOverdue = list.Count(x => x.Due < now),
+                    NumProjectWideComingDue = list.Count(x => x.Due >= now && x.Due < now.AddDays(7)),
+                    NumInCourtTotal = mine.Count,
+                    NumInCourtOverdue = mine.Count(x => x.Due < now),
+                    NumInCourtComingDue = mine.Count(x => x.Due >= now && x.Due < now.AddDays(7))
+                };
+            }
+            ProjectEntityMetricsDto Count(WorkItemEntityType type, IEnumerable<(bool Mine, DateTimeOffset? Due, string State, Guid? Assignee, string[] Impacts)> open)
             {
                 var list = open.ToList();
-                var mine = list.Where(x => x.Mine).ToList();
+                var all = Sub(null, list);
                 return new ProjectEntityMetricsDto
                 {
                     EntityTypeId = type,
                     ProjectId = project.Id,
                     ProjectCode = project.ProjectCode,
                     ProjectDescription = project.ProjectDescription,
-                    NumProjectWideTotal = list.Count,
-                    NumProjectWideOverdue = list.Count(x => x.Due < now),
-                    NumProjectWideComingDue = list.Count(x => x.Due >= now && x.Due < now.AddDays(7)),
-                    NumInCourtTotal = mine.Count,
-                    NumInCourtOverdue = mine.Count(x => x.Due < now),
-                    NumInCourtComingDue = mine.Count(x => x.Due >= now && x.Due < now.AddDays(7)),
-                    NumByState = new List<ProjectEntitySubMetricDto>(),
-                    NumByOrganization = new List<ProjectEntitySubMetricDto>(),
-                    NumByImpact = new List<ProjectEntitySubMetricDto>()
+                    NumProjectWideTotal = all.NumProjectWideTotal,
+                    NumProjectWideOverdue = all.NumProjectWideOverdue,
+                    NumProjectWideComingDue = all.NumProjectWideComingDue,
+                    NumInCourtTotal = all.NumInCourtTotal,
+                    NumInCourtOverdue = all.NumInCourtOverdue,
+                    NumInCourtComingDue = all.NumInCourtComingDue,
+                    NumByState = list.GroupBy(x => x.State).Select(x => Sub(x.Key, x.ToList())).ToList(),
+                    NumByOrganization = list.GroupBy(x => Organization(x.Assignee)).Where(x => x.Key != null).Select(x => Sub(x.Key, x.ToList())).ToList(),
+                    NumByImpact = list.SelectMany(x => x.Impacts).GroupBy(x => x).Select(x => new ProjectEntitySubMetricDto { Label = x.Key, NumInImpactTotal = x.Count() }).ToList()
                 };
             }
 
-            var store = api.Store;
             return new List<ProjectMetricsDto>
             {
                 new ProjectMetricsDto
@@ -280,10 +315,14 @@ namespace FieldServer
                     ActionAuthorization = project.ActionAuthorization,
                     Metrics = new List<ProjectEntityMetricsDto>
                     {
-                        Count(WorkItemEntityType.Rfi, store.Rfis.Where(x => x.ProjectId == projectId && x.IsCurrentRevision && x.State != 0 && x.State < 5).Select(x => (x.AssignedToAssignmentId == user, x.DueByDate))),
-                        Count(WorkItemEntityType.Issue, store.Issues.Where(x => x.ProjectId == projectId && x.IsCurrentRevision && x.State != 0 && x.State < 5).Select(x => (x.AssignedToAssignmentId == user || x.ResponsibleAssignmentId == user, x.DueByDate))),
-                        Count(WorkItemEntityType.Submittal, store.Submittals.Where(x => x.ProjectId == projectId && x.IsCurrentRevision && x.State != 0 && x.State != 6).Select(x => (x.AssignedToAssignmentId == user, x.AssigneeDueDate))),
-                        Count(WorkItemEntityType.DailyLog, store.DailyLogs.Where(x => x.ProjectId == projectId && IsOpenDailyLog(x)).Select(x => (x.ResponsibleAssignmentId == user, (DateTimeOffset?)null)))
+                        Count(WorkItemEntityType.Rfi, store.Rfis.Where(x => x.ProjectId == projectId && x.IsCurrentRevision && x.State != 0 && x.State < 5)
+                            .Select(x => (x.AssignedToAssignmentId == user, x.DueByDate, StateLabel(RfiStates, x.State), x.AssignedToAssignmentId, Impacts(x.IsCostImpact, x.IsDrawingImpact, x.IsScheduleImpact)))),
+                        Count(WorkItemEntityType.Issue, store.Issues.Where(x => x.ProjectId == projectId && x.IsCurrentRevision && x.State != 0 && x.State < 5)
+                            .Select(x => (x.AssignedToAssignmentId == user || x.ResponsibleAssignmentId == user, x.DueByDate, StateLabel(IssueStates, x.State), x.AssignedToAssignmentId ?? x.ResponsibleAssignmentId, Impacts(x.IsCostImpact, x.IsDrawingImpact, x.IsScheduleImpact)))),
+                        Count(WorkItemEntityType.Submittal, store.Submittals.Where(x => x.ProjectId == projectId && x.IsCurrentRevision && x.State != 0 && x.State != 6)
+                            .Select(x => (x.AssignedToAssignmentId == user, x.AssigneeDueDate, StateLabel(SubmittalStates, x.State), x.AssignedToAssignmentId, new string[0]))),
+                        Count(WorkItemEntityType.DailyLog, store.DailyLogs.Where(x => x.ProjectId == projectId && IsOpenDailyLog(x))
+                            .Select(x => (x.ResponsibleAssignmentId == user, (DateTimeOffset?)null, StateLabel(DailyLogStates, x.State), x.ResponsibleAssignmentId, new string[0])))
                     }
                 }
             };

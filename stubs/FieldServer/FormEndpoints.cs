@@ -1,5 +1,6 @@
 // Stands in for the field API's forms: templates, lookup lists, the project's form instances
-// (create from a template, replace, patch, bulk delete) and the files of form answers.
+// (create from a template, replace, patch, bulk delete), the files of form answers and a form's
+// PDF (Pdfs).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -33,6 +34,8 @@ namespace FieldServer
             project.MapGet("/Forms", (HttpContext c, int ent, int proj) => api.Read(() =>
                 api.Project(ent, proj) == null ? null : store.FormInstances.Since(Api.LastSync(c, delta: true), x => x.ProjectId == proj).Select(x => WithGroups(api, x)).ToList()));
             project.MapGet("/Forms/{id:guid}", (int proj, Guid id) => api.Read(() => Instance(proj, id) == null ? null : store.FormInstanceDetails.Find(id)));
+            project.MapPost("/Forms/{id:guid}/GeneratePdf", (HttpContext c, int proj, Guid id, Notices notices) => Pdfs.Generate(api, c, notices, proj, $"Form {id}", () =>
+                Instance(proj, id) is ProjectForm form ? $"Form {form.ContextId} - {form.Description}" : null));
             project.MapGet("/Forms/templates", (HttpContext c) => api.Read(() => store.FormTemplates.Since(Api.LastSync(c), x => x.Active)));
             project.MapGet("/Forms/lookupLists", () => api.Read(() => new LookupListIdentitiesDto
             {

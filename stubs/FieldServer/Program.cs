@@ -6,7 +6,9 @@ using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.SignalR;
 using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace FieldServer
 {
@@ -36,8 +38,12 @@ namespace FieldServer
             var store = Store.Load(dataFile, settings.GetValue("ItemActionAuthorization", 262143L));
             var api = new Api(store, signIn);
             Api.LastSyncDeltas = settings.GetValue("LastSyncDeltas", true);
+            builder.Services.AddSignalR();
+            builder.Services.AddSingleton<IUserIdProvider, HubUsers>();
+            builder.Services.AddSingleton<Notices>();
 
             var app = builder.Build();
+            BotPage.Map(app);
             app.Use(async (context, next) =>
             {
                 // The app formats the version with the current culture, so "v4,1/" means "v4.1/".
@@ -47,7 +53,7 @@ namespace FieldServer
                     context.Request.Path = new PathString(ApiPrefix + path.Substring(5));
                 }
 
-                if (context.Request.Path.StartsWithSegments(ApiPrefix) && !api.Authenticate(context))
+                if ((context.Request.Path.StartsWithSegments(ApiPrefix) || context.Request.Path.StartsWithSegments(Notices.Base)) && !api.Authenticate(context))
                 {
                     context.Response.StatusCode = StatusCodes.Status401Unauthorized;
                     context.Response.Headers["WWW-Authenticate"] = "Bearer";
@@ -62,10 +68,13 @@ namespace FieldServer
             signIn.Map(app);
             // The backend's version, which the app asks for outside v4.1 as a bare object.
             app.MapGet("/version", () => Api.Json(new { Version = typeof(Program).Assembly.GetName().Version.ToString() }));
+            app.MapHub<NotificationHub>(Notices.Path);
+            app.MapHub<ChangeHub>(Notices.ChangePath);
             var root = app.MapGroup(ApiPrefix);
             var project = root.MapGroup("/enterprises/{ent:int}/businessUnits/{bu:long}/projects/{proj:int}");
             BlobEndpoints.Map(app, api);
             EnterpriseEndpoints.Map(root, project, api);
+            ImpersonationEndpoints.Map(root, api);
             SharedEndpoints.Map(root, project, api);
             DailyLogEndpoints.Map(project, api);
             WorkflowEndpoints.Map(project, api);

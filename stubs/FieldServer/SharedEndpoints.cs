@@ -1,5 +1,6 @@
 // Stands in for the field API's endpoints that several modules share: comments and activity logs
-// of an item, attachments (with their files in the blob store), tags and related records.
+// of an item, attachments (with their files in the blob store), tags, related records and the
+// addresses of the notification hubs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -100,6 +101,11 @@ namespace FieldServer
                     return api.Ok(store.Tags.Save(sent));
                 });
             });
+
+            // The hubs of this server (Notices) and the methods their clients listen on. These
+            // come before the answers of EnterpriseEndpoints that name no hub.
+            root.MapGet("/notificationsettings", (HttpContext c) => api.Write(() => api.Ok(Notices.Settings(c, Notices.Path, Notices.Method)))).WithOrder(-1);
+            root.MapGet("/changemgmtnotificationsettings", (HttpContext c) => api.Write(() => api.Ok(Notices.Settings(c, Notices.ChangePath, Notices.ChangeMethod)))).WithOrder(-1);
 
             root.MapPost("/relations/RelatedEntities", (Func<HttpContext, Task<IResult>>)(async c =>
             {

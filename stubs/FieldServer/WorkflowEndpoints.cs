@@ -1,5 +1,6 @@
 // Stands in for the field API's workflow items: RFIs with their responses and workflow actions,
-// issues with their workflow actions, submittals with revisions, packages and workflow actions.
+// issues with their workflow actions, submittals with revisions, packages and workflow actions;
+// the PDFs of issues and submittals (Pdfs).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -362,6 +363,8 @@ namespace FieldServer
             }));
             project.MapGet("/issuesettings", (int ent, int proj) => api.Read(() => api.Project(ent, proj)?.IssueSettings));
             project.MapGet("/issues/{id:long}", (HttpContext c, int proj, long id) => api.Read(() => FindIssue(api, proj, id) is IssueDto issue ? ExpandIssue(api, c, issue) : null));
+            project.MapPost("/issues/{id:long}/GeneratePdf", (HttpContext c, int proj, long id, Notices notices) => Pdfs.Generate(api, c, notices, proj, $"Issue {id}", () =>
+                FindIssue(api, proj, id) is IssueDto issue ? $"Issue {issue.Number} {issue.Title}" : null));
             project.MapPost("/issues", async (HttpContext c, int ent, long bu, int proj) =>
             {
                 var sent = await Api.Body<List<ExpandedIssueDto>>(c) ?? new List<ExpandedIssueDto>();
@@ -588,6 +591,8 @@ namespace FieldServer
                 }).ToList()));
             });
             project.MapGet("/submittals/{id:long}", (HttpContext c, int proj, long id) => api.Read(() => FindSubmittal(api, proj, id) is SubmittalDto submittal ? ExpandSubmittal(api, c, submittal) : null));
+            project.MapPost("/submittals/{id:long}/GeneratePdf", (HttpContext c, int proj, long id, Notices notices) => Pdfs.Generate(api, c, notices, proj, $"Submittal {id}", () =>
+                FindSubmittal(api, proj, id) is SubmittalDto submittal ? $"Submittal {submittal.Number} {submittal.Title}" : null));
             project.MapGet("/submittals/{id:long}/revisions", (HttpContext c, int proj, long id) => api.Read(() =>
                 FindSubmittal(api, proj, id) is SubmittalDto submittal
                     ? store.Submittals.Where(x => x.ProjectId == proj && x.Number == submittal.Number).OrderBy(x => x.Revision).Select(x => ExpandSubmittal(api, c, x)).ToList()

@@ -101,15 +101,16 @@ namespace Prism.Navigation
             if (!absolute && segments.Peek() == "..")
             {
                 // Each "../" takes one page off the current NavigationPage stack once the new pages
-                // are in place.
+                // are in place, the first the current page itself, even the stack's root (as
+                // Prism's RemoveAndPush: only a NavigationPage around the page is needed).
                 var stack = current.Navigation.NavigationStack;
                 var index = stack.ToList().IndexOf(current);
                 while (segments.Count > 0 && segments.Peek() == "..")
                 {
                     segments.Dequeue();
-                    if (index < 1)
+                    if (index < 0)
                     {
-                        throw new InvalidOperationException("\"../\" needs a page below the current one in a NavigationPage.");
+                        throw new InvalidOperationException("\"../\" needs a page in a NavigationPage.");
                     }
                     removing.Add(stack[index--]);
                 }

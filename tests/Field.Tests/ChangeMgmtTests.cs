@@ -182,6 +182,38 @@ namespace Field.Tests
         });
 
         [Fact]
+        public void EditingOneOfTwoUnsentPCOsLeavesTheOtherAsItWas() => OnTheDemoPCO(phone =>
+        {
+            phone.Run("tap CustomNavBar_BackButton");
+            foreach (var title in new[] { "First curb", "Second curb" })
+            {
+                foreach (var line in new[] { "tap CustomNavBar_RightButton", "type PCOCreateEdit_TitleEntry " + title, "tap TYPE", "tap Field Condition", "tap CustomNavBar_RightButton", "tap CustomNavBar_BackButton" })
+                {
+                    phone.Run(line);
+                }
+            }
+            foreach (var line in new[] { "tap Second curb", "tap CustomNavBar_SecondaryRightButton", "type PCOCreateEdit_TitleEntry Second gate", "tap CustomNavBar_RightButton", "tap CustomNavBar_BackButton", "tap HamburgerMenu_Button", "tap Project Home", "tap HamburgerMenu_Button" })
+            {
+                phone.Run(line);
+            }
+            var log = phone.Run("tap PCOs");
+            Assert.Contains("\"First curb\"", log);
+            Assert.Contains("\"Second gate\"", log);
+        });
+
+        [Fact]
+        public void AFilterShowsItsStatusUnderItsTitle() => OnTheDemoPCO(phone =>
+        {
+            foreach (var line in new[] { "tap CustomNavBar_BackButton", "tap Filter", "tap Status", "tap Pending", "tap DONE" })
+            {
+                phone.Run(line);
+            }
+            var log = phone.Run("tap CustomNavBar_RightButton");
+            Assert.IsType<PCOLog>(phone.Show().Page);
+            Assert.Contains("label \"Status:\"", log);
+        });
+
+        [Fact]
         public void APercentAddOnIsItsShareOfItsBasisAndAFixedOneKeepsItsAmount()
         {
             TestApp.Start();
@@ -246,6 +278,32 @@ namespace Field.Tests
             var pulled = _app.Run(() => pcos.GetPCOByClientId(created.ClientId, CancellationToken.None));
             Assert.Equal("Live curb", pulled.Title);
             Assert.True(_app.Resolve<IPCOService>().IsManagedByTeam(pulled.Source));
+            // The log row takes the server's id, which lets its line items be pushed.
+            Assert.True(_app.WaitFor(() => _app.Run(() => views.ReadByClientId(created.ClientId, CancellationToken.None)).Id == created.ClientId));
+        }
+
+        [Fact]
+        public void APCOEditedTwiceLiveIsPushedBothTimes()
+        {
+            var identifier = new ProjectItemIdentifier(0, LivePco, Field.DTOs.Enums.WorkItemEntityType.PCO, LiveApp.Riverside);
+            _app.Run(() => _app.Resolve<IPCOSyncProcessor>().Pull(true, LiveApp.Riverside, CancellationToken.None));
+            _app.Run(() => _app.Resolve<IPCOSyncProcessor>().PullItem(identifier, true, CancellationToken.None));
+            var pcos = _app.Resolve<IPCORepository>();
+            foreach (var title in new[] { "Curb, first edit", "Curb, second edit" })
+            {
+                var pco = _app.Run(() => pcos.GetPCOByClientId(LivePco, CancellationToken.None));
+                pco.Title = title;
+                _app.Run(() => _app.Resolve<IPCOService>().UpdatePCO(pco, null, LiveApp.Riverside));
+                // Sent, and the hub's confirmation clears its message id, which lets the next edit go.
+                Assert.True(_app.WaitFor(() =>
+                {
+                    _app.Run(() => _app.Resolve<IPCOSyncProcessor>().Push(CancellationToken.None));
+                    var sent = _app.Run(() => pcos.GetPCOByClientId(LivePco, CancellationToken.None));
+                    return !sent.IsPendingSend && sent.SignalRMessageId == null;
+                }));
+            }
+            _app.Run(() => _app.Resolve<IPCOSyncProcessor>().PullItem(identifier, true, CancellationToken.None));
+            Assert.Equal("Curb, second edit", _app.Run(() => pcos.GetPCOByClientId(LivePco, CancellationToken.None)).Title);
         }
 
         [Fact]

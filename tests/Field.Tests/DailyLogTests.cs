@@ -58,7 +58,7 @@ namespace Field.Tests
         });
 
         [Fact]
-        public void ANewLogNeedsATitleAndThenJoinsTheList() => Run(phone =>
+        public void ANewCompanyLogNeedsATitleAndThenJoinsTheListWithItsSections() => Run(phone =>
         {
             phone.Run("tap CustomNavBar_RightButton");
             Assert.Contains("Please enter a title for this report", phone.Run("tap CustomNavBar_RightButton"));
@@ -69,6 +69,10 @@ namespace Field.Tests
             var list = phone.Show();
             Assert.IsType<DailyLog>(list.Page);
             Assert.True(Shows(list, "Pour on level 3"));
+
+            var detail = phone.Run("tap Pour on level 3");
+            Assert.Contains("button \"Activity log\"", detail);
+            Assert.Contains("button \"Notes\"", detail);
         });
 
         [Fact]
@@ -204,6 +208,19 @@ namespace Field.Tests
         });
 
         [Fact]
+        public void AnEditedWorkEntryShowsItsNewHoursInTheList() => Run(phone =>
+        {
+            phone.Run("tap " + OpenLog);
+            phone.Run("tap Work log");
+            phone.Run("tap Demo Construction Co.");
+            phone.Run("type CreateEditWorkLog_HoursEntry 10");
+            var work = phone.Run("tap SAVE");
+
+            Assert.IsType<WorkList>(phone.Show().Page);
+            Assert.Contains("\"Demo Construction Co.\" | \"6\" | \"60\"", work);
+        });
+
+        [Fact]
         public void TheToDoListsLogOpensInTheCarouselWithItsSections()
         {
             var phone = TestApp.StartDemo();
@@ -231,6 +248,68 @@ namespace Field.Tests
             Assert.IsType<ReviewPage>(phone.Show().Page);
             Assert.Contains("\"Submitted\"", review);
             Assert.Contains("\"ADDED BY: Demo User\"", review);
+        });
+
+        [Fact]
+        public void SignSignsTheSubmittedLogAndReopenReopensTheSignedOne() => Run(phone =>
+        {
+            var submitted = phone.Run("tap Daily Log - Dec 8, 2026");
+            Assert.Contains("button \"Sign and create\"", submitted);
+            Assert.DoesNotContain("button \"Reopen\"", submitted);
+            phone.Run("tap Sign and create");
+
+            var signed = phone.Run("tap Daily Log - Dec 8, 2026");
+            Assert.Contains("\"Approved\"", signed);
+            Assert.DoesNotContain("button \"Sign and create\"", signed);
+            phone.Run("tap Reopen");
+            phone.Run("tap Reopen");
+            Assert.IsType<DetailPage>(phone.Show().Page);
+        });
+
+        [Fact]
+        public void AnEditedCallKeepsItsTextAfterBack() => Run(phone =>
+        {
+            phone.Run("tap CustomNavBar_RightButton");
+            phone.Run("type Field Report Crane day");
+            phone.Run("tap CustomNavBar_RightButton");
+            phone.Run("tap Crane day");
+            foreach (var line in new[] { "tap Calls", "type CreateEditCallLog_NameEntry Bob Smith", "tap CreateEditCallLog_TimeLabel", "type CreateEditCallLog_TimeEntry 14:30",
+                "tap Edit", "type WorkSummary_DescriptionInput Pump delivery moved", "tap CustomNavBar_RightButton", "tap CustomNavBar_RightButton",
+                "tap Bob Smith", "tap Edit", "type WorkSummary_DescriptionInput Pump delivery cancelled", "tap CustomNavBar_RightButton", "tap CustomNavBar_RightButton" })
+            {
+                phone.Run(line);
+            }
+
+            phone.Run("back");
+            Assert.IsType<DetailPage>(phone.Show().Page);
+            Assert.Contains("\"Pump delivery cancelled\"", phone.Run("tap Calls"));
+        });
+
+        [Fact]
+        public void AWorkEntryTotalsItsQuantityTimesItsHours() => Run(phone =>
+        {
+            phone.Run("tap " + OpenLog);
+            phone.Run("tap Work log");
+            phone.Run("tap Demo Construction Co.");
+            phone.Run("type CreateEditWorkLog_HoursEntry 10");
+            Assert.Contains("#CreateEditWorkLog_TotalHoursLabel \"60\"", phone.Run("wait 1"));
+        });
+
+        [Fact]
+        public void TheDeletePromptsNameTheEntry() => Run(phone =>
+        {
+            phone.Run("tap " + OpenLog);
+            foreach (var (section, entry, description) in new[] { ("Equipment log", "Scissor Lift", "Scissor lift for overhead conduit"),
+                ("Activity log", "ADDED BY: Demo User", "Ready-mix delivery, 40 cubic yards"), ("Calls", "Maria Lopez", "Confirmed switchboard clearances") })
+            {
+                phone.Run("tap " + section);
+                phone.Run("tap " + entry);
+                phone.Run("tap DELETE ENTRY");
+                var prompt = phone.Show().Dialog;
+                Assert.Contains(description, prompt.Title + prompt.Message);
+                phone.Run("tap Delete");
+                phone.Run("back");
+            }
         });
     }
 
@@ -271,6 +350,27 @@ namespace Field.Tests
             var notes = _app.Resolve<IDailyLogNotesRepository>();
             Assert.True(_app.WaitFor(() => _app.Run(() => notes.ReadAll(CancellationToken.None))
                 .Any(note => note.NoteHtml == "<p>Shoring inspected</p>" && note.Id > 0 && note.DailyLogId == 901 && !note.IsPendingSend)));
+        }
+
+        [Fact]
+        public void ALogsPdfGeneratedLiveBecomesABulletinThatOpensItsPdf()
+        {
+            var bulletins = _app.Resolve<Mobile.Common.Services.Interfaces.IBulletinService>();
+            var log = new Mobile.Common.Sync.ProjectItemIdentifier(901, Guid.Empty, DTOs.Enums.WorkItemEntityType.DailyLog, LiveApp.Riverside);
+            var messageId = _app.Run(() => _app.Resolve<Mobile.Common.Services.Interfaces.IGeneratePdfService>()
+                .StartPdfGenerationAsync(log, new DTOs.PdfGenerationOptionsDto { IncludeCover = true }, CancellationToken.None));
+
+            // The hub's notice becomes the bulletin, whose link is the PDF's address.
+            Assert.True(_app.WaitFor(() => _app.Run(() => bulletins.GetBulletins()).Any(bulletin => bulletin.ClientId == messageId)));
+            _app.Phone.Run("tap Cancel");
+            var created = _app.Run(() => bulletins.GetBulletins()).Single(bulletin => bulletin.ClientId == messageId);
+            var session = _app.Run(() => _app.Resolve<IGeneratePdfSessionRepository>().Read(messageId));
+            Assert.Equal("PDF Created", created.Title);
+            Assert.Equal(bulletins.GetHrefForAsyncPdfResult(session.Url), created.Href);
+            var pdf = System.Text.Encoding.Latin1.GetString(_app.Run(() => new System.Net.Http.HttpClient().GetByteArrayAsync(session.Url)));
+            Assert.StartsWith("%PDF", pdf);
+            Assert.Contains("Formwork, level 2", pdf);
+            Assert.Contains("Cover sheet: included", pdf);
         }
 
         [Fact]

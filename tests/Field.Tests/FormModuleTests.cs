@@ -131,6 +131,13 @@ namespace Field.Tests
         });
 
         [Fact]
+        public void TheSearchKeepsOnlyTheMatchingForms() => RunDemo(phone =>
+        {
+            Assert.DoesNotContain("1 - Week of Dec 7", phone.Run("type Search crane"));
+            Assert.Contains("1 - Week of Dec 7", phone.Run("type Search week"));
+        });
+
+        [Fact]
         public void APickedImageIsKeptAsAnUnsentAttachmentOfItsQuestion()
         {
             var pickFolder = PickFolder();

@@ -121,6 +121,19 @@ namespace Field.Tests
         });
 
         [Fact]
+        public void AssigningAnIssueShowsItsNewAssignee() => RunDemo(phone =>
+        {
+            phone.Run("tap " + OpenIssue);
+            phone.Run("tap issueDetail_actionButtonOne");
+            phone.Run("tap ASSIGN TO");
+            phone.Run("tap Maria Lopez");
+            var detail = phone.Run("tap CustomNavBar_RightButton");
+
+            Assert.Contains("\"" + OpenIssue + "\" | \"ASSIGNED\"", detail);
+            Assert.Contains("\"ASSIGNED TO\" | \"Maria Lopez\"", detail);
+        });
+
+        [Fact]
         public void AFilterOnTypeKeepsOnlyThatTypesIssues() => RunDemo(phone =>
         {
             phone.Run("tap Filter");

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using Field.DTOs.Enums;
 using Field.Mobile.Common.Enums;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Repositories;
@@ -48,6 +49,21 @@ namespace Field.Tests
             var rfis = _app.Run(() => _app.Resolve<IRfiRepository>().ReadAllRfisForProject(101, CancellationToken.None));
             Assert.Contains(rfis, x => x.Id == 1001 && x.Number == "RFI-001");
             Assert.Contains(rfis, x => x.Id == 1002 && x.Number == "RFI-002");
+        }
+
+        /// <summary>
+        /// The project's metrics pull: counts of its open RFIs by state and by the organization
+        /// of the one each waits on, as the metrics detail lists them.
+        /// </summary>
+        [Fact]
+        public void TheMetricsPullBringsTheRfiCountsByStateAndOrganization()
+        {
+            _app.Run(() => _app.Resolve<IProjectEntityMetricsSyncProcessor>().Pull(true, LiveApp.Riverside, CancellationToken.None));
+
+            var rfis = _app.Run(() => _app.Resolve<IProjectMetricsService>().GetSubMetricsForProjectAndEntity(101, WorkItemEntityType.Rfi));
+            Assert.Equal(1, Assert.Single(rfis, x => x.MetricType == ProjectMetricType.ByState && x.Label == "Responded").NumberProjectWideTotal);
+            Assert.Contains(rfis, x => x.MetricType == ProjectMetricType.ByOrganization && x.Label == "Northwind Builders");
+            Assert.Contains(rfis, x => x.MetricType == ProjectMetricType.ByOrganization && x.Label == "Contoso Architects");
         }
 
         [Fact]

@@ -147,6 +147,36 @@ namespace Field.Tests
             phone.Run("tap CustomNavBar_RightButton");
             Assert.Contains("label \"Electrical\"", phone.Run("tap Edit Tags"));
         });
+
+        [Fact]
+        public void TheTimelineFiltersByUploaderAndAPhotoIsAddedFromTheLibrary()
+        {
+            var pickFolder = FormModuleTests.PickFolder();
+            Environment.SetEnvironmentVariable("FIELD_PICK_DIR", pickFolder);
+            try
+            {
+                RunDemo(phone =>
+                {
+                    foreach (var line in new[] { "tap CustomNavBar_SecondaryRightButton", "tap Filter", "tap Uploaded By", "tap James Carter", "tap DONE" })
+                    {
+                        phone.Run(line);
+                    }
+                    Assert.Contains("group \"7 Dec 2026 - 13 Dec 2026\"", phone.Run("tap APPLY"));
+
+                    phone.Run("tap CustomNavBar_BackButton");
+                    phone.Run("tap Site Progress");
+                    phone.Run("tap CustomNavBar_RightButton");
+                    phone.Run("tap Add from Library");
+                    Assert.IsType<PhotoTagging>(phone.Show().Page);
+                    Assert.Contains(".jpg\" | \"Pending Sync...\"", phone.Run("tap CustomNavBar_RightButton"));
+                });
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("FIELD_PICK_DIR", null);
+                Directory.Delete(pickFolder, true);
+            }
+        }
     }
 
     /// <summary>

@@ -183,6 +183,26 @@ namespace Field.Tests
             Assert.Contains("\"MainSwitchboardMods.jpg\"", preview);
             Assert.DoesNotContain("\"Error\"", preview);
         });
+
+        [Fact]
+        public void OfTwoNewRfisTheSecondOpensAndIsEditedAsItself() => Run(phone =>
+        {
+            foreach (var subject in new[] { "First new RFI", "Second new RFI" })
+            {
+                phone.Run("tap CustomNavBar_RightButton");
+                phone.Run("type CreateEdit_SubjectEntry " + subject);
+                phone.Run("tap Save Draft");
+            }
+
+            Assert.Contains("\"Second new RFI\"", phone.Run("tap Second new RFI"));
+            phone.Run("tap CustomNavBar_RightButton");
+            phone.Run("type CreateEdit_SubjectEntry Second RFI edited");
+            phone.Run("tap Save Draft");
+
+            var rfis = Task.Run(() => ContainerLocator.Container.Resolve<IRfiRepository>().ReadAllRfisForProject(101, CancellationToken.None)).GetAwaiter().GetResult();
+            Assert.Contains(rfis, x => x.Subject == "First new RFI");
+            Assert.Contains(rfis, x => x.Subject == "Second RFI edited");
+        });
     }
 
     /// <summary>
@@ -286,6 +306,12 @@ namespace Field.Tests
                 Environment.SetEnvironmentVariable("FIELD_PICK_DIR", previous);
                 Directory.Delete(pickFolder, true);
             }
+        }
+
+        [Fact]
+        public void APulledRfiHasItsQuestionText()
+        {
+            Assert.Equal("<p>Rebar spacing at east wall?</p>", PulledRfi(1001).QuestionHtml);
         }
 
         [Fact]

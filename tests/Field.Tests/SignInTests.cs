@@ -138,4 +138,43 @@ namespace Field.Tests
             }
         }
     }
+
+    /// <summary>
+    /// Impersonation live, through the App's screens and its impersonation service, against the
+    /// stand-in: About offers it to the signed-in user, an unknown user name is refused, a chosen
+    /// contact's session replaces the user's and the API then answers as that contact; signing out
+    /// ends it.
+    /// </summary>
+    [Collection(nameof(HostPlatformCollection))]
+    public class ImpersonationLiveTests : IClassFixture<LiveApp>
+    {
+        private readonly LiveApp _app;
+
+        public ImpersonationLiveTests(LiveApp app) => _app = app;
+
+        [Fact]
+        public void AChosenContactsSessionStartsAndAnUnknownUserNameIsRefused()
+        {
+            _app.Phone.Run("tap HamburgerMenu_Button");
+            Assert.Contains("Impersonate User", _app.Phone.Run("tap About"));
+            var service = _app.Resolve<IUserImpersonationService>();
+            var settings = _app.Resolve<IAppSettingService>();
+
+            Assert.False(_app.Run(() => service.ImpersonateUser(new Field.Models.Contact { GlobalUserId = Guid.NewGuid(), UserName = "nobody@example.com" }, CancellationToken.None)));
+            Assert.Equal("field.user@example.com", settings.CurrentUserName);
+            Assert.False(settings.IsImpersonating);
+
+            var enterprise = Assert.Single(_app.Run(() => service.GetAllEnterprises(CancellationToken.None)));
+            var ana = _app.Run(() => service.GetContactsForEnterprise(enterprise.Id, CancellationToken.None)).Single(x => x.UserName == "ana.architect@example.com");
+            Assert.True(_app.Run(() => service.ImpersonateUser(ana, CancellationToken.None)));
+            Assert.Equal(ana.GlobalUserId, settings.CurrentUserGlobalUserId);
+            Assert.Equal(Guid.Parse("6f1c2a9e-3b7d-4c55-9a0e-2d8f41b7c001"), settings.CurrentImpersonator);
+            // Ana may not impersonate: the API answers as her, and her session stays.
+            Assert.False(_app.Run(() => service.GetCanImpersonateUser(CancellationToken.None)));
+            Assert.True(settings.IsImpersonating);
+
+            _app.Run(() => _app.Resolve<IHandleAppLifecycle>().OnLogout());
+            Assert.False(settings.IsImpersonating);
+        }
+    }
 }

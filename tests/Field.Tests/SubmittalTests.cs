@@ -5,6 +5,7 @@ using System.Threading;
 using Field.Host;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Repositories;
+using Field.Mobile.Common.Settings;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.Sync.Interfaces;
 using Field.Mobile.SubmittalModule.Services.Interfaces;
@@ -12,6 +13,7 @@ using Field.Mobile.SubmittalModule.Sync.Interfaces;
 using Field.Mobile.SubmittalModule.ViewModels;
 using Field.Mobile.SubmittalModule.Views;
 using Field.Models;
+using Prism.Ioc;
 using Xunit;
 using Xamarin.Forms;
 
@@ -159,6 +161,34 @@ namespace Field.Tests
         }
 
         [Fact]
+        public void TheFormsPackageAndSubmitterListsOfferTheirRecordsAndThePicksShow()
+        {
+            var phone = StartOnSubmittals();
+            try
+            {
+                phone.Run("tap CustomNavBar_RightButton");
+                // The form's unset lists read "Select": spec section, type, package, submitter.
+                string OpenList(int index)
+                {
+                    HostPlatform.MainThread.Post(phone.Show().Items.Where(item => item.Texts.Contains("Select")).ElementAt(index).Tap);
+                    return phone.Run("show");
+                }
+
+                Assert.Contains("\"PKG-01 - Electrical Distribution\"", OpenList(2));
+                phone.Run("tap PKG-01 - Electrical Distribution");
+                Assert.Contains("#Modal_TitleLabel \"Submitter\"", OpenList(2));
+                var form = phone.Run("tap Priya Shah");
+                Assert.IsType<SubmittalCreateEdit>(phone.Show().Page);
+                Assert.Contains("\"PKG-01 - Electrical Distribution\"", form);
+                Assert.Contains("\"Priya Shah\"", form);
+            }
+            finally
+            {
+                TestApp.SignOut();
+            }
+        }
+
+        [Fact]
         public void TheStateFilterKeepsOnlyTheSubmittalsInTheCheckedStates()
         {
             var phone = StartOnSubmittals();
@@ -175,6 +205,57 @@ namespace Field.Tests
                 Assert.IsType<SubmittalList>(log.Page);
                 Assert.True(Shows(log, "Door hardware product data"));
                 Assert.False(Shows(log, "Main switchboard shop drawings"));
+            }
+            finally
+            {
+                TestApp.SignOut();
+            }
+        }
+
+        [Fact]
+        public void ANewAndAnEditedSubmittalShowAsSavedOnReturnToTheLog()
+        {
+            var phone = StartOnSubmittals();
+            try
+            {
+                phone.Run("tap CustomNavBar_RightButton");
+                phone.Run("type SubmittalCreateEdit_NumberEntry 03 30 00-001");
+                phone.Run("type SubmittalCreateEdit_TitleEntry Concrete mix design");
+                phone.Run("tap CustomNavBar_RightButton");
+                ShownWith(phone, "\"DRAFT\"");
+                phone.Run("back");
+                phone.Run("tap 26 24 13-001");
+                phone.Run("tap CustomNavBar_RightButton");
+                ShownWith(phone, "\"Main switchboard shop drawings\"");
+                phone.Run("type SubmittalCreateEdit_TitleEntry Main switchboard shop drawings, rev B");
+                phone.Run("tap CustomNavBar_RightButton");
+                ShownWith(phone, "\"Main switchboard shop drawings, rev B\"");
+                phone.Run("back");
+
+                var log = phone.Show();
+                Assert.IsType<SubmittalList>(log.Page);
+                Assert.True(Shows(log, "Concrete mix design"));
+                Assert.True(Shows(log, "Main switchboard shop drawings, rev B"));
+            }
+            finally
+            {
+                TestApp.SignOut();
+            }
+        }
+
+        [Fact]
+        public void EditOpensOnASubmittalOfTheListTheMenuOpenedFromTheStartPage()
+        {
+            var phone = TestApp.StartDemo();
+            try
+            {
+                // The project chosen in an earlier session: the start page's menu opens its lists.
+                ContainerLocator.Container.Resolve<IAppSettingService>().CurrentProject = new ProjectIdentifier(1000, 2000, 101);
+                phone.Run("tap HamburgerMenu_Button");
+                phone.Run("tap Submittals");
+                phone.Run("tap 26 24 13-001");
+                phone.Run("tap CustomNavBar_RightButton");
+                Assert.IsType<SubmittalCreateEdit>(phone.Show().Page);
             }
             finally
             {

@@ -161,7 +161,9 @@ namespace Field.Mobile.Common.ViewModels
             // index, so initialization stops with an exception.
             if (currentItem != null)
             {
-                WorkItemsCurrentIndex = Entities.IndexOf(currentItem);
+                // The index of the very instance found: an entity's equality may be its server Id
+                // alone (Rfi), which every unsent record shares.
+                WorkItemsCurrentIndex = Entities.FindIndex(x => ReferenceEquals(x, currentItem));
             }
             else
             {
@@ -894,7 +896,7 @@ namespace Field.Mobile.Common.ViewModels
         protected abstract Task<List<TEntity>> GetEntities(CancellationToken ct);
 
         /// <summary>
-        /// Must return an instance contained in Entities, since its index is found with IndexOf.
+        /// Must return an instance contained in Entities, since the index of that instance is taken.
         /// </summary>
         protected abstract TEntity GetSelectedItem(ProjectItemIdentifier currentProjectItemIdentifier);
         protected abstract Task<ISwipeableViewModel> EntityToSwipeableViewModel(TEntity entity);

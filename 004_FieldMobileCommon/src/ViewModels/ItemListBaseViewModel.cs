@@ -149,11 +149,11 @@ namespace Field.Mobile.Common.ViewModels
 
         /// <summary>
         /// Whether the item read again differs from the one the cell shows, so the cell is made
-        /// again.
+        /// again; a list that does not compare them makes every cell again from its item.
         /// </summary>
         protected virtual bool DidItemUpdate(TItemViewModel viewModel, TEntity newEntity)
         {
-            return false;
+            return true;
         }
 
         protected virtual bool IsItemSelected(TItemViewModel viewModel)

@@ -331,7 +331,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 				//Telemetry
 				ActivityLog.AddTelemetryEvent("ItemDetail", "DeletingActivity");
 
-				var action = await PageDialogService.DisplayActionSheetAsync(DailyLogLocalization.DeleteActivityDialogText, FieldLocalization.Cancel, FieldLocalization.Delete);
+				var action = await PageDialogService.DisplayActionSheetAsync(string.Format(DailyLogLocalization.DeleteActivityDialogText, DescriptionRichText?.Text), FieldLocalization.Cancel, FieldLocalization.Delete);
 
 				// Deletion happens only when the user picks Delete. Cancel or dismissing the sheet
 				// leaves the page open.

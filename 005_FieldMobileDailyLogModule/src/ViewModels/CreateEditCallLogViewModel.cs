@@ -473,7 +473,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
             if (_shouldNavigateToList)
             {
-                await TeamNavigationService.PushCallListPage(_dailyLogIdentifier);
+                await TeamNavigationService.PushCallListPage(_dailyLogIdentifier, true, true);
             }
             else
             {
@@ -493,7 +493,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             CallLog.AddTelemetryEvent("ItemDetail", "DeletingCall");
 
             var action =
-                await PageDialogService.DisplayActionSheetAsync(Strings.DailyLogLocalization.DeleteCallLogDialogText,
+                await PageDialogService.DisplayActionSheetAsync(string.Format(Strings.DailyLogLocalization.DeleteCallLogDialogText, Description),
                     FieldStrings.Cancel, FieldStrings.Delete);
 
             // Any other choice, including Cancel, keeps the call and stays on the screen.

@@ -372,7 +372,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
         async Task DeleteEquipmentLog()
         {
-            string deleteQuestion = DailyLogLocalization.DeleteEquipmentLogDialogText;
+            string deleteQuestion = string.Format(DailyLogLocalization.DeleteEquipmentLogDialogText, Description);
 
             var dismissResult = await AreYouSureYouWantTo(FieldLocalization.Delete,
                                                               FieldLocalization.Cancel,

@@ -239,6 +239,14 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                                                                  navigationMenuViewModel,
                                                                  logger)
         {
+            // The total follows the quantity and the hours each worker worked.
+            PropertyChanged += CreateEditWorkLogViewModel_PropertyChanged;
+        }
+
+        void CreateEditWorkLogViewModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(Quantity) || e.PropertyName == nameof(Hours))
+                TotalHours = Quantity * Hours;
         }
 
         public override async void Initialize(INavigationParameters parameters)

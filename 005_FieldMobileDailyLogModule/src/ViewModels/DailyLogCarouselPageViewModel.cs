@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -88,10 +89,10 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
 		protected override DailyLog GetSelectedItem(ProjectItemIdentifier currentProjectItemIdentifier)
 		{
-			// A saved log matches on its server Id; a log with no server Id yet (Id equals
-			// default) is matched by its ClientId instead, so logs created offline can still be
-			// selected.
-			return Entities.FirstOrDefault(x => x.Id == currentProjectItemIdentifier.ItemId || (x.Id == default && x.ClientId == currentProjectItemIdentifier.ItemClientId));
+			// A log matches on its ClientId where the identifier has one, else on its server Id,
+			// so each log created offline (all with Id default until they sync) is selected as
+			// itself.
+			return Entities.FirstOrDefault(x => currentProjectItemIdentifier.ItemClientId != Guid.Empty ? x.ClientId == currentProjectItemIdentifier.ItemClientId : x.Id == currentProjectItemIdentifier.ItemId);
 		}
 	}
 }

@@ -386,14 +386,14 @@ namespace Field.Mobile.DatabaseModule.Repositories
         {
             //Build The Where clause based on the Filter parameters
             //Add where clause based on filters
-            var sql = @"SELECT ph.*,
+            var sql = @"SELECT Photo.*,
                       thumbnail.FilePath as LocalThumbnailFilePath
-                      FROM Photo as ph
-                      LEFT JOIN Thumbnail as thumbnail ON ph.ClientId = thumbnail.SourceClientId
-                      WHERE ph.IsDeleted = 0 
-                      AND ph.IsPendingDelete = 0 
-                      AND ph.ActionAuthorization != 0
-                      AND ph.ProjectId == ?";
+                      FROM Photo
+                      LEFT JOIN Thumbnail as thumbnail ON Photo.ClientId = thumbnail.SourceClientId
+                      WHERE Photo.IsDeleted = 0 
+                      AND Photo.IsPendingDelete = 0 
+                      AND Photo.ActionAuthorization != 0
+                      AND Photo.ProjectId == ?";
 
             if (filter != null)
             {

@@ -817,6 +817,10 @@ namespace Field.Mobile.IssueModule.Services
                 DueDate = dueDate,
                 WorkflowState = (int)IssueState.Assigned
             };
+            // The chosen party becomes the issue's To: the helper assigns the issue to its To, and
+            // the detail shows the To as ASSIGNED TO.
+            issue.ToAssignmentId = workflowActionUpdate.ToAssignmentId;
+            issue.ToAssignmentType = workflowActionUpdate.ToAssignmentType;
 
             await WorkflowActionHelper(issue, workflowActionUpdate, participantAssignments, token);
 

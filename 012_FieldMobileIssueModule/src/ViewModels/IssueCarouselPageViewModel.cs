@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -183,10 +184,11 @@ namespace Field.Mobile.IssueModule.ViewModels
 
         protected override Issue GetSelectedItem(ProjectItemIdentifier currentProjectItemIdentifier)
         {
-            // Matches on the server Id, or, for an issue with Id 0, on ClientId. This lets an
-            // issue created offline and not yet synced still be found as the selected item.
-            return Entities.FirstOrDefault(x => x.Id == currentProjectItemIdentifier.ItemId
-                                                || (x.Id == 0 && x.ClientId == currentProjectItemIdentifier.ItemClientId));
+            // Matches on ClientId where the identifier has one, else on the server Id. Every issue
+            // created offline and not yet synced has Id 0, so only its ClientId tells it apart.
+            return Entities.FirstOrDefault(x => currentProjectItemIdentifier.ItemClientId != Guid.Empty
+                                                ? x.ClientId == currentProjectItemIdentifier.ItemClientId
+                                                : x.Id == currentProjectItemIdentifier.ItemId);
         }
     }
 }

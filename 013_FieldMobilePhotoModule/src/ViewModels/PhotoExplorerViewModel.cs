@@ -447,7 +447,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
             }
             else if (choice == PhotoLocalization.AddFromLibrary)
             {
-                var pickedPhotos = (await FileChoiceService.ChooseMediaFiles(FieldLocalization.FileChoice_ChoosePhoto))?.ToList();
+                var pickedPhotos = (await FileChoiceService.ChooseMediaFiles("Choose Photo from Gallery"))?.ToList();
                 if (!pickedPhotos.IsNullOrEmpty())
                 {
                     await TeamNavigationService.NavigateToTaggingPage(ProjectIdentifier, new ObservableCollection<AlbumContent>(),

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -96,8 +97,9 @@ namespace Field.Mobile.RfiModule.ViewModels
 
         protected override Rfi GetSelectedItem(ProjectItemIdentifier currentProjectItemIdentifier)
         {
-            // An RFI created offline has Id 0 until it syncs, so it is found by its client id.
-            return Entities.FirstOrDefault(x => x.Id == currentProjectItemIdentifier.ItemId || (x.Id == 0 && x.ClientId == currentProjectItemIdentifier.ItemClientId));
+            // Every RFI created offline has Id 0 until it syncs, so an RFI is found by its client id
+            // where the identifier has one, else by its server Id.
+            return Entities.FirstOrDefault(x => currentProjectItemIdentifier.ItemClientId != Guid.Empty ? x.ClientId == currentProjectItemIdentifier.ItemClientId : x.Id == currentProjectItemIdentifier.ItemId);
         }
     }
 }

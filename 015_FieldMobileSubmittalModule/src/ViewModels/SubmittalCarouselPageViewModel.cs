@@ -176,10 +176,10 @@ namespace Field.Mobile.SubmittalModule.ViewModels
 
         protected override Submittal GetSelectedItem(ProjectItemIdentifier currentProjectItemIdentifier)
         {
-            // Items with Id 0 are matched by ClientId instead, so an item created on the device
-            // that has no server Id can still be found; FirstOrDefault returns null when nothing
-            // matches.
-            return Entities.FirstOrDefault(x => x.Id == currentProjectItemIdentifier.ItemId || (x.Id == 0 && x.ClientId == currentProjectItemIdentifier.ItemClientId));
+            // Items are matched by ClientId where the identifier has one, else by server Id, so an
+            // item created on the device (Id 0 until it syncs, or given its server Id meanwhile)
+            // is found as itself; FirstOrDefault returns null when nothing matches.
+            return Entities.FirstOrDefault(x => currentProjectItemIdentifier.ItemClientId != Guid.Empty ? x.ClientId == currentProjectItemIdentifier.ItemClientId : x.Id == currentProjectItemIdentifier.ItemId);
         }
         #endregion
     }

@@ -246,20 +246,19 @@ namespace Field.Mobile.SubmittalModule.ViewModels
 
             HasErroredEntities = postStateChanged.HasError;
 
-            // A zero ItemId with posting finished marks an item created on this device whose post
-            // has just completed. Only that case is reconciled here; posts of existing items are
-            // left to the base handler.
-            if (!postStateChanged.IsPosting && postStateChanged.ProjectItemIdentifier.ItemId == 0)
+            // A save announces its submittal as posting (SubmittalService.SaveSubmittalAsync), new
+            // (ItemId 0) or edited; that case is reconciled here, so the list shows the submittal as
+            // saved. Finished posts are left to the base handler.
+            if (postStateChanged.IsPosting)
             {
                 //check to see if this submittal belongs in the current list
                 var currentSearchParams = PullSearchParams?.GetShallowCloneWithOnlyFilterandSearch();
-                // Membership is checked by client id, because the server id was only just assigned
-                // and the loaded cell may still carry the local one.
+                // Membership is checked by client id, because a new submittal has no server id yet.
                 bool isSubmittalIsCurrentList = await SubmittalService.IsSubmittalInFilteredList(postStateChanged.ProjectItemIdentifier.ProjectId, Cts.Token, null, postStateChanged.ProjectItemIdentifier.ItemClientId).ConfigureAwait(false);
 
                 if (isSubmittalIsCurrentList)
                 {
-                    //we have to pull the actual submittal from the db, because it has been sent successfully at this point, and has a new id & LastChangedDate
+                    //we have to pull the actual submittal from the db, because it has been saved at this point
                     var submittal = await SubmittalService.GetExpandedSubmittalAsync(postStateChanged.ProjectItemIdentifier, Cts.Token).ConfigureAwait(false);
 
                     if (submittal != null)

@@ -61,19 +61,19 @@ namespace Field.Mobile.ChangeMgmtModule.Views.Controls
 
             // Filters
             EmptyFilterControl.TypeFilters = CurrentFilter?.Types ?? new List<string>();
-            EmptyFilterControl.CustomFilter = CurrentFilter?.Status ?? new List<string>();
             EmptyFilterControl.CustomFilterText = ChangeMgmtLocalization.Status;
+            EmptyFilterControl.CustomFilter = CurrentFilter?.Status ?? new List<string>();
 
             // A null or empty text filter becomes an empty list, so the child receives no blank
             // entry.
-            EmptyFilterControl.CustomFilterTwo = string.IsNullOrEmpty(CurrentFilter?.Description) ? new List<string>() : new List<string>() { CurrentFilter.Description };
             EmptyFilterControl.CustomFilterTwoText = ChangeMgmtLocalization.Description;
+            EmptyFilterControl.CustomFilterTwo = string.IsNullOrEmpty(CurrentFilter?.Description) ? new List<string>() : new List<string>() { CurrentFilter.Description };
 
-            EmptyFilterControl.CustomFilterThree = string.IsNullOrEmpty(CurrentFilter?.Number) ? new List<string>() : new List<string>() { CurrentFilter.Number };
             EmptyFilterControl.CustomFilterThreeText = ChangeMgmtLocalization.Number;
+            EmptyFilterControl.CustomFilterThree = string.IsNullOrEmpty(CurrentFilter?.Number) ? new List<string>() : new List<string>() { CurrentFilter.Number };
 
-            EmptyFilterControl.CustomFilterFour = string.IsNullOrEmpty(CurrentFilter?.Subject) ? new List<string>() : new List<string>() { CurrentFilter.Subject };
             EmptyFilterControl.CustomFilterFourText = ChangeMgmtLocalization.Subject;
+            EmptyFilterControl.CustomFilterFour = string.IsNullOrEmpty(CurrentFilter?.Subject) ? new List<string>() : new List<string>() { CurrentFilter.Subject };
         }
 
         /// <summary>

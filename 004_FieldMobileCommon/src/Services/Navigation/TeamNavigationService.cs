@@ -482,7 +482,7 @@ namespace Field.Mobile.Common.Services.Navigation
             var parameters = ItemParameters(itemIdentifierToGenerate);
             parameters.Add(NavParams.ItemEntityType, itemIdentifierToGenerate.ItemEntityType);
             parameters.Add("CanToggleCoverSheet", canToggleCoverSheet);
-            return Push(CommonViews.GeneratePdfOptions, parameters, true);
+            return Push(CommonViews.GeneratePdfOptions, parameters);
         }
 
         public Task PushPdfGenerationPage(ProjectItemIdentifier itemIdentifierToGenerate, WorkItemEntityType itemType, bool coverSheet = false,

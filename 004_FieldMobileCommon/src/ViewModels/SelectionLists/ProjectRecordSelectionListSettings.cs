@@ -14,8 +14,8 @@ namespace Field.Mobile.Common.ViewModels.SelectionLists
 {
     /// <summary>
     /// A flat, searchable list of one kind of the project's records (document types, status
-    /// codes, organizations, spec sections), each shown and searched by its name. Subclasses name
-    /// the list, where the pick goes back and how the records are read.
+    /// codes, organizations, spec sections, packages), each shown and searched by its name.
+    /// Subclasses name the list, where the pick goes back and how the records are read.
     /// </summary>
     public abstract class ProjectRecordSelectionListSettings<TRecord> : BaseSelectionListSettings, ISelectionListSettings
     {

@@ -8,8 +8,9 @@ namespace Field.Mobile.Common.Views.Controls
 {
     /// <summary>
     /// The bar above a record list: a search box bound to the list's Filter (searching runs
-    /// its UserActivatedSearchCommand), a sort button (ChangeSortCommand, while CanSort) and a
-    /// filter button (FilterCommand, while IsFilterVisible; blue while a filter is active).
+    /// SearchCommand, the paginated lists' UserActivatedSearchCommand unless set), a sort button
+    /// (ChangeSortCommand, while CanSort) and a filter button (FilterCommand, while
+    /// IsFilterVisible; blue while a filter is active).
     /// </summary>
     public class SortAndFilterBar : ContentView
     {
@@ -18,6 +19,7 @@ namespace Field.Mobile.Common.Views.Controls
         public static readonly BindableProperty IsFilterVisibleProperty = BindableProperty.Create(nameof(IsFilterVisible), typeof(bool), typeof(SortAndFilterBar), true);
         public static readonly BindableProperty IsFilterActiveProperty = BindableProperty.Create(nameof(IsFilterActive), typeof(bool), typeof(SortAndFilterBar), false, propertyChanged: (b, o, n) => ((SortAndFilterBar)b)._filterImage.TintColor = (bool)n ? DralaRix.Forms.Style.Colors.BritetecBlue : DralaRix.Forms.Style.Colors.BritetecGravel);
         public static readonly BindableProperty FilterCommandProperty = BindableProperty.Create(nameof(FilterCommand), typeof(ICommand), typeof(SortAndFilterBar));
+        public static readonly BindableProperty SearchCommandProperty = BindableProperty.Create(nameof(SearchCommand), typeof(ICommand), typeof(SortAndFilterBar));
 
         private readonly StackLayout _layout;
         private readonly View _sortButton;
@@ -28,7 +30,8 @@ namespace Field.Mobile.Common.Views.Controls
         {
             var search = new SearchBar { Placeholder = FieldLocalization.Search, HorizontalOptions = LayoutOptions.FillAndExpand, BackgroundColor = Color.Transparent };
             search.SetBinding(SearchBar.TextProperty, "Filter");
-            search.SetBinding(SearchBar.SearchCommandProperty, "UserActivatedSearchCommand");
+            this.SetBinding(SearchCommandProperty, "UserActivatedSearchCommand");
+            search.SetBinding(SearchBar.SearchCommandProperty, new Binding(nameof(SearchCommand), source: this));
 
             var sortImage = new TintedSvgImage { Source = SVGResourcePaths.ListSort, TintColor = DralaRix.Forms.Style.Colors.BritetecGravel, HeightRequest = 24, WidthRequest = 24, VerticalOptions = LayoutOptions.Center };
             sortImage.GestureRecognizers.Add(new TapGestureRecognizer { Command = new Command(() => ChangeSortCommand?.Execute(null)) });
@@ -54,6 +57,7 @@ namespace Field.Mobile.Common.Views.Controls
         public bool IsFilterVisible { get => (bool)GetValue(IsFilterVisibleProperty); set => SetValue(IsFilterVisibleProperty, value); }
         public bool IsFilterActive { get => (bool)GetValue(IsFilterActiveProperty); set => SetValue(IsFilterActiveProperty, value); }
         public ICommand FilterCommand { get => (ICommand)GetValue(FilterCommandProperty); set => SetValue(FilterCommandProperty, value); }
+        public ICommand SearchCommand { get => (ICommand)GetValue(SearchCommandProperty); set => SetValue(SearchCommandProperty, value); }
 
         public void RemoveSortButton() => _layout.Children.Remove(_sortButton);
 

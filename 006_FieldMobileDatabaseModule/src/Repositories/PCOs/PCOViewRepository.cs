@@ -10,7 +10,7 @@ using Field.Models;
 namespace Field.Mobile.DatabaseModule.Repositories.PCOs
 {
     /// <summary>
-    /// Repository for the PCO list rows, keyed by their Guid Id, and tracking pending send,
+    /// Repository for the PCO list rows, keyed by their ClientId, and tracking pending send,
     /// pending delete and send-error flags.
     /// </summary>
     public class PCOViewRepository : BaseRepository<PCOView, Guid>, IPCOViewRepository
@@ -86,12 +86,12 @@ namespace Field.Mobile.DatabaseModule.Repositories.PCOs
 
         protected override Expression<Func<PCOView, bool>> FindQuery(PCOView item)
         {
-            return FindQueryById(item.Id);
+            return FindQueryById(item.ClientId);
         }
 
         protected override Expression<Func<PCOView, bool>> FindQueryById(Guid id)
         {
-            return pco => (pco.Id == id);
+            return pco => (pco.ClientId == id);
         }
     }
 }

@@ -1,0 +1,84 @@
+// Stands in for the back end's PDF generation of an item ({item}/GeneratePdf); it is no report
+// renderer. The answer is the message id; the PDF is a plain one-page document naming the record
+// and the options chosen, kept in the blob store where its signed URL serves it, and the
+// notification hub tells the user it is ready. An item the store does not know gets the error
+// notice instead.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading.Tasks;
+using Field.DTOs;
+using Microsoft.AspNetCore.Http;
+
+namespace FieldServer
+{
+    public static class Pdfs
+    {
+        /// <summary>
+        /// record names the item, or is null when there is no such item; item names it then.
+        /// </summary>
+        public static async Task<IResult> Generate(Api api, HttpContext context, Notices notices, int projectId, string item, Func<string> record)
+        {
+            var options = await Api.Body<PdfGenerationOptionsDto>(context) ?? new PdfGenerationOptionsDto();
+            return api.Write(() =>
+            {
+                var messageId = Guid.NewGuid();
+                var name = record();
+                var fileName = string.Concat((name ?? item).Where(x => !Path.GetInvalidFileNameChars().Contains(x) && x != '%' && x != '?' && x != '#')) + ".pdf";
+                if (name == null)
+                {
+                    notices.Pdf(context, messageId, Notices.PdfErrored, fileName, null);
+                    return api.Ok(messageId);
+                }
+                var project = api.Store.Projects.Find(projectId);
+                var key = $"pdfs/{messageId}/{fileName}";
+                api.Store.Blobs[key] = Document(new[]
+                {
+                    name,
+                    $"Project: {project?.ProjectCode} {project?.ProjectDescription}",
+                    $"Cover sheet: {(options.IncludeCover ? "included" : "left out")}",
+                    $"Comments: {(options.IncludeComments ? "included" : "left out")}",
+                    $"History: {(options.IncludeHistory ? "included" : "left out")}",
+                    $"Logo: {(string.IsNullOrEmpty(options.LogoUrl) ? "none" : options.LogoUrl)}",
+                    $"Generated {DateTimeOffset.UtcNow:yyyy-MM-dd HH:mm} UTC"
+                });
+                notices.Pdf(context, messageId, Notices.PdfSucceeded, fileName, api.BlobSas(context, key));
+                return api.Ok(messageId);
+            });
+        }
+
+        /// <summary>
+        /// A one-page PDF (US Letter, Helvetica) with the lines from the top, in Latin-1.
+        /// </summary>
+        static byte[] Document(IEnumerable<string> lines)
+        {
+            var text = new StringBuilder("BT /F1 14 Tf 72 720 Td 22 TL\n");
+            foreach (var line in lines)
+                text.Append('(').Append(line.Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)")).Append(") Tj T*\n");
+            text.Append("ET");
+            var objects = new[]
+            {
+                "<< /Type /Catalog /Pages 2 0 R >>",
+                "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 612 792] /Resources << /Font << /F1 4 0 R >> >> /Contents 5 0 R >>",
+                "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica /Encoding /WinAnsiEncoding >>",
+                $"<< /Length {Encoding.Latin1.GetByteCount(text.ToString())} >>\nstream\n{text}\nendstream"
+            };
+            var pdf = new StringBuilder("%PDF-1.4\n");
+            var offsets = new List<int>();
+            for (var i = 0; i < objects.Length; i++)
+            {
+                offsets.Add(Encoding.Latin1.GetByteCount(pdf.ToString()));
+                pdf.Append($"{i + 1} 0 obj\n{objects[i]}\nendobj\n");
+            }
+            var xref = Encoding.Latin1.GetByteCount(pdf.ToString());
+            pdf.Append($"xref\n0 {objects.Length + 1}\n0000000000 65535 f \n");
+            foreach (var offset in offsets)
+                pdf.Append($"{offset:D10} 00000 n \n");
+            pdf.Append($"trailer\n<< /Size {objects.Length + 1} /Root 1 0 R >>\nstartxref\n{xref}\n%%EOF\n");
+            return Encoding.Latin1.GetBytes(pdf.ToString());
+        }
+    }
+}
