@@ -1,6 +1,6 @@
 // Stands in for the field API's enterprise and project endpoints: the post-login bootstrap
-// (enterprises, detailedEnterprises, the enterprise lists, banner messages, work items, profile,
-// notification settings), project search and opening a project.
+// (enterprises, detailedEnterprises, the enterprise lists, banner messages, work items, profile),
+// project search and opening a project.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -73,9 +73,6 @@ namespace FieldServer
                     return api.Ok(store.Profiles.Save(sent));
                 });
             });
-            // There is no notification hub here: the settings answer with no Result.
-            root.MapGet("/notificationsettings", () => api.Write(() => api.Ok<SignalRNotificationSettingsDto>(null)));
-            root.MapGet("/changemgmtnotificationsettings", () => api.Write(() => api.Ok<SignalRNotificationSettingsDto>(null)));
             root.MapGet("/organizations/{org:int}/contacts", (HttpContext c, int org) => api.Read(() => store.Contacts.Since(Api.LastSync(c), x => x.OrganizationId == org)));
 
             project.MapGet("", (int ent, int proj) => api.Read(() => api.Project(ent, proj)));

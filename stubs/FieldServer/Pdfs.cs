@@ -2,7 +2,8 @@
 // renderer. The answer is the message id; the PDF is a plain one-page document naming the record
 // and the options chosen, kept in the blob store where its signed URL serves it, and the
 // notification hub tells the user it is ready. An item the store does not know gets the error
-// notice instead.
+// notice instead. When the server also listens on https, the URL is on that address, where the
+// app opens a PDF bulletin's link (https on the default port).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,7 +11,10 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using Field.DTOs;
+using Microsoft.AspNetCore.Hosting.Server;
+using Microsoft.AspNetCore.Hosting.Server.Features;
 using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace FieldServer
 {
@@ -44,9 +48,22 @@ namespace FieldServer
                     $"Logo: {(string.IsNullOrEmpty(options.LogoUrl) ? "none" : options.LogoUrl)}",
                     $"Generated {DateTimeOffset.UtcNow:yyyy-MM-dd HH:mm} UTC"
                 });
-                notices.Pdf(context, messageId, Notices.PdfSucceeded, fileName, api.BlobSas(context, key));
+                notices.Pdf(context, messageId, Notices.PdfSucceeded, fileName, Https(context, api.BlobSas(context, key)));
                 return api.Ok(messageId);
             });
+        }
+
+        /// <summary>
+        /// The URL moved to the server's https address, if it listens on one.
+        /// </summary>
+        static string Https(HttpContext context, string url)
+        {
+            var https = context.RequestServices.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>()?.Addresses
+                .FirstOrDefault(x => x.StartsWith(Uri.UriSchemeHttps + "://", StringComparison.OrdinalIgnoreCase));
+            if (https == null)
+                return url;
+            var address = new Uri(https);
+            return new UriBuilder(url) { Scheme = address.Scheme, Host = address.Host, Port = address.Port }.Uri.AbsoluteUri;
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 // Stands in for the sign-in service and the field API that the app calls in live mode: one small
-// ASP.NET Core program, bound to 127.0.0.1 on the port from its settings (or --urls).
+// ASP.NET Core program, bound to 127.0.0.1 on the port from its settings (or --urls), and on an
+// https port too when its settings name one.
 using System;
 using System.IO;
 using System.Threading.Tasks;
@@ -30,7 +31,9 @@ namespace FieldServer
             var settings = builder.Configuration.GetSection("FieldServer");
             if (string.IsNullOrEmpty(builder.Configuration["urls"]))
             {
-                builder.WebHost.UseUrls($"http://127.0.0.1:{settings.GetValue("Port", 40358)}");
+                // HttpsPort (0: none) adds an https address, with Kestrel's certificate (Kestrel:Certificates:Default).
+                var httpsPort = settings.GetValue("HttpsPort", 0);
+                builder.WebHost.UseUrls($"http://127.0.0.1:{settings.GetValue("Port", 40358)}" + (httpsPort > 0 ? $";https://127.0.0.1:{httpsPort}" : ""));
             }
 
             var signIn = new SignIn(settings.GetSection("SignIn"));

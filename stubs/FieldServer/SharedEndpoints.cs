@@ -102,10 +102,9 @@ namespace FieldServer
                 });
             });
 
-            // The hubs of this server (Notices) and the methods their clients listen on. These
-            // come before the answers of EnterpriseEndpoints that name no hub.
-            root.MapGet("/notificationsettings", (HttpContext c) => api.Write(() => api.Ok(Notices.Settings(c, Notices.Path, Notices.Method)))).WithOrder(-1);
-            root.MapGet("/changemgmtnotificationsettings", (HttpContext c) => api.Write(() => api.Ok(Notices.Settings(c, Notices.ChangePath, Notices.ChangeMethod)))).WithOrder(-1);
+            // The hubs of this server (Notices) and the methods their clients listen on.
+            root.MapGet("/notificationsettings", (HttpContext c) => api.Write(() => api.Ok(Notices.Settings(c, Notices.Path, Notices.Method))));
+            root.MapGet("/changemgmtnotificationsettings", (HttpContext c) => api.Write(() => api.Ok(Notices.Settings(c, Notices.ChangePath, Notices.ChangeMethod))));
 
             root.MapPost("/relations/RelatedEntities", (Func<HttpContext, Task<IResult>>)(async c =>
             {

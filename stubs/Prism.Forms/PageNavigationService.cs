@@ -101,10 +101,10 @@ namespace Prism.Navigation
             if (!absolute && segments.Peek() == "..")
             {
                 // Each "../" takes one page off the current NavigationPage stack once the new pages
-                // are in place, the first the current page itself, even the stack's root (as
-                // Prism's RemoveAndPush: only a NavigationPage around the page is needed).
+                // are in place, the first the stack's top page, even its root (as Prism's
+                // RemoveAndPush: only a NavigationPage around the current page is needed).
                 var stack = current.Navigation.NavigationStack;
-                var index = stack.ToList().IndexOf(current);
+                var index = stack.Contains(current) ? stack.Count - 1 : -1;
                 while (segments.Count > 0 && segments.Peek() == "..")
                 {
                     segments.Dequeue();

@@ -300,7 +300,8 @@ namespace Field.Tests
         {
             phone.Run("tap " + OpenLog);
             foreach (var (section, entry, description) in new[] { ("Equipment log", "Scissor Lift", "Scissor lift for overhead conduit"),
-                ("Activity log", "ADDED BY: Demo User", "Ready-mix delivery, 40 cubic yards"), ("Calls", "Maria Lopez", "Confirmed switchboard clearances") })
+                ("Activity log", "ADDED BY: Demo User", "Ready-mix delivery, 40 cubic yards"), ("Calls", "Maria Lopez", "Confirmed switchboard clearances"),
+                ("Weather", "Demo User", "Cold morning, clear by 10:00."), ("Notes", "ADDED BY: Demo User", "Guardrail missing at stair 2 opening; fixed by noon.") })
             {
                 phone.Run("tap " + section);
                 phone.Run("tap " + entry);

@@ -30,6 +30,7 @@ namespace Field.Tests
     public class LiveDataTests : IClassFixture<LiveApp>
     {
         private static readonly Guid Architect = Guid.Parse("6f1c2a9e-3b7d-4c55-9a0e-2d8f41b7c002");
+        private static readonly Guid Designer = Guid.Parse("6f1c2a9e-3b7d-4c55-9a0e-2d8f41b7c004");
         private readonly LiveApp _app;
 
         public LiveDataTests(LiveApp app) => _app = app;
@@ -137,6 +138,31 @@ namespace Field.Tests
             Assert.False(unsent.IsPendingSend);
             var errors = _app.Run(() => _app.Resolve<ITeamErrorRepository>().GetItemTeamErrors(rfi.ClientId, CancellationToken.None));
             Assert.Equal("An RFI needs a subject", Assert.Single(errors).Message);
+        }
+
+        /// <summary>
+        /// A contact of an organization invited to the project on the screens (Contacts, add,
+        /// organization, user, role, Invite): the stand-in adds it, and the project's contacts
+        /// pull keeps it.
+        /// </summary>
+        [Fact]
+        public void AContactInvitedOnTheScreensReachesTheServerAndComesBackInThePull()
+        {
+            foreach (var line in new[] { "tap HamburgerMenu_Button", "tap Change Project", "tap NW-101 - Riverside Library", "tap HamburgerMenu_Button", "tap Contacts",
+                "tap CustomNavBar_RightButton", "tap Organization", "tap Contoso Architects", "tap User", "tap Dana Designer" })
+            {
+                _app.Phone.Run(line);
+            }
+            _app.Phone.Run("tap @" + _app.Phone.Show().Items.Single(x => x.Kind == "switch").Index);
+            _app.Phone.Run("tap Role");
+            _app.Phone.Run("tap Collaborator");
+            Assert.Contains("User added", _app.Phone.Run("tap CustomNavBar_RightButton"));
+            // The page closes when the snackbar has gone.
+            Assert.True(_app.WaitFor(() => _app.Phone.Show().Page is Mobile.Common.Views.ProjectContactList));
+
+            _app.Run(() => _app.Resolve<Mobile.Common.Sync.Processors.IContactSyncProcessor>().PullItem(LiveApp.Riverside, true, CancellationToken.None));
+            var contacts = _app.Run(() => _app.Resolve<IContactRepository>().ReadAllContactsForProject(101, null, CancellationToken.None));
+            Assert.Contains(contacts, x => x.GlobalUserId == Designer && x.Name == "Dana Designer");
         }
 
         private static Rfi NewRfi(string subject) => new Rfi

@@ -149,6 +149,18 @@ namespace Field.Tests
         });
 
         [Fact]
+        public void ADemoPhotoIsAnnotatedAndSavedAsANewPhoto() => RunDemo(phone =>
+        {
+            foreach (var line in new[] { "tap Site Progress", "tap Stair 2 landing.jpg", "tap CustomNavBar_RightButton", "tap Annotate", "tap _rectangle", "tap AnnotationToolBar_SaveButton" })
+            {
+                phone.Run(line);
+            }
+            // The demo photo's file is the bundled sample image; the marked-up copy joins the album.
+            Assert.IsType<PhotoViewer>(phone.Show().Page);
+            Assert.Contains("row \"Stair 2 landing_", phone.Run("tap CustomNavBar_CloseButton"));
+        });
+
+        [Fact]
         public void TheTimelineFiltersByUploaderAndAPhotoIsAddedFromTheLibrary()
         {
             var pickFolder = FormModuleTests.PickFolder();

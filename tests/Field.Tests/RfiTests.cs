@@ -203,6 +203,23 @@ namespace Field.Tests
             Assert.Contains(rfis, x => x.Subject == "First new RFI");
             Assert.Contains(rfis, x => x.Subject == "Second RFI edited");
         });
+
+        [Fact]
+        public void AddPeopleStartsFromTheChosenCcsAndKeepsThemWithTheNewPick() => Run(phone =>
+        {
+            phone.Run("tap CustomNavBar_RightButton");
+            phone.Run("tap CC");
+            phone.Run("tap Add People");
+            phone.Run("tap Maria Lopez");
+            phone.Run("tap DONE");
+            phone.Run("tap Add People");
+            phone.Run("tap James Carter");
+            var ccs = phone.Run("tap DONE");
+
+            Assert.IsType<ParticipantList>(phone.Show().Page);
+            Assert.Contains("\"Maria Lopez\"", ccs);
+            Assert.Contains("\"James Carter\"", ccs);
+        });
     }
 
     /// <summary>

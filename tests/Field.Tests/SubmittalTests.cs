@@ -256,6 +256,40 @@ namespace Field.Tests
                 phone.Run("tap 26 24 13-001");
                 phone.Run("tap CustomNavBar_RightButton");
                 Assert.IsType<SubmittalCreateEdit>(phone.Show().Page);
+
+                // Saved, the submittal shows once: back returns to the list, as via Change Project.
+                // The title stays: the demo records are the process's, which the other tests read.
+                ShownWith(phone, "\"Main switchboard shop drawings\"");
+                phone.Run("tap CustomNavBar_RightButton");
+                ShownWith(phone, "\"Pending sync\"");
+                Assert.IsType<SubmittalCarouselPage>(phone.Show().Page);
+                phone.Run("back");
+                Assert.IsType<SubmittalList>(phone.Show().Page);
+            }
+            finally
+            {
+                TestApp.SignOut();
+            }
+        }
+
+        [Fact]
+        public void AnActionsEmptyCcOpensTheContactsToPickSeveral()
+        {
+            var phone = StartOnSubmittals();
+            try
+            {
+                phone.Run("tap 26 24 13-001");
+                phone.Run("tap Send for Review");
+                phone.Run("tap CC");
+                phone.Run("tap ParticipantList_RemoveParticipantButton");
+                phone.Run("tap CustomNavBar_BackButton");
+                phone.Run("tap CC");
+                phone.Run("tap Maria Lopez");
+                phone.Run("tap Priya Shah");
+                var action = phone.Run("tap DONE");
+
+                Assert.IsType<SubmittalActionPage>(phone.Show().Page);
+                Assert.Contains("\"CC\" | \"2\"", action);
             }
             finally
             {

@@ -28,6 +28,14 @@ namespace Field.Mobile.Common.Models
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
+        /// <summary>
+        /// The same contact or group read twice is one assignment, as the callers' Contains and
+        /// Equals (the selection list's ticks, the submittal's already-assigned checks) take it.
+        /// </summary>
+        public override bool Equals(object obj) => obj is Assignment other && other.AssignmentId == AssignmentId && other.AssignmentType == AssignmentType;
+
+        public override int GetHashCode() => AssignmentId.GetHashCode();
+
         public static AssignmentDto MapToDto(Assignment assignment)
         {
             return new AssignmentDto { Id = assignment.AssignmentId, Type = (short)assignment.AssignmentType };

@@ -363,7 +363,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
             DailyLogNote.AddTelemetryEvent("ItemDetail", "DeletingNote");
 
-            var action = await PageDialogService.DisplayActionSheetAsync(DailyLogLocalization.DeleteActivityDialogText, FieldLocalization.Cancel, FieldLocalization.Delete);
+            var action = await PageDialogService.DisplayActionSheetAsync(string.Format(DailyLogLocalization.DeleteActivityDialogText, NoteRichText?.Text), FieldLocalization.Cancel, FieldLocalization.Delete);
 
             if (action == FieldLocalization.Delete)
             {

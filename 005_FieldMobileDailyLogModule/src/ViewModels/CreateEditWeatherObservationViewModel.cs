@@ -381,7 +381,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
             // Only the Delete button deletes. Cancel or dismissing the sheet leaves the entry as
             // it is.
-            var action = await PageDialogService.DisplayActionSheetAsync(DailyLogLocalization.DeleteWeatherDialogText, FieldLocalization.Cancel, FieldLocalization.Delete);
+            var action = await PageDialogService.DisplayActionSheetAsync(string.Format(DailyLogLocalization.DeleteWeatherDialogText, NoteRichText?.Text), FieldLocalization.Cancel, FieldLocalization.Delete);
             if (action == FieldLocalization.Delete)
             {
                 await DailyLogWeatherService.DeleteChild(WeatherObservation, default(CancellationToken));

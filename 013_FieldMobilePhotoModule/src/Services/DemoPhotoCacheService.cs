@@ -1,9 +1,11 @@
 using System.Threading;
 using System.Threading.Tasks;
 using Field.Mobile.Common.Services;
+using Field.Mobile.Common.Services.Interfaces;
 using static Field.Mobile.Common.Services.FileCacheService;
 using Field.Mobile.PhotoModule.Services.Interfaces;
 using Field.Models.PhotoManagement;
+using Prism.Ioc;
 
 namespace Field.Mobile.PhotoModule.Services
 {
@@ -20,9 +22,9 @@ namespace Field.Mobile.PhotoModule.Services
 
         public async Task<PathResult> GetFilePathResultAsync(Photo photo, CancellationToken cancellationToken = default)
         {
-            // The path handed back is the photo's thumbnail URI, so viewers show the thumbnail
-            // rather than a cached local file.
-            return new PathResult(photo.ThumbnailUri, null);
+            // Demo photos have no file of their own: the demo file cache hands back the bundled
+            // sample image, as it does for the demo attachments.
+            return await ContainerLocator.Container.Resolve<IFileCacheService>().GetFilePathResultAsync(new Models.PhotoCacheFile(null, null, null) { Photo = photo }, cancellationToken);
         }
 
         public async Task<StreamResult> GetFileStreamResultAsync(Photo photo, CancellationToken cancellationToken = default)

@@ -715,7 +715,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
             if (listToUse.Count == 0)
             {
                 await TeamNavigationService.PushSelectionListModal(
-                    _submittalBarAction.ProjectItemIdentifier.ProjectIdentifier, listType, listToUse, null);
+                    _submittalBarAction.ProjectItemIdentifier.ProjectIdentifier, listType, listToUse, null, true);
             }
             else
             {
