@@ -85,6 +85,7 @@ namespace FieldServer
                     if (sent.Description != null) order.Description = summary.Description = sent.Description.Value;
                     if (sent.OriginationDate != null) order.OriginationDate = summary.OriginationDate = sent.OriginationDate.Value;
                     if (sent.Rom != null) order.Rom = summary.Rom = sent.Rom.Value;
+                    if (sent.Priority != null) order.Priority = sent.Priority.Value;
                     if (sent.StatusId != null)
                     {
                         order.Status = sent.StatusId.Value.HasValue ? Lookup(lookups.ChangeStatusCodes, proj, sent.StatusId.Value.Value) : null;

@@ -280,6 +280,17 @@ namespace Field.Tests
             Assert.True(_app.Resolve<IPCOService>().IsManagedByTeam(pulled.Source));
             // The log row takes the server's id, which lets its line items be pushed.
             Assert.True(_app.WaitFor(() => _app.Run(() => views.ReadByClientId(created.ClientId, CancellationToken.None)).Id == created.ClientId));
+            // An edited priority reaches the server and comes back on the next pull.
+            pulled.Priority = "High";
+            _app.Run(() => _app.Resolve<IPCOService>().UpdatePCO(pulled, null, LiveApp.Riverside));
+            Assert.True(_app.WaitFor(() =>
+            {
+                _app.Run(() => _app.Resolve<IPCOSyncProcessor>().Push(CancellationToken.None));
+                var sent = _app.Run(() => pcos.GetPCOByClientId(created.ClientId, CancellationToken.None));
+                return !sent.IsPendingSend && sent.SignalRMessageId == null;
+            }));
+            _app.Run(() => _app.Resolve<IPCOSyncProcessor>().PullItem(new ProjectItemIdentifier(0, created.ClientId, Field.DTOs.Enums.WorkItemEntityType.PCO, LiveApp.Riverside), true, CancellationToken.None));
+            Assert.Equal("High", _app.Run(() => pcos.GetPCOByClientId(created.ClientId, CancellationToken.None)).Priority);
         }
 
         [Fact]
