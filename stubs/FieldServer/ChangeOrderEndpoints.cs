@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Threading.Tasks;
 using Field.DTOs;
 using Field.DTOs.ChangeManagement;
 using Field.DTOs.ChangeManagement.Attachments;
@@ -117,28 +118,19 @@ namespace FieldServer
             }));
             // The change hub's connection id that the project's (or the order's) confirmations go
             // to; the change order named must exist.
-            orders.MapPost("/AddSignalRId", async (HttpContext c, int ent, int proj, Notices notices) =>
+            async Task<IResult> AddSignalRId(HttpContext c, int proj, Notices notices, Func<bool> exists)
             {
                 var connectionId = await Api.Body<string>(c);
                 return api.Write(() =>
                 {
-                    if (api.Project(ent, proj) == null)
+                    if (!exists())
                         return api.NotFound<object>();
                     notices.Register(c, proj, connectionId);
                     return api.Ok<object>(null);
                 });
-            });
-            orders.MapPost("/{id:guid}/AddSignalRId", async (HttpContext c, int proj, Guid id, Notices notices) =>
-            {
-                var connectionId = await Api.Body<string>(c);
-                return api.Write(() =>
-                {
-                    if (Find(api, proj, id) == null)
-                        return api.NotFound<object>();
-                    notices.Register(c, proj, connectionId);
-                    return api.Ok<object>(null);
-                });
-            });
+            }
+            orders.MapPost("/AddSignalRId", (HttpContext c, int ent, int proj, Notices notices) => AddSignalRId(c, proj, notices, () => api.Project(ent, proj) != null));
+            orders.MapPost("/{id:guid}/AddSignalRId", (HttpContext c, int proj, Guid id, Notices notices) => AddSignalRId(c, proj, notices, () => Find(api, proj, id) != null));
             orders.MapGet("/{id:guid}/History", (int proj, Guid id) => api.Read(() => Find(api, proj, id) == null ? null : new PcoHistoryDto
             {
                 HistoryLog = store.ChangeOrderHistory.Where(x => x.ChangeOrderId == id).OrderByDescending(x => x.Time).ToList()

@@ -447,7 +447,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
             }
             else if (choice == PhotoLocalization.AddFromLibrary)
             {
-                var pickedPhotos = (await FileChoiceService.ChooseMediaFiles("Choose Photo from Gallery"))?.ToList();
+                var pickedPhotos = (await FileChoiceService.ChooseMediaFiles(Field.Mobile.Common.Constants.AttachmentTypes.Gallery))?.ToList();
                 if (!pickedPhotos.IsNullOrEmpty())
                 {
                     await TeamNavigationService.NavigateToTaggingPage(ProjectIdentifier, new ObservableCollection<AlbumContent>(),
