@@ -23,6 +23,15 @@ namespace Field.Host
         {
             this.application = application;
             HostPlatform.MainThread.Draw = Draw;
+            // As on a phone, a page put in place is drawn (and appears) in its turn on the main
+            // thread, before what the app posts there later (a carousel's first position).
+            application.DescendantAdded += (sender, e) =>
+            {
+                if (e.Element is Page)
+                {
+                    HostPlatform.MainThread.Post(Draw);
+                }
+            };
             application.SendStart();
         }
 

@@ -1,9 +1,12 @@
-// The desktop host's implementation of the platform service IPdfCompareService: this desktop has no
-// PDF comparer, so a comparison fails with an exception, which the callers take as "not compared".
-using System;
+// Stands in for the Android head's PDF comparer (IPdfCompareService), a renderer that draws the
+// differences of two PDFs into a PDF: no comparer runs on these machines, so the PDF made is one
+// page that names the two files compared and the direction, and the compare view goes on as a PDF
+// preview does.
+using System.IO;
 using System.Threading.Tasks;
 using Field.Mobile.Common.Enums;
 using Field.Mobile.Common.Services.Interfaces;
+using FieldServer;
 
 namespace Field.Host.Services
 {
@@ -11,7 +14,8 @@ namespace Field.Host.Services
     {
         public Task FilesDiffNudge(string file1, string file2, string savePath, Direction direction)
         {
-            throw new NotSupportedException("PDF files cannot be compared on this desktop.");
+            File.WriteAllBytes(savePath, OnePagePdf.Document(new[] { Path.GetFileName(file1), Path.GetFileName(file2), direction.ToString() }));
+            return Task.CompletedTask;
         }
     }
 }

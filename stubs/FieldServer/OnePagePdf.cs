@@ -1,5 +1,5 @@
 // A one-page PDF, written by hand, for the stand-ins that make a document no renderer draws here:
-// the server stand-in's generated PDFs (Pdfs) and the host's Office-to-PDF converter.
+// the server stand-in's generated PDFs (Pdfs), the host's Office-to-PDF converter and its PDF comparer.
 using System.Collections.Generic;
 using System.Text;
 

@@ -45,7 +45,7 @@ namespace FieldServer
                         return api.NotFound<CommentDto>();
                     return api.Ok(AddComment(api, c, type.Comment, id, ent, bu, proj, sent));
                 });
-            });
+            }).WithOrder(-1); // before the submittals' /submittals/{id}/{action}, which would take it
             project.MapGet("/{kind}/{id:long}/activityLogs", (HttpContext c, string kind, long id) => api.Read(() => ActivityLogs(api, c, kind, id)));
             project.MapGet("/{kind}/{id:long}/highlightActivityLogs", (HttpContext c, string kind, long id) => api.Read(() => ActivityLogs(api, c, kind, id)));
             project.MapGet("/{kind}/{id:long}/attachments", (HttpContext c, string kind, long id) => api.Read(() =>

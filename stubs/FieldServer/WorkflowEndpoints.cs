@@ -165,6 +165,9 @@ namespace FieldServer
                     rfi.AssignedFromAssignmentId = Api.User(c);
                     rfi.AssignedToAssignment = Assignment(api, action.ToAssignment);
                     rfi.AssignedToAssignmentId = action.ToAssignment.Id;
+                    rfi.ToAssignment = rfi.AssignedToAssignment;
+                    rfi.ToAssignmentId = action.ToAssignment.Id;
+                    rfi.ToAssignmentType = action.ToAssignment.Type;
                     rfi.StatusCodeId = action.StatusCodeId ?? rfi.StatusCodeId;
                     AddRfiParticipants(api, rfi, action.ParticipantAssignments);
                     Comment(api, c, CommentEntityType.Rfi, rfi.Id, ent, bu, proj, action.Comment, action.CommentHTML);
@@ -450,7 +453,7 @@ namespace FieldServer
 
         static ExpandedIssueDto ExpandIssue(Api api, HttpContext context, IssueDto issue) => new ExpandedIssueDto
         {
-            IssueDto = issue,
+            IssueDto = Authorize(api, issue),
             ContactDtos = api.ProjectContacts(issue.ProjectId),
             DistributionGroupDtos = api.ProjectGroups(issue.ProjectId),
             DocumentTypeDto = issue.DocumentTypeId.HasValue ? api.Store.DocumentTypes.Find(issue.DocumentTypeId.Value) : null,
@@ -459,6 +462,17 @@ namespace FieldServer
             AttachmentDtos = SharedEndpoints.Attachments(api, context, AttachmentEntityType.Issue, issue.Id, null),
             ParticipantDtos = api.Participants(ParticipantEntityType.Issue, issue.Id)
         };
+
+        /// <summary>
+        /// The rights the issue's state leaves of the setting's (IssueActionAuthorization): a completed
+        /// issue may be closed but not marked complete (16) or completed and closed (32768) again; a
+        /// closed one none of these, nor closed (32).
+        /// </summary>
+        static IssueDto Authorize(Api api, IssueDto issue)
+        {
+            issue.ActionAuthorization = api.Store.ItemActionAuthorization & ~(issue.State == 6 ? 16L | 32 | 32768 : issue.State == 5 ? 16L | 32768 : 0);
+            return issue;
+        }
 
         static void CopyIssue(Api api, IssueDto from, IssueDto to)
         {

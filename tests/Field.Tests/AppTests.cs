@@ -76,6 +76,28 @@ namespace Field.Tests
         }
 
         [Fact]
+        public void TheStartOpensTheSavedHomePage()
+        {
+            var phone = TestApp.StartDemo();
+            try
+            {
+                foreach (var line in new[] { "tap HamburgerMenu_Button", "tap Settings", "tap Set Home Page", "tap Project", "tap Riverside Medical Center", "tap Module", "tap Submittal", "tap SAVE" })
+                {
+                    phone.Run(line);
+                }
+                // Started again on the same data: the Submittals list of RMC-101.
+                var start = new Phone(new App(new HostInitializer())).Show();
+                Assert.IsType<Field.Mobile.SubmittalModule.Views.SubmittalList>(start.Page);
+                Assert.Contains(start.Items, item => item.AutomationId == "Modal_SubTitleLabel" && item.Texts.Contains("Riverside Medical Center"));
+            }
+            finally
+            {
+                new AppSettingService { CustomHomePage = null };
+                TestApp.SignOut();
+            }
+        }
+
+        [Fact]
         public void EveryRegisteredPageResolvesWithItsViewModel()
         {
             TestApp.Start();

@@ -196,6 +196,41 @@ namespace Field.Tests
                 TestApp.SignOut();
             }
         }
+
+        [Fact]
+        public void AnOfficePreviewsBarNamesTheDocumentAndItsMenuOpens()
+        {
+            var phone = OpenDocuments();
+            try
+            {
+                phone.Run("tap Field Reports");
+                phone.Run("tap Pour schedule.xlsx");
+                Assert.Contains(phone.Show().Items, item => item.AutomationId == "Modal_SubTitleLabel" && item.Texts.Contains("Pour schedule.xlsx"));
+                Assert.Contains("button \"Open With\"", phone.Run("tap CustomNavBar_RightButton"));
+                phone.Run("tap Cancel");
+            }
+            finally
+            {
+                TestApp.SignOut();
+            }
+        }
+
+        [Fact]
+        public void ADocumentsDeletePromptNamesIt()
+        {
+            var phone = OpenDocuments();
+            try
+            {
+                phone.Run("tap Field Reports");
+                phone.Run("tap ActionsEllipsisButton");
+                Assert.Contains("Are you sure you want to delete Concrete pour photo.jpg?", phone.Run("tap Delete"));
+                phone.Run("tap Cancel");
+            }
+            finally
+            {
+                TestApp.SignOut();
+            }
+        }
     }
 
     /// <summary>

@@ -223,6 +223,15 @@ namespace Field.Tests
             var repository = _app.Resolve<IIssueRepository>();
             Assert.True(_app.WaitFor(() => _app.Run(() => repository.ReadAll(CancellationToken.None)).Any(x => x.Id == 1101 && x.State == IssueState.Completed && !x.IsPendingSend)));
             Assert.True(ListShows("COMPLETED"));
+
+            // Completed, it offers Close (not Mark complete again), and a new pull brings it closed.
+            Assert.Contains("#issueDetail_actionButtonThree \"Close\"", _app.Phone.Run("tap Damaged drywall at stair 2"));
+            _app.Phone.Run("tap issueDetail_actionButtonThree");
+            _app.Phone.Run("tap CustomNavBar_RightButton");
+            _app.Phone.Run("back");
+            Assert.True(_app.WaitFor(() => _app.Run(() => repository.ReadAll(CancellationToken.None)).Any(x => x.Id == 1101 && !x.IsPendingSend && x.State == IssueState.Closed)));
+            _app.Run(() => _app.Resolve<IIssueSyncProcessor>().Pull(true, LiveApp.Riverside, CancellationToken.None));
+            Assert.Equal(IssueState.Closed, _app.Run(() => repository.ReadAll(CancellationToken.None)).Single(x => x.Id == 1101).State);
         }
 
         [Fact]

@@ -165,6 +165,28 @@ namespace Field.Tests
             Assert.Contains(contacts, x => x.GlobalUserId == Designer && x.Name == "Dana Designer");
         }
 
+        /// <summary>
+        /// A star tapped on the project list makes NW-102 a favourite: the push sends it, so a new
+        /// pull of the projects (as after a fresh sign-in) keeps it.
+        /// </summary>
+        [Fact]
+        public void AProjectsFavouriteIsPushedAndANewPullKeepsIt()
+        {
+            _app.Phone.Run("tap HamburgerMenu_Button");
+            _app.Phone.Run("tap Change Project");
+            _app.Phone.Run("tap @" + _app.Phone.Show().Items.Single(x => x.Kind == "button" && x.Parent?.Texts.Contains("NW-102 - Harbor Office Tower") == true).Index);
+            _app.Phone.Run("back");
+
+            var projects = _app.Resolve<IProjectRepository>();
+            Assert.True(_app.WaitFor(() =>
+            {
+                _app.Run(() => _app.Resolve<ISyncManager>().ProcessorPush(typeof(IProjectSyncProcessor)));
+                _app.Run(() => _app.Resolve<IEnterpriseSyncProcessor>().Pull(true, null, CancellationToken.None));
+                var project = _app.Run(() => projects.Read(102, CancellationToken.None));
+                return project.IsProjectFavorite == true && !project.IsPendingSend;
+            }));
+        }
+
         private static Rfi NewRfi(string subject) => new Rfi
         {
             ClientId = Guid.NewGuid(), Subject = subject, EnterpriseId = 1, CompanyId = 1, BusinessUnitId = 10, ProjectId = 101,

@@ -161,6 +161,18 @@ namespace Field.Tests
         });
 
         [Fact]
+        public void AfterARestartTheEditorsSaveReturnsToTheViewer() => RunDemo(_ =>
+        {
+            // Started again on the same data: the to-do list, whose menu still holds RMC-101.
+            var phone = new Phone(new Field.Mobile.Application.App(new HostInitializer()));
+            foreach (var line in new[] { "tap HamburgerMenu_Button", "tap Photos", "tap Site Progress", "tap Stair 2 landing.jpg", "tap CustomNavBar_RightButton", "tap Annotate", "tap _rectangle", "tap AnnotationToolBar_SaveButton" })
+            {
+                phone.Run(line);
+            }
+            Assert.IsType<PhotoViewer>(phone.Show().Page);
+        });
+
+        [Fact]
         public void TheTimelineFiltersByUploaderAndAPhotoIsAddedFromTheLibrary()
         {
             var pickFolder = FormModuleTests.PickFolder();

@@ -353,6 +353,7 @@ namespace Field.Tests
             var forwarded = PushUntil(typeof(IRfiSyncProcessor), 1001, WorkflowState.Forwarded);
             Assert.Equal(WorkflowState.Forwarded, forwarded.WorkflowState);
             Assert.Equal(Architect, forwarded.AssignedToAssignmentId);
+            Assert.Equal(Architect, forwarded.ToAssignmentId);
         }
 
         [Fact]

@@ -342,6 +342,46 @@ namespace Field.Tests
                 && revision.Revision == 1 && revision.State == SubmittalState.Draft));
         }
 
+        [Fact]
+        public void ACommentOnASubmittalIsPushedAndComesBackWithANewPull()
+        {
+            var submittal = Pulled().First(x => x.Number == "SUB-001");
+            _app.Run(() => _app.Resolve<ISubmittalService>().AddComment(submittal, new RichText { Text = "Check the lap splices", HtmlText = "<p>Check the lap splices</p>" }));
+
+            Assert.True(_app.WaitFor(() =>
+            {
+                _app.Run(() => _app.Resolve<ISyncManager>().ProcessorPush(typeof(ICommentSyncProcessor)));
+                _app.Run(() => _app.Resolve<ISubmittalSyncProcessor>().PullItem(new ProjectItemIdentifier(submittal), true, CancellationToken.None));
+                var comments = _app.Run(() => _app.Resolve<ISubmittalService>().GetSubmittalComments(submittal.Id, CancellationToken.None));
+                return comments.Any(x => x.CommentText == "Check the lap splices" && x.Id > 0 && !x.HasSendError);
+            }));
+        }
+
+        /// <summary>
+        /// New Submittal → Package pulls the project's packages (PKG-01 of the stand-in) where a
+        /// fresh sign-in holds none.
+        /// </summary>
+        [Fact]
+        public void ThePackageListPullsTheProjectsPackages()
+        {
+            var packages = _app.Resolve<IPackageRepository>();
+            foreach (var package in _app.Run(() => packages.GetPackagesForProject(101, CancellationToken.None)))
+            {
+                _app.Run(() => packages.Delete(package, CancellationToken.None));
+            }
+            var phone = _app.Phone;
+            foreach (var line in new[] { "tap HamburgerMenu_Button", "tap Change Project", "tap NW-101 - Riverside Library", "tap HamburgerMenu_Button", "tap Submittals", "tap CustomNavBar_RightButton" })
+            {
+                phone.Run(line);
+            }
+            var items = phone.Show().Items;
+            phone.Run("tap @" + items[items.FindIndex(x => x.Texts.Contains("Package")) + 1].Index);
+
+            Assert.True(_app.WaitFor(() => phone.Show().Items.Any(x => x.Texts.Contains("PKG-01 - Concrete"))));
+            phone.Run("back");
+            phone.Run("back");
+        }
+
         private bool PushedUntil(Func<bool> condition) => _app.WaitFor(() =>
         {
             _app.Run(() => _app.Resolve<ISyncManager>().ProcessorPush(typeof(ISubmittalWorkflowActionSyncProcessor)));

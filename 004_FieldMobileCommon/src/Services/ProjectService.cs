@@ -191,7 +191,7 @@ namespace Field.Mobile.Common.Services
         {
             await ClearCachedRecentProject(token).ConfigureAwait(false);
             recentProject.IsRecentProject = 1;
-            await UpdateProject(recentProject, token).ConfigureAwait(false);
+            await Read(ct => ProjectRepository.Update(recentProject, ct), token).ConfigureAwait(false);
         }
 
         public Task<List<RecentRecord>> GetRecentRecords(int projectId, CancellationToken token = default) =>
@@ -218,8 +218,15 @@ namespace Field.Mobile.Common.Services
         public Task RemoveRecentRecord(RecentRecord record, CancellationToken token = default) =>
             Read(ct => RecentRecordRepository.Delete(record, ct), token);
 
-        public Task UpdateProject(Project project, CancellationToken ct) =>
-            Read(token => ProjectRepository.Update(project, token), ct);
+        /// <summary>
+        /// A change of the user's (the favourite): it is marked for sending and the push starts.
+        /// </summary>
+        public async Task UpdateProject(Project project, CancellationToken ct)
+        {
+            project.MarkForSending();
+            await Read(token => ProjectRepository.Update(project, token), ct).ConfigureAwait(false);
+            SyncManager.StartBackgroundPush(true);
+        }
 
         public Task ClearCachedProjects(CancellationToken token = default) =>
             Read(ct => ProjectRepository.DeleteAll(ct), token);
@@ -230,7 +237,7 @@ namespace Field.Mobile.Common.Services
             if (recentProject != null)
             {
                 recentProject.IsRecentProject = 0;
-                await UpdateProject(recentProject, token).ConfigureAwait(false);
+                await Read(ct => ProjectRepository.Update(recentProject, ct), token).ConfigureAwait(false);
             }
         }
 

@@ -607,7 +607,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
         {
             documentItem.AddTelemetryEvent("ItemDetail", "DeletingContentItem");
             var shouldDelete = await PageDialogService.DisplayAlertAsync(string.Empty,
-                DocLocalization.DeleteDocConfirmation,
+                string.Format(DocLocalization.DeleteDocConfirmation, documentItem.Name),
                 FieldLocalization.Delete, FieldLocalization.Cancel);
 
             if (shouldDelete)

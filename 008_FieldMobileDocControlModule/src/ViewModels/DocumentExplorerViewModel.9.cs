@@ -28,7 +28,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
         public async Task DeleteProjectItemAsync(ProjectIdentifier projectIdentifier, FolderContentItem documentItem, CancellationToken token)
         {
             documentItem.AddTelemetryEvent("ItemDetail", "DeletingContentItem");
-            var confirmDelete = await PageDialogService.DisplayAlertAsync(string.Empty, DocLocalization.DeleteDocConfirmation, FieldLocalization.Delete, FieldLocalization.Cancel);
+            var confirmDelete = await PageDialogService.DisplayAlertAsync(string.Empty, string.Format(DocLocalization.DeleteDocConfirmation, documentItem.Name), FieldLocalization.Delete, FieldLocalization.Cancel);
 
             // Cancelling the dialog leaves sync records and the server untouched.
             if (confirmDelete)

@@ -14,6 +14,7 @@ using Field.Mobile.Common.ViewModels;
 using Field.Models;
 using Field.Models.Drawings;
 using Field.Models.Enums;
+using Prism.Common;
 using Prism.Events;
 using Prism.Navigation;
 using Unity;
@@ -140,12 +141,33 @@ namespace Field.Mobile.Common.Services.Navigation
             {
                 _navigationStack.Pop();
             }
-            await PrismNavigationService.GoBackAsync(navParams, null, animate);
+            // Back from the page on top (a modal one too), through that page's own navigation service.
+            var top = PageUtilities.GetCurrentPage(Xamarin.Forms.Application.Current?.MainPage)?.BindingContext as ITeamNavigationViewModel;
+            await (top?.PrismNavigationService ?? PrismNavigationService).GoBackAsync(navParams, null, animate);
         }
 
         public Task PopFromMasterDetailPage() => Pop();
 
+        /// <summary>
+        /// The saved home page (a project's home, or its module's list), else the to-do list.
+        /// </summary>
         public async Task StartFieldNavigationStack()
+        {
+            var homePage = AppSettingService?.CustomHomePage;
+            var module = homePage == null ? null : GetModule(homePage.Module);
+            if (homePage != null && (homePage.Module == ModuleName.None || module != null))
+            {
+                var projectIdentifier = new ProjectIdentifier { ProjectId = homePage.ProjectId, EnterpriseId = homePage.EnterpriseId, BusinessUnitId = homePage.BusinessUnitId };
+                // The modules reset to their lists only from a recorded stack.
+                _navigationStack = new Stack<NavigationStackItem>();
+                await SetCurrentProject(projectIdentifier);
+                await (module == null ? PushNewProjectHome(projectIdentifier) : module.ResetToModuleList(projectIdentifier, PrismNavigationService));
+                return;
+            }
+            await PushToDoList();
+        }
+
+        public async Task PushToDoList()
         {
             _navigationStack = new Stack<NavigationStackItem>();
             _navigationStack.Push(new NavigationStackItem(CommonViews.RootNavigation));
@@ -222,8 +244,6 @@ namespace Field.Mobile.Common.Services.Navigation
         }
 
         public Task PushBulletinList() => NavigateToPageWithStackCheck(CommonViews.BulletinList);
-
-        public Task PushToDoList() => StartFieldNavigationStack();
 
         public async Task PushProjectList()
         {

@@ -50,7 +50,7 @@ namespace Field.Mobile.Common.ViewModels.SelectionLists
             return stateRestoreService.GetSavedStateData<List<TRecord>>("CreateEditListSelectedItem");
         }
 
-        public void StartInitialPull(INavigationParameters parameters, ISyncManager syncManager)
+        public virtual void StartInitialPull(INavigationParameters parameters, ISyncManager syncManager)
         {
         }
     }

@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Common.Events;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
+using Field.Mobile.Common.Sync.Interfaces;
 using Field.Models;
 using Prism.Events;
 using Prism.Navigation;
@@ -29,5 +31,23 @@ namespace Field.Mobile.Common.ViewModels.SelectionLists
         protected override Task<List<Package>> GetRecordsAsync(INavigationParameters parameters, int projectId) => _packageService.GetProjectPackages(projectId);
 
         protected override string Name(Package record) => record.NumberAndDescription;
+
+        /// <summary>
+        /// The server holds the project's packages: their pull starts as the list opens, and the
+        /// list is read again when it has merged them.
+        /// </summary>
+        public override void StartInitialPull(INavigationParameters parameters, ISyncManager syncManager)
+        {
+            EventAggregator.GetEvent<PackageSyncSuccessfulEvent>().Subscribe(OnPackagesPulled, ThreadOption.UIThread);
+            syncManager.StartBackgroundPull<Package>(false, parameters.GetProjectIdentifierFromParams());
+        }
+
+        private void OnPackagesPulled(SubmittalSyncKey key) => UpdateListCommand?.Execute(null);
+
+        public override void Destroy()
+        {
+            EventAggregator.GetEvent<PackageSyncSuccessfulEvent>().Unsubscribe(OnPackagesPulled);
+            base.Destroy();
+        }
     }
 }
