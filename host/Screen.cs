@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -503,13 +504,26 @@ namespace Field.Host
         // CollectionView and CarouselView: each item is shown as its template renders it (a
         // carousel shows its current item); a tap selects it where the view lets items be selected.
         // As a carousel's renderer does: the current item and the position follow each other (a
-        // swipe, here typing a position, moves both), and the item at the position is current.
+        // swipe, here typing a position, moves both), and the item at the position is current; an
+        // item inserted before the current item moves the position with it.
         static void Follow(CarouselView carousel)
         {
             var items = carousel.ItemsSource?.Cast<object>().ToList() ?? new List<object>();
             if (!followed.TryGetValue(carousel, out _))
             {
                 followed.Add(carousel, carousel);
+                NotifyCollectionChangedEventHandler inserted = (sender, e) =>
+                {
+                    var current = carousel.ItemsSource?.Cast<object>().ToList() ?? new List<object>();
+                    if (e.Action == NotifyCollectionChangedAction.Add && current.IndexOf(carousel.CurrentItem) > carousel.Position)
+                    {
+                        carousel.Position = current.IndexOf(carousel.CurrentItem);
+                    }
+                };
+                if (carousel.ItemsSource is INotifyCollectionChanged source)
+                {
+                    source.CollectionChanged += inserted;
+                }
                 carousel.PropertyChanged += (sender, e) =>
                 {
                     var current = carousel.ItemsSource?.Cast<object>().ToList() ?? new List<object>();
@@ -520,6 +534,10 @@ namespace Field.Host
                     else if (e.PropertyName == CarouselView.PositionProperty.PropertyName && carousel.Position >= 0 && carousel.Position < current.Count)
                     {
                         carousel.CurrentItem = current[carousel.Position];
+                    }
+                    else if (e.PropertyName == ItemsView.ItemsSourceProperty.PropertyName && carousel.ItemsSource is INotifyCollectionChanged changing)
+                    {
+                        changing.CollectionChanged += inserted;
                     }
                 };
             }

@@ -239,9 +239,14 @@ namespace FieldServer
             return folder;
         }
 
+        // The app's FolderType, whose member names a folder's FolderType holds and whose numbers the
+        // app reads from a folder row's ItemTypeId.
+        enum FolderTypeName { Private, Public, InactivePrivate, InactivePublic, NONE, Folder, PendingFolder, DisabledFolder, DisabledFolderFromFolder, WORKFLOW, WORKFLOW_ITEMS, ISSUE_LOG, ISSUE_LOG_ITEMS }
+
         static NavigationGridItemDto FolderItem(ProjectDocumentsNavigationItemDto folder) => new NavigationGridItemDto
         {
             Id = folder.Id, ItemID = folder.Id, FolderId = folder.Id, ObjectTypeId = FolderType, Name = folder.Name,
+            ItemTypeId = Enum.TryParse(folder.FolderType, out FolderTypeName type) ? (int)type : (int?)null,
             ParentId = folder.ParentId ?? 0, ClientId = folder.ClientId, EnterpriseId = folder.EnterpriseId,
             BusinessUnitId = folder.BusinessUnitId, ProjectId = folder.ProjectId, IsTrash = folder.IsTrash, IsDeleted = folder.IsDeleted,
             ActionAuthorization = folder.ActionAuthorization, CreatedDate = folder.CreatedDateTime ?? DateTimeOffset.MinValue,

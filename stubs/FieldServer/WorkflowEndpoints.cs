@@ -466,11 +466,11 @@ namespace FieldServer
         /// <summary>
         /// The rights the issue's state leaves of the setting's (IssueActionAuthorization): a completed
         /// issue may be closed but not marked complete (16) or completed and closed (32768) again; a
-        /// closed one none of these, nor closed (32).
+        /// closed one has none.
         /// </summary>
         static IssueDto Authorize(Api api, IssueDto issue)
         {
-            issue.ActionAuthorization = api.Store.ItemActionAuthorization & ~(issue.State == 6 ? 16L | 32 | 32768 : issue.State == 5 ? 16L | 32768 : 0);
+            issue.ActionAuthorization = issue.State == 6 ? 0 : api.Store.ItemActionAuthorization & ~(issue.State == 5 ? 16L | 32768 : 0);
             return issue;
         }
 

@@ -26,6 +26,8 @@ namespace Plugin.Settings.Abstractions
         void AddOrUpdateValue(string key, DateTime value);
 
         void Remove(string key);
+
+        void Clear();
     }
 }
 
@@ -86,6 +88,15 @@ namespace Plugin.Settings
                 {
                     Save();
                 }
+            }
+        }
+
+        public void Clear()
+        {
+            lock (fileLock)
+            {
+                values.Clear();
+                Save();
             }
         }
 

@@ -87,7 +87,7 @@ namespace Prism.Common
             }
             try
             {
-                value = (T)Convert(this[key], typeof(T));
+                value = this[key] == null ? default(T) : (T)Convert(this[key], typeof(T));
                 return true;
             }
             catch (Exception e) when (e is InvalidCastException || e is FormatException || e is ArgumentException || e is OverflowException)

@@ -318,6 +318,30 @@ namespace Field.Tests
         }
 
         [Fact]
+        public void AnAddOnSavedOnTheScreensIsShownOnceWhenItIsSent()
+        {
+            // The PCO created on the screens may still be open.
+            if (_app.Phone.Show().Page is PCODetailPage)
+            {
+                _app.Phone.Run("back");
+            }
+            foreach (var line in new[] { "tap HamburgerMenu_Button", "tap Change Project", "tap NW-101 - Riverside Library", "tap HamburgerMenu_Button", "tap PCOs", "tap Owner change - PCO-001",
+                "tap Footing concrete and rebar", "tap ADD-ONS (0)", "tap + ADD ADD-ON", "tap ADD-ON CODE", "tap Bond", "tap CustomNavBar_RightButton" })
+            {
+                _app.Phone.Run(line);
+            }
+            var addOns = _app.Resolve<IPCOAddOnRepository>();
+            Assert.True(_app.WaitFor(() =>
+            {
+                _app.Run(() => _app.Resolve<IPCOAddOnSyncProcessor>().Push(CancellationToken.None));
+                var saved = _app.Run(() => addOns.ReadPCOAddOnsByPCOId(LivePco, CancellationToken.None));
+                return saved.Any() && saved.All(x => !x.IsPendingSend);
+            }));
+            Assert.Contains("\"ADD-ONS (1)\"", _app.Phone.Run("show"));
+            _app.Phone.Run("back");
+        }
+
+        [Fact]
         public void ANewLineItemIsPushedWithItsCostAndOneTheServerRefusesStaysUnsent()
         {
             var app = _app;

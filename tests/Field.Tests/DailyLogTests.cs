@@ -296,6 +296,34 @@ namespace Field.Tests
         });
 
         [Fact]
+        public void ANewEquipmentEntryCopiesThePreviousDaysEntryOfItsEquipment()
+        {
+            // On records of its own: today's new log of the open log's title has that log as its
+            // previous day.
+            var dataDirectory = Environment.GetEnvironmentVariable("FIELD_DATA_DIR");
+            Environment.SetEnvironmentVariable("FIELD_DATA_DIR", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "field-tests-" + Guid.NewGuid().ToString("N")));
+            try
+            {
+                Run(phone =>
+                {
+                    foreach (var line in new[] { "tap CustomNavBar_RightButton", "type Field Report " + OpenLog, "tap CustomNavBar_RightButton", "tap " + OpenLog, "tap Equipment log",
+                        "tap CustomNavBar_RightButton", "tap CreateEditEquipmentLog_EquipmentSelectionControl", "tap Scissor Lift", "tap CreateEditEquipmentLog_RollOverPreviousButton" })
+                    {
+                        phone.Run(line);
+                    }
+                    var equipment = phone.Run("tap CustomNavBar_RightButton");
+
+                    Assert.IsType<EquipmentList>(phone.Show().Page);
+                    Assert.Contains("\"Scissor Lift\" | \"2\" | \"12\" | \"Work hours\" | \"Scissor lift for overhead conduit\"", equipment);
+                });
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("FIELD_DATA_DIR", dataDirectory);
+            }
+        }
+
+        [Fact]
         public void TheDeletePromptsNameTheEntry() => Run(phone =>
         {
             phone.Run("tap " + OpenLog);

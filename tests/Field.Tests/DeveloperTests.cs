@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using Field.DTOs;
 using Field.Host;
 using Field.Mobile.Common.Services.Interfaces;
+using Field.Mobile.Common.Settings;
 using Field.Mobile.DeveloperModule.Services.Interfaces;
 using Field.Mobile.DeveloperModule.Views;
 using Field.Models.TagManagement;
@@ -40,6 +41,38 @@ namespace Field.Tests
             }
             finally
             {
+                TestApp.SignOut();
+            }
+        }
+
+        [Fact]
+        public void TheDebugPagesSimulateOfflineSwitchTakesTheConnectionOffline()
+        {
+            var networkAccess = Environment.GetEnvironmentVariable("FIELD_NETWORK_ACCESS");
+            Environment.SetEnvironmentVariable("FIELD_NETWORK_ACCESS", "Internet");
+            // Five taps turn debug mode on and open the page only while it is off.
+            new AppSettingService { DebugMode = false };
+            var phone = TestApp.StartDemo();
+            try
+            {
+                phone.Run("tap HamburgerMenu_Button");
+                phone.Run("tap About");
+                for (var tap = 0; tap < 5; tap++)
+                {
+                    phone.Run("tap AboutScreen_VersionLabel");
+                }
+                var connection = ContainerLocator.Container.Resolve<IConnectionService>();
+                Assert.True(connection.IsOnline());
+
+                phone.Run("tap SimulateOffline_Toggle");
+                Assert.False(connection.IsOnline());
+                phone.Run("tap SimulateOffline_Toggle");
+                Assert.True(connection.IsOnline());
+            }
+            finally
+            {
+                new AppSettingService { AppSimulatingOffline = false, DebugMode = false };
+                Environment.SetEnvironmentVariable("FIELD_NETWORK_ACCESS", networkAccess);
                 TestApp.SignOut();
             }
         }

@@ -293,5 +293,20 @@ namespace Field.Tests
             _app.Phone.Run("tap DocumentHistory");
             Assert.True(_app.WaitFor(() => Shows(_app.Phone.Show(), "Created by Field User")));
         }
+
+        [Fact]
+        public void AFolderRenamedKeepsOneFolderWithTheNewNameAfterAPull()
+        {
+            OpenDocuments();
+            _app.Phone.Run("tap ActionsEllipsisButton");
+            _app.Phone.Run("tap Edit");
+            _app.Phone.Run("type FolderNameField Specs 2026");
+            _app.Phone.Run("tap CustomNavBar_RightButton");
+            var folders = _app.Resolve<IFolderMetaDataRepository>();
+            Assert.True(_app.WaitFor(() => _app.Run(() => folders.GetFolderStructureByProjectAsync(101, CancellationToken.None)).Any(x => x.FolderName == "Specs 2026" && !x.IsPendingSend)));
+
+            _app.Phone.Run("refresh");
+            Assert.Equal(new[] { "Specs 2026" }, _app.Phone.Show().Items.SelectMany(item => item.Texts).Where(text => text.StartsWith("Spec")));
+        }
     }
 }

@@ -235,6 +235,28 @@ namespace Field.Tests
         }
 
         [Fact]
+        public void AClosedIssueOffersNoWorkflowAction()
+        {
+            _app.Phone.Run("tap HamburgerMenu_Button");
+            _app.Phone.Run("tap Change Project");
+            _app.Phone.Run("tap NW-102 - Harbor Office Tower");
+            _app.Phone.Run("tap HamburgerMenu_Button");
+            _app.Phone.Run("tap Issues");
+            var repository = _app.Resolve<IIssueRepository>();
+            foreach (var state in new[] { IssueState.Completed, IssueState.Closed })
+            {
+                _app.Phone.Run("tap Missing fire caulk at level 3");
+                _app.Phone.Run("tap issueDetail_actionButtonThree");
+                _app.Phone.Run("tap CustomNavBar_RightButton");
+                _app.Phone.Run("back");
+                Assert.True(_app.WaitFor(() => _app.Run(() => repository.ReadAll(CancellationToken.None)).Any(x => x.Id == 1102 && x.State == state && !x.IsPendingSend)));
+            }
+
+            Assert.DoesNotContain("issueDetail_actionButton", _app.Phone.Run("tap Missing fire caulk at level 3"));
+            _app.Phone.Run("back");
+        }
+
+        [Fact]
         public void AnIssueTheServerRefusesIsListedAsUnsentAndItsDetailSaysSo()
         {
             var issue = new Issue

@@ -284,4 +284,35 @@ namespace Field.Tests
             Assert.Contains(_app.Run(() => _app.Resolve<IPhotoRepository>().GetRecordsWithSendErrorAsync(CancellationToken.None)), photo => photo.ClientId == refused.ClientId);
         }
     }
+
+    /// <summary>
+    /// A first sign-in, one App for the class, that only goes the album route: the Timeline is
+    /// never opened and no photo annotated. The stand-in's "footing.png" in "Foundations" has the
+    /// tag "Foundation"; each test starts on its viewer's menu.
+    /// </summary>
+    [Collection(nameof(HostPlatformCollection))]
+    public class PhotoFirstSignInLiveTests : IClassFixture<LiveApp>
+    {
+        private readonly LiveApp _app;
+
+        public PhotoFirstSignInLiveTests(LiveApp app)
+        {
+            _app = app;
+            for (var step = 0; step < 6 && !(_app.Phone.Show().Page is Mobile.Common.Views.WorkItems || _app.Phone.Show().Page is PhotoExplorer); step++)
+            {
+                _app.Phone.Run("back");
+            }
+            foreach (var line in new[] { "tap HamburgerMenu_Button", "tap Change Project", "tap NW-101 - Riverside Library", "tap HamburgerMenu_Button", "tap Photos",
+                "tap Foundations", "tap footing.png", "tap CustomNavBar_RightButton" })
+            {
+                _app.Phone.Run(line);
+            }
+        }
+
+        [Fact]
+        public void EditTagsShowsThePhotosTags() => Assert.Contains("label \"Foundation\"", _app.Phone.Run("tap Edit Tags"));
+
+        [Fact]
+        public void InfoNamesThePhotosAlbum() => Assert.Contains("label \"Album:\"\nlabel \"Foundations\"", _app.Phone.Run("tap Info"));
+    }
 }

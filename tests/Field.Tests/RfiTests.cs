@@ -205,6 +205,31 @@ namespace Field.Tests
         });
 
         [Fact]
+        public void TheCarouselOpenedOnTheTopRowStartsThereAndSwipesDownTheLog() => Run(phone =>
+        {
+            Assert.Contains("carousel [0]", phone.Run("tap 003"));
+            var carousel = phone.Show().Items.Single(item => item.Kind == "carousel");
+            Assert.Contains("\"Stair 2 handrail height\"", phone.Run($"type @{carousel.Index} 1"));
+            Assert.Contains("\"Main switchboard modifications\"", phone.Run($"type @{carousel.Index} 2"));
+        });
+
+        [Fact]
+        public void ADraftEditedAndSentLeavesTheRfiSentBeforeIt() => Run(phone =>
+        {
+            foreach (var line in new[] { "tap CustomNavBar_RightButton", "type CreateEdit_SubjectEntry Anchor bolt layout", "tap SEND TO", "tap Maria Lopez", "tap CustomNavBar_RightButton",
+                "tap CustomNavBar_RightButton", "type CreateEdit_SubjectEntry Slab edge detail", "tap Save Draft",
+                "tap Slab edge detail", "tap CustomNavBar_RightButton", "type CreateEdit_SubjectEntry Slab edge at grid 4", "tap SEND TO", "tap Maria Lopez", "tap CustomNavBar_RightButton" })
+            {
+                phone.Run(line);
+            }
+
+            var rfis = Task.Run(() => ContainerLocator.Container.Resolve<IRfiRepository>().ReadAllRfisForProject(101, CancellationToken.None)).GetAwaiter().GetResult();
+            Assert.Contains(rfis, x => x.Subject == "Anchor bolt layout");
+            Assert.Equal(WorkflowState.Sent, Assert.Single(rfis, x => x.Subject == "Slab edge at grid 4").WorkflowState);
+            Assert.DoesNotContain(rfis, x => x.Subject == "Slab edge detail");
+        });
+
+        [Fact]
         public void AddPeopleStartsFromTheChosenCcsAndKeepsThemWithTheNewPick() => Run(phone =>
         {
             phone.Run("tap CustomNavBar_RightButton");

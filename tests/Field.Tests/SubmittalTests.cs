@@ -110,6 +110,35 @@ namespace Field.Tests
         }
 
         [Fact]
+        public void OnATabletTheSubmittalEditedInTheSplitViewStaysInThePane()
+        {
+            var phone = TestApp.StartDemo();
+            Device.SetIdiom(TargetIdiom.Tablet);
+            try
+            {
+                phone.Run("tap HamburgerMenu_Button");
+                phone.Run("tap Change Project");
+                phone.Run("tap RMC-101 - Riverside Medical Center");
+                phone.Run("tap HamburgerMenu_Button");
+                phone.Run("tap Submittals");
+                phone.Run("tap 26 24 13-001");
+                // The pane's edit button, after the list's add button; saved unchanged.
+                phone.Run("tap @" + phone.Show().Items.Last(x => x.AutomationId == "CustomNavBar_RightButton").Index);
+                ShownWith(phone, "\"Main switchboard shop drawings\"");
+                phone.Run("tap CustomNavBar_RightButton");
+
+                var split = phone.Run("wait 2");
+                Assert.IsType<SubmittalSplitView>(phone.Show().Page);
+                Assert.Contains("label #SubmittalDetail_NumberLabel \"26 24 13-001\"", split);
+            }
+            finally
+            {
+                Device.SetIdiom(TargetIdiom.Phone);
+                TestApp.SignOut();
+            }
+        }
+
+        [Fact]
         public void ANewSubmittalNeedsANumberAndTitleAndIsSavedAsADraft()
         {
             var phone = StartOnSubmittals();
@@ -181,6 +210,26 @@ namespace Field.Tests
                 Assert.IsType<SubmittalCreateEdit>(phone.Show().Page);
                 Assert.Contains("\"PKG-01 - Electrical Distribution\"", form);
                 Assert.Contains("\"Priya Shah\"", form);
+            }
+            finally
+            {
+                TestApp.SignOut();
+            }
+        }
+
+        [Fact]
+        public void TheFormsTypeListOffersOnlySubmittalTypes()
+        {
+            var phone = StartOnSubmittals();
+            try
+            {
+                phone.Run("tap CustomNavBar_RightButton");
+                var items = phone.Show().Items;
+                var types = phone.Run("tap @" + items[items.FindIndex(x => x.Texts.Contains("Type")) + 1].Index);
+
+                Assert.Contains("\"Shop Drawing\"", types);
+                Assert.DoesNotContain("\"Request for Information\"", types);
+                Assert.DoesNotContain("\"Punch Item\"", types);
             }
             finally
             {

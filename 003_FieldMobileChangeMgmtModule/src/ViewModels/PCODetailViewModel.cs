@@ -564,7 +564,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
 
                         // Id is compared with both the server Id and the ClientId, because a cost
                         // created on this device may still carry only its client id. Add-ons below
-                        // are checked on Id only.
+                        // are checked the same way.
                         if (costParent != null && costParent.CostItems.Any(x =>
                                 x.Id == stateChanged.Id ||
                                 x.ClientId == stateChanged.Id) == false)
@@ -593,7 +593,8 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
                             .FirstOrDefault(x => x.ClientId == stateChanged.ItemId.Value);
 
                         if (addOnParent != null && addOnParent.AddOnItems.Any(x =>
-                                x.Id == stateChanged.Id) == false)
+                                x.Id == stateChanged.Id ||
+                                x.ClientId == stateChanged.Id) == false)
                         {
                             var addOn = await PCOService
                                 .GetAddOnById(stateChanged.Id.Value).ConfigureAwait(false);

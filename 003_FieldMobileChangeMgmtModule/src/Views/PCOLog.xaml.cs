@@ -28,6 +28,14 @@ namespace Field.Mobile.ChangeMgmtModule.Views
             }
         }
 
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            // ItemSelected fires only when the selection changes, so clearing it lets the same PCO
+            // be opened again.
+            PCOList.SelectedItem = null;
+        }
+
         protected override void OnDisappearing()
         {
             base.OnDisappearing();

@@ -509,6 +509,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             // Previous days' logs are loaded only for new logs. When editing, the list stays empty
             // and CanCopyPrevious stays false.
             _previousEquipmentLogs = await DailyLogEquipmentService.GetPreviousDaysEquipmentLogs(_dailyLogIdentifier, _cts.Token);
+            CanCopyPrevious = _previousEquipmentLogs?.Any() == true;
             EquipmentLog.AddTelemetryEvent("ItemDetail", "CreatingEquipment");
             // IsCreating is set last and chooses the Created or Edited telemetry on save.
             IsCreating = true;

@@ -387,6 +387,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
             // Used for roll over last log
             _previousWorkLogs = await DailyLogWorkService.GetPreviousDaysWorkLogs(_dailyLogIdentifier, _cts.Token);
+            CanCopyPrevious = _previousWorkLogs?.Any() == true;
             WorkLog.AddTelemetryEvent("ItemDetail", "CreatingWork");
             IsCreating = true;
         }

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Input;
+using Field.Mobile.Common.Services.BackgroundDownload;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.ViewModels;
 using Field.Mobile.DeveloperModule.Services.Interfaces;
@@ -9,6 +11,9 @@ using Field.Models;
 using Field.Models.Test;
 using Field.Strings;
 using Newtonsoft.Json;
+using Plugin.DownloadManager;
+using Plugin.DownloadManager.Abstractions;
+using Plugin.Settings;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Navigation;
@@ -18,7 +23,8 @@ namespace Field.Mobile.DeveloperModule.ViewModels
 {
     /// <summary>
     /// The debug page: the backdoor test, chaos mode, the database schema and migration, feature
-    /// flags, the log export and an intentional crash.
+    /// flags, the log export and an intentional crash; offline simulation, a settings reset, a test
+    /// download, a test deep link and the slide-up test page.
     /// </summary>
     public class DebugPageViewModel : BaseNavigationAwareViewModel<ITeamNavigationService>
     {
@@ -30,6 +36,18 @@ namespace Field.Mobile.DeveloperModule.ViewModels
         private DelegateCommand _goToSyncingEntitiesCommand;
         private DelegateCommand<EnterpriseFeature> _toggleFeatureCommand;
         private DelegateCommand _triggerSnackbarCommand;
+        private DelegateCommand _clearAppSettingsCommand;
+        private DelegateCommand _startBackgroundDownloadCommand;
+        private DelegateCommand _addLinkForDownloadCommand;
+        private DelegateCommand _startDownloadingCommand;
+        private DelegateCommand _deleteDownloadedFileCommand;
+        private DelegateCommand _checkDownloadsCommand;
+        private DelegateCommand _getAllFileNamesCommand;
+        private DelegateCommand _getPathForUrlCommand;
+        private DelegateCommand _goDeepLinkCommand;
+        private DelegateCommand _triggerSlideUpCommand;
+        // Added by "add" and started together by "download".
+        private readonly List<IDownloadFile> _filesToDownload = new List<IDownloadFile>();
 
         public DebugPageViewModel(INavigationService navigationService, ITeamNavigationService teamNavigationService, IEventAggregator eventAggregator,
             INavigationMenuViewModel navigationMenuViewModel, ILogger logger)
@@ -42,6 +60,9 @@ namespace Field.Mobile.DeveloperModule.ViewModels
         [Dependency] public ILocalDatabase LocalDatabase { get; set; }
         [Dependency] public IFeatureService FeatureService { get; set; }
         [Dependency] public IShareFilesService ShareFilesService { get; set; }
+        [Dependency] public IBackgroundDownloadService BackgroundDownloadService { get; set; }
+        [Dependency] public IUrlDownloadService UrlDownloadService { get; set; }
+        [Dependency] public IDeepLinkService DeepLinkService { get; set; }
 
         public bool IsChaosMode
         {
@@ -55,6 +76,12 @@ namespace Field.Mobile.DeveloperModule.ViewModels
             }
         }
 
+        public bool SimulateOffline
+        {
+            get => AppSettingService.AppSimulatingOffline;
+            set => AppSettingService.AppSimulatingOffline = value;
+        }
+
         public bool IsCrashButtonEnabled { get; set; }
 
         public string BuildInfo => string.Join(Environment.NewLine, AppDomain.CurrentDomain.GetAssemblies()
@@ -65,6 +92,14 @@ namespace Field.Mobile.DeveloperModule.ViewModels
         public DateTime DbSchemaApplied { get; set; }
 
         public List<EnterpriseFeature> CurrentFeatures { get; set; }
+
+        public string TestBackgroundDownload { get; set; }
+        public string FilePath { get; set; }
+        public bool IsDownloading { get; set; }
+        public IEnumerable<DownloadFile> BackgroundDownloadFilesPendingDownload { get; set; }
+        public List<string> BackgroundDownloadFiles { get; set; }
+
+        public string TestDeepLinkText { get; set; }
 
         public ICommand TestBackdoorServiceCommand => _testBackdoorServiceCommand ?? (_testBackdoorServiceCommand = new DelegateCommand(async () =>
             await DialogService.DisplaySnackbar($"Backdoor request handled: {await BackdoorTestService.HandleBackdoorRequest(JsonConvert.SerializeObject(new TestDataRequest { ChangeType = DataChangeType.None }))}")));
@@ -93,6 +128,51 @@ namespace Field.Mobile.DeveloperModule.ViewModels
         }));
 
         public ICommand TriggerSnackbarCommand => _triggerSnackbarCommand ?? (_triggerSnackbarCommand = new DelegateCommand(async () => await DialogService.DisplaySnackbar("Test Snackbar")));
+
+        public ICommand ClearAppSettingsCommand => _clearAppSettingsCommand ?? (_clearAppSettingsCommand = new DelegateCommand(() => CrossSettings.Current.Clear()));
+
+        public ICommand StartBackgroundDownloadCommand => _startBackgroundDownloadCommand ?? (_startBackgroundDownloadCommand = new DelegateCommand(() =>
+        {
+            AddLinkForDownloadCommand.Execute(null);
+            StartDownloadingCommand.Execute(null);
+        }));
+
+        public ICommand AddLinkForDownloadCommand => _addLinkForDownloadCommand ?? (_addLinkForDownloadCommand = new DelegateCommand(() =>
+            _filesToDownload.Add(CrossDownloadManager.Current.CreateDownloadFile(TestBackgroundDownload))));
+
+        public ICommand StartDownloadingCommand => _startDownloadingCommand ?? (_startDownloadingCommand = new DelegateCommand(() =>
+        {
+            // The files go where the app keeps its downloads (BackgroundDownloadService.GetFilePath).
+            UrlDownloadService.SetupBackgroundDownload(new DownloadOptions());
+            _filesToDownload.ForEach(file => CrossDownloadManager.Current.Start(file));
+            _filesToDownload.Clear();
+            CheckDownloadsCommand.Execute(null);
+        }));
+
+        public ICommand DeleteDownloadedFileCommand => _deleteDownloadedFileCommand ?? (_deleteDownloadedFileCommand = new DelegateCommand(async () =>
+        {
+            await UrlDownloadService.DeleteDownloadedFile(TestBackgroundDownload);
+            GetAllFileNamesCommand.Execute(null);
+        }));
+
+        public ICommand CheckDownloadsCommand => _checkDownloadsCommand ?? (_checkDownloadsCommand = new DelegateCommand(async () =>
+        {
+            BackgroundDownloadFilesPendingDownload = await UrlDownloadService.GetPendingDownloads();
+            IsDownloading = await UrlDownloadService.CheckIfUrlIsDownloading(TestBackgroundDownload);
+        }));
+
+        public ICommand GetAllFileNamesCommand => _getAllFileNamesCommand ?? (_getAllFileNamesCommand = new DelegateCommand(() =>
+            BackgroundDownloadFiles = Directory.CreateDirectory(BackgroundDownloadService.DirectoryPath).GetFiles().Select(file => file.Name).ToList()));
+
+        public ICommand GetPathForUrlCommand => _getPathForUrlCommand ?? (_getPathForUrlCommand = new DelegateCommand(() => FilePath = BackgroundDownloadService.GetFilePath(TestBackgroundDownload)));
+
+        public ICommand GoDeepLinkCommand => _goDeepLinkCommand ?? (_goDeepLinkCommand = new DelegateCommand(async () =>
+        {
+            if (DeepLinkService.CanHandleUrl(TestDeepLinkText))
+                await DeepLinkService.NavigateToTeamUrl(TestDeepLinkText, PrismNavigationService);
+        }));
+
+        public ICommand TriggerSlideUpCommand => _triggerSlideUpCommand ?? (_triggerSlideUpCommand = new DelegateCommand(async () => await TeamNavigationService.PushSlideupTest()));
 
         public override async void Initialize(INavigationParameters parameters)
         {

@@ -7,6 +7,7 @@ using Field.Mobile.Common.Helpers;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
+using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.ViewModels;
 using Field.Mobile.PhotoModule.Services.Interfaces;
 using Field.Models.PhotoManagement;
@@ -96,6 +97,12 @@ namespace Field.Mobile.PhotoModule.ViewModels
                 RaisePropertyChanged(nameof(PhotoRepository));
             }
         }
+
+        [Dependency]
+        public IPhotoService PhotoService { get; set; }
+
+        [Dependency]
+        public IConnectionService ConnectionService { get; set; }
 
         public bool HasGPSCoordinates
         {
@@ -301,7 +308,9 @@ namespace Field.Mobile.PhotoModule.ViewModels
         {
             await GetContact();
 
-            var album = await AlbumRepository.GetAlbumById(PhotoItem.ParentId, CancellationToken.None);
+            // Live, only the root album is stored; another album is asked of the server.
+            var album = await AlbumRepository.GetAlbumById(PhotoItem.ParentId, CancellationToken.None)
+                ?? (ConnectionService.IsOnline() ? await PhotoService.GetAlbumByIdFromServer(new ProjectIdentifier(PhotoItem), PhotoItem.ParentId, CancellationToken.None) : null);
 
             // An album whose ParentId is 1 shows no name, and neither does an album that cannot be
             // found.

@@ -357,9 +357,9 @@ namespace Field.Mobile.PhotoModule.ViewModels
         }
 
         /// <summary>
-        /// Asks the sync for the open album's contents from the server, and for its photos, which
-        /// the viewer opens; offline there is nothing to ask. The album shows again when the sync
-        /// reports back.
+        /// Asks the sync for the open album's contents from the server, for its photos, which
+        /// the viewer opens, and for the project's tags, which the tagging page reads; offline
+        /// there is nothing to ask. The album shows again when the sync reports back.
         /// </summary>
         private void PullCurrentAlbum(bool userRequested)
         {
@@ -371,6 +371,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
             IsLoading = true;
             SyncManager.StartBackgroundPull<AlbumContent>(userRequested, new ProjectItemIdentifier(CurrentAlbum), userRequested);
             SyncManager.StartBackgroundPull<Photo>(userRequested, new ProjectItemIdentifier(CurrentAlbum), false);
+            SyncManager.StartBackgroundPull<Field.Models.TagManagement.Tag>(userRequested, ProjectIdentifier, false);
         }
 
         private async Task LoadMoreContents()

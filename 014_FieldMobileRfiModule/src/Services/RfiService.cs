@@ -349,7 +349,7 @@ namespace Field.Mobile.RfiModule.Services
                     // DeleteRfi and DeleteRfiAndRelatedErrors remove the local row directly
                     // without pushing.
                     rfi.MarkForDeletion();
-                    await RfiRepository.Upsert(rfi, linkedCts.Token).ConfigureAwait(false);
+                    await RfiRepository.UpsertByClientId(rfi, linkedCts.Token).ConfigureAwait(false);
                     SyncManager.StartBackgroundPush();
                 }
                 catch (OperationCanceledException)
@@ -372,7 +372,7 @@ namespace Field.Mobile.RfiModule.Services
                     rfi.WorkflowState = WorkflowState.Sent;
                     rfi.ActionAuthorization = 0;
                     rfi.MarkForSending();
-                    await RfiRepository.Upsert(rfi, linkedCts.Token);
+                    await RfiRepository.UpsertByClientId(rfi, linkedCts.Token);
 
                     var postActionUpdate = new WorkflowActionUpdate(rfi);
                     await WorkflowActionUpdateRepository.Upsert(postActionUpdate, linkedCts.Token).ConfigureAwait(false);

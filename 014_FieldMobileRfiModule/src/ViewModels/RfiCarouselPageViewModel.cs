@@ -88,7 +88,9 @@ namespace Field.Mobile.RfiModule.ViewModels
                 EntityFilter = await FilterService.GetFilterForList<RfiListFilter>(ProjectIdentifier.ProjectId, WorkItemEntityType.Rfi).ConfigureAwait(false),
                 Sort = (SortOption)await FilterService.GetSortForList(ProjectIdentifier.ProjectId, WorkItemEntityType.Rfi),
                 IsDescendingingSort = await FilterService.IsDecendingSort(ProjectIdentifier.ProjectId, WorkItemEntityType.Rfi),
-                Search = SearchTextFilter
+                Search = SearchTextFilter,
+                // The repository orders only a query with a Top; every RFI of the log is asked for.
+                Top = int.MaxValue
             };
 
             var rfis = await RfiService.GetRfiLogAsync(ProjectIdentifier.ProjectId, pullParams.Sort, pullParams.IsDescendingingSort, Cts.Token, pullParams).ConfigureAwait(false);

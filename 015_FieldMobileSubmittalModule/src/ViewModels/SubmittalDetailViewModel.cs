@@ -288,6 +288,18 @@ namespace Field.Mobile.SubmittalModule.ViewModels
         /// </summary>
         public async Task LoadSubmittalAsync()
         {
+            try
+            {
+                await ReadSubmittalAsync().ConfigureAwait(false);
+            }
+            // A load cut off because the page is gone (Destroy cancelled the token) ends quietly.
+            catch (OperationCanceledException)
+            {
+            }
+        }
+
+        private async Task ReadSubmittalAsync()
+        {
             IsLoading = true;
             var token = Cts.Token;
             var submittal = await SubmittalService.GetExpandedSubmittalAsync(_currentItem, token).ConfigureAwait(false);

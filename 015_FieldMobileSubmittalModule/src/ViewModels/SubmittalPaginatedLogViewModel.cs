@@ -256,7 +256,9 @@ namespace Field.Mobile.SubmittalModule.ViewModels
                 // Membership is checked by client id, because a new submittal has no server id yet.
                 bool isSubmittalIsCurrentList = await SubmittalService.IsSubmittalInFilteredList(postStateChanged.ProjectItemIdentifier.ProjectId, Cts.Token, null, postStateChanged.ProjectItemIdentifier.ItemClientId).ConfigureAwait(false);
 
-                if (isSubmittalIsCurrentList)
+                // A submittal the list shows already is refreshed in place (below), so a tablet's
+                // pane stays on it.
+                if (isSubmittalIsCurrentList && !LoadedEntityViewModels.Any(x => x.Submittal.ClientId == postStateChanged.ProjectItemIdentifier.ItemClientId))
                 {
                     //we have to pull the actual submittal from the db, because it has been saved at this point
                     var submittal = await SubmittalService.GetExpandedSubmittalAsync(postStateChanged.ProjectItemIdentifier, Cts.Token).ConfigureAwait(false);
@@ -274,8 +276,8 @@ namespace Field.Mobile.SubmittalModule.ViewModels
                 }
                 else
                 {
-                    // When the item does not belong in the filtered list, a cell already showing
-                    // it is still refreshed in place rather than dropped.
+                    // When the item is shown already or does not belong in the filtered list, a
+                    // cell already showing it is refreshed in place rather than dropped.
                     var submittalCell = LoadedEntityViewModels.FirstOrDefault(x => x.Submittal.ClientId == postStateChanged.ProjectItemIdentifier.ItemClientId);
 
                     if (submittalCell != null)

@@ -80,6 +80,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels.Controls
         public string Phase { get; set; }
         public bool RoundToWholeDollar { get; set; }
         public Guid Id { get; set; }
+        public Guid ClientId { get; set; }
         public Guid ItemId { get; set; }
         public bool CanCreateEdit { get; set; }
 
@@ -89,6 +90,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels.Controls
         public PCOAddOnViewModel(PCOAddOn pcoAddOn, bool canCreate, ProjectIdentifier projectIdentifier, IChangeMgmtNavigationService navService, IPCOService pcoService, IPageDialogService pageDialogService)
         {
             Id = pcoAddOn.Id;
+            ClientId = pcoAddOn.ClientId;
             ItemId = pcoAddOn.PCOItemId;
             UpdateAddOnValues(pcoAddOn);
             CanCreateEdit = canCreate;
