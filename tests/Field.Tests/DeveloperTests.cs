@@ -21,18 +21,24 @@ namespace Field.Tests
     [Collection(nameof(HostPlatformCollection))]
     public class DeveloperTests
     {
+        // Menu → About → the version tapped five times.
+        private static void OpenDebugPage(Phone phone)
+        {
+            phone.Run("tap HamburgerMenu_Button");
+            phone.Run("tap About");
+            for (var tap = 0; tap < 5; tap++)
+            {
+                phone.Run("tap AboutScreen_VersionLabel");
+            }
+        }
+
         [Fact]
         public void TheVersionTappedFiveTimesOpensTheDebugPageWhoseBackdoorTestIsHandledInDemoMode()
         {
             var phone = TestApp.StartDemo();
             try
             {
-                phone.Run("tap HamburgerMenu_Button");
-                phone.Run("tap About");
-                for (var tap = 0; tap < 5; tap++)
-                {
-                    phone.Run("tap AboutScreen_VersionLabel");
-                }
+                OpenDebugPage(phone);
                 Assert.IsType<DebugPage>(phone.Show().Page);
 
                 phone.Run("tap Test backdoor service");
@@ -55,12 +61,7 @@ namespace Field.Tests
             var phone = TestApp.StartDemo();
             try
             {
-                phone.Run("tap HamburgerMenu_Button");
-                phone.Run("tap About");
-                for (var tap = 0; tap < 5; tap++)
-                {
-                    phone.Run("tap AboutScreen_VersionLabel");
-                }
+                OpenDebugPage(phone);
                 var connection = ContainerLocator.Container.Resolve<IConnectionService>();
                 Assert.True(connection.IsOnline());
 

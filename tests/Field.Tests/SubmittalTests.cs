@@ -30,12 +30,17 @@ namespace Field.Tests
         static Phone StartOnSubmittals()
         {
             var phone = TestApp.StartDemo();
+            OpenSubmittals(phone);
+            return phone;
+        }
+
+        static void OpenSubmittals(Phone phone)
+        {
             phone.Run("tap HamburgerMenu_Button");
             phone.Run("tap Change Project");
             phone.Run("tap RMC-101 - Riverside Medical Center");
             phone.Run("tap HamburgerMenu_Button");
             phone.Run("tap Submittals");
-            return phone;
         }
 
         static bool Shows(Screen screen, string text) => screen.Items.Any(item => item.Texts.Contains(text));
@@ -89,11 +94,7 @@ namespace Field.Tests
             Device.SetIdiom(TargetIdiom.Tablet);
             try
             {
-                phone.Run("tap HamburgerMenu_Button");
-                phone.Run("tap Change Project");
-                phone.Run("tap RMC-101 - Riverside Medical Center");
-                phone.Run("tap HamburgerMenu_Button");
-                phone.Run("tap Submittals");
+                OpenSubmittals(phone);
                 Assert.IsType<SubmittalSplitView>(phone.Show().Page);
 
                 phone.Run("tap 08 71 00-001");
@@ -116,11 +117,7 @@ namespace Field.Tests
             Device.SetIdiom(TargetIdiom.Tablet);
             try
             {
-                phone.Run("tap HamburgerMenu_Button");
-                phone.Run("tap Change Project");
-                phone.Run("tap RMC-101 - Riverside Medical Center");
-                phone.Run("tap HamburgerMenu_Button");
-                phone.Run("tap Submittals");
+                OpenSubmittals(phone);
                 phone.Run("tap 26 24 13-001");
                 // The pane's edit button, after the list's add button; saved unchanged.
                 phone.Run("tap @" + phone.Show().Items.Last(x => x.AutomationId == "CustomNavBar_RightButton").Index);
