@@ -318,7 +318,7 @@ namespace Field.Tests
         }
 
         [Fact]
-        public void AnAddOnSavedOnTheScreensIsShownOnceWhenItIsSent()
+        public void AnAddOnSavedOnTheScreensIsShownOnceWhenItIsSentAndCountsInTheTotals()
         {
             // The PCO created on the screens may still be open.
             if (_app.Phone.Show().Page is PCODetailPage)
@@ -326,18 +326,23 @@ namespace Field.Tests
                 _app.Phone.Run("back");
             }
             foreach (var line in new[] { "tap HamburgerMenu_Button", "tap Change Project", "tap NW-101 - Riverside Library", "tap HamburgerMenu_Button", "tap PCOs", "tap Owner change - PCO-001",
-                "tap Footing concrete and rebar", "tap ADD-ONS (0)", "tap + ADD ADD-ON", "tap ADD-ON CODE", "tap Bond", "tap CustomNavBar_RightButton" })
+                "tap Footing concrete and rebar", "tap COSTS (0)", "tap + ADD COST", "tap PHASE", "tap Concrete", "tap COST TYPE", "tap Material", "type @18 2677", "tap CustomNavBar_RightButton",
+                "tap ADD-ONS (0)", "tap + ADD ADD-ON", "tap ADD-ON CODE", "tap Bond", "tap CustomNavBar_RightButton" })
             {
                 _app.Phone.Run(line);
             }
             var addOns = _app.Resolve<IPCOAddOnRepository>();
             Assert.True(_app.WaitFor(() =>
             {
+                _app.Run(() => _app.Resolve<IPCOCostSyncProcessor>().Push(CancellationToken.None));
                 _app.Run(() => _app.Resolve<IPCOAddOnSyncProcessor>().Push(CancellationToken.None));
                 var saved = _app.Run(() => addOns.ReadPCOAddOnsByPCOId(LivePco, CancellationToken.None));
                 return saved.Any() && saved.All(x => !x.IsPendingSend);
             }));
-            Assert.Contains("\"ADD-ONS (1)\"", _app.Phone.Run("show"));
+            // The sent add-on (1.5 % of the $2677.00 cost) is in the line item's and the PCO's totals.
+            Assert.True(_app.WaitFor(() => _app.Phone.Run("show").Contains("\"ADD-ONS (1)\" | \"Add-Ons Total\" | \"$40.16\"")));
+            var shown = _app.Phone.Show().Items;
+            Assert.Contains("$40.16", shown[shown.FindIndex(x => x.Texts.Contains("Add-Ons")) + 1].Texts);
             _app.Phone.Run("back");
         }
 

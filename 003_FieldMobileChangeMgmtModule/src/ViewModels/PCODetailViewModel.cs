@@ -610,6 +610,11 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
                                     .ConfigureAwait(false);
                             }
                         }
+                        else if (addOnParent != null)
+                        {
+                            // A sent add-on already on the page still changes the totals.
+                            await UpdatePCOTotalAndPCOItem(stateChanged).ConfigureAwait(false);
+                        }
 
                         break;
                     case ChangeEventType.Markup:

@@ -489,7 +489,7 @@ namespace Field.Mobile.IssueModule.ViewModels
             this.HasErroredEntities = await this.IssueService.UserHasErroredIssues().ConfigureAwait(false);
             // SyncErrorCount counts only the loaded rows that have a send error.
             // HasErroredEntities is taken from the service across all of the user's issues.
-            this.SyncErrorCount = LoadedEntityViewModels.Count(x => x.Issue.HasSendError);
+            await Device.InvokeOnMainThreadAsync(() => this.SyncErrorCount = LoadedEntityViewModels.Count(x => x.Issue.HasSendError));
             this.LastSyncDate = await this.SyncManager.GetLastSyncDate<Issue>(this.ProjectIdentifier).ConfigureAwait(false);
         }
     }

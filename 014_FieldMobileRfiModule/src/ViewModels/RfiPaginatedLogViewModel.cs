@@ -518,7 +518,7 @@ namespace Field.Mobile.RfiModule.ViewModels
 
             // This counts only cells already loaded into the list. It does not cover every entry
             // held locally.
-            SyncErrorCount = LoadedEntityViewModels.Count(x => x.Rfi.HasSendError);
+            await Device.InvokeOnMainThreadAsync(() => SyncErrorCount = LoadedEntityViewModels.Count(x => x.Rfi.HasSendError));
 
             LastSyncDate = await SyncManager.GetLastSyncDate<Models.Rfi>(ProjectIdentifier).ConfigureAwait(false);
 

@@ -517,7 +517,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
         protected override async Task PostPullUpdates()
         {
             // The error count covers only the cells loaded so far, not every stored submittal.
-            SyncErrorCount = LoadedEntityViewModels.Count(x => x.Submittal.HasSendError);
+            await Device.InvokeOnMainThreadAsync(() => SyncErrorCount = LoadedEntityViewModels.Count(x => x.Submittal.HasSendError));
             LastSyncDate = await SyncManager.GetLastSyncDate<Submittal>(ProjectIdentifier).ConfigureAwait(false);
         }
     }
