@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System;
+using System.Globalization;
 
 namespace Field.DTOs.ChangeManagement.JsonConverters
 {
@@ -22,8 +23,8 @@ namespace Field.DTOs.ChangeManagement.JsonConverters
             // A JSON null, or a missing token value, gives null, which suits DateTime? targets.
             if (reader.Value == null) { return null; }
             // Parsed with the current culture, then converted to UTC. A value with no kind is
-            // treated as local, so the resulting day can shift by the machine's offset.
-            return DateTime.Parse(reader.Value.ToString()).ToUniversalTime();
+            // treated as UTC, so a day-only value keeps its calendar day.
+            return DateTime.Parse(reader.Value.ToString(), null, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal);
         }
     }
 }
