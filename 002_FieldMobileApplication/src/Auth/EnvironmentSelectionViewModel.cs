@@ -241,6 +241,8 @@ namespace Field.Mobile.Application.Auth
 		private async void OnDataCenterTapped(ItemTappedEventArgs eventArgs)
 		{
 			var tappedDataCenter = eventArgs.ItemData as DataCenter;
+			if (tappedDataCenter == null)
+				return;
 			// Demo taps only count toward the recording gesture. They never change
 			// CurrentDataCenter or close the screen.
 			if (tappedDataCenter.IsDemo)
