@@ -16,6 +16,7 @@ namespace Field.Mobile.Application.Auth
 		}
 		protected override void OnBindingContextChanged()
 		{
+			base.OnBindingContextChanged();
 			if (BindingContext == null) return;
 			// This hard cast throws if any other view model is bound.
 			var viewModel = (LoginPageViewModel)BindingContext;
