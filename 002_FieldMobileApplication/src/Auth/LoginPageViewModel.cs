@@ -302,8 +302,8 @@ namespace Field.Mobile.Application.Auth
         public async void OnNavigatedTo(INavigationParameters parameters)
         {            
             // View must be set before navigation reaches this page, and its WebView must implement
-            // IBrowser or the cast throws. A failed result shows its error text, but the text is
-            // only logged; the label binds LoginErrorText, which is never set here.
+            // IBrowser or the cast throws. A failed result shows the error state; its text is
+            // logged and kept in LoginErrorText.
             var result = await _authenticationService.TryLoginAsync((IBrowser)View.WebView);
             if (!result.Success)
             {
@@ -331,12 +331,16 @@ namespace Field.Mobile.Application.Auth
                     IsLoginWebViewVisible = false;
                 });
                 
-                // A new login attempt replaces the web view's pending result. Only success changes
-                // the view state here; a failure leaves the loading state showing.
+                // A new login attempt replaces the web view's pending result. Success shows the
+                // ready state; a failure shows the error state.
                 var result = await _authenticationService.TryLoginAsync((IBrowser)View.WebView);
                 if (result.Success)
                 {
                     SetViewReadyState();
+                }
+                else
+                {
+                    SetViewErrorState(result.Error);
                 }
             }
         }
@@ -370,6 +374,7 @@ namespace Field.Mobile.Application.Auth
             
             Device.BeginInvokeOnMainThread(() =>
             {
+                LoginErrorText = errorText;
                 IsLoading = false;
                 IsLoginErrorLabelVisible = true;
                 IsLoginWebViewVisible = false;
