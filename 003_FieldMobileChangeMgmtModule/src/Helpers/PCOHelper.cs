@@ -54,6 +54,7 @@ namespace Field.Mobile.ChangeMgmtModule.Helpers
                 totals.MarkupTotal = totals.MarkupTotal - Convert.ToDecimal(pcoItem.MarkupTotal);
                 totals.AddOnTotal = totals.AddOnTotal - Convert.ToDecimal(pcoItem.AddOnTotal);
                 await PCOTotalRepository.Update(totals, token);
+                await AssignPCOViewAmount(pcoItem.PCOId, totals.ContractChangeTotal, token);
             }
         }
 
