@@ -106,10 +106,9 @@ namespace Field.Mobile.ChangeMgmtModule
 
         public async Task<RelatedRecord> GetSingleEntityByClientId(Guid clientId, ProjectIdentifier identifier, System.Threading.CancellationToken token)
         {
-            // Unlike CreateRelatableRecordForItemIdentifier there is no null check, so an unknown
-            // client id throws inside CreateRelatedFromPCO.
+            // Like CreateRelatableRecordForItemIdentifier, an unknown client id yields null.
             var pco = await _pcoViewRepository.ReadByClientId(clientId, token);
-            return CreateRelatedFromPCO(pco);
+            return pco != null ? CreateRelatedFromPCO(pco) : null;
         }
     }
 }
