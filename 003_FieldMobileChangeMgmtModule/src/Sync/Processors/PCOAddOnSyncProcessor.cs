@@ -93,8 +93,8 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
 
         /// <summary>
         /// Posts the full ordered id list for one PCO item. On success the item's reorder flag is
-        /// cleared and saved, so the item drops out of GetAllPendingAddOnReorder. A
-        /// ServerErrorException is swallowed and leaves the flag set, so the reorder is retried on
+        /// cleared and saved, so the item drops out of GetAllPendingAddOnReorder. An error response
+        /// or a swallowed ServerErrorException leaves the flag set, so the reorder is retried on
         /// the next push.
         /// </summary>
         private async Task TaskUpdateOrder(PCOOrderItems addOnOrder, PCOItem item, ProjectIdentifier projectIdentifier, CancellationToken token)
@@ -103,9 +103,12 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
 
             try
             {
-                await RestService.Post<PCOOrderItems, MobileResponse<object>>(requestUri, addOnOrder, token).ConfigureAwait(false);
-                item.PendingAddOnReorderSync = false;
-                await PCOItemRepository.Upsert(item, token).ConfigureAwait(false);
+                var result = await RestService.Post<PCOOrderItems, MobileResponse<object>>(requestUri, addOnOrder, token).ConfigureAwait(false);
+                if (result?.HasError != true)
+                {
+                    item.PendingAddOnReorderSync = false;
+                    await PCOItemRepository.Upsert(item, token).ConfigureAwait(false);
+                }
             }
             catch (ServerErrorException)
             {
@@ -148,9 +151,9 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
 
             try
             {
-                // Grouped by PCO so the project identifier is resolved once per PCO, using the
-                // first add-on's PCO item client id for the whole group.
-                var groupedDirtyPCOAddOns = dirtyPCOAddOns.GroupBy(x => x.PCOId);
+                // Grouped by PCO and PCO item so the project identifier and PCO item are resolved
+                // once per PCO item, using the first add-on's PCO item client id for the group.
+                var groupedDirtyPCOAddOns = dirtyPCOAddOns.GroupBy(x => new { x.PCOId, x.PCOItemClientId });
                 foreach (var pcoAddOnsToSend in groupedDirtyPCOAddOns)
                 {
                     var firstAddOn = pcoAddOnsToSend.First();
