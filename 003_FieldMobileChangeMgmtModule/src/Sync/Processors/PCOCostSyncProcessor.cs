@@ -194,11 +194,14 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
                     await RestService.Post<PCOOrderItems, MobileResponse<object>>(requestUri, costOrder, token)
                         .ConfigureAwait(false);
 
-                // The flag is cleared only after the post returns without throwing. A server error
-                // leaves it set, so the reorder is retried on the next push.
-                item.PendingCostReorderSync = false;
+                // The flag is cleared only after the post returns without throwing and without an
+                // error response. A server error leaves it set, so the reorder is retried on the next push.
+                if (result?.HasError != true)
+                {
+                    item.PendingCostReorderSync = false;
 
-                await PCOItemRepository.Upsert(item, token).ConfigureAwait(false);
+                    await PCOItemRepository.Upsert(item, token).ConfigureAwait(false);
+                }
 
             }
             catch (ServerErrorException)
@@ -212,7 +215,7 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
             try
             {
                 var result = await RestService.Post<PcoCostDeleteDto, MobileResponse<object>>(requestUri, pcoCostToDeleteDto, token).ConfigureAwait(false);
-                if (!result.HasError)
+                if (result != null && !result.HasError)
                 {
                     // The row is marked sent before it is deleted locally. Markup and totals are
                     // recalculated after the delete, so the removed estimate is left out.
@@ -229,7 +232,7 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
                 }
                 else
                 {
-                    // A response with HasError set keeps the line and marks it as a failed send.
+                    // A null response or one with HasError keeps the line and marks it as a failed send.
                     // No team error is recorded for it, unlike a ServerErrorException.
                     pcoCost.MarkAsFailedSend();
                     await Repository.Upsert(pcoCost, token).ConfigureAwait(false);
