@@ -112,14 +112,14 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
 
             try
             {
-                var groupedDirtyPCOMarkups = dirtyPCOMarkups.GroupBy(x => x.PCOId);
+                var groupedDirtyPCOMarkups = dirtyPCOMarkups.GroupBy(x => new { x.PCOId, x.PCOItemClientId });
                 var connectionId = await ChangeSignalRService.Connect();
                 foreach (var pcoMarkupsToSend in groupedDirtyPCOMarkups)
                 {
                     var firstMarkup = pcoMarkupsToSend.First();
 
-                    // One project identifier and PCO item is resolved per PCO group, using the
-                    // first markup's PCOItemClientId. When no item comes back, the whole group is
+                    // One project identifier and PCO item is resolved per PCO item group, using the
+                    // group's PCOItemClientId. When no item comes back, the whole group is
                     // skipped and those markups stay pending.
                     var (identifier, PCOItem) = await CreateProjectIdentifier(firstMarkup.PCOId, firstMarkup.PCOItemClientId, token);
                     if (PCOItem == null)
@@ -186,11 +186,14 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
             {
                 var result = await RestService.Post<PCOOrderItems, MobileResponse<object>>(requestUri, costOrder, token).ConfigureAwait(false);
 
-                // The reorder flag is cleared only after the post returns without throwing. A
-                // ServerErrorException leaves the flag set so the reorder is retried on a later
-                // push.
-                item.PendingMarkupReorderSync = false;
-                await PCOItemRepository.Upsert(item, token).ConfigureAwait(false);
+                // The reorder flag is cleared only after the post returns without throwing and
+                // without an error response. Either failure leaves the flag set so the reorder is
+                // retried on a later push.
+                if (result?.HasError != true)
+                {
+                    item.PendingMarkupReorderSync = false;
+                    await PCOItemRepository.Upsert(item, token).ConfigureAwait(false);
+                }
             }
             catch (ServerErrorException)
             {
