@@ -294,7 +294,10 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
 				// Totals are replaced, not merged: existing rows for this order are removed before
 				// the fresh copy is created.
 				await PCOTotalRepository.DeletePCOTotalsByPCOId(result.Id, token).ConfigureAwait(false);
-				await PCOTotalRepository.Create(pcoTotals, token).ConfigureAwait(false);
+				if (pcoTotals != null)
+				{
+					await PCOTotalRepository.Create(pcoTotals, token).ConfigureAwait(false);
+				}
 
 				#region SyncData
 
@@ -681,7 +684,7 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
 											  .ConfigureAwait(false);
 
 				//Removed from remote
-				if (!result.HasError)
+				if (result != null && !result.HasError)
 				{
 					await Repository.Delete(pcoView, token).ConfigureAwait(false);
 
