@@ -544,6 +544,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
 						SelectedCostType = _pcoAddOn.CostTypeId == null ? null : new PCOLookup { Id = _pcoAddOn.CostTypeId, Display = _pcoAddOn.CostType };
 						RoundToWholeDollar = _pcoAddOn.RoundToWholeDollar;
 						BasisText = _pcoAddOn.Basis;
+						BasisCostTypeText = _pcoAddOn.BasisCostType;
 						CalculationMethodText = _pcoAddOn.CalcMethod;
 
 						// The branch follows the stored add-on's own flags, not the method text
@@ -572,7 +573,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
 			{
 				await SaveForCreate().ConfigureAwait(false);
 			}
-			else
+			else if (_pcoAddOn != null)
 			{
 				await SaveForEdit().ConfigureAwait(false);
 			}
@@ -581,8 +582,8 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
 		protected override async Task GoBackOrCancel()
 		{
 			// The discard prompt appears only when something differs from the starting state. Edit
-			// mode compares with the stored add-on; create mode compares with an empty form.
-			bool fieldChanged = IsEditMode ? AnyChangesForEdit() : AnyChangesForCreate();
+			// mode compares with the stored add-on, once loaded; otherwise with an empty form.
+			bool fieldChanged = IsEditMode && _pcoAddOn != null ? AnyChangesForEdit() : AnyChangesForCreate();
 			// DisplayAlertAsync returns true for Discard. Cancel keeps the user on the page.
 			if (fieldChanged && !await PageDialogService.DisplayAlertAsync(string.Empty, FieldLocalization.Unsaved_Changes, FieldLocalization.Discard, FieldLocalization.Cancel))
 			{
