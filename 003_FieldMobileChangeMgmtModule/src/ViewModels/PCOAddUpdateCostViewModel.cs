@@ -398,7 +398,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
                     _hoursPerUnit = _hours / _quantity;
                     RaisePropertyChanged(nameof(HoursPerUnit));
                 }
-                if (_hoursPerUnit.HasValue && _costPerHour.HasValue)
+                if (_hoursPerUnit.HasValue && (_costPerHour.HasValue && _costPerHour != 0))
                 {
                     _costPerUnit = _hoursPerUnit * _costPerHour; 
                     RaisePropertyChanged(nameof(CostPerUnit));
@@ -1104,8 +1104,8 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
         }
 
         /// <summary>
-        /// Edit mode updates the loaded cost; otherwise a new cost is created under the current
-        /// item, which must have been passed as CurrentItem.
+        /// Edit mode updates the loaded cost and saves nothing when none was found; create mode
+        /// adds a new cost under the current item, which must have been passed as CurrentItem.
         /// </summary>
         protected override async Task Save()
         {
@@ -1113,7 +1113,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
             {
                 await SaveForCreate().ConfigureAwait(false);
             }
-            else
+            else if (_pcoCost != null)
             {
                 await SaveForEdit().ConfigureAwait(false);
             }
@@ -1126,7 +1126,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
         {
             // Edit mode compares against the loaded cost; create mode treats any filled field as a
             // change. Only a confirmed Discard goes back; cancelling the dialog stays on the page.
-            bool anychanges = IsEditMode ? AnyChangesForEdit() : AnyChangesForCreate();
+            bool anychanges = IsEditMode && _pcoCost != null ? AnyChangesForEdit() : AnyChangesForCreate();
             if (anychanges && !await PageDialogService.DisplayAlertAsync(string.Empty, FieldLocalization.Unsaved_Changes, FieldLocalization.Discard, FieldLocalization.Cancel))
             {
                 return;
@@ -1144,7 +1144,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
             updatedCost.CostPerUnit = CostPerUnit;
             updatedCost.CostTypeId = SelectedCostType?.Id;
             updatedCost.CostType = SelectedCostType?.Display;
-            updatedCost.CostTypeCode = SelectedCostType?.Display;
+            updatedCost.CostTypeCode = SelectedCostType?.Code;
             updatedCost.CostTypeType = SelectedCostType?.Type;
             updatedCost.Estimate = Estimate;
             updatedCost.Hours = Hours;
@@ -1172,7 +1172,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
                 CostPerUnit = CostPerUnit,
                 CostTypeId = SelectedCostType?.Id,
                 CostType = SelectedCostType?.Display,
-                CostTypeCode = SelectedCostType?.Display,
+                CostTypeCode = SelectedCostType?.Code,
                 CostTypeType = SelectedCostType?.Type,
                 Estimate = Estimate,
                 Hours = Hours,
