@@ -434,7 +434,10 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
         protected override async Task Save()
         {
             // IsEditMode alone decides between create and update; it is true only after an
-            // existing item was requested in FillFields.
+            // existing item was requested in FillFields. An item that was not found is not saved.
+            if (IsEditMode && _pcoItem == null)
+                return;
+
             var item = IsEditMode ? UpdatePCOItem() : GetNewPCOItem();
 
             if (!IsEditMode)
@@ -450,13 +453,14 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
         protected PCOItem UpdatePCOItem()
         {
             // Edits go onto a new object mapped from the loaded item, so _pcoItem keeps the loaded
-            // values for comparison. Members not assigned below, Number among them, keep whatever
-            // the mapping produced.
+            // values for comparison. Members not assigned below keep whatever the mapping
+            // produced.
             var item = TeamMapper.Instance.Map<PCOItem>(_pcoItem);
 
             item.ContractBillingItem = SelectedContractBillingItem?.Display;
             item.ContractBillingItemId = SelectedContractBillingItem?.Id;
             item.Description = DescriptionText;
+            item.Number = NumberText;
             item.FixedTotal = FixedTotal;
             item.Notes = NotesText;
             // The plain notes text is stored as the HTML notes too.
