@@ -209,8 +209,8 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
             {
                 _pcoMarkup = await PCOService.GetMarkupById(itemId).ConfigureAwait(false);
 
-                // With no markup found, _pcoMarkup stays null, and the change check and save both
-                // read it.
+                // With no markup found, _pcoMarkup stays null; the change check then finds no
+                // change, so save stays hidden.
                 if (_pcoMarkup != null)
                 {
                     // Loading continues off the main thread after the awaited fetch, so bound
@@ -264,7 +264,10 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
         private bool AnyChangesForEdit()
         {
             // Compares the raw percent with the loaded one scaled to the same whole-number form;
-            // net and amount changes are not counted.
+            // net and amount changes are not counted. Before a markup is loaded nothing counts.
+            if (_pcoMarkup == null)
+                return false;
+
             if (_markupPercent != (_pcoMarkup.MarkupPercent ?? 0) * 100.0m)
                 return true;
 
