@@ -11,12 +11,12 @@ namespace Field.Mobile.Common.Extenstions
         }
 
         /// <summary>
-        /// Compares calendar days, not hours. The clock is UTC only when the offset's DateTime has
-        /// Kind Utc; otherwise it uses local time.
+        /// Compares calendar days, not hours. The clock is read in the due date's own offset, so
+        /// both days are taken in the same time zone.
         /// </summary>
         public static DueState EvaluateDueState(this DateTimeOffset dueDate)
         {
-            var today = dueDate.DateTime.Kind == DateTimeKind.Utc ? DateTime.UtcNow : DateTime.Now;
+            var today = DateTimeOffset.UtcNow.ToOffset(dueDate.Offset).DateTime;
 
             var result = DateTime.Compare(today.Date, dueDate.Date);
 
