@@ -230,7 +230,8 @@ namespace Field.Mobile.Common.Services
             foreach (var mediaFile in mediaFiles)
             {
                 var attachment = await GetAttachmentForMediaFile(enterpriseId, projectId, businessUnitId, entityType, identifiers, mediaFile).ConfigureAwait(false);
-                attachments.Add(attachment);
+                if (attachment != null)
+                    attachments.Add(attachment);
             }
 
             // Copies kept from the picker are removed once every attachment has been built and
@@ -241,8 +242,7 @@ namespace Field.Mobile.Common.Services
 
         private async Task<Attachment> GetAttachmentForMediaFile(int enterpriseId, int projectId, long businessUnitId, AttachmentEntityType entityType, Dictionary<AttachmentEntityType, string> identifiers, MediaFile mediaFile, CancellationToken token = default(CancellationToken))
         {
-            // If an OutOfMemoryException occurs, the partly built attachment, or null when it
-            // fails before construction, is still returned after the alert.
+            // If an OutOfMemoryException occurs, null is returned after the alert.
             Attachment attachment = null;
             try
             {
@@ -281,6 +281,7 @@ namespace Field.Mobile.Common.Services
             catch (OutOfMemoryException m)
             {
                 Logger.Log("Image too large to upload: " + m.Source);
+                attachment = null;
                 await PageDialogService.DisplayAlertAsync(FieldLocalization.Error_UploadAttachment,
                     FieldLocalization.Error_Upload_Message,
                     FieldLocalization.Ok_AllCaps);
