@@ -431,6 +431,7 @@ namespace Field.Mobile.Common.Services.BackgroundDownload
                 {
                     // When "Close" is chosen, any completion that arrived while the alert was open
                     // is shown now.
+                    _isStartDownloadAlertDismissed = true;
                     if (_waitingToDisplayDownloadCompletedAlert)
                     {
                         _waitingToDisplayDownloadCompletedAlert = false;
