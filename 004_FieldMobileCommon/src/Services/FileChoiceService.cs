@@ -56,9 +56,9 @@ namespace Field.Mobile.Common.Services
         public ILogger Logger { get; set; }
 
         /// <summary>
-        /// An empty action shows an action sheet. The returned text is then compared against fixed
-        /// English strings, so a localized label that differs from those strings falls through to
-        /// the default case and yields an empty list. Cancel also yields an empty list.
+        /// An empty action shows an action sheet. A localized label is mapped onto the fixed
+        /// English strings used by the cases below, so either form selects the option. Cancel
+        /// yields an empty list.
         /// </summary>
         public async Task<IEnumerable<MediaFile>> ChooseMediaFiles(string action = "")
         {
@@ -76,6 +76,10 @@ namespace Field.Mobile.Common.Services
             // used.
             await MediaService.Initialize();
             List<MediaFile> mediaFiles;
+
+            if (action == FieldLocalization.FileChoice_TakePhoto) action = "Take a Photo";
+            else if (action == FieldLocalization.FileChoice_ChoosePhoto) action = "Choose Photo from Gallery";
+            else if (action == FieldLocalization.FileChoice_ChooseFile) action = "Select a File";
 
             switch (action)
             {
@@ -124,6 +128,8 @@ namespace Field.Mobile.Common.Services
                 
                 InvokeOnMainThread(async () =>
                                    {
+                                       try
+                                       {
                                        var photo = await MediaService.TakePhotoAsync(options);
                                        // A null photo means the user cancelled. It counts as under
                                        // the limit so that no size alert is shown, and the null
@@ -157,8 +163,14 @@ namespace Field.Mobile.Common.Services
 
                                        // Every path through the callback must reach SetResult, or
                                        // the awaiting caller never resumes. An exception thrown
-                                       // before this line leaves the task incomplete.
+                                       // before this line is caught below and yields null.
                                        tcs.SetResult(photoSelection);
+                                       }
+                                       catch (Exception ex)
+                                       {
+                                           Logger?.Log("Exception taking photo: " + ex.Message);
+                                           tcs.TrySetResult(null);
+                                       }
                                    });
             }
             else
@@ -277,6 +289,8 @@ namespace Field.Mobile.Common.Services
                 var options = new PickMediaOptions { CompressionQuality = 50, SaveMetaData = true };
                 InvokeOnMainThread(async () =>
                                    {
+                                       try
+                                       {
                                        // ConfigureAwait(false) means the code after this await may
                                        // continue off the main thread.
                                        var photos = await MediaService.PickPhotosAsync(options).ConfigureAwait(false);
@@ -303,6 +317,12 @@ namespace Field.Mobile.Common.Services
                                        }
 
                                        tcs.SetResult(photoSelection);
+                                       }
+                                       catch (Exception ex)
+                                       {
+                                           Logger?.Log("Exception selecting photos: " + ex.Message);
+                                           tcs.TrySetResult(new List<MediaFile>());
+                                       }
                                    });
             }
             else
