@@ -233,6 +233,8 @@ namespace Field.Mobile.Common.Services
 
 			StartInitialBackgroundPull();
 
+			await _signalRService.Connect();
+
 			Xamarin.Forms.Device.BeginInvokeOnMainThread(async () => await _teamNavigationService.StartFieldNavigationStack());
 
 			return true;
