@@ -49,7 +49,7 @@ namespace Field.Mobile.Common.Services
 
 		public HtmlImagePreview(string fullImagePath, IFolder htmlFolder)
 		{
-			Html = BuildHtml(fullImagePath);
+			Html = BuildHtml(fullImagePath?.Replace(" ", "%20"));
 
 			// Without a folder RelativeHtml stays null and Save would fail, because _htmlFolder is
 			// only set here.
@@ -75,9 +75,9 @@ namespace Field.Mobile.Common.Services
 			var to = new Uri(toPath, UriKind.Absolute);
 
 			var relativeUri = from.MakeRelativeUri(to);
-			// Unescaping turns %20 back into a space; forward slashes from the URI become the
-			// platform separator.
-			var relativePath = Uri.UnescapeDataString(relativeUri.ToString()).Replace(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+			// Unescaping decodes the URI, but spaces are kept as %20 so the unquoted CSS url stays
+			// valid; forward slashes from the URI become the platform separator.
+			var relativePath = Uri.UnescapeDataString(relativeUri.ToString()).Replace(" ", "%20").Replace(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
 			return relativePath;
 		}
 
