@@ -45,18 +45,18 @@ namespace Field.Mobile.Common.Services.Navigation
                         // Convert.ChangeType can't produce a Guid or an enum from a string, so
                         // those two are parsed first. Passing the parsed value to ChangeType with
                         // the same type then hands it back unchanged.
-                        if (typeof(T) == typeof(Guid))
+                        var type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+                        if (type == typeof(Guid))
                         {
                             resultObj = Guid.Parse(navParams[key].ToString() ?? string.Empty);
                         }
-                        else if (typeof(T).IsEnum)
+                        else if (type.IsEnum)
                         {
-                            resultObj = Enum.Parse(typeof(T), navParams[key].ToString() ?? string.Empty);
+                            resultObj = Enum.Parse(type, navParams[key].ToString() ?? string.Empty);
                         }
 
                         // For Nullable<T>, conversion targets the underlying type, because
                         // ChangeType rejects Nullable<>. For example, "5" with T = int? becomes 5.
-                        var type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
                         result = (T) Convert.ChangeType(resultObj, type);
                     }
                     else if (!IsNullableType<T>())
