@@ -261,9 +261,11 @@ namespace Field.Mobile.Common.Services
             TOut result = default;
 
             // The default content is the JSON of a new TOut, so a 204 No Content response still
-            // deserializes to an empty instance. This requires TOut to have a parameterless
-            // constructor, otherwise Activator throws before the request is sent.
-            var responseContent = JsonConvert.SerializeObject(Activator.CreateInstance(typeof(TOut)));
+            // deserializes to an empty instance. A TOut without a parameterless constructor
+            // defaults to the JSON of default(TOut) instead.
+            var responseContent = typeof(TOut).IsValueType || (!typeof(TOut).IsAbstract && typeof(TOut).GetConstructor(Type.EmptyTypes) != null)
+                ? JsonConvert.SerializeObject(Activator.CreateInstance(typeof(TOut)))
+                : JsonConvert.SerializeObject(default(TOut));
             if (response.IsSuccessStatusCode)
             {
                 if (response.StatusCode != System.Net.HttpStatusCode.NoContent)
