@@ -67,10 +67,9 @@ namespace Field.Mobile.Common.Services
             _shouldRestoreState = _appSettingService.ShouldRestoreState;
             _appSettingService.ShouldRestoreState = false;
 
-            // The task only runs up to the first await inside the async void loader, so Wait does
-            // not promise the saved data is loaded when Initialize returns.
-            var loadTask = new Task(LoadSavedData);
-            loadTask.Start();
+            // Wait blocks until the loader has finished, so the saved data is loaded when
+            // Initialize returns.
+            var loadTask = Task.Run(() => LoadSavedData());
             loadTask.Wait();
         }
 
@@ -89,9 +88,9 @@ namespace Field.Mobile.Common.Services
                 }
                 catch (InvalidCastException)
                 {
-                    // Values read back from JSON come in as JObject or JArray rather than T, so
-                    // the direct cast fails and they are converted instead; other mismatched
-                    // values fall through as default.
+                    // Values read back from JSON come in as JObject, JArray or plain JSON values
+                    // (such as long or string) rather than T, so the direct cast fails and they are
+                    // converted instead; values that cannot be converted fall through as default.
                     if (data[key] is JObject jObject)
                     {
                         model = jObject.ToObject<T>();
@@ -99,6 +98,16 @@ namespace Field.Mobile.Common.Services
                     else if (data[key] is JArray jArray)
                     {
                         model = jArray.ToObject<T>();
+                    }
+                    else
+                    {
+                        try
+                        {
+                            model = JToken.FromObject(data[key]).ToObject<T>();
+                        }
+                        catch (Exception)
+                        {
+                        }
                     }
                 }
             }
@@ -159,7 +168,7 @@ namespace Field.Mobile.Common.Services
             } while (retry);
         }
 
-        private async void LoadSavedData()
+        private async Task LoadSavedData()
         {
             var stateRestoreFolder = await GetStateRestoreTempFolder();
             if (await stateRestoreFolder.CheckExistsAsync(StateRestoreFileName) == ExistenceCheckResult.FileExists)
@@ -188,6 +197,9 @@ namespace Field.Mobile.Common.Services
                     {
                         retry = attempts < 3;
                         attempts++;
+                    }
+                    catch (JsonException)
+                    {
                     }
                 } while (retry);
             }
