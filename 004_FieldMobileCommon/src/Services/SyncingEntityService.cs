@@ -53,13 +53,17 @@ namespace Field.Mobile.Common.Services
         }
 
         /// <summary>
-        /// Looks up the form by the syncing entity's own client id rather than the work item id, so
-        /// this assumes the syncing entity is the form itself.
+        /// Looks up the form by the syncing entity's own client id, then by the work item client id
+        /// when the syncing entity is a child of the form.
         /// </summary>
         private async Task<WorkItem> BuildFormWorkItem(SyncingEntity syncingEntity)
         {
             var formRepository = ContainerProvider.Resolve<IFormRepository>();
             var form = await formRepository.ReadByClientId(syncingEntity.EntityClientId);
+            if (form == null && syncingEntity.WorkItemClientId != null)
+                form = await formRepository.ReadByClientId(syncingEntity.WorkItemClientId.Value);
+            if (form == null)
+                return null;
 
             var workItem = new WorkItem
             {
@@ -98,6 +102,9 @@ namespace Field.Mobile.Common.Services
             var submittal = await submittalRepository.ReadExpandedSubmittal(itemAndClientId)
                 .ConfigureAwait(true);
 
+            if (submittal == null)
+                return null;
+
             // The submittal summary carries no extra properties; ProjectDescription comes from the
             // submittal's own Description.
             var workItem = new WorkItem
@@ -131,6 +138,9 @@ namespace Field.Mobile.Common.Services
 
             var rfi = await rfiRepository.ReadExpandedRfi(itemAndClientId)
                 .ConfigureAwait(true);
+
+            if (rfi == null)
+                return null;
 
             var workItem = new WorkItem
             {
@@ -177,6 +187,9 @@ namespace Field.Mobile.Common.Services
 
             var issue = await issueRepository.ReadExpandedIssue(itemAndClientId)
                 .ConfigureAwait(true);
+
+            if (issue == null)
+                return null;
 
             var workItem = new WorkItem
             {
@@ -237,6 +250,9 @@ namespace Field.Mobile.Common.Services
                 var documentRepository = ContainerProvider.Resolve<IDocumentRepository>();
                 var document = await documentRepository.ReadByClientId(syncingEntity.WorkItemClientId.Value)
                     .ConfigureAwait(true);
+
+                if (document == null)
+                    return null;
 
                 workItemId = document.Id;
                 workItemParentId = document.ParentId;
