@@ -144,6 +144,7 @@ namespace Field.Mobile.Common.Sync.Processors
 		/// </summary>
 		private async Task<string> PostAttachments(List<Attachment> attachments, CancellationToken token)
 		{
+			string postError = null;
 			foreach (var attachment in attachments)
 			{
 				try
@@ -157,6 +158,11 @@ namespace Field.Mobile.Common.Sync.Processors
 						var requestUri = RequestUriBuilder.BuildEndpoint(projectIdentifier, $"Change/ChangeOrders/{attachment.EntityId}/attachments/Create");
 						var result = await RestService.Post<PcoAttachmentCreateDto, MobileResponse<PcoAttachmentCreateResponseDto>>(requestUri, attachmentDto, token).ConfigureAwait(false);
 						await ProcessPushResult(result, attachment.ItemClientId, token);
+						if (result.HasError)
+						{
+							postError = result.ErrorMessage ?? "Push failed";
+							await AttachmentRepository.UpdateFailedToSend(attachment, token);
+						}
 					}
 					else
 					{
@@ -164,6 +170,11 @@ namespace Field.Mobile.Common.Sync.Processors
 						var requestUri = RequestUriBuilder.BuildEndpoint(projectIdentifier, "attachment");
 						var result = await RestService.Post<AttachmentDto, MobileResponse<ExpandedAttachmentDto>>(requestUri, attachmentDto, token).ConfigureAwait(false);
 						await ProcessPushResult(result, attachment.ItemClientId, token);
+						if (result.HasError)
+						{
+							postError = result.ErrorMessage ?? "Push failed";
+							await AttachmentRepository.UpdateFailedToSend(attachment, token);
+						}
 					}
 
 					EventAggregator.GetEvent<PostAttachmentEvent>().Publish();
@@ -179,6 +190,7 @@ namespace Field.Mobile.Common.Sync.Processors
 
 					await AttachmentRepository.UpdateFailedToSend(attachment, token);
 
+					postError = e.Message ?? "Push failed";
 					Logger.Log(FormatTaggedMessage("PUSH", $"Server Exception posting attachment: {e.Message}"));
 					EventAggregator.GetEvent<PostAttachmentEvent>().Publish();
 				}
@@ -191,12 +203,13 @@ namespace Field.Mobile.Common.Sync.Processors
 					};
 					Telemetry.TrackException("AttachmentPushError", e, exceptionProperties);
 
+					postError = e.Message ?? "Push failed";
 					Logger.Log(FormatTaggedMessage("PUSH", $"Exception posting attachment: {e.Message}"));
 					EventAggregator.GetEvent<PostAttachmentEvent>().Publish();
 				}
 			}
 
-			return null;
+			return postError;
 		}
 
 		private async Task<T> MapAndReadFileData<T>(Attachment attachment) where T : class
@@ -219,8 +232,7 @@ namespace Field.Mobile.Common.Sync.Processors
 		private async Task<byte[]> GetAttachmentFileBytes(Attachment attachment)
 		{
 			var streamResult = await AttachmentCacheService.GetFileStreamResultAsync(attachment);
-			// If the cached file cannot be read, the error message is dropped and an empty byte
-			// array becomes FileBytes.
+			// If the cached file cannot be read, the returned task fails with the error message.
 			return await streamResult.Match(
 				async dataStream =>
 				{
@@ -233,7 +245,7 @@ namespace Field.Mobile.Common.Sync.Processors
 						return memoryBuffer.ToArray();
 					}
 				},
-				errorMessage => Task.FromResult(new byte[0]));
+				errorMessage => Task.FromException<byte[]>(new IOException($"{errorMessage}")));
 		}
 
 		private async Task DeleteAttachments(List<Attachment> attachments, CancellationToken token)
@@ -296,14 +308,13 @@ namespace Field.Mobile.Common.Sync.Processors
 
 		private async Task ProcessPushResult<T>(MobileResponse<T> result, Guid? parentItemClientId, CancellationToken token)
 		{
-			Attachment attachmentResult;
-			// T decides which mapper is used. Result is mapped before HasError is checked, so
-			// mapping also runs on error responses.
-			if (typeof(T) == typeof(PcoAttachmentCreateResponseDto))
+			Attachment attachmentResult = null;
+			// T decides which mapper is used. Result is mapped only for a successful response.
+			if (!result.HasError && typeof(T) == typeof(PcoAttachmentCreateResponseDto))
 			{
 				attachmentResult = PCOAttachment.MapFromCreateDto(result.Result as PcoAttachmentCreateResponseDto);
 			}
-			else
+			else if (!result.HasError)
 			{
 				attachmentResult = Attachment.MapFromDto(result.Result as ExpandedAttachmentDto, parentItemClientId);
 			}
@@ -320,11 +331,9 @@ namespace Field.Mobile.Common.Sync.Processors
 				var properties = new Dictionary<string, string>
 				{
 					["ErrorMessage"] = result.ErrorMessage,
-					["EntityIds"] = attachmentResult.EntityIdentifiers
+					["EntityIds"] = attachmentResult?.EntityIdentifiers
 				};
-				// The failure is recorded on the record mapped from the response, not on the local
-				// attachment that was posted.
-				await AttachmentRepository.UpdateFailedToSend(attachmentResult, token);
+				// The failure is recorded on the local attachment by the caller.
 
 				Logger.Log(FormatTaggedMessage("PUSH", "Errors from posting"));
 				Telemetry.TrackEvent("Common", nameof(AttachmentSyncProcessor), "PushError", properties);
