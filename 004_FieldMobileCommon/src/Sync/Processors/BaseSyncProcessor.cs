@@ -142,8 +142,8 @@ namespace Field.Mobile.Common.Sync.Processors
                     }
 
                     // The status switch runs after the error check and overrides its Key;
-                    // PaymentRequired and unlisted codes keep the Key set above, which stays at
-                    // its default when HasError was true.
+                    // PaymentRequired keeps the Key set above, which stays at its default when
+                    // HasError was true; unlisted codes with an error are reported as ErrorOccured.
                     switch (results.HttpStatusCode)
                     {
                         case HttpStatusCode.Forbidden:
@@ -158,12 +158,19 @@ namespace Field.Mobile.Common.Sync.Processors
                             fetchResult.Key = FailedSyncKey.NotFound;
                             fetchResult.Result = default;
                             break;
-                        // OK clears the failure key but keeps Result as set above, which is still
-                        // null when HasError was true.
+                        // OK clears the failure key only when the response has no error, and keeps
+                        // Result as set above.
                         case HttpStatusCode.OK:
-                            fetchResult.Key = FailedSyncKey.None;
+                            fetchResult.Key = results.HasError ? FailedSyncKey.ErrorOccured : FailedSyncKey.None;
                             break;
                         case HttpStatusCode.PaymentRequired:
+                            break;
+                        default:
+                            if (results.HasError)
+                            {
+                                fetchResult.Key = FailedSyncKey.ErrorOccured;
+                                fetchResult.Result = default;
+                            }
                             break;
                     }
                 }
