@@ -56,7 +56,15 @@ namespace Field.Mobile.Common.Sync.Processors
             if (pushLockObtained)
             {
                 // The lock is released inside StartPushAsync on every return path.
-                return await StartPushAsync(token);
+                try
+                {
+                    return await StartPushAsync(token);
+                }
+                catch
+                {
+                    ReleasePushLock();
+                    throw;
+                }
             }
 
             return new PushResult
