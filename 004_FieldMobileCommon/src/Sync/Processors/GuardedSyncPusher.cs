@@ -76,7 +76,16 @@ namespace Field.Mobile.Common.Sync.Processors
         private async Task<PushResult> StartPushAsync(CancellationToken token)
         {
             // Get a list of items dirty and not sent, yet
-            var dirtyEntities = await CheckedGetRecordsPendingPush(token).ConfigureAwait(false);
+            List<T> dirtyEntities;
+            try
+            {
+                dirtyEntities = await CheckedGetRecordsPendingPush(token).ConfigureAwait(false);
+            }
+            catch
+            {
+                ReleasePushLock();
+                throw;
+            }
 
             if (!dirtyEntities.Any())
             {
