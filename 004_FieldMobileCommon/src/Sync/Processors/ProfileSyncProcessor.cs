@@ -159,7 +159,7 @@ namespace Field.Mobile.Common.Sync.Processors
         protected override string GetRequestUri(object identifier)
         {
             var id = (Guid)identifier;
-            return $"{RequestUriBuilder.BuildEndpoint("projects")}/{id}";
+            return $"{RequestUriBuilder.BuildEndpoint("profile")}/{id}";
         }
     }
 }
