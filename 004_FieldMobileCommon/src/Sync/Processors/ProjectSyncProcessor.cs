@@ -117,7 +117,15 @@ namespace Field.Mobile.Common.Sync.Processors
 
             if (pushLockObtained)
             {
-                return await StartPushAsync(token);
+                try
+                {
+                    return await StartPushAsync(token);
+                }
+                catch (Exception e)
+                {
+                    LogException(e);
+                    return FinishPush(PushResultType.Failed, e.Message);
+                }
             }
 
             return FinishPush(PushResultType.NotAttempted, "[PROJECT.PUSH] Push already running. Ignoring new push request.");
