@@ -312,10 +312,9 @@ namespace Field.Mobile.Common.Sync
             }
 
             ProjectIdentifier = new ProjectIdentifier(photo);
-            // Same root rule as for documents, but the entity type stays Photo rather than a
-            // folder type.
+            // Same root rule as for documents, with the album (the photo folder) entity type.
             ItemId = parentId == 0 ? photo.ProjectId : photo.ParentId;
-            ItemEntityType = WorkItemEntityType.Photo;
+            ItemEntityType = WorkItemEntityType.Album;
             ItemClientId = photo.ClientId;
         }
 
@@ -406,9 +405,8 @@ namespace Field.Mobile.Common.Sync
                 ItemEntityType = WorkItemEntityType.Folder;
             }
 
-            // The client id always comes from the folder metadata, even when content picks a
-            // different item.
-            ItemClientId = pd.ClientId;
+            // The client id comes from the content when given, otherwise from the folder metadata.
+            ItemClientId = content != null ? content.ClientId : pd.ClientId;
         }
 
         /// <summary>
@@ -593,10 +591,9 @@ namespace Field.Mobile.Common.Sync
         public bool MatchesIdentifier(ProjectItemIdentifier otherIdentifier)
         {
             // Server ids count only when both are non-zero; otherwise equal client ids decide.
-            // Project and type are not compared, and two identifiers both with Guid.Empty client
-            // ids always match.
+            // Project and type are not compared, and Guid.Empty client ids never match by client id.
             if ((ItemId != 0 && otherIdentifier.ItemId != 0 && ItemId == otherIdentifier.ItemId) ||
-                ItemClientId == otherIdentifier.ItemClientId)
+                (ItemClientId != Guid.Empty && ItemClientId == otherIdentifier.ItemClientId))
             {
                 return true;
             }
