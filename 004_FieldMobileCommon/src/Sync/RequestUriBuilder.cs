@@ -1,6 +1,7 @@
 using Field.DTOs.Enums;
 using Field.Models.Drawings;
 using System;
+using System.Globalization;
 
 namespace Field.Mobile.Common.Sync
 {
@@ -208,7 +209,7 @@ namespace Field.Mobile.Common.Sync
         {
             // The lastSync query is added before the version prefix, which only goes at the front
             // and never touches the query.
-            return $"v{MobileApiVersion}/{GetLastSyncQueryParam(request, lastSync)}";
+            return $"v{MobileApiVersion.ToString(CultureInfo.InvariantCulture)}/{GetLastSyncQueryParam(request, lastSync)}";
         }
 
         /// <summary>
