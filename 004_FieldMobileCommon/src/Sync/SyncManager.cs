@@ -172,9 +172,16 @@ namespace Field.Mobile.Common.Sync
                 return;
             }
 
-            // If this wait is cancelled it throws before the try block, so the item stays marked
-            // as syncing until the queues are cleared.
-            await _pullThrottler.WaitAsync(Cts.Token);
+            // If this wait is cancelled the request is dropped before the try block, so the item
+            // stays marked as syncing until the queues are cleared.
+            try
+            {
+                await _pullThrottler.WaitAsync(Cts.Token);
+            }
+            catch (OperationCanceledException)
+            {
+                return;
+            }
 
             try
             {
@@ -288,7 +295,14 @@ namespace Field.Mobile.Common.Sync
 
             // The type is marked active before this wait, so queued requests for the same type are
             // dropped even while they are waiting for a slot.
-            await _pullThrottler.WaitAsync(Cts.Token);
+            try
+            {
+                await _pullThrottler.WaitAsync(Cts.Token);
+            }
+            catch (OperationCanceledException)
+            {
+                return;
+            }
 
             try
             {
@@ -340,7 +354,14 @@ namespace Field.Mobile.Common.Sync
         /// </summary>
         private async Task ProcessPushQueue()
         {
-            await _pushThrottler.WaitAsync(Cts.Token);
+            try
+            {
+                await _pushThrottler.WaitAsync(Cts.Token);
+            }
+            catch (OperationCanceledException)
+            {
+                return;
+            }
             try
             {
                 Logger.Log($"[PUSH] Starting processing the push queue");
