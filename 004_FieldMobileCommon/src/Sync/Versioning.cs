@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 
 namespace Field.Mobile.Common.Sync
@@ -16,9 +17,9 @@ namespace Field.Mobile.Common.Sync
         public static bool IsValidVersion(string version)
         {
             if (string.IsNullOrWhiteSpace(version)) return false;
-            // Parsing uses the current culture, so "3.1" may fail or be read differently where the
-            // comma is the decimal separator.
-            if (double.TryParse(version, out var doubleVersion)) {
+            // Parsing uses the invariant culture, so "3.1" is read the same way whatever the
+            // device's decimal separator is.
+            if (double.TryParse(version, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var doubleVersion)) {
                 return SupportedVersions.Contains(doubleVersion);
             }
             return false;
