@@ -12,6 +12,8 @@ namespace Prism.Commands
         public abstract bool CanExecute(object parameter);
 
         public abstract void Execute(object parameter);
+
+        public void RaiseCanExecuteChanged() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
     }
 
     public class DelegateCommand : DelegateCommandBase

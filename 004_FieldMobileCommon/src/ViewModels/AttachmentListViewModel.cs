@@ -110,9 +110,17 @@ namespace Field.Mobile.Common.ViewModels
 			_ontologicalStrategy = new CreateStrategy();
 			_scheduleStrategy = new BatchStrategy(_stateRestoreService, _attachmentService);
 			CanAdd = true;
+			RaiseAddCanExecuteChanged();
 			// A fresh BatchStrategy plus cleared lists means nothing pending from a previous use
 			// of this instance carries over.
 			ClearLists();
+		}
+
+		private void RaiseAddCanExecuteChanged()
+		{
+			((DelegateCommand)AddFileCommand).RaiseCanExecuteChanged();
+			((DelegateCommand)AddFromGalleryCommand).RaiseCanExecuteChanged();
+			((DelegateCommand)AddFromCameraCommand).RaiseCanExecuteChanged();
 		}
 
 		private void ClearLists()
@@ -176,6 +184,7 @@ namespace Field.Mobile.Common.ViewModels
 			Device.BeginInvokeOnMainThread(() =>
 			{
 				CanAdd = hasAddPermission;
+				RaiseAddCanExecuteChanged();
 				UpdateLists();
 			});
 		}
@@ -233,7 +242,11 @@ namespace Field.Mobile.Common.ViewModels
 		/// </summary>
 		public void SaveState() => _scheduleStrategy.SaveState();
 
-		public void RestoreState() => _scheduleStrategy.RestoreState(Attachments, CreateAttachmentCellViewModel);
+		public void RestoreState()
+		{
+			_scheduleStrategy.RestoreState(Attachments, CreateAttachmentCellViewModel);
+			UpdateLists();
+		}
 
 
 
