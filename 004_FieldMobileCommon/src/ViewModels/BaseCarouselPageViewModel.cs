@@ -133,7 +133,15 @@ namespace Field.Mobile.Common.ViewModels
         {
             base.Initialize(parameters);
 
-            await InitCarouselPageViewModel(parameters).ConfigureAwait(false);
+            try
+            {
+                await InitCarouselPageViewModel(parameters).ConfigureAwait(false);
+            }
+            catch (Exception)
+            {
+                // The carousel cannot be built for this item, so leave the page.
+                Device.BeginInvokeOnMainThread(GoBack);
+            }
         }
 
         public async Task InitCarouselPageViewModel(INavigationParameters parameters)
