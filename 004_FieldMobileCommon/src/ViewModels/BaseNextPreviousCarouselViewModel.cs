@@ -84,7 +84,14 @@ namespace Field.Mobile.Common.ViewModels
             // ConfigureAwait(false) lets the rest of the setup run off the UI thread, which is why
             // CurrentItem is later assigned through Device.BeginInvokeOnMainThread rather than
             // directly.
-            await InitCarouselPageViewModel(parameters).ConfigureAwait(false);
+            try
+            {
+                await InitCarouselPageViewModel(parameters).ConfigureAwait(false);
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Debug.WriteLine(ex);
+            }
         }
 
         public async Task InitCarouselPageViewModel(INavigationParameters parameters)
@@ -134,7 +141,7 @@ namespace Field.Mobile.Common.ViewModels
         {
             base.OnNavigatedFrom(parameters);
 
-            CurrentItem.OnNavigatedFrom(parameters);
+            CurrentItem?.OnNavigatedFrom(parameters);
         }
 
         public async Task GenerateInitialCarouselViewModels()
