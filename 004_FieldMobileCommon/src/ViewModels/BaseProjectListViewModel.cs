@@ -227,14 +227,13 @@ namespace Field.Mobile.Common.ViewModels
 				currentProjectList = SelectableProjects.Where(x => x.Project.Id == CurrentProjectId && !x.Project.IsArchived).ToList();
 			}
 
-			// IsProjectFavorite is cast to bool, so a null value throws here rather than counting
-			// as not a favourite.
-			var favorites = SelectableProjects.Where(x => (bool)x.Project.IsProjectFavorite 
+			// A null IsProjectFavorite counts as not a favourite.
+			var favorites = SelectableProjects.Where(x => x.Project.IsProjectFavorite == true 
 				&& IsSearchTextInProjectDescription(x, Filter) 
 				&& CurrentProjectId != x.Project.Id 
 				&& !x.Project.IsArchived).ToList();
 
-			var notFavorites = SelectableProjects.Where(x => !(bool)x.Project.IsProjectFavorite 
+			var notFavorites = SelectableProjects.Where(x => x.Project.IsProjectFavorite != true 
 				&& IsSearchTextInProjectDescription(x, Filter) 
 				&& CurrentProjectId != x.Project.Id 
 				&& !x.Project.IsArchived).ToList();
@@ -276,8 +275,10 @@ namespace Field.Mobile.Common.ViewModels
 			if(syncCompletedKey != None)
 				return;
 
-			// Reload after sync passes no identifiers, so every project comes back unselected.
-			await GetGroups(true, new List<ProjectIdentifier>());
+			// Reload after sync passes the currently selected projects so their selection is kept.
+			var selected = SelectableProjects?.Where(x => x.IsSelected)
+				.Select(x => new ProjectIdentifier(x.Project)).ToList() ?? new List<ProjectIdentifier>();
+			await GetGroups(true, selected);
 		}
 
 		public override void Destroy()

@@ -158,7 +158,7 @@ namespace Field.Mobile.Common.ViewModels
             var project = selectableProject.Project;
             // The flag is flipped on the shared Project instance, so the row shows the new state
             // before the update is saved.
-            project.IsProjectFavorite = !project.IsProjectFavorite;
+            project.IsProjectFavorite = !(project.IsProjectFavorite ?? false);
             await ProjectService.UpdateProject(project, Cts.Token).ConfigureAwait(false);
 
             // if project is the Recent Project, or was the Recent Project then clear the cached recent project
