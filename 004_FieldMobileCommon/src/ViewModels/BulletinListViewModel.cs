@@ -187,7 +187,7 @@ namespace Field.Mobile.Common.ViewModels
 
 		public async Task DismissAllBulletins()
 		{
-			foreach(var b in Bulletins) 
+			foreach(var b in Bulletins.ToList()) 
 			{
 				await BulletinService.DismissBulletin(b);
 			}
