@@ -130,7 +130,7 @@ namespace Field.Mobile.Common.ViewModels
             var previousSelections = new List<object>();
             // Keeps the choices made before this page was opened so the reopened selection list
             // shows them again; with no stored selections an empty list is passed.
-            if (PreviousSelectionListNavParams.ContainsKey(CreateEditListNavParams.InitialSelectedItems))
+            if (PreviousSelectionListNavParams?.ContainsKey(CreateEditListNavParams.InitialSelectedItems) == true)
             {
                 // The "as" cast yields null when the stored value is not a List<object>, so null
                 // can reach the selection list in that case.
