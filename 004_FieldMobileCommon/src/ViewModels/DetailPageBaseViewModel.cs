@@ -310,10 +310,9 @@ namespace Field.Mobile.Common.ViewModels
 
                 if (IsNextPreviousVisible)
                 {
-                    // Because of ConfigureAwait(false), the rest of this method, including
-                    // SetNextAndPrevious and the property setters it calls, may continue off the
-                    // main thread.
-                    EntityList = await GetEntityList(_currentItem.ProjectId).ConfigureAwait(false);
+                    // The rest of this method, including SetNextAndPrevious and the property
+                    // setters it calls, continues on the calling context.
+                    EntityList = await GetEntityList(_currentItem.ProjectId);
                     SetNextAndPrevious();
                 }
             }
@@ -489,9 +488,9 @@ namespace Field.Mobile.Common.ViewModels
 
             CanChangePage = false;
 
-            // The step runs on a thread-pool thread, so Initialize and the property changes it
-            // raises start off the main thread.
-            await Task.Run(async () =>
+            // The step runs on the main thread, so Initialize and the property changes it
+            // raises start on the main thread.
+            Device.BeginInvokeOnMainThread(() =>
             {
                 if (!identifier.IsEmpty())
                 {
