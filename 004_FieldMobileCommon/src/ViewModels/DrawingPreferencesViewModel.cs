@@ -188,9 +188,9 @@ namespace Field.Mobile.Common.ViewModels
             _originalIsWifiOnly = SettingsService.GetIsDrawingCacheWifiOnly();
             IsWifiOnly = _originalIsWifiOnly;
 
-            // ConfigureAwait(false) means the property setters below, and the PropertyChanged
-            // events they raise, may run off the UI thread.
-            var pendingCount = await DownloadService.GetPendingDownloadCount().ConfigureAwait(false);
+            // Awaiting on the captured context keeps the property setters below, and the
+            // PropertyChanged events they raise, on the UI thread.
+            var pendingCount = await DownloadService.GetPendingDownloadCount();
             FilesRemaining = pendingCount;
 
             // This is only the initial value. Later updates come from UpdateFilesRemaining, which
@@ -235,6 +235,12 @@ namespace Field.Mobile.Common.ViewModels
         {
             base.AddEventSubscriptions(subscriber);
             subscriber.Subscribe<DownloadQueueChangedEvent, int>(UpdateFilesRemaining);
+        }
+
+        public override void Destroy()
+        {
+            base.Destroy();
+            ConnectionService.OnConnectivityChanged -= OnConnectivityChanged;
         }
 
         private async void OnConnectivityChanged(object sender, ConnectivityChangedEventArgs e)
