@@ -177,7 +177,7 @@ namespace Field.Mobile.Common.ViewModels
                         cellToAdd = wasRemoved;
                         _removedRecords.Remove(wasRemoved);
                     }
-                    else if (!_relatedRecords.Any(r => r.RelatedRecord.OtherEntityId == drawing.Id.ToString()))
+                    else if (!_relatedRecords.Any(r => r.RelatedRecord.OtherEntityTypeId == (int)WorkItemEntityType.Drawing && r.RelatedRecord.OtherEntityId == drawing.Id.ToString()))
                     {
                         // The drawing picker returns DrawingItem objects, so a RelatedRecord is
                         // built from the drawing's id and display text.
