@@ -309,6 +309,12 @@ namespace Field.Mobile.Common.ViewModels
             GeneratePdfService.BulletinSuppressingItem = ProjectItemIdentifier.Empty;
         }
 
+        public override void Destroy()
+        {
+            base.Destroy();
+            ConnectionService.OnConnectivityChanged -= OnConnectivityChanged;
+        }
+
         async void OnConnectivityChanged(object sender, ConnectivityChangedEventArgs e)
         {
             await HandleConnectionChangeAsync();
