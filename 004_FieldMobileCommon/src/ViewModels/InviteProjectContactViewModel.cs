@@ -19,7 +19,7 @@ namespace Field.Mobile.Common.ViewModels
 {
     /// <summary>
     /// View model for adding a contact to a project, or inviting them. Sending requires an
-    /// organization, and an invitation also requires a role.
+    /// organization and a user, and an invitation also requires a role.
     /// </summary>
     public class InviteProjectContactViewModel : BaseNavigationAwareViewModel<ITeamNavigationService>
     {
@@ -286,18 +286,18 @@ namespace Field.Mobile.Common.ViewModels
         }
 
         /// <summary>
-        /// Sending needs an organization, plus a role when inviting. For example, inviting with an
-        /// organization but no role disables sending, while adding with an organization enables it.
+        /// Sending needs an organization and a user, plus a role when inviting. For example, inviting with an
+        /// organization but no role disables sending, while adding with an organization and a user enables it.
         /// </summary>
         private void SetCanSend()
         {
-            CanSend = _selectedOrganization != null && (!_inviteUser || _role.HasValue);
+            CanSend = _selectedOrganization != null && _selectedUser != null && (!_inviteUser || _role.HasValue);
             SendText = _inviteUser ? Strings.FieldLocalization.Invite : Strings.FieldLocalization.Add;
         }
 
         /// <summary>
-        /// CanSend does not cover the selected user, but this method dereferences _selectedUser,
-        /// and SelectedOrganization as well.
+        /// CanSend covers the selected user, which this method dereferences along with
+        /// SelectedOrganization.
         /// </summary>
         private async Task Send()
         {
