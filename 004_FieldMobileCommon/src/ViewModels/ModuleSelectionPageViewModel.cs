@@ -177,8 +177,16 @@ namespace Field.Mobile.Common.ViewModels
                 }
 
                 // The list is filled on the UI thread as a posted callback, so it may still be
-                // empty when SetSelectedModule runs just below. In that case no item gets marked.
-                Device.BeginInvokeOnMainThread(() => HostedModules.ReplaceRange(hostedModules.OrderBy(x => x.Item.ModuleName.ToString())));
+                // empty when SetSelectedModule runs just below. In that case the callback marks
+                // the chosen item once the list is filled.
+                Device.BeginInvokeOnMainThread(() =>
+                {
+                    HostedModules.ReplaceRange(hostedModules.OrderBy(x => x.Item.ModuleName.ToString()));
+                    if (ChosenModule != null)
+                    {
+                        SetSelectedModule();
+                    }
+                });
             }
 
             if (parameters.ContainsKey("HomePageModule"))
