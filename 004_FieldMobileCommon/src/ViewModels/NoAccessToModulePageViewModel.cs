@@ -108,7 +108,7 @@ namespace Field.Mobile.Common.ViewModels
 
             // Runs only if QuickNavFooterViewModel was set by Initialize; if the page was opened
             // without a desired module, the footer is null when this event fires.
-            subscriber.Subscribe<QuickNavChangedEvent>(() => QuickNavFooterViewModel.GenerateQuickTabs(ProjectNavigationItem.NoAccess, LastDesiredProjectNavigationItem));
+            subscriber.Subscribe<QuickNavChangedEvent>(() => QuickNavFooterViewModel?.GenerateQuickTabs(ProjectNavigationItem.NoAccess, LastDesiredProjectNavigationItem));
         }
 
         public void InitQuickNavFooterViewModel()
