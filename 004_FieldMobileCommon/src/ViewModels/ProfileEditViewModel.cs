@@ -198,7 +198,7 @@ namespace Field.Mobile.Common.ViewModels
                         // Stored form is "region|countrycode+national number". For example, region
                         // "US" with 2015550123 becomes "US|12015550123". SetProfileInfo splits it
                         // back apart.
-                        profileToSend.PhoneNumber = string.Format("{0}|{1}{2}", SelectedRegion, number.CountryCode, profileToSend.PhoneNumber);
+                        profileToSend.PhoneNumber = string.Format("{0}|{1}{2}", SelectedRegion, number.CountryCode, _phoneUtil.GetNationalSignificantNumber(number));
                     }
                 }
 
@@ -253,7 +253,7 @@ namespace Field.Mobile.Common.ViewModels
         /// <returns>Returns the task</returns>
         public async Task SetProfileInfo()
         {
-            var userProfile = await ProfileService.GetProfile(CurrentUserGlobalUserId).ConfigureAwait(false);
+            var userProfile = await ProfileService.GetProfile(CurrentUserGlobalUserId);
 
             // The region is reset to the default before loading, so a profile without a phone
             // number never keeps an earlier region.
@@ -262,7 +262,7 @@ namespace Field.Mobile.Common.ViewModels
             {
                 CurrentUserProfile = userProfile; 
 
-                if (userProfile.PhoneNumber != null)
+                if (!userProfile.PhoneNumber.IsNullOrEmpty())
                 {
                     // Reads the region from the "region|number" form written by SaveProfile. A
                     // number without '|' falls back to the default region.
