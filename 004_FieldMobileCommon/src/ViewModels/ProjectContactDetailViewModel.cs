@@ -249,23 +249,41 @@ namespace Field.Mobile.Common.ViewModels
                 IsPhoneNumberVisible = false;
                 return;
             }
-            // Parsing and formatting run off the calling thread. Each property setter raises its
-            // own change notification from that worker thread.
+            // Parsing and formatting run off the calling thread. The property setters are then
+            // applied on the main thread so change notifications are raised there.
             System.Threading.Tasks.Task.Run(() =>
             {
-                // Stored numbers take the form "region|number"; the part before the first '|' is
-                // the region code, the part after is the digits to parse. A value without a '|'
-                // has no second element.
-                string[] number = Contact.PhoneNumber.Split('|');
-                ContactPhoneLocale = number[0];
-                string numberToParse = number[1];
-                // Parse needs the region so that a number without a country prefix is read as
-                // belonging to that region.
-                ContactPhoneNumber = Instance.Parse(numberToParse, ContactPhoneLocale);
-                // Formats as it would be dialled from the contact's own region. Letters in the
-                // number are kept rather than turned into digits.
-                FormattedPhoneNumber = Instance.FormatOutOfCountryKeepingAlphaChars(ContactPhoneNumber, ContactPhoneLocale);
-                PhoneNumberTextColor = Colors.BritetecBlue;
+                try
+                {
+                    // Stored numbers take the form "region|number"; the part before the first '|' is
+                    // the region code, the part after is the digits to parse. A value without a '|'
+                    // has no second element.
+                    string[] number = Contact.PhoneNumber.Split('|');
+                    string locale = number[0];
+                    string numberToParse = number[1];
+                    // Parse needs the region so that a number without a country prefix is read as
+                    // belonging to that region.
+                    PhoneNumber parsedNumber = Instance.Parse(numberToParse, locale);
+                    // Formats as it would be dialled from the contact's own region. Letters in the
+                    // number are kept rather than turned into digits.
+                    string formatted = Instance.FormatOutOfCountryKeepingAlphaChars(parsedNumber, locale);
+                    MainThread.BeginInvokeOnMainThread(() =>
+                    {
+                        ContactPhoneLocale = locale;
+                        ContactPhoneNumber = parsedNumber;
+                        FormattedPhoneNumber = formatted;
+                        PhoneNumberTextColor = Colors.BritetecBlue;
+                    });
+                }
+                catch (Exception ex) when (ex is NumberParseException || ex is IndexOutOfRangeException)
+                {
+                    // A number that cannot be read is treated like a missing one.
+                    MainThread.BeginInvokeOnMainThread(() =>
+                    {
+                        FormattedPhoneNumber = string.Empty;
+                        IsPhoneNumberVisible = false;
+                    });
+                }
             });
         }
 
