@@ -277,9 +277,9 @@ namespace Field.Mobile.Common.ViewModels
             if (parameters.ContainsKey("DistributionGroupNavigationList") && parameters.TryGetParameter("DistributionGroupNavigationList", out List<Guid> dgList))
             {
                 _currentDistributionGroupNavigation.AddRange(dgList);
-                // ConfigureAwait(false) means the following property sets can run off the UI
-                // thread. They rely on RaisePropertyChanged being marshalled by the binding layer.
-                Title = await DistributionGroupService.GetDistributionGroupName(_currentDistributionGroupNavigation.LastOrDefault(), Cts.Token).ConfigureAwait(false);
+                // The await resumes on the calling context, so the following property sets run on
+                // the UI thread.
+                Title = await DistributionGroupService.GetDistributionGroupName(_currentDistributionGroupNavigation.LastOrDefault(), Cts.Token);
                 NavigationBarLeftButtonStyle = TeamNavigationBar.LeftButtonType.Back;
                 IsRightButtonEnabled = visibleAndEnabled = false;
                 IsRightButtonVisible = visibleAndEnabled;
