@@ -334,13 +334,19 @@ namespace Field.Mobile.Common.ViewModels
                         {
                             var phoneNumber = modelNumberString[1];
                             // Parse throws NumberParseException for input it cannot read as a
-                            // number in that region. Nothing here catches it, so the throw ends
-                            // the async Initialize.
-                            FirstPhoneNumber = Instance.Parse(phoneNumber, FirstLocale);
-                            // This is formatted as it would be dialed from within FirstLocale, so
-                            // a number local to that region shows in national form, and letters in
-                            // vanity numbers are kept.
-                            FirstNumberString = Instance.FormatOutOfCountryKeepingAlphaChars(FirstPhoneNumber, FirstLocale);
+                            // number in that region. That case leaves FirstPhoneNumber and
+                            // FirstNumberString unset.
+                            try
+                            {
+                                FirstPhoneNumber = Instance.Parse(phoneNumber, FirstLocale);
+                                // This is formatted as it would be dialed from within FirstLocale, so
+                                // a number local to that region shows in national form, and letters in
+                                // vanity numbers are kept.
+                                FirstNumberString = Instance.FormatOutOfCountryKeepingAlphaChars(FirstPhoneNumber, FirstLocale);
+                            }
+                            catch (NumberParseException)
+                            {
+                            }
                         }
                     }
                 }
@@ -361,8 +367,14 @@ namespace Field.Mobile.Common.ViewModels
                             if (secondModelString.Length > 1)
                             {
                                 var secondPhoneNumber = secondModelString[1];
-                                SecondPhoneNumber = Instance.Parse(secondPhoneNumber, SecondLocale);
-                                SecondNumberString = Instance.FormatOutOfCountryKeepingAlphaChars(SecondPhoneNumber, SecondLocale);
+                                try
+                                {
+                                    SecondPhoneNumber = Instance.Parse(secondPhoneNumber, SecondLocale);
+                                    SecondNumberString = Instance.FormatOutOfCountryKeepingAlphaChars(SecondPhoneNumber, SecondLocale);
+                                }
+                                catch (NumberParseException)
+                                {
+                                }
                             }
                         }
                     }
