@@ -305,14 +305,14 @@ namespace Field.Mobile.Common.ViewModels
             //Update our project model
             var project = projectVM.Project;
             project.IsProjectFavorite = !(project.IsProjectFavorite ?? false);
-            await ProjectService.UpdateProject(project, _cts.Token).ConfigureAwait(false);
+            await ProjectService.UpdateProject(project, _cts.Token);
 
             // If it is a recent project, clear the cache
             if (project.IsRecentProject != 0)
             {
                 // A recent project is held in a cache, so the cache is cleared to avoid serving
                 // the stale favourite flag.
-                await ProjectService.ClearCachedRecentProject(default).ConfigureAwait(false);
+                await ProjectService.ClearCachedRecentProject(default);
             }
 
             // A tap on the header cell has to update its twin in the list; that twin may not be
