@@ -380,8 +380,8 @@ namespace Field.Mobile.Common.ViewModels
                 {
                     await LoadingState.NetworkFinished();
                     IsListSyncing = false;
-                    // Reloading rebuilds every item with IsSelected false, so picks made before
-                    // the sync finished are lost.
+                    // Reloading rebuilds every item; picks made before the sync finished are
+                    // carried over to the new items.
                     await UpdateRecords();
                 }
             }
@@ -451,8 +451,16 @@ namespace Field.Mobile.Common.ViewModels
 
             Device.BeginInvokeOnMainThread(() =>
             {
-                // Each call creates new item view models, all unselected.
+                // Each call creates new item view models; records picked before the reload stay picked.
+                var previouslySelectedIds = _allRelatableRecords.Where(x => x.IsSelected).Select(x => ((RelatedRecord)x.Item).OtherEntityId).ToList();
                 _allRelatableRecords = RemoveAlreadyRelatedRecordsFromAllPotentiallyRelatableRecords(records);
+                foreach (var item in _allRelatableRecords)
+                {
+                    if (previouslySelectedIds.Contains(((RelatedRecord)item.Item).OtherEntityId))
+                    {
+                        item.IsSelected = true;
+                    }
+                }
             
                 // Applies the current search to the new list so the filter survives a reload.
                 SearchTextChanged(_searchText);
