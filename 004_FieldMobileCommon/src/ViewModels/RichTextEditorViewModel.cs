@@ -195,9 +195,11 @@ namespace Field.Mobile.Common.ViewModels
 				RichTextNavParamKey = parameters.TryGetParameterWithDefault<string>("RichTextNavParamKey");
 			}
 
-			// This baseline is what ConfirmGoBack compares against. When state is restored, edits
-			// made before suspension count as unchanged.
-			_originalHtmlText = HtmlText;
+			// This baseline is what ConfirmGoBack compares against. When state is restored, the
+			// baseline saved at suspension is used, so edits made before suspension still count.
+			_originalHtmlText = parameters.ShouldRestoreState()
+				? StateRestoreService.GetSavedStateData<string>("RichTextEditorOriginalHtmlText")
+				: HtmlText;
 		}
 
 		public async Task SaveChanges(RichText richText)
@@ -272,6 +274,7 @@ namespace Field.Mobile.Common.ViewModels
 			StateRestoreService.SaveData("RichTextEditorNavParamKey", RichTextNavParamKey);
 			StateRestoreService.SaveData("RichTextEditorHasLimit", HasTextLimit);
 			StateRestoreService.SaveData<object>("RichTextEditObjectId", EditObjectId);
+			StateRestoreService.SaveData("RichTextEditorOriginalHtmlText", _originalHtmlText ?? string.Empty);
 			ShouldStateRestore = true;
 		}
 
