@@ -235,10 +235,10 @@ namespace Field.Mobile.Common.ViewModels
 
             if(customHomePage != null)
             {
-                // ConfigureAwait(false) means the property setters below may run off the UI
-                // thread. If the stored project is missing, nothing is selected and "assigned to
+                // The await resumes on the calling context, so the property setters below run on
+                // the UI thread. If the stored project is missing, nothing is selected and "assigned to
                 // me" also stays false.
-                var project = await ProjectService.GetProject(customHomePage.ProjectId).ConfigureAwait(false);
+                var project = await ProjectService.GetProject(customHomePage.ProjectId);
                 if (project != null)
                 {
                     SelectedProject = project;
