@@ -123,7 +123,7 @@ namespace Field.Mobile.Common.ViewModels
         {
             base.Initialize(parameters);
 
-            await _navigationMenuViewModel.LoadNavItems().ConfigureAwait(false);
+            await _navigationMenuViewModel.LoadNavItems();
 
             // Taken before the detail pane is touched so the duplicate check in NavigateDetail
             // compares against the item opened with the page.
