@@ -39,6 +39,7 @@ namespace Field.Mobile.Common.ViewModels
         private ISwipeableViewModel _detailViewModel;
         private ContentView _detailView;
         private WorkItemEntityType _selectedEntityType;
+        private int _detailRequestId;
         private readonly INavigationMenuViewModel _navigationMenuViewModel;
         private readonly IProjectService _projectService;
         private readonly IHandleAppLifecycle _handleAppLifecycle;
@@ -138,6 +139,7 @@ namespace Field.Mobile.Common.ViewModels
         private async void NavigateToDetail(ProjectItemIdentifier? workItemIdentifier)
         {
             if (!workItemIdentifier.HasValue) return;
+            var requestId = ++_detailRequestId;
 
             // The right button is hidden while the new detail loads and is shown again only after
             // the detail reports it has finished initializing.
@@ -154,6 +156,11 @@ namespace Field.Mobile.Common.ViewModels
             DetailViewModel = null;
             DetailView = null;
             var detailViewModel = await module.GetWorkItemDetailViewModel(workItemIdentifier.Value, _changeDetailCommand, _container, _navigationService);
+            if (requestId != _detailRequestId)
+            {
+                ((ISwipeableViewModel)detailViewModel).Destroy();
+                return;
+            }
             // DetailView was set to null above, so this is reached only if it was set again during
             // the await.
             if (DetailView != null)
@@ -165,7 +172,9 @@ namespace Field.Mobile.Common.ViewModels
 
             // The view is bound only after DetailViewModel is set, so it never binds to a view
             // model that has been destroyed.
-            DetailView = await module.GetWorkItemDetailView(workItemIdentifier.Value);
+            var detailView = await module.GetWorkItemDetailView(workItemIdentifier.Value);
+            if (requestId != _detailRequestId) return;
+            DetailView = detailView;
             if (DetailView != null)
             {
                 DetailView.BindingContext = DetailViewModel;
@@ -224,8 +233,8 @@ namespace Field.Mobile.Common.ViewModels
         {
             base.Initialize(parameters);
             
-            // ConfigureAwait(false) means the code below may run off the UI thread.
-            await _navigationMenuViewModel.LoadNavItems().ConfigureAwait(false);
+            // Awaited on the calling context so the code below stays on the UI thread.
+            await _navigationMenuViewModel.LoadNavItems();
             
             // The detail is rebuilt only when the state is being restored and the saved entity
             // type parses as a WorkItemEntityType.
