@@ -26,7 +26,7 @@ namespace Field.Mobile.Common.Views.Controls
             BindableProperty.Create(
                 nameof(ActionBarActions), 
                 typeof(IList<IActionBarAction>), 
-                typeof(ActionBar), defaultBindingMode: BindingMode.OneWayToSource);
+                typeof(ActionBar), defaultBindingMode: BindingMode.OneWay);
 
         public ActionBar()
         {
