@@ -9,7 +9,11 @@ namespace Field.Mobile.Common.Views.Controls
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ActivityLogPropertiesItem : ContentView, INotifyPropertyChanged
     {
-        public new event PropertyChangedEventHandler PropertyChanged;
+        public new event PropertyChangedEventHandler PropertyChanged
+        {
+            add => base.PropertyChanged += value;
+            remove => base.PropertyChanged -= value;
+        }
 
         public ActivityLogPropertiesItem()
         {
