@@ -77,6 +77,11 @@ namespace Field.Mobile.Common.Views.Controls
                     FiltersList.IsVisible = true;
                 }
             }
+            else
+            {
+                SingleFilterLabel.IsVisible = false;
+                FiltersList.IsVisible = false;
+            }
         }
 
         private static void OnFilterValuesChanged(BindableObject bindable, object oldValue, object newValue)
