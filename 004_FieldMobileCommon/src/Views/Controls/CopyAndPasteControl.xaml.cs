@@ -49,7 +49,7 @@ namespace Field.Mobile.Common.Views.Controls
         {
             var pasteControl = (CopyAndPasteControl)bindable;
             // The default "Copy" does not raise this callback, and the label has no text in XAML,
-            // so the label stays blank until CopyText is set to a different value. A null value
+            // so InitialSetup writes the default to the label. A null value
             // throws here.
             pasteControl.CopyLabel.Text = newValue.ToString();
         }
@@ -82,7 +82,7 @@ namespace Field.Mobile.Common.Views.Controls
         private static void PasteTextPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var pasteControl = (CopyAndPasteControl)bindable;
-            // Same rule as CopyLabel: the default "Paste" never reaches the label, and a null
+            // Same rule as CopyLabel: the default "Paste" is written by InitialSetup, and a null
             // value throws.
             pasteControl.PasteLabel.Text = newValue.ToString();
         }
@@ -185,6 +185,9 @@ namespace Field.Mobile.Common.Views.Controls
         /// </summary>
         private void InitialSetup()
         {
+            CopyLabel.Text = CopyText;
+            PasteLabel.Text = PasteText;
+
             if (HasCopiedItems)
             {
                 PasteLabel.TextColor = SelectedTextColor;
