@@ -25,7 +25,16 @@ namespace Field.Mobile.Common.Views.Controls
         public static readonly BindableProperty SelectedProperty = BindableProperty.Create(
             nameof(Selected),
             typeof(bool),
-            typeof(CustomFilterItem));
+            typeof(CustomFilterItem),
+            propertyChanged: OnSelectedChanged);
+
+        private static void OnSelectedChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var item = (CustomFilterItem)bindable;
+            var selected = (bool)newValue;
+            item.Header.BackgroundColor = selected ? Color.Accent : Color.Transparent;
+            item.HeaderText.TextColor = selected ? Color.White : item.Color;
+        }
 
         public static readonly BindableProperty SelectCommandProperty = BindableProperty.Create(
             nameof(SelectCommand),
