@@ -278,6 +278,10 @@ namespace Field.Mobile.Common.Views.Controls
             // of true.
             CantLoadView.IsReloadButtonVisible = CanReload;
 
+            // The ItemType change callback likewise does not run for the default value, so the
+            // item-type dependent strings are built here for the initial state.
+            OnItemTypePropertyChanged(this, null, ItemType);
+
             // Visibility and animation both follow IsReloading, so the spinner is never shown idle
             // or animating while hidden.
             ReloadingActivityIndicator.SetBinding(IsVisibleProperty, new Binding(nameof(IsReloading), source: this));
@@ -285,8 +289,8 @@ namespace Field.Mobile.Common.Views.Controls
         }
 
         /// <summary>
-        /// Rebuilds every item-type dependent string. This does not run for the default "Item", so
-        /// the texts stay unset until ItemType is assigned a different value.
+        /// Rebuilds every item-type dependent string. The change callback does not run for the
+        /// default "Item", so the constructor calls this once for the initial value.
         /// </summary>
         static void OnItemTypePropertyChanged(BindableObject bindable, object oldvalue, object newvalue)
         {
