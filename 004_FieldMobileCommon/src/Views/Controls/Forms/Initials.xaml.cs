@@ -18,7 +18,8 @@ namespace Field.Mobile.Common.Views.Controls.Forms
             new SignatureData(),
             BindingMode.TwoWay,
             null,
-            ValuePropertyChanged);
+            ValuePropertyChanged,
+            defaultValueCreator: bindable => new SignatureData());
 
         public SignatureData Value
         {
