@@ -80,12 +80,12 @@ namespace Field.Mobile.Common.Views.Controls.Forms
                 Value = 0;
             }
 
-            else if (e.NewTextValue != null && e.NewTextValue.Any(x => !char.IsDigit(x))) // So that it will only allow numbers
+            else if (e.NewTextValue != null && e.NewTextValue != Value?.ToString() && e.NewTextValue.Any(x => !char.IsDigit(x))) // So that it will only allow numbers
                 NumberEntry.Text = new string(e.NewTextValue.Where(x => char.IsDigit(x)).ToArray());
 
             // Text holding only digits, such as "0042", converts to 42; a very long digit run can
             // exceed the double range and throw.
-            if (!NumberEntry.Text.IsNullOrEmpty())
+            if (!NumberEntry.Text.IsNullOrEmpty() && NumberEntry.Text != Value?.ToString())
                 Value = Convert.ToDouble(NumberEntry.Text);
         }
     }
