@@ -80,7 +80,7 @@ namespace Field.Mobile.Common.Views.Controls.Forms
         void CheckedChanged(object sender, CheckedChangedEventArgs e)
         {
             if (e.CurrentItem?.Text != null && ValueOptions != null)
-                Value = ValueOptions.FirstOrDefault(x => x.Description == e.CurrentItem.Text);
+                Value = ValueOptions.FirstOrDefault(x => x?.Description == e.CurrentItem.Text);
         }
     }
 }
