@@ -144,7 +144,7 @@ namespace Field.Mobile.Common.Views.Controls
             
             // Only show the more/less on phones; desktop and tablet always fully expand
             MoreLessGrid.IsVisible = Device.Idiom != TargetIdiom.Desktop && Device.Idiom != TargetIdiom.Tablet && ShowMoreLess
-                                 && (CurrentContentHeight != -1 || DisplayContent.Height > MinimizedHeight);
+                                 && (CurrentContentHeight != -1 || (DisplayContent != null && DisplayContent.Height > MinimizedHeight));
 
             if (minimize && MoreLessGrid.IsVisible)
             {
