@@ -26,7 +26,7 @@ namespace Field.Mobile.Common.Views.Controls
                 nameof(ItemsSource),
                 typeof(ObservableCollection<HistoryRecord>),
                 typeof(HistoryListView),
-                defaultBinding: new Binding() { Mode = BindingMode.TwoWay },
+                defaultBindingMode: BindingMode.TwoWay,
                 propertyChanged: (bindable, oldValue, newValue) =>
                 {
                     ((HistoryListView)bindable)?.OnItemsSourceChanged(bindable, EventArgs.Empty);
@@ -76,7 +76,7 @@ namespace Field.Mobile.Common.Views.Controls
                 nameof(ItemTemplate),
                 typeof(DataTemplate),
                 typeof(HistoryListView),
-                defaultBinding: new Binding() { Mode = BindingMode.TwoWay },
+                defaultBindingMode: BindingMode.TwoWay,
                 propertyChanged: (bindable, oldValue, newValue) =>
                 {
                     ((HistoryListView)bindable)?.OnItemTemplateChanged(bindable, EventArgs.Empty);
