@@ -125,8 +125,10 @@ namespace Field.Mobile.Common.Views.Controls
 		{
 			base.OnParentSet();
 			// Clears the displayed image whenever the control is attached to or detached from a
-			// parent.
+			// parent, then reloads it from ImagePath when attached.
 			imageEditor.Source = null;
+			if (Parent != null)
+				OnImagePathPropertyChanged(this, null, ImagePath);
 		}
 	}
 }
