@@ -99,7 +99,7 @@ namespace Field.Mobile.Common.Views.Controls
             SubMenuShapes.Children.Add(btnRect);
             root.Children.Add(SubMenuShapes);
 
-            SubMenuLines = CreateRow("SubMenuLines", rowStyle);
+            SubMenuLines = CreateRow("SubMenuLines", subRowStyle);
             btnBackLines = CreateActionButton("btnBackLines", actionButtonStyle, "Back_AllCaps", SVGResourcePaths.Back);
             btnLine = CreateActionButton("btnLine", actionButtonStyle, "Line_AllCaps", SVGResourcePaths.Line);
             btnArrow = CreateActionButton("btnArrow", actionButtonStyle, "Arrow_AllCaps", SVGResourcePaths.Arrow);
@@ -108,7 +108,7 @@ namespace Field.Mobile.Common.Views.Controls
             SubMenuLines.Children.Add(btnArrow);
             root.Children.Add(SubMenuLines);
 
-            SubMenuEdit = CreateRow("SubMenuEdit", rowStyle);
+            SubMenuEdit = CreateRow("SubMenuEdit", subRowStyle);
             btnCancel = CreateActionButton("btnCancel", actionButtonStyle, "Cancel_AllCaps", SVGResourcePaths.Cancel_PdfToolbar);
             btnUndo = CreateActionButton("btnUndo", actionButtonStyle, "Undo_AllCaps", SVGResourcePaths.Undo_PdfToolbar);
             btnRedo = CreateActionButton("btnRedo", actionButtonStyle, "Redo_AllCaps", SVGResourcePaths.Redo_PdfToolbar);
@@ -119,7 +119,7 @@ namespace Field.Mobile.Common.Views.Controls
             SubMenuEdit.Children.Add(btnConfirm);
             root.Children.Add(SubMenuEdit);
 
-            SubMenuMeasure = CreateRow("SubMenuMeasure", rowStyle);
+            SubMenuMeasure = CreateRow("SubMenuMeasure", subRowStyle);
             btnMeasureDistance = CreateActionButton("btnMeasureDistance", actionButtonStyle, "Distance_AllCaps", SVGResourcePaths.Distance);
             btnMeasureArea = CreateActionButton("btnMeasureArea", actionButtonStyle, "Area_AllCaps", SVGResourcePaths.Area);
             btnMeasurePerimeter = CreateActionButton("btnMeasurePerimeter", actionButtonStyle, "Perimeter_AllCaps", SVGResourcePaths.Perimeter);
