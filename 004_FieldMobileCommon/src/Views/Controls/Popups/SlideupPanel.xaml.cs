@@ -249,7 +249,7 @@ namespace Field.Mobile.Common.Views.Controls.Popups
 			  returnType: typeof(bool),
 			  declaringType: typeof(SlideupPanel),
 			  defaultValue: true,
-			  defaultBindingMode: BindingMode.OneWay, propertyChanging: OnHidePanelChanged);
+			  defaultBindingMode: BindingMode.OneWay);
 		public bool CanSlide
 		{
 			get
@@ -272,7 +272,7 @@ namespace Field.Mobile.Common.Views.Controls.Popups
 		   returnType: typeof(bool),
 		   declaringType: typeof(SlideupPanel),
 		   defaultValue: false,
-		   defaultBindingMode: BindingMode.OneWay, propertyChanging: OnHidePanelChanged);
+		   defaultBindingMode: BindingMode.OneWay);
 
 		public bool EnableCloseButton
 		{
@@ -456,7 +456,7 @@ namespace Field.Mobile.Common.Views.Controls.Popups
 		public void SlideDown()
 		{
 			// SlideupContent is reattached on every close. AddContentToPanel clears first, so the
-			// layout always holds a single child.
+			// layout holds at most a single child.
 			AddContentToPanel(SlideupContent);
 			_isShowing = false;
 			MyDraggableView.TranslateTo(0, _panelHeight, length, easing);
@@ -469,7 +469,8 @@ namespace Field.Mobile.Common.Views.Controls.Popups
 		private void AddContentToPanel(View content)
 		{
 			ContentLayout.Children.Clear();
-			ContentLayout.Children.Add(content);
+			if (content != null)
+				ContentLayout.Children.Add(content);
 
 		}
 
