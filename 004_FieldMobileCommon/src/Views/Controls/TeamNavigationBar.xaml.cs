@@ -177,8 +177,11 @@ namespace Field.Mobile.Common.Views.Controls
                 else
                 {
                     control.syncingBar.IsVisible = false;
+                    control.greenBar.Opacity = 1;
                     control.greenBar.IsVisible = true;
 
+                    // The green bar fades out over 3 seconds and is then hidden again.
+                    await control.greenBar.FadeTo(0, 3000);
                     control.greenBar.IsVisible = false;
                 }
             }
