@@ -201,7 +201,15 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
             var pushLockObtained = TryGetPushLock();
             if (pushLockObtained)
             {
-                return await StartPushAsync(token).ConfigureAwait(false);
+                try
+                {
+                    return await StartPushAsync(token).ConfigureAwait(false);
+                }
+                catch
+                {
+                    ReleasePushLock();
+                    throw;
+                }
             }
 
             return FinishPush(PushResultType.Skipped, "[DAILYLOGACTIVITY.PUSH] Push already running. Ignoring new push request.");
@@ -236,11 +244,11 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
                 // DailyLogId stays pending until ResolveChildrenWithMissingDailyLogIds can fill it
                 // in on a later push.
                 var newActivityLogsError = await PushNewActivityLogsAsync(dirtyActivityLogs
-                    .Where(x => x.Id == 0 && x.DailyLogId != 0)
+                    .Where(x => x.Id == 0 && x.DailyLogId != 0 && !x.IsPendingDelete)
                     .ToList(), token);
                 var updatedActivityLogsError = await PushUpdatedActivityLogsAsync(
                     dirtyActivityLogs.Where(x => x.Id != 0).ToList(), token);
-                // Entries pending delete are filtered out of neither earlier set. So an entry that
+                // Entries pending delete are filtered out of the new set only. So an entry that
                 // is both pending delete and already on the server is first sent a PUT and then a
                 // DELETE in the same push.
                 var deletedActivityLogsError = await DeleteActivityLogsAsync(
