@@ -227,7 +227,15 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
             bool pushLockObtained = TryGetPushLock();
             if (pushLockObtained)
             {
-                return await StartPushAsync(token).ConfigureAwait(false);
+                try
+                {
+                    return await StartPushAsync(token).ConfigureAwait(false);
+                }
+                catch
+                {
+                    ReleasePushLock();
+                    throw;
+                }
             }
 
             return FinishPush(PushResultType.NoRecordsToPush, "[CALLLOG.PUSH] Push already running. Ignoring new push request.");

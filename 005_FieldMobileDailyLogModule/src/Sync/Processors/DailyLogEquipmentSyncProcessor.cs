@@ -150,7 +150,19 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
             bool pushLockObtained = TryGetPushLock();
             if (pushLockObtained)
             {
-                return await StartPushAsync(token).ConfigureAwait(false);
+                try
+                {
+                    return await StartPushAsync(token).ConfigureAwait(false);
+                }
+                catch (OperationCanceledException e)
+                {
+                    return FinishPush(PushResultType.Error, e.Message);
+                }
+                catch (Exception e)
+                {
+                    LogException(e);
+                    return FinishPush(PushResultType.Error, e.Message);
+                }
             }
 
             return FinishPush(PushResultType.Skipped, "[DAILYLOGWORK.PUSH] Push already running. Ignoring new push request.");

@@ -222,7 +222,15 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
             var pushLockObtained = TryGetPushLock();
             if (pushLockObtained)
             {
-                return await StartPushAsync(token).ConfigureAwait(false);
+                try
+                {
+                    return await StartPushAsync(token).ConfigureAwait(false);
+                }
+                catch
+                {
+                    ReleasePushLock();
+                    throw;
+                }
            }
             return FinishPush(PushResultType.Skipped, "[DAILYLOGWEATHER.PUSH] Push already running. Ignoring new push request.");
         }

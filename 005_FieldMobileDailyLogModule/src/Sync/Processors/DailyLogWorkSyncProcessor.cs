@@ -179,7 +179,15 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
                 return FinishPush(PushResultType.Cancelled, "[DAILYLOGWORK.PUSH] Push already running. Ignoring new push request.");
             }
 
-            return await StartPushAsync(token).ConfigureAwait(false);
+            try
+            {
+                return await StartPushAsync(token).ConfigureAwait(false);
+            }
+            catch
+            {
+                ReleasePushLock();
+                throw;
+            }
         }
 
         // there is a possibility to have work logs with Daily Log Id == 0 in our database
