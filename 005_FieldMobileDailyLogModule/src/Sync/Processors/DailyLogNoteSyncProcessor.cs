@@ -189,7 +189,15 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
             var gotPushLock = TryGetPushLock();
             if (gotPushLock)
             {
-                return await StartPushAsync(token).ConfigureAwait(false);
+                try
+                {
+                    return await StartPushAsync(token).ConfigureAwait(false);
+                }
+                catch
+                {
+                    ReleasePushLock();
+                    throw;
+                }
             }
             return FinishPush(PushResultType.NothingToPush, "[DAILYLOGNOTES.PUSH] Push already running. Ignoring new push request.");
         }
@@ -253,8 +261,8 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
             {
                 // Only notes whose log already has a server id are posted; notes still holding
                 // DailyLogId 0 stay pending and are retried once their log is resolved.
-                string newNotesError = await PushNewNotesAsync(dirtyNotes.Where(x => x.Id == 0 && x.DailyLogId != 0).ToList(), token);
-                string updatedNotesError = await PushUpdatedNotesAsync(dirtyNotes.Where(x => x.Id != 0).ToList(), token);
+                string newNotesError = await PushNewNotesAsync(dirtyNotes.Where(x => x.Id == 0 && x.DailyLogId != 0 && !x.IsPendingDelete).ToList(), token);
+                string updatedNotesError = await PushUpdatedNotesAsync(dirtyNotes.Where(x => x.Id != 0 && !x.IsPendingDelete).ToList(), token);
                 // Errors from the delete pass are not part of the returned result, so a failed
                 // delete still ends as PushComplete if posts and updates succeeded.
                 string deletedNotesError = await DeleteNotesAsync(dirtyNotes.Where(x => x.IsPendingDelete).ToList(), token);
