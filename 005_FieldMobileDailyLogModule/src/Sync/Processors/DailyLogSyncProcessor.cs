@@ -86,7 +86,15 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
         {
             if (TryGetPushLock())
             {
-                return await StartPushAsync(token);
+                try
+                {
+                    return await StartPushAsync(token);
+                }
+                catch
+                {
+                    ReleasePushLock();
+                    throw;
+                }
             }
             return FinishPush(PushResultType.InProgress, $"[DAILYLOG.PUSH] Push already running. Ignoring new push request.");
         }
@@ -127,11 +135,10 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
                 // Runs after every send so reminder notifications reflect the server's view once
                 // this device's changes have landed.
                 await CheckForAnyOpenDailyLogs(token).ConfigureAwait(false);
-                // The result of the create-then-update group is not part of this check, so a
-                // failure there still ends in Success.
-                if (newDailyLogError != null || updateDailyLogError != null)
+                // A failure in any of the groups ends in a retriable failure.
+                if (newDailyLogError != null || createAndUpdate != null || updateDailyLogError != null)
                 {
-                    return FinishPush(PushResultType.RetriableFailure, newDailyLogError ?? updateDailyLogError);
+                    return FinishPush(PushResultType.RetriableFailure, newDailyLogError ?? createAndUpdate ?? updateDailyLogError);
 
                 }
             }
@@ -198,19 +205,17 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
         }
 
         /// <summary>
-        /// Posts one batch per project and returns the logs the server accepted. The return sits
-        /// inside the loop, so only the first project group that gets a non-null reply is posted;
-        /// later groups wait for a later push. Empty input returns an empty list.
+        /// Posts one batch per project and returns the logs the server accepted across all
+        /// project groups. Empty input returns an empty list.
         /// </summary>
         private async Task<List<DailyLogDto>> CreateDailyLogs(List<DailyLog> dailyLogs, CancellationToken token)
         {
+            var dtos = new List<DailyLogDto>();
             var groupedByProject = dailyLogs.GroupBy(dailyLog => dailyLog.ProjectId).ToList();
             foreach (var projectGroup in groupedByProject)
             {
                 // Any log in the group gives the same project, since the group key is ProjectId.
-                // The same log is also passed to ProcessPushResult for every result in the batch,
-                // so a per-result error marks this log as failed to send, not the log that caused
-                // it.
+                // It is also used for a result that cannot be matched to a log of the group.
                 var dailyLog = projectGroup.First();
                 var projectIdentifier = new ProjectIdentifier(dailyLog);
                 var requestUri = RequestUriBuilder.BuildEndpoint(projectIdentifier, "dailylogs");
@@ -241,15 +246,16 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
                         .ConfigureAwait(false);
                     if (results != null)
                     {
-                        var dtos = new List<DailyLogDto>();
                         foreach (var result in results)
                         {
-                            await ProcessPushResult(result, dailyLog, "posting", token);
+                            var resultClientId = result.Result?.ExternalId ?? result.TeamErrors?.Select(TeamError.MapFromDto).FirstOrDefault()?.ItemClientId;
+                            var resultLog = projectGroup.FirstOrDefault(x => x.ClientId == resultClientId) ?? dailyLog;
+                            if (!result.HasError && result.Result != null && resultLog.ClientId == resultClientId)
+                                result.Result.State = (int)resultLog.State;
+                            await ProcessPushResult(result, resultLog, "posting", token);
                             if (!result.HasError)
                                 dtos.Add(result.Result);
                         }
-
-                        return dtos;
                     }
                 }
                 catch (ServerErrorException)
@@ -261,18 +267,23 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
                         await ProcessServerError(dailyLogDto, token);
                     }
 
-                    return new List<DailyLogDto>();
+                    continue;
                 }
             }
-            return new List<DailyLogDto>();
+            return dtos;
         }
 
         /// <summary>
-        /// Returns "failed to push" whenever nothing was created, including when the input list is
-        /// empty.
+        /// Returns "failed to push" whenever nothing was created. An empty input list returns
+        /// null.
         /// </summary>
         private async Task<string> PushNewDailyLogsAndUpdate(List<DailyLog> dailyLogs, CancellationToken token)
         {
+            if (!dailyLogs.Any())
+            {
+                return null;
+            }
+
             var createdDailyLogs = await CreateDailyLogs(dailyLogs, token);
             if (createdDailyLogs.Any())
             {
@@ -285,8 +296,8 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
                     var localDl = dailyLogs.FirstOrDefault(x => x.ClientId == dailyLogdto.ExternalId);
                     if (localDl != null)
                     {
-                        // The DTO from the create has state Open, so the local state must be
-                        // copied over before the PUT, or the close would be lost.
+                        // The local state is copied over before the PUT so the server receives
+                        // the close.
                         dl.State = localDl.State;
                         await UpdateDailyLogAsync(dl, token);
                     }
