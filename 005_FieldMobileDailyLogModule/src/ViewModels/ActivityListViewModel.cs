@@ -468,6 +468,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             Device.BeginInvokeOnMainThread(() =>
             {
                 LastSyncDate = lastSyncDate;
+                IsLoading = false;
                 // Only entries still visible are counted. An entry that is pending delete and also
                 // failed to send does not add to the error badge.
                 SyncErrorCount = validLogs.Count(x => x.HasSendError);
