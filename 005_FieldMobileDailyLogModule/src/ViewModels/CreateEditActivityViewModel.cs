@@ -213,6 +213,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 				DailyLogActivity activityLogRestore = StateRestoreService.GetSavedStateData<DailyLogActivity>("CreateEditActivityLogData");
 				if (activityLogRestore != null)
 				{
+					ActivityLog = activityLogRestore;
 					SetViewModelProperties(activityLogRestore);
 					restoredState = true;
 				}
@@ -224,7 +225,8 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 			else
 			{
 				// The client id is read only when there is no restore and no ActivityType
-				// parameter. Otherwise it stays Guid.Empty and a new activity is created below.
+				// parameter. Otherwise it stays Guid.Empty and a new activity is created below
+				// unless one was restored.
 				parameters.TryGetValue("ActivityLogClientId", out activityLogClientId);
 			}
 
@@ -253,7 +255,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 					Logger.Log($"[CreateEditActivityViewModel.OnNavigatingTo]: Failed to find ActivityLog with ClientId {activityLogClientId}");
 				}
 			}
-			else
+			else if (!restoredState)
 			{
 				CreateNewActivityLog(_dailyLogIdentifier);
 			}
