@@ -277,15 +277,15 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                 CallLog = await DailyLogCallsService.GetChild(callLogClientId, _cts.Token);
                 await UpdateAttachmentsAsync();
 
-                // A restored screen skips this block entirely, so no background pull or telemetry
-                // runs and a missing item does not replace the restored edits with a blank call.
+                // A restored screen skips this block, so no background pull or telemetry runs and
+                // the restored edits stay in the view model properties.
                 if (CallLog != null && !restoredState)
                 {
                     SetViewModelProperties(CallLog);
                     SyncManager.StartBackgroundPull<DailyLogCallLog, DailyLogCallLog>(CallLog, false, true);
                     CallLog.AddTelemetryEvent("ItemDetail", "EditingCall");
                 }
-                else if (!restoredState)
+                else if (CallLog == null)
                 {
                     // The id pointed at no stored call, so a blank call is started under the same
                     // daily log instead of leaving CallLog null.
@@ -327,15 +327,20 @@ namespace Field.Mobile.DailyLogModule.ViewModels
         }
 
         /// <summary>
-        /// Edits live only in the view model properties until saved, so they are copied into
-        /// CallLog first; the key must match the one read in Initialize.
+        /// Edits live only in the view model properties until saved, so they are copied into a
+        /// separate call for storage, leaving CallLog as loaded; the key must match the one read in Initialize.
         /// </summary>
         protected override void OnAppSuspending()
         {
             base.OnAppSuspending();
 
-            UpdateCallLogWithViewModelProperties();
-            StateRestoreService.SaveData("CreateEditCallLogData", CallLog);
+            StateRestoreService.SaveData("CreateEditCallLogData", new DailyLogCallLog
+            {
+                Description = Description,
+                Caller = Caller,
+                CallTime = Time ?? CallLog.CallTime,
+                DurationMinutes = (Hours != 0 || Minutes != 0) ? (Hours * 60) + Minutes : CallLog.DurationMinutes
+            });
         }
 
         protected override async Task EditDescription()
@@ -416,7 +421,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
             // Edits are compared against the call as last loaded or saved; any difference or
             // attachment change asks before leaving.
             if (Caller != CallLog.Caller 
-                || DurationInMinutes != CallLog.DurationMinutes 
+                || ((Hours != 0 || Minutes != 0) && (Hours * 60) + Minutes != CallLog.DurationMinutes) 
                 || Description != CallLog.Description 
                 || (Time != null && Time != CallLog.CallTime) || _attachmentsChanged)
             {
