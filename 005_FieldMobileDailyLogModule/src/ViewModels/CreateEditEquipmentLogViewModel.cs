@@ -522,7 +522,8 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                 // From the previous days' logs, this picks the one with the highest Id that uses
                 // the same equipment as the current selection.
                 DailyLogEquipment previousEquipmentLog = _previousEquipmentLogs.Where(IsMatchingWorkLog).OrderByDescending(w => w.Id).FirstOrDefault();
-                SetViewModelProperties(previousEquipmentLog, Equipment);
+                if (previousEquipmentLog != null)
+                    SetViewModelProperties(previousEquipmentLog, Equipment);
             }
         }
         /// <summary>
