@@ -198,7 +198,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
         {
             // Stays Guid.Empty unless the "NoteClientId" parameter is read, which only happens
             // when there is no state to restore and no "NoteType" parameter. An empty id makes the
-            // method create a new note.
+            // method create a new note unless a note was restored.
             Guid noteClientId = new Guid();
 
             base.Initialize(parameters);
@@ -213,6 +213,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                 var noteRestore = StateRestoreService.GetSavedStateData<DailyLogNote>("CreateEditNoteData");
                 if (noteRestore != null)
                 {
+                    DailyLogNote = noteRestore;
                     SetViewModelProperties(noteRestore);
                     restoredState = true;
                 }
@@ -253,7 +254,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                     Logger.Log($"[CreateEditActivityViewModel.OnNavigatingTo]: Failed to find ActivityLog with ClientId {noteClientId}");
                 }
             }
-            else
+            else if (!restoredState)
             {
                 CreateNewNote(_dailyLogIdentifier);
             }
