@@ -502,6 +502,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                         safetyEntries);
                     QualityEntries = new ObservableRangeCollection<DailyLogChildWithAttachmentCells<DailyLogNote>>(
                         qualityEntries);
+                    IsLoading = false;
 
                     if (NotesEntries != null)
                     {
