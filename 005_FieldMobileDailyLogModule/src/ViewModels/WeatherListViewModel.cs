@@ -426,23 +426,29 @@ namespace Field.Mobile.DailyLogModule.ViewModels
         private async Task UpdateObservationsAsync()
         {
             var weatherObservations = await DailyLogWeatherService.GetChildren(_dailyLogIdentifier, Cts.Token, true).ConfigureAwait(false);
+            var lastSyncDate = await SyncManager.GetLastSyncDate<DailyLogWeather>(_dailyLogIdentifier).ConfigureAwait(false);
 
-            // Count, empty flag and error count come from the same list, so they always agree.
-            WeatherCount = weatherObservations.Count;
-            IsWeatherObservationsEmpty = !weatherObservations.Any();
-
-            LastSyncDate = await SyncManager.GetLastSyncDate<DailyLogWeather>(_dailyLogIdentifier).ConfigureAwait(false);
-            // Counts observations with HasSendError, e.g. 5 observations with 2 failed sends give
-            // WeatherCount 5 and SyncErrorCount 2.
-            SyncErrorCount = weatherObservations.Count(x => x.HasSendError);
-
-            var observationCells = new List<WeatherCellViewModel>();
-            foreach (var observation in weatherObservations)
+            // Work after ConfigureAwait(false) may resume off the main thread, so bound
+            // properties are set on the main thread.
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
             {
-                observationCells.Add(new WeatherCellViewModel(observation, _dailyLogIdentifier, TeamNavigationService));
-            }
+                // Count, empty flag and error count come from the same list, so they always agree.
+                WeatherCount = weatherObservations.Count;
+                IsWeatherObservationsEmpty = !weatherObservations.Any();
 
-            ItemList = new ObservableCollection<WeatherCellViewModel>(observationCells);
+                LastSyncDate = lastSyncDate;
+                // Counts observations with HasSendError, e.g. 5 observations with 2 failed sends give
+                // WeatherCount 5 and SyncErrorCount 2.
+                SyncErrorCount = weatherObservations.Count(x => x.HasSendError);
+
+                var observationCells = new List<WeatherCellViewModel>();
+                foreach (var observation in weatherObservations)
+                {
+                    observationCells.Add(new WeatherCellViewModel(observation, _dailyLogIdentifier, TeamNavigationService));
+                }
+
+                ItemList = new ObservableCollection<WeatherCellViewModel>(observationCells);
+            });
         }
 
         private void ToggleCaptureDetails()
