@@ -174,7 +174,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
         {
             await RunInTransaction(trans =>
             {
-                var existingRecord = trans.Find<Photo>(record => record.ClientId.Equals(clientId));
+                var existingRecord = trans.Find<Album>(record => record.ClientId.Equals(clientId));
                 if (existingRecord == null)
                 {
                     return;
