@@ -621,13 +621,13 @@ namespace Field.Mobile.DatabaseModule.Repositories
         }
 
         /// <summary>
-        /// True only when exactly one row matches, meaning the issue passes the current filters and
-        /// falls on the current page, since LIMIT and OFFSET are applied.
+        /// True only when exactly one row matches, meaning the issue passes the current filters;
+        /// LIMIT and OFFSET are not applied because the query is narrowed to this one issue.
         /// </summary>
         public async Task<bool> IsIssueInFilteredProjectList(int projectId, Guid clientId,
             PaginatedPullQueryParams<IssueListFilter> issuePaginatedPullQueryParams, CancellationToken token)
         {
-            var sql = BuildIssueFilterQuery(issuePaginatedPullQueryParams, clientId, true);
+            var sql = BuildIssueFilterQuery(issuePaginatedPullQueryParams, clientId, false);
 
             var keyValueDictionary = new Dictionary<string, object>();
             keyValueDictionary.Add(ProjectIdSQLParam, projectId);
