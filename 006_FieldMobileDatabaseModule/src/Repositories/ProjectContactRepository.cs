@@ -11,8 +11,8 @@ using System.Threading.Tasks;
 namespace Field.Mobile.DatabaseModule.Repositories
 {
     /// <summary>
-    /// Project contacts are keyed by GlobalUserId, so the same user in two projects maps to the
-    /// same key.
+    /// Project contacts are matched by GlobalUserId and ProjectId, so the same user in two projects
+    /// maps to separate rows.
     /// </summary>
     public class ProjectContactRepository : BaseRepository<ProjectContact, Guid>,
         IProjectContactRepository,
@@ -37,7 +37,9 @@ namespace Field.Mobile.DatabaseModule.Repositories
 
         protected override Expression<Func<ProjectContact, bool>> FindQuery(ProjectContact item)
         {
-            return FindQueryById(item.GlobalUserId);
+            var globalUserId = item.GlobalUserId;
+            var projectId = item.ProjectId;
+            return (contact => contact.GlobalUserId == globalUserId && contact.ProjectId == projectId);
         }
 
         protected override Expression<Func<ProjectContact, bool>> FindQueryById(Guid id)
