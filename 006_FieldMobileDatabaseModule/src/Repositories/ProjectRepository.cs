@@ -268,6 +268,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
 
             var results = await Query<JoinedProject>(sql, token, projectId)
                 .ConfigureAwait(false);
+            results?.ForEach(p=> p.CompanyName = p.CompanyDescription);
             return results?.Select(ForceConversionToProject).FirstOrDefault();
         }
 
