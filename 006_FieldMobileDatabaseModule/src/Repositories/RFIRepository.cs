@@ -547,9 +547,9 @@ namespace Field.Mobile.DatabaseModule.Repositories
 
         public async Task<bool> IsRfiInFilteredProjectList(int projectId, Guid clientId, PaginatedPullQueryParams<RfiListFilter> rfiPaginatedPullQueryParams, CancellationToken token)
         {
-            // Paging still applies here. With a non-zero Top, the result is true only when the RFI
-            // falls within the requested page as well as the filter.
-            var sql = BuildRfiFilterQuery(rfiPaginatedPullQueryParams, clientId);
+            // No LIMIT or OFFSET is applied, since the query is narrowed to this one RFI, so the
+            // requested page does not affect the result.
+            var sql = BuildRfiFilterQuery(rfiPaginatedPullQueryParams, clientId, withLimitOffset: false);
 
             var keyValueDictionary = new Dictionary<string, object>
             {
