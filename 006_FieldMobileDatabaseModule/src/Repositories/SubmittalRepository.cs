@@ -516,7 +516,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
         {
             // Restricts the query to one ClientId and to current revisions. The SQL compares
             // ClientId to its string form, so the Guid must be stored as text in the same format.
-            var sql = BuildSubmittalFilterQuery(submittalPaginatedPullQueryParams, clientId, true, true);
+            var sql = BuildSubmittalFilterQuery(submittalPaginatedPullQueryParams, clientId, false, true);
             Dictionary<string, object> keyValueDictionary = new Dictionary<string, object>
             {
                 { ProjectIdSQLParam, projectId },
@@ -525,8 +525,8 @@ namespace Field.Mobile.DatabaseModule.Repositories
 
             List<Submittal> results = await QuerySubmittalsWithMicrosoftDataSqlite(sql, token, keyValueDictionary).ConfigureAwait(false);
 
-            // Exactly one row means the submittal is in the list. With paging on, a submittal
-            // outside the requested page counts as not in the list.
+            // Exactly one row means the submittal is in the list. No LIMIT or OFFSET is applied,
+            // so the requested page does not affect the result.
             return results != null && results.Count == 1;
         }
 
