@@ -685,7 +685,7 @@ namespace Field.Mobile.DocControlModule.Services
         {
             using (var linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, Token))
             {
-                (bool Success, string Message) result;
+                (bool Success, string Message) result = (Success: true, Message: null);
 
                 try
                 {
@@ -703,7 +703,7 @@ namespace Field.Mobile.DocControlModule.Services
                                 FolderMetaData folderMetaData = await FolderMetaDataRepository.GetFolderMetaDataByClientId(folder.ClientId, token);
                                 await FolderMetaDataRepository.Delete(folderMetaData, token);
 
-                                result = (Success: true, Message: FieldLocalization.Delete_Successful); //deleted successfully
+                                if (result.Success) result = (Success: true, Message: FieldLocalization.Delete_Successful); //deleted successfully
                             }
                             else
                             {
@@ -719,7 +719,7 @@ namespace Field.Mobile.DocControlModule.Services
                         }
                     }
 
-                    result = (Success: true, Message: FieldLocalization.Delete_Offline);  //delete staged offline
+                    if (result.Success) result = (Success: true, Message: FieldLocalization.Delete_Offline);  //delete staged offline
                 }
                 catch (Exception e)
                 {
@@ -832,7 +832,7 @@ namespace Field.Mobile.DocControlModule.Services
 
             public int GetHashCode(FolderContentItem folderContentItem)
             {
-                return folderContentItem?.GetHashCode() ?? -1;
+                return folderContentItem?.ClientId.GetHashCode() ?? -1;
             }
         }
     }
