@@ -87,6 +87,11 @@ namespace Field.Mobile.DocControlModule.Services
                 return true;
             }
 
+            if (_teamUrlParser.TryParseList(unescapedUrl, out projectIdentifier))
+            {
+                return true;
+            }
+
             return false;
         }
 
@@ -131,7 +136,7 @@ namespace Field.Mobile.DocControlModule.Services
                     await _documentNavigationService.ResetToDocumentExplorerPage(listProjectIdentifier, true);
                 }
             }
-            else
+            else if (confirmDeepLink == null || await confirmDeepLink.CanDeepLinkNavigateAsync())
             {
                 await Document_NavigateToTeamUrl(url, prismNavigationService, navigateFromRelated);
             }
