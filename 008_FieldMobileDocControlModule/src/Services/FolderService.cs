@@ -88,8 +88,7 @@ namespace Field.Mobile.DocControlModule.Services
                 resultFolder.MarkForSending();
 
                 // The push starts only if the repository reports at least one affected row;
-                // otherwise the unsaved in-memory folder is still returned by the fallback return
-                // below.
+                // otherwise the fallback return below yields null.
                 int result = await _folderMetaDataRepository.Upsert(resultFolder, token);
                 if (result > 0)
                 {
@@ -105,9 +104,8 @@ namespace Field.Mobile.DocControlModule.Services
             {
                 Logger?.Log($"[EXCEPTION] - {ex.GetType()} - {ex.Message} - {ex.StackTrace}");
             }
-            // Reached after cancellation, an exception or a zero-row upsert; the value is null if
-            // the failure came before the object was built, otherwise the unsaved object.
-            return resultFolder;
+            // Reached after cancellation, an exception or a zero-row upsert; nothing was stored.
+            return null;
         }
 
         /// <summary>
@@ -185,9 +183,8 @@ namespace Field.Mobile.DocControlModule.Services
             {
                 Logger?.Log($"[EXCEPTION] - {ex.GetType()} - {ex.Message} - {ex.StackTrace}");
             }
-            // As with creation, this may be a modified but unsaved folder when the upsert affected
-            // no rows or threw.
-            return resultFolder;
+            // As with creation, null is returned when the upsert affected no rows or threw.
+            return null;
         }
 
         public async Task CreateLocalFolderContentItem(FolderContentItem folderContentItem, CancellationToken token = default)
