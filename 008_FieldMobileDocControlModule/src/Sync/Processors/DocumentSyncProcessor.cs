@@ -156,9 +156,16 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
                         // parent links. The document itself is still reported as failed below.
                         if (documentPendingPush.ParentId == 0)
                         {
-                            // This repair starts without being awaited. The method carries on and
-                            // marks the document as failed while the repair may still be running.
-                            UpdateWithParentId((documentPendingPush), token);
+                            // This repair is awaited before the method carries on and marks the
+                            // document as failed. A repair error is logged and does not stop that.
+                            try
+                            {
+                                await UpdateWithParentId((documentPendingPush), token);
+                            }
+                            catch (Exception ex) when (!(ex is OperationCanceledException))
+                            {
+                                Logger.Log("[FolderMetaData.PUSH] Parent Id update failed: " + ex.Message);
+                            }
                         }
                     }
                 }
@@ -260,7 +267,7 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
         /// items and unsent documents that still have ParentId 0. Items that already have a parent
         /// Id are left untouched.
         /// </summary>
-        private async void UpdateWithParentId(Models.Document document, CancellationToken token)
+        private async Task UpdateWithParentId(Models.Document document, CancellationToken token)
         {
             // With no parent ClientId there is nothing to look up, so nothing is changed.
             if (document.ParentClientId == Guid.Empty) return;
