@@ -217,7 +217,7 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
 
                     // The push result is overwritten on each group, so the value returned reflects
                     // the last group that reached the server.
-                    pushResult = await ProcessFolderUpdateResult(results, deletedFolders, failedClientIds, token).ConfigureAwait(false);
+                    pushResult = await ProcessFolderUpdateResult(results, projectGroup.ToList(), failedClientIds, token).ConfigureAwait(false);
                 }
                 catch (ServerErrorException)
                 {
@@ -703,7 +703,7 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
 
             public int GetHashCode(FolderContentItem folderContentItem)
             {
-                return folderContentItem?.GetHashCode() ?? -1;
+                return folderContentItem?.ClientId.GetHashCode() ?? -1;
             }
         }
     }
