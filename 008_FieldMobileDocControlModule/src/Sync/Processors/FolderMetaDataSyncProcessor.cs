@@ -173,7 +173,7 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
                     // At this point newRecord.Id is 0, so this call returns straight away.
                     // Children are really linked after the successful response, from the copy that
                     // carries the server Id.
-                    UpdateChildrenWithParentId(newRecord, token);
+                    await UpdateChildrenWithParentId(newRecord, token);
 
 
                     ProjectDocumentsNavigationItemDto folderDto = FolderMetaData.MapToDto(newRecord);
@@ -257,7 +257,7 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
                 newMetaData.MarkAsSent();
                 await Repository.Upsert(newMetaData, token);
 
-                UpdateChildrenWithParentId(newMetaData, token);
+                await UpdateChildrenWithParentId(newMetaData, token);
 
 
                 // get a list of folders with send errors relating to a name conflict
@@ -324,7 +324,7 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
                 // be sent again.
                 if(newFolder.ParentId == 0)
                 {
-                    UpdateWithParentId(newFolder, token);
+                    await UpdateWithParentId(newFolder, token);
                 }
 
             }
@@ -386,10 +386,10 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
         }
 
         /// <summary>
-        /// This is async void, so callers cannot await it and it may still be running when the
-        /// caller continues. An exception thrown here is not caught by the caller's try/catch.
+        /// Callers await this, so it has finished before the caller continues, and an exception
+        /// thrown here reaches the caller's try/catch.
         /// </summary>
-        private async void UpdateChildrenWithParentId(FolderMetaData folder, CancellationToken token)
+        private async Task UpdateChildrenWithParentId(FolderMetaData folder, CancellationToken token)
         {
             // Children can only be given a server Id, so a folder that has not been created on the
             // server yet (Id 0) has nothing to hand down.
@@ -442,10 +442,10 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
         }
 
         /// <summary>
-        /// This is also async void and fire-and-forget. It links the children of this folder's
+        /// This is also awaited by its caller. It links the children of this folder's
         /// parent (its siblings), found through ParentClientId, to the parent's server Id.
         /// </summary>
-        private async void UpdateWithParentId(FolderMetaData folder, CancellationToken token)
+        private async Task UpdateWithParentId(FolderMetaData folder, CancellationToken token)
         {
             if (folder.ParentClientId == Guid.Empty)
                 return;
@@ -475,9 +475,9 @@ namespace Field.Mobile.DocControlModule.Sync.Processors
                     {
                         if (item.ParentId == 0)
                         {
-                            // Content items receive folder.Id here, while sibling folders and
-                            // documents receive parentMetaData.Id.
-                            item.ParentId = folder.Id;
+                            // Content items, like sibling folders and documents, receive
+                            // parentMetaData.Id.
+                            item.ParentId = parentMetaData.Id;
                             item.MarkForSending();
                         }
                     }
