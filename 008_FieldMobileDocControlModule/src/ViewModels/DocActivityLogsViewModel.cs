@@ -235,9 +235,9 @@ namespace Field.Mobile.DocControlModule.ViewModels
         protected override void OnSyncChanged(SyncStateChanged syncStateChanged)
         {
             base.OnSyncChanged(syncStateChanged);
-            // The busy state is only taken from activity-log syncs while online, so an offline
-            // sync event cannot leave the spinner showing.
-            if (ConnectionService.IsOnline() && syncStateChanged.SyncType == typeof(ActivityLog))
+            // A busy state is only taken from activity-log syncs while online, but a not-busy state
+            // is always taken, so an offline sync event cannot leave the spinner showing.
+            if ((ConnectionService.IsOnline() || !syncStateChanged.IsBusy) && syncStateChanged.SyncType == typeof(ActivityLog))
             {
                 IsFetchingData = syncStateChanged.IsBusy;
             }
