@@ -398,10 +398,13 @@ namespace Field.Mobile.DocControlModule.ViewModels
 
         public void SetCellViewData(FolderContentItem item)
         {
-            // The existing item is updated in place rather than replaced, so no GridItem or Has*
-            // change is raised. Only derived fields whose values change notify, through their own
-            // setters.
+            // The existing item is updated in place rather than replaced, so no GridItem change is
+            // raised, only the error flags. Only derived fields whose values change notify, through
+            // their own setters.
             GridItem.CopyFrom(item);
+            RaisePropertyChanged(nameof(HasNameConflict));
+            RaisePropertyChanged(nameof(HasSendError));
+            RaisePropertyChanged(nameof(HasError));
             UpdateCellInformation();
         }
 
