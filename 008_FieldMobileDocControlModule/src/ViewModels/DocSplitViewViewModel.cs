@@ -323,6 +323,11 @@ namespace Field.Mobile.DocControlModule.ViewModels
             // The view and view model are assigned before Initialize, so the pane is bound when
             // the view model receives its parameters. CurrentView changes only after
             // initialization.
+            if (CurrentView == CurrentDetailsView.Preview)
+            {
+                ClearDetailView();
+            }
+
             DetailView = view;
             DetailViewModel = detailViewModel;
             var navParams = CreateNavigationParameters(ProjectIdentifier, documentItem);
