@@ -74,10 +74,10 @@ namespace Field.Mobile.DocControlModule.ViewModels
                         return;
                     }
 
-                    ProjectName = await ProjectService.GetProjectName(ProjectIdentifier.ProjectId).ConfigureAwait(false);
+                    ProjectName = await ProjectService.GetProjectName(ProjectIdentifier.ProjectId);
 
                     // get project's root folder
-                    RootFolderMetaData = await FolderService.GetProjectRootFolderAsync(ProjectIdentifier.ProjectId, Cts.Token).ConfigureAwait(false);
+                    RootFolderMetaData = await FolderService.GetProjectRootFolderAsync(ProjectIdentifier.ProjectId, Cts.Token);
 
                     await TeamDialogService.AlertNewFeatures(TeamNavigationService);
 
@@ -103,11 +103,11 @@ namespace Field.Mobile.DocControlModule.ViewModels
                         {
                             // Deep links resolve the item by folder id, while ordinary returns
                             // look it up as a content item of type Folder.
-                            CurrentNavigationItem = await DocumentControlService.GetContentItemByFolderAsync(_currentFolderId, Cts.Token).ConfigureAwait(false);
+                            CurrentNavigationItem = await DocumentControlService.GetContentItemByFolderAsync(_currentFolderId, Cts.Token);
                         }
                         else
                         {
-                            CurrentNavigationItem = await DocumentControlService.GetContentItemAsync(_currentFolderId, FolderContentItemObjectType.Folder, Cts.Token).ConfigureAwait(false);
+                            CurrentNavigationItem = await DocumentControlService.GetContentItemAsync(_currentFolderId, FolderContentItemObjectType.Folder, Cts.Token);
                         }
 
                         if (CurrentNavigationItem != null)
@@ -218,6 +218,8 @@ namespace Field.Mobile.DocControlModule.ViewModels
             catch (Exception ex)
             {
                 Logger.Log($"[EXCEPTION] : [DocumentExplorerViewModel].[Initialize] : {ex.Message}");
+
+                SetFinishedState();
             }
         }
 
@@ -581,7 +583,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
                 // worker thread.
                 await Task.Run(async () =>
                 {
-                    SetFinishedState();
+                    Device.BeginInvokeOnMainThread(SetFinishedState);
 
                     Device.BeginInvokeOnMainThread(
                         () =>
