@@ -93,9 +93,9 @@ namespace Field.Mobile.DocControlModule.ViewModels
             }
 
             // Code in Initialize is the last chance to preempt view rendering without any odd jumps in the UI.
-            await Task.Run(() => SyncDocumentsExplorer(true, true, false)).ConfigureAwait(false);
-            // After ConfigureAwait(false) this line may run off the UI thread.
-            ProjectName = await ProjectService.GetProjectName(ProjectIdentifier.ProjectId).ConfigureAwait(false);
+            await Task.Run(() => SyncDocumentsExplorer(true, true, false));
+            // The awaits resume on the captured context, so this line runs on the UI thread.
+            ProjectName = await ProjectService.GetProjectName(ProjectIdentifier.ProjectId);
         }
 
         async void proj_ItemSelected(DocCellViewModel dv)
