@@ -172,16 +172,13 @@ namespace Field.Mobile.DocControlModule.ViewModels
 
                 // Get Project Info
                 ProjectName = await ProjectService
-                    .GetProjectName(ProjectIdentifier.ProjectId, default)
-                    .ConfigureAwait(false);
+                    .GetProjectName(ProjectIdentifier.ProjectId, default);
 
                 RootFolderMetaData = await FolderService
-                    .GetProjectRootFolderAsync(ProjectIdentifier.ProjectId, Cts.Token)
-                    .ConfigureAwait(false);
+                    .GetProjectRootFolderAsync(ProjectIdentifier.ProjectId, Cts.Token);
 
                 await TeamDialogService
-                    .AlertNewFeatures(TeamNavigationService)
-                    .ConfigureAwait(false);
+                    .AlertNewFeatures(TeamNavigationService);
 
                 #region Folder Management
 
@@ -217,14 +214,12 @@ namespace Field.Mobile.DocControlModule.ViewModels
                         // A deep link resolves the item by folder; normal navigation looks it up
                         // as a content item of type Document.
                         CurrentNavigationItem = await DocumentControlService
-                            .GetContentItemByFolderAsync(_currentFolderId, Cts.Token)
-                            .ConfigureAwait(false);
+                            .GetContentItemByFolderAsync(_currentFolderId, Cts.Token);
                     }
                     else
                     {
                         CurrentNavigationItem = await DocumentControlService
-                            .GetContentItemAsync(_currentFolderId, FolderContentItemObjectType.Document, Cts.Token)
-                            .ConfigureAwait(false);
+                            .GetContentItemAsync(_currentFolderId, FolderContentItemObjectType.Document, Cts.Token);
                     }
 
 
@@ -283,6 +278,8 @@ namespace Field.Mobile.DocControlModule.ViewModels
             catch (Exception e)
             {
                 Logger.Log($"[EXCEPTION] : [DocumentExplorerViewModel].[Initialize] : {e.Message}");
+
+                SetFinishedState();
             }
         }
 
