@@ -201,6 +201,8 @@ namespace Field.Mobile.DocControlModule.ViewModels
                     
                     Logger?.Log($"[Document Explorer Merge] - [Added ({addedCount})], [Updated ({updatedCount})], [Removed ({removedCount})]");
 
+                    _isUpdating = false;
+
                     await NotifyLoadingStateOfDiskFinished(ItemList);
 
                     // The finished state is set only when neither folder nor content sync is
