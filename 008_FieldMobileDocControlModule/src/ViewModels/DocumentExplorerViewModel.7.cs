@@ -82,20 +82,20 @@ namespace Field.Mobile.DocControlModule.ViewModels
                     }
                 }
 
-                // This lambda is async void and runs after UpdateListAsync has returned. A
-                // cancellation thrown inside it is not caught by the catch blocks below. The
-                // finally block also clears _isUpdating before this work has run.
+                // This lambda is async void and runs after UpdateListAsync has returned, so it
+                // stops on cancellation by returning, as the catch blocks below do not reach it.
+                // The finally block also clears _isUpdating before this work has run.
                 Device.BeginInvokeOnMainThread(async () =>
                 {                    
                     // allow for cancellation if there is no longer a need to update
-                    Cts.Token.ThrowIfCancellationRequested();
+                    if (Cts.Token.IsCancellationRequested) return;
 
                     // A new collection replaces the list instead of clearing it, so an empty
                     // folder yields a count of 0 and shows the add-folder notification below.
                     ItemList = new ConcurrentObservableCollection<DocCellViewModel>(folderContentCells);
                     
                     // allow for cancellation if there is no longer a need to update
-                    Cts.Token.ThrowIfCancellationRequested();
+                    if (Cts.Token.IsCancellationRequested) return;
 
                     // For a deep link the loading indicator is hidden before the search titles are
                     // populated. Otherwise it stays up until after they are.
@@ -108,7 +108,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
                     await PopulateSearchBarTitles();
                     CheckForChildForScrollBar();
                     // allow for cancellation if there is no longer a need to update
-                    Cts.Token.ThrowIfCancellationRequested();
+                    if (Cts.Token.IsCancellationRequested) return;
                     // now show the data
                     IsLoading = false;
 
