@@ -583,7 +583,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
 
 			// This runs whether or not loading succeeded. MarkRecentRecord ignores a null
 			// document.
-			await MarkRecentRecord(OfficeDocument).ConfigureAwait(false);
+			await MarkRecentRecord(OfficeDocument);
 
 			await Convert();
 
@@ -655,11 +655,12 @@ namespace Field.Mobile.DocControlModule.ViewModels
 		/// <summary>
 		/// When online, the item is first found in the folder contents to get its parent id, and
 		/// the full item is then fetched from the service under that parent. If neither step yields
-		/// an item, a local lookup by id follows and the whole view initialization runs again with
-		/// that result.
+		/// an item, a local lookup by id follows. The whole view initialization runs again with the
+		/// item found when none was held before or its current version differs.
 		/// </summary>
 		public async Task GetDocumentFromServiceAndInitializeView(long docId, CancellationToken cts)
 		{
+			var previousDocument = OfficeDocument;
 			if (ConnectionService.IsOnline())
 			{
 				var documentItem = await DocumentControlService.GetDocumentFromFolderContents(ProjectIdentifier, docId, cts);
@@ -673,6 +674,10 @@ namespace Field.Mobile.DocControlModule.ViewModels
 			if (OfficeDocument == null)
 			{
 				OfficeDocument = await DocumentControlService.GetFolderContentItem(docId, cts);
+			}
+
+			if (OfficeDocument != null && (previousDocument == null || OfficeDocument.CurrentVersionId != previousDocument.CurrentVersionId))
+			{
 				await InitializeView();
 			}
 			else
