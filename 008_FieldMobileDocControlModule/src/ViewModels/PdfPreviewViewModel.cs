@@ -559,6 +559,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
 
         public async Task GetDocumentFromServiceAndInitalizeView(long docId, CancellationToken cts)
         {
+            bool hadDocument = Document != null;
             if (ConnectionService.IsOnline())
             {
                 Models.Document documentItem = await DocumentControlService.GetDocumentFromFolderContents(ProjectIdentifier, docId, cts);
@@ -568,12 +569,15 @@ namespace Field.Mobile.DocControlModule.ViewModels
                     Document = await DocumentControlService.GetFolderContentItemFromService(ProjectIdentifier, documentItem.ParentId, docId, cts);
                 }
             }
-            // Only when no document is held after the server step is the local folder item loaded
-            // and the view rebuilt. If that rebuild reaches this method again, Document is already
-            // set, so the recursion stops in the branch below.
+            // Only when no document is held after the server step is the local folder item loaded.
+            // The view is rebuilt only when no document was held on entry; if that rebuild reaches
+            // this method again, the recursion stops in the branch below.
             if (Document == null)
             {
                 Document = await DocumentControlService.GetFolderContentItem(docId, cts);
+            }
+            if (Document != null && !hadDocument)
+            {
                 await InitializeView();
             }
             else
