@@ -153,7 +153,7 @@ namespace Field.Mobile.DocControlModule.Views.Controls
 			SubMenuShapes.Children.Add (btnRect);
 			root.Children.Add (SubMenuShapes);
 
-			SubMenuLines = new FlexLayout { Style = rowStyle };
+			SubMenuLines = new FlexLayout { Style = subRowStyle };
 			btnBackLines = CreateToolButton (actionButtonStyle, "Back_AllCaps", SVGResourcePaths.Back);
 			btnLine = CreateToolButton (actionButtonStyle, "Line_AllCaps", SVGResourcePaths.Line);
 			btnArrow = CreateToolButton (actionButtonStyle, "Arrow_AllCaps", SVGResourcePaths.Arrow);
@@ -162,7 +162,7 @@ namespace Field.Mobile.DocControlModule.Views.Controls
 			SubMenuLines.Children.Add (btnArrow);
 			root.Children.Add (SubMenuLines);
 
-			SubMenuEdit = new FlexLayout { Style = rowStyle };
+			SubMenuEdit = new FlexLayout { Style = subRowStyle };
 			btnCancel = CreateToolButton (actionButtonStyle, "Cancel_AllCaps", SVGResourcePaths.Cancel_PdfToolbar);
 			btnUndo = CreateToolButton (actionButtonStyle, "Undo_AllCaps", SVGResourcePaths.Undo_PdfToolbar);
 			btnRedo = CreateToolButton (actionButtonStyle, "Redo_AllCaps", SVGResourcePaths.Redo_PdfToolbar);
