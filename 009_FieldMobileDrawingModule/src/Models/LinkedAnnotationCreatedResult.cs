@@ -12,7 +12,7 @@ namespace Field.Mobile.DrawingModule.Models
 
         public HashSet<Guid> AnnotationIds { get; private set; }
 
-        public bool CreationSucceeded => string.IsNullOrWhiteSpace(AnnotationXFDF);
+        public bool CreationSucceeded => !string.IsNullOrWhiteSpace(AnnotationXFDF);
 
         public LinkedAnnotationCreatedResult()
         {
