@@ -95,6 +95,8 @@ namespace Field.Mobile.DrawingModule.Services
 
             var tempVersion = new DrawingVersion();
             tempVersion.Copy(currentVersion);
+            // Copy takes only the stored fields, so the markups to post are carried over here.
+            tempVersion.CustomAnnotations = currentVersion.CustomAnnotations;
 
             try
             {
@@ -123,10 +125,15 @@ namespace Field.Mobile.DrawingModule.Services
                     if (!customAnnotations.IsNullOrEmpty())
                     {
                         // If any markup still points at a linked record with no server id, the
-                        // post is skipped. Nothing is persisted in this case and the copy is
+                        // post is skipped. The copy is stored locally, marked for sending, and
                         // returned unsaved.
                         if (customAnnotations.Any(ca => ca.IsPendingSend))
                         {
+                            tempVersion.MarkForSending();
+
+                            await CustomAnnotationRepository.MarkForSending(tempVersion.Id, token);
+                            await DrawingVersionRepository.Upsert(tempVersion, token);
+
                             result.success = false;
                             result.drawingVersion = tempVersion;
                             return result;
