@@ -184,7 +184,7 @@ namespace Field.Mobile.DrawingModule.Sync.Processors
 
                     var drawingItem = await DrawingManagementRepository.Read(version.DrawingId, cancellationToken).ConfigureAwait(false);
                     //metadata check for open in edit mode without revising version issue
-                    if ((result == null) || (result?.HttpStatusCode != null && result?.HttpStatusCode != HttpStatusCode.OK))
+                    if ((result == null) || (result?.HttpStatusCode != null && result?.HttpStatusCode != HttpStatusCode.OK) || (result.HasError && result.Result is null))
                     {
                         Logger.Log("[DrawingVersion.PUSH] Errors from Version revise");
 
