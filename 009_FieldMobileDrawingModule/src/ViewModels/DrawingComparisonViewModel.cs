@@ -411,12 +411,20 @@ namespace Field.Mobile.DrawingModule.ViewModels
             }
 
             HasPreviousRevision = true;
-            // RevisionsList is filled in the order the revision list came back, so revision N - 1
-            // is taken to sit at index N - 2. For example, when the current revision is 3, the
-            // item at index 1 is picked, which is meant to be revision 2. The check above
-            // guarantees at least two items and a revision number of 2 or more. The index only
-            // stays in range while the revision number does not exceed the list count plus one.
-            _selectedRevisionItem = RevisionsList[CurrentDrawingRevision.RevisionNumber.Value - 2];
+            // The previous revision is the item with the highest revision number below the current
+            // one, whatever order the list came back in and whether or not the numbers have gaps.
+            var currentNumber = CurrentDrawingRevision.RevisionNumber.Value;
+            _selectedRevisionItem = RevisionsList
+                .Where(x => x?.Revision?.RevisionNumber != null && x.Revision.RevisionNumber < currentNumber)
+                .OrderByDescending(x => x.Revision.RevisionNumber)
+                .FirstOrDefault();
+            if (_selectedRevisionItem == null)
+            {
+                CompareVisible = false;
+                HasPreviousRevision = false;
+                IsLoading = false;
+                return;
+            }
 
             var current = new DrawingItem();
             current.Copy(CurrentDrawingItem);
@@ -476,9 +484,9 @@ namespace Field.Mobile.DrawingModule.ViewModels
             else
             {
                 // ReplaceRange updates a bound collection, so it is marshalled to the main thread.
-                // The call is not awaited, so RevisionsList may still be empty when
-                // UpdateCompareRevision reads it right after loading.
-                Device.BeginInvokeOnMainThread(() =>
+                // The call is awaited, so RevisionsList is filled before UpdateCompareRevision
+                // reads it.
+                await Device.InvokeOnMainThreadAsync(() =>
                 {
                     RevisionsList.ReplaceRange(_revisionList?.Select(x => new DrawingRevisionListItem(x)));
                 });
