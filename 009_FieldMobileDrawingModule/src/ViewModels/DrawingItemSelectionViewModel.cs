@@ -90,7 +90,14 @@ namespace Field.Mobile.DrawingModule.ViewModels
 
             // Initialize is async void, so the page can appear before the list has loaded and any
             // exception from LoadItems is not returned to the caller.
-            await LoadItems(ProjectIdentifier);
+            try
+            {
+                await LoadItems(ProjectIdentifier);
+            }
+            catch (System.Exception ex)
+            {
+                Logger?.Log(ex.Message);
+            }
         }
 
         public async Task LoadItems(ProjectIdentifier identifier)
