@@ -465,7 +465,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
                     }
                     else
                     {
-                        CantLoad = false;
+                        Device.BeginInvokeOnMainThread(() => CantLoad = false);
                     }
 
                     break;
@@ -490,7 +490,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
                     }
                     else
                     {
-                        CantLoad = false;
+                        Device.BeginInvokeOnMainThread(() => CantLoad = false);
                     }
 
                     break;
@@ -515,7 +515,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
                     }
                     else
                     {
-                        CantLoad = false;
+                        Device.BeginInvokeOnMainThread(() => CantLoad = false);
                     }
 
                     break;
