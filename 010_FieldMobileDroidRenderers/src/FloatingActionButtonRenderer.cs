@@ -48,11 +48,11 @@ namespace Field.Mobile.Droid.Renderers
 
             if (e.NewElement != null)
             {
-                Control.Click += OnClick;
+                _fab.Click += OnClick;
             }
             if (e.OldElement != null)
             {
-                Control.Click -= OnClick;
+                _fab.Click -= OnClick;
             }         
             
             SetFabImage(Element?.ImageSource);
