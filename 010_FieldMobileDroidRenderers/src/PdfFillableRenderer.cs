@@ -281,7 +281,7 @@ namespace Field.Mobile.Droid.Renderers
             bool pdfViewCtrlLock = false;
             try
             {
-                _pdfView.DocLockRead();
+                _pdfView.DocLock(true);
                 pdfViewCtrlLock = true;
 
                 PageIterator itr = _pdfDoc.GetPageIterator();
@@ -310,7 +310,7 @@ namespace Field.Mobile.Droid.Renderers
             {
                 if (pdfViewCtrlLock)
                 {
-                    _pdfView.DocUnlockRead();
+                    _pdfView.DocUnlock();
                 }
             }
         }
@@ -464,7 +464,7 @@ namespace Field.Mobile.Droid.Renderers
                                 var annotation = page.GetAnnot(i);
                                 var annotationId = annotation.GetUniqueID();
 
-                                if (annotationId.IsString())
+                                if (annotationId != null && annotationId.IsString())
                                 {
                                     var id = annotationId.GetAsPDFText();
 
@@ -546,17 +546,20 @@ namespace Field.Mobile.Droid.Renderers
             var embeddedXfdf = XmlHelper.ReorderHyperlinks(DateCreated, EmbeddedAnnotations);
             if (!string.IsNullOrEmpty(embeddedXfdf))
             {
-                var itr = _pdfDoc.GetPageIterator();
-
-                while (itr.HasNext())
+                this.ProcessWithDocLock(() =>
                 {
-                    // Each page's Annots array is erased before merging, so the reordered XFDF
-                    // replaces the existing markups instead of adding duplicates.
-                    itr.Current().GetSDFObj().Erase("Annots");
-                    itr.Next();
-                }
-                var fdfDoc = FDFDoc.CreateFromXFDF(embeddedXfdf);
-                _pdfDoc.FDFMerge(fdfDoc);
+                    var itr = _pdfDoc.GetPageIterator();
+
+                    while (itr.HasNext())
+                    {
+                        // Each page's Annots array is erased before merging, so the reordered XFDF
+                        // replaces the existing markups instead of adding duplicates.
+                        itr.Current().GetSDFObj().Erase("Annots");
+                        itr.Next();
+                    }
+                    var fdfDoc = FDFDoc.CreateFromXFDF(embeddedXfdf);
+                    _pdfDoc.FDFMerge(fdfDoc);
+                });
             }
         }
 
@@ -909,7 +912,8 @@ namespace Field.Mobile.Droid.Renderers
                                     }
                                     catch (Exception ex)
                                     {
-                                        throw new NullReferenceException("[Exception] [PdfAnnotationRenderer] - Cannot read PDF Link Action Destination : " + ex.Message);
+                                        linkedDestination = null;
+                                        Log?.Invoke("[Exception] [PdfAnnotationRenderer] - Cannot read PDF Link Action Destination : " + ex.Message);
                                     }
 
                                     // The document link is passed to the view model only in
