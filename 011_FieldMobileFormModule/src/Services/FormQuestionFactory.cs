@@ -112,12 +112,13 @@ namespace Field.Mobile.FormModule.Services
         /// <summary>
         /// Reads the stored JSON answer into the value type its question expects, for example a
         /// LookupItem for dropdowns, an int for pass/fail and yes/no, or a TimeSpan? for time
-        /// fields. A null stored value gives null for every type, including the content display
-        /// field.
+        /// fields. A null stored value gives null for every type except the content display
+        /// field, which gives its HTML content.
         /// </summary>
         public object ConvertJsonValueToTypeValueDto(FormElement formElement)
         {
-            if (formElement.Value == null)
+            if (formElement.Value == null &&
+                (ResponseTypeEnumDto)formElement.ResponseType != ResponseTypeEnumDto.StaticInformation)
                 return null;
 
             // Only the single-select and yes/no/N-A cases guard against the JSON deserializing to
