@@ -657,7 +657,10 @@ namespace Field.Mobile.FormModule.Services
             var mergeResult = formElements.GroupJoin(questions, x => x.Id, y => y.Id, (element, questionGroup) =>
             {
                 // The value is stored as JSON of the question's ValueDto, not of its raw Value.
-                element.Value = JsonConvert.SerializeObject(questionGroup.First().ValueDto);
+                var question = questionGroup.FirstOrDefault();
+                if (question == null)
+                    return element;
+                element.Value = JsonConvert.SerializeObject(question.ValueDto);
                 if (markForSending)
                     element.MarkForSending();
                 return element;
