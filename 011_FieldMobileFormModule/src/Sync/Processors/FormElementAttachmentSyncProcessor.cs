@@ -97,6 +97,12 @@ namespace Field.Mobile.FormModule.Sync.Processors
 					// Runs outside the try, so a failure while reading or mapping the file is not
 					// caught by the ServerErrorException handler below.
 					var attachmentDto = await MapAndReadFileData(attachment);
+					if (attachmentDto.FileBytes == null)
+					{
+						await FormElementAttachmentRepository.UpdateFailedToSend(attachment.ClientId, token);
+						Logger.Log(FormatTaggedMessage("PUSH", "Attachment file could not be read"));
+						return;
+					}
 
 					var projectIdentifier = new ProjectIdentifier(attachment);
 					var requestUri = RequestUriBuilder.BuildEndpoint(projectIdentifier, "Forms/attachments");
@@ -174,7 +180,7 @@ namespace Field.Mobile.FormModule.Sync.Processors
 						return memoryBuffer.ToArray();
 					}
 				},
-				errorMessage => Task.FromResult(Array.Empty<byte>()));
+				errorMessage => Task.FromResult<byte[]>(null));
 			return dto;
 		}
 	}
