@@ -347,11 +347,12 @@ namespace Field.Mobile.FormModule.Sync.Processors
                 var deleteFormsError = await PushDeleteForms(deletedForms.Where(x => !string.IsNullOrEmpty(x.ETag)).ToList(), token);
                 var updateFormsError = await PushUpdatedForms(dirtyForms.Where(x => !string.IsNullOrEmpty(x.ETag)).ToList(), token);
 
-                // Only the update step's result decides whether the push reports an error. If it
-                // returns null, the push is reported as a success.
-                if (updateFormsError != null)
+                // An error from the create, delete or update step makes the push report an error.
+                // If all of them return null, the push is reported as a success.
+                var pushError = createFormsError ?? deleteFormsError ?? updateFormsError;
+                if (pushError != null)
                 {
-                    return FinishPush(PushResultType.Error, updateFormsError);
+                    return FinishPush(PushResultType.Error, pushError);
                 }
 
                 return FinishPush(PushResultType.Success, $"[FORM.PUSH] Push complete!");
@@ -811,7 +812,7 @@ namespace Field.Mobile.FormModule.Sync.Processors
 
             // Elements with no GroupId are sent as separate entries after the grouped ones, so
             // every non-StaticInformation element appears in the body once.
-            var separateFormElements = elements.Where(x => x.GroupId == null);
+            var separateFormElements = elements.Where(x => string.IsNullOrEmpty(x.GroupId));
             foreach (var element in separateFormElements)
             {
                 var attachments = await FormElementAttachmentRepository
