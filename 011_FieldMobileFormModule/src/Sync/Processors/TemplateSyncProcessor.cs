@@ -123,7 +123,7 @@ namespace Field.Mobile.FormModule.Sync.Processors
                 var viewAndEditRolesIntersect = viewRoles.Intersect(editRoles);
                 if (viewAndEditRolesIntersect.Any())
                 {
-                    List<int> contactRoles = viewAndEditRolesIntersect.Select(x =>
+                    List<int> contactRoles = viewAndEditRolesIntersect.Where(x => Enum.TryParse<ContactRoles>(x, true, out _)).Select(x =>
                                                                               (int)Enum.Parse(typeof(ContactRoles), x, true)).ToList();
                     odataRolesFilter = string.Join(", ", contactRoles.ToArray());
                 }
