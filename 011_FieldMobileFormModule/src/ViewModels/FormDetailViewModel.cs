@@ -870,9 +870,12 @@ namespace Field.Mobile.FormModule.ViewModels
 
                 if (cancel_patch_and_go_back == FieldLocalization.Save)
                 {
-                    // If validation fails inside SaveForm, nothing is stored, but the page is
-                    // still popped below.
+                    // If validation fails inside SaveForm, nothing is stored. A page with a Close
+                    // button is popped by SaveForm itself once the form is stored, and stays open
+                    // otherwise; other pages are still popped below.
                     await SaveForm(false);
+                    if (LeftButtonType == LeftButtonType.Close)
+                        return;
                 }
                 else if (cancel_patch_and_go_back == FieldLocalization.Dont_Save)
                 {
@@ -948,7 +951,7 @@ namespace Field.Mobile.FormModule.ViewModels
         ICommand _groupHeaderTappedCommandField;
         private string _multiSelectBackNavKey;
         private FormQuestionGroup _grouper;
-        private Dictionary<int, FormQuestionGroup> _backingStoreOfHiddenFormGroups;
+        private Dictionary<int, FormQuestionGroup> _backingStoreOfHiddenFormGroups = new Dictionary<int, FormQuestionGroup>();
         #endregion
     }
 }
