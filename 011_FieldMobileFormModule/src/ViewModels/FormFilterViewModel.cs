@@ -437,6 +437,11 @@ namespace Field.Mobile.FormModule.ViewModels
         {
             var hasChanges = false;
 
+            if (_currentFilter == null)
+            {
+                return;
+            }
+
             var originalState = _currentFilter.State;
             if (originalState != SelectedState)
             {
