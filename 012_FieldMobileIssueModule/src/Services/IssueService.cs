@@ -894,6 +894,7 @@ namespace Field.Mobile.IssueModule.Services
                 ToAssignmentId = null,
                 NotifyRecipients = notifyRecipients,
                 DueDate = null,
+                StatusCodeId = statusCode,
                 WorkflowState = (int)IssueState.Closed
             };
 
