@@ -399,12 +399,12 @@ namespace Field.Mobile.IssueModule.Sync.Processors
 
             // Related records are merged before the issue row is upserted, so the issue never
             // points at lookups that are not stored yet.
-            await MergeIssueData(result, token).ConfigureAwait(false);
-
             // The server DTO carries no local ClientId of its own for this pull. Copying the
             // caller's ClientId makes the upsert match the existing local row instead of adding a
             // second one.
             result.IssueDto.ClientId = issueIdentifier.ItemClientId;
+
+            await MergeIssueData(result, token).ConfigureAwait(false);
 
             var issue = Issue.MapFromDto(result.IssueDto);
             await Repository.Upsert(issue, token).ConfigureAwait(false);
@@ -542,7 +542,16 @@ namespace Field.Mobile.IssueModule.Sync.Processors
                 return FinishPush(PushResultType.NothingToPush, "[ISSUE.PUSH] Push already running. Ignoring new push request.");
             }
 
-            List<Issue> pendingIssues = await Repository.ReadAllIssuesPendingSync(token).ConfigureAwait(false);
+            List<Issue> pendingIssues;
+            try
+            {
+                pendingIssues = await Repository.ReadAllIssuesPendingSync(token).ConfigureAwait(false);
+            }
+            catch
+            {
+                ReleasePushLock();
+                throw;
+            }
             if (!pendingIssues.Any())
             {
                 return FinishPush(PushResultType.NothingToPush, "[ISSUE.PUSH] No dirty records to push");
@@ -721,7 +730,7 @@ namespace Field.Mobile.IssueModule.Sync.Processors
         {
             var relationships = await RelationshipRepository.GetAllRelationshipsByRelatedEntityClientId(clientId, token);
             // Only relationships whose related id is still 0 are given the new server id.
-            var pendingRelationships = relationships.Where(r => r.RelatedEntityId == 0 && r.RelatedEntityType == EntityType.Submittal).ToList();
+            var pendingRelationships = relationships.Where(r => r.RelatedEntityId == 0 && r.RelatedEntityType == EntityType.Issue).ToList();
             foreach (var pendingRelationship in pendingRelationships)
             {
                 pendingRelationship.RelatedEntityId = newEntityId;
@@ -776,7 +785,6 @@ namespace Field.Mobile.IssueModule.Sync.Processors
             catch (Exception e)
             {
                 LogException(e);
-                await WorkflowActionRepository.Delete(workflowAction, token);
                 EventAggregator.GetEvent<PostProjectItemEvent>().Publish(new ProjectItemPostStateChanged(false, true, issueIdentifier, false));
             }
         }
@@ -800,7 +808,7 @@ namespace Field.Mobile.IssueModule.Sync.Processors
                     catch (Exception e)
                     {
                         LogException(e);
-                        await ProcessNotFoundError(issue, token).ConfigureAwait(false);
+                        EventAggregator.GetEvent<PostProjectItemEvent>().Publish(new ProjectItemPostStateChanged(false, true, issueIdentifier, false));
                     }
 
                     break;
