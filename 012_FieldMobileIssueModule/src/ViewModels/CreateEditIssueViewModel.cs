@@ -630,8 +630,15 @@ namespace Field.Mobile.IssueModule.ViewModels
         {
             base.OnAppSuspending();
 
-            // In edit modes this writes the current selections onto _originalIssue itself.
+            // In edit modes the selections are written onto a separate Issue so that _originalIssue
+            // keeps the loaded values.
+            var original = _originalIssue;
+            if (Mode != CreateEditMode.Create)
+            {
+                _originalIssue = new Issue();
+            }
             var issue = GenerateIssueFromSelections();
+            _originalIssue = original;
             if (issue != null)
             {
                 StateRestoreService.SaveData("CreateEditIssueData", issue);
@@ -676,7 +683,7 @@ namespace Field.Mobile.IssueModule.ViewModels
                 _originalParticipants = participants ?? new List<Assignment>();
                 await SetFieldsForIssue(_originalIssue, _originalParticipants);
 
-                var errors = await IssueService.GetSyncErrorsForIssue(_originalIssue.ClientId).ConfigureAwait(false);
+                var errors = await IssueService.GetSyncErrorsForIssue(_originalIssue.ClientId);
                 if (errors != null && errors.Count > 0)
                 {
                     HasError = true;
