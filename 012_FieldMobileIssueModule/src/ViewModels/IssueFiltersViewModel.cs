@@ -609,6 +609,11 @@ namespace Field.Mobile.IssueModule.ViewModels
         /// </summary>
         private void UpdateCanApply()
         {
+            if (_currentFilter == null)
+            {
+                return;
+            }
+
             var apply = false;
 
             // Do they match the already active filters?
@@ -622,10 +627,9 @@ namespace Field.Mobile.IssueModule.ViewModels
                 apply = true;
             }
 
-            // Only the loss of a saved impact is seen as a change. Picking an impact where none
-            // was saved, or picking a different one, leaves apply false here.
-            if (_currentFilter.Impact != default(ImpactType)
-                && !SelectedImpact.HasValue)
+            // Any difference from the saved impact is a change. A saved None means no impact.
+            if ((_currentFilter.Impact != ImpactType.None ? _currentFilter.Impact : (ImpactType?)null)
+                != SelectedImpact)
             {
                 apply = true;
             }
