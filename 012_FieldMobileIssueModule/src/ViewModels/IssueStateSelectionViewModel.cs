@@ -6,6 +6,7 @@ using Prism.Navigation;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Globalization;
 using Xamarin.Forms;
 using Field.Models.Enums;
 using Field.Mobile.Common.Services.Navigation;
@@ -52,7 +53,7 @@ namespace Field.Mobile.IssueModule.ViewModels
             // Each item holds the IssueState itself, which Initialize and GoBack cast back from
             // Item.
             foreach (IssueState state in orderedStates)
-                States.Add(new SelectableListItemViewModel(state, state.ToString()));
+                States.Add(new SelectableListItemViewModel(state, stateConverter.Convert(state, typeof(string), null, CultureInfo.CurrentCulture)?.ToString()));
         }
 
         private ICommand _selectStateCommand;
