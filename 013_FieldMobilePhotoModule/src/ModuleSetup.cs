@@ -42,7 +42,7 @@ namespace Field.Mobile.PhotoModule
         /// </summary>
         public Uri InitialUri()
         {
-            return new Uri("PhotoExplorer", UriKind.Absolute);
+            return new Uri("app:///PhotoExplorer", UriKind.Absolute);
         }
     }
 }
