@@ -52,9 +52,8 @@ namespace Field.Mobile.PhotoModule.Services
             var decodedUrl = Uri.UnescapeDataString(url);
 
             ProjectIdentifier photoOrAlbumId;
-            // Only the photo pattern is tested here, while navigation also tries the list pattern
-            // first; a link matching only the list pattern is reported as not handled.
-            if (_teamUrlParser.TryParsePhoto(decodedUrl, out photoOrAlbumId))
+            // Both the list and the photo patterns are tested, matching what navigation tries.
+            if (_teamUrlParser.TryParseList(decodedUrl, out photoOrAlbumId) || _teamUrlParser.TryParsePhoto(decodedUrl, out photoOrAlbumId))
             {
                 return true;
             }
