@@ -1198,8 +1198,8 @@ namespace Field.Mobile.PhotoModule.Services
                         {
                             foreach (var tag in tags)
                             {
-                                // Existing links are not duplicated, but a link that is pending
-                                // delete is left as it is, so tagging again does not revive it.
+                                // Existing links are not duplicated, and a link that is pending
+                                // delete loses that flag, so tagging again revives it.
                                 var existingRelationship = await RelationshipRepository.GetRelationshipByEntityClientIdAndRelatedEntityClientId(photo.ClientId, tag.ClientId, token);
 
                                 if (existingRelationship == null)
@@ -1219,6 +1219,11 @@ namespace Field.Mobile.PhotoModule.Services
 
                                     relationship.MarkForSending();
                                     await RelationshipRepository.Upsert(relationship, token);
+                                }
+                                else if (existingRelationship.IsPendingDelete)
+                                {
+                                    existingRelationship.IsPendingDelete = false;
+                                    await RelationshipRepository.Upsert(existingRelationship, token);
                                 }
                             }
                         }
@@ -1676,9 +1681,9 @@ namespace Field.Mobile.PhotoModule.Services
             // callers' catch blocks then fall back to a plain upsert of the photos.
             var remoteRelationships = photos.SelectMany(photo => photo.Tags).ToList();
 
-            // With no remote links at all, the else branch deletes every local photo relationship
-            // for the project, including ones still waiting to be sent. The guard therefore
-            // decides between merging and wiping.
+            // With no remote links at all, the else branch deletes the local relationships of the
+            // synced photos, keeping ones still waiting to be sent. The guard therefore decides
+            // between merging and clearing.
             if (remoteRelationships.Any())
             {
                 var mappedTags = TeamMapper.Instance.Map<List<Relationship>>(remoteRelationships);
@@ -1791,7 +1796,11 @@ namespace Field.Mobile.PhotoModule.Services
             else
             {
                 var relationshipsForProject = await RelationshipRepository.GetAllByProjectAndEntityType(projectIdentifier, EntityType.Photo, token).ConfigureAwait(false);
-                await RelationshipRepository.DeleteMany(relationshipsForProject, token);
+                var pendingSend = await RelationshipRepository.GetAllPendingSendByEntityType(EntityType.Photo, token).ConfigureAwait(false);
+                var relationshipsToDelete = relationshipsForProject
+                    .Where(r => photos.Any(p => p.Id == r.EntityId) && !(pendingSend?.Any(s => s.ClientId == r.ClientId) == true))
+                    .ToList();
+                await RelationshipRepository.DeleteMany(relationshipsToDelete, token);
             }
         }
 
