@@ -88,7 +88,10 @@ namespace Field.Mobile.PhotoModule.Sync.Processors
                         teamAlbums.Remove(record);
                     }
                 }
-                await Repository.Upsert(TeamMapper.Instance.Map<Album>(teamAlbums), token).ConfigureAwait(false);
+                foreach (var teamAlbum in teamAlbums)
+                {
+                    await Repository.Upsert(teamAlbum, token).ConfigureAwait(false);
+                }
                 upsertLogTimer.Log();
 
                 EventAggregator.GetEvent<AlbumSyncSuccessfulEvent>().Publish(PhotoManagementSyncKey.Albums);
@@ -143,15 +146,17 @@ namespace Field.Mobile.PhotoModule.Sync.Processors
                     return FinishPush(PushResultType.Failure, $"[Albums.PUSH] - All items failed to push");
                 }
 
-                // When every delete succeeds, the push returns Complete whatever the outcome of
-                // the new-album push. The two results are merged only when the delete result is
-                // Incomplete.
+                // When every delete succeeds, the push returns Complete only if the new-album push
+                // was also Complete. Otherwise the two results are merged.
                 if (deletePushResult.PushResultType == PushResultType.Complete)
                 {
                     var successfulDeletions = deletedAlbums.Select(x => x.ClientId).Concat(deletedAlbums.Select(x => x.ClientId)).Except(failedDeleteIds).ToList();
                     EventAggregator.GetEvent<AlbumDeleteSuccessfulEvent>().Publish(successfulDeletions);
 
-                    return FinishPush(PushResultType.Complete, "[Album.PUSH] Push complete!");
+                    if (newPushResult.PushResultType == PushResultType.Complete)
+                    {
+                        return FinishPush(PushResultType.Complete, "[Album.PUSH] Push complete!");
+                    }
                 }
 
                 var finalResult = newPushResult.CollectResults(deletePushResult);
@@ -303,7 +308,11 @@ namespace Field.Mobile.PhotoModule.Sync.Processors
                     Logger?.Log($"[EXCEPTION] - {nameof(AlbumSyncProcessor)}.{nameof(PushDeletedAlbums)} - {ex}");
                 }
 
-                return await ProcessDeleteResult(results, deletedAlbums, failedClientIds, token);
+                await ProcessDeleteResult(results, albumsGroup.ToList(), failedClientIds, token);
+            }
+            if (deletedAlbums.Any())
+            {
+                return UpdateResultFailedIds(deletedAlbums, failedClientIds);
             }
             return (new PushResult { PushResultType = PushResultType.Complete }, failedClientIds);
         }
