@@ -528,8 +528,8 @@ namespace Field.Mobile.PhotoModule.Sync.Processors
 		}
 
 		/// <summary>
-		/// On activation failure the photo is marked failed-to-send. The post event is still
-		/// published with hasError false in both branches.
+		/// On activation failure the photo is marked failed-to-send and the post event is
+		/// published with hasError true. On success it is published with hasError false.
 		/// </summary>
 		private async Task<PushResult> ProcessStatusResponse(Photo newPhoto, MobileResponse<PhotoDto> statusResponse, CancellationToken token)
 		{
@@ -537,7 +537,7 @@ namespace Field.Mobile.PhotoModule.Sync.Processors
 			{
 				await Repository.UpdateFailedToSend(newPhoto.ClientId, token);
 
-				PublishPostPhotoClientIdEvent(false, newPhoto.ClientId);
+				PublishPostPhotoClientIdEvent(true, newPhoto.ClientId);
 
 				return FinishPush(PushResultType.AllFailed, "Failed to upload photos status to active: " + statusResponse.ErrorMessage);
 			}
@@ -829,13 +829,16 @@ namespace Field.Mobile.PhotoModule.Sync.Processors
                             await RelationshipRepository.DeleteByEntityClientIdAndRelatedEntityClientId(localPhoto.ClientId, localTag.ClientId, token);
                         }
                             
-                        // localTag and localPhoto can still be null here, because the delete above
-                        // is guarded and these lines are not.
+                        // Relationships whose tag or photo is not found locally are skipped.
+                        if (localPhoto == null || localTag == null)
+                        {
+                            continue;
+                        }
+
                         relationship.RelatedEntityClientId = localTag.ClientId;
                         relationship.EntityClientId = localPhoto.ClientId;
-                        // The server copy is marked for sending after the upsert, not marked as
-                        // sent.
-                        relationship.MarkForSending();
+                        // The server copy is marked as sent before the upsert.
+                        relationship.MarkAsSent();
 
                         await RelationshipRepository.Upsert(relationship, token);
                     }
