@@ -349,7 +349,14 @@ namespace Field.Mobile.PhotoModule.ViewModels
             OriginalDateTime = PhotoLocalization.Unknown;
             SetLocation(PhotoLocalization.Unknown, false);
 
-            await SetExifData();
+            try
+            {
+                await SetExifData();
+            }
+            catch (Exception)
+            {
+                Logger.Log("Could not read photo metadata");
+            }
         }
         
         private async Task SetExifData()
