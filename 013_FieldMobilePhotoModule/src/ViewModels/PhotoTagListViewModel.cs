@@ -238,8 +238,8 @@ namespace Field.Mobile.PhotoModule.ViewModels
 		{
 			base.Initialize(parameters);
 			ProjectIdentifier = parameters.GetProjectIdentifierFromParams();
-			// ConfigureAwait(false) means ProjectName may be set off the UI thread.
-			ProjectName = await ProjectService.GetProjectName(ProjectIdentifier.ProjectId, Cts.Token).ConfigureAwait(false);
+			// The await resumes on the captured context, so ProjectName is set on the UI thread.
+			ProjectName = await ProjectService.GetProjectName(ProjectIdentifier.ProjectId, Cts.Token);
 		}
 
 		public override async void OnNavigatedTo(INavigationParameters parameters)
@@ -301,9 +301,9 @@ namespace Field.Mobile.PhotoModule.ViewModels
 				Debug.WriteLine("Task cancelled while completing sync event.");
 				return;
 			}
-			// Sync completion may arrive on any thread; the reload runs in the background and its
+			// Sync completion may arrive on any thread; the reload runs on the UI thread and its
 			// result is not awaited.
-			_ = Task.Run(async () => await LoadLocalTags());
+			Device.BeginInvokeOnMainThread(async () => await LoadLocalTags());
 		}
 
 		async Task LoadLocalTags()
@@ -316,7 +316,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
 
 			// Selected tags that are not in the local project list are still added, so a selection
 			// passed in from the caller stays visible even before it has been synced.
-			foreach (Tag tag in SelectedTags)
+			foreach (Tag tag in SelectedTags ?? Enumerable.Empty<Tag>())
 			{
 				if (tag != null)
 				{
@@ -339,10 +339,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
 			//Reset Observable grouping with local results
 			GroupedTags = _unfilteredTags.OrderBy(p => p.Name).GroupBy(p => p.Name[0].ToString().ToUpper())
 				.Select(p => new ObservableGroupCollection<string, Tag>(p)).ToList();
-			if (!_unfilteredTags.Any())
-			{
-				HasResults = false;
-			}
+			HasResults = _unfilteredTags.Any();
 		}
 
 		public void PerformSearch()
@@ -541,7 +538,8 @@ namespace Field.Mobile.PhotoModule.ViewModels
 		{
 			// Dirty when the counts differ or any initially selected tag is gone. Matching uses
 			// Contains, so it compares by the Tag equality, not by ClientId.
-			RequireSave = InitialSelectedTags.Count != SelectedTags.Count || !InitialSelectedTags.All(SelectedTags.Contains);
+			ObservableCollection<Tag> initialTags = InitialSelectedTags ?? new ObservableCollection<Tag>();
+			RequireSave = initialTags.Count != SelectedTags.Count || !initialTags.All(SelectedTags.Contains);
 		}
 
 		string CleanSearchString(string searchText)
