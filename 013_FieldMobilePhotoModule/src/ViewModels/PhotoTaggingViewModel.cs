@@ -180,8 +180,8 @@ namespace Field.Mobile.PhotoModule.ViewModels
 		{
 			base.Initialize(parameters);
 			ProjectIdentifier = parameters.GetProjectIdentifierFromParams();
-			// ConfigureAwait(false) means the lines after this await may run off the UI thread.
-			ProjectName = await ProjectService.GetProjectName(ProjectIdentifier.ProjectId).ConfigureAwait(false);
+			// The await resumes on the captured context, so the lines after it run on the UI thread.
+			ProjectName = await ProjectService.GetProjectName(ProjectIdentifier.ProjectId);
 			SaveToCameraRoll = SettingsService.GetArePhotosSavedToCameraRoll();
 		}
 
