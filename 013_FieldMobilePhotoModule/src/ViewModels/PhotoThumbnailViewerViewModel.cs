@@ -216,7 +216,13 @@ namespace Field.Mobile.PhotoModule.ViewModels
                         var buffer = new byte[fileStream.Length];
 
                         if (fileStream.CanRead) {
-                            await fileStream.ReadAsync(buffer, 0, (int)fileStream.Length);
+                            int totalRead = 0;
+                            while (totalRead < buffer.Length) {
+                                int bytesRead = await fileStream.ReadAsync(buffer, totalRead, buffer.Length - totalRead);
+                                if (bytesRead == 0)
+                                    break;
+                                totalRead += bytesRead;
+                            }
 
                             // This keeps a separate copy of the bytes, so it does not share the
                             // array that the image source reads from.
