@@ -514,9 +514,8 @@ namespace Field.Mobile.PhotoModule.ViewModels
         {
             base.Initialize(parameters);
             ProjectIdentifier = parameters.GetProjectIdentifierFromParams();
-            // ConfigureAwait(false) means the setters below may raise PropertyChanged off the UI
-            // thread.
-            ProjectName = await ProjectService.GetProjectName(ProjectIdentifier.ProjectId).ConfigureAwait(false);
+            // The await resumes on the captured context, so the setters below run on the UI thread.
+            ProjectName = await ProjectService.GetProjectName(ProjectIdentifier.ProjectId);
             CurrentLocation = ProjectName;
             IsLoading = true;
         }
@@ -543,8 +542,11 @@ namespace Field.Mobile.PhotoModule.ViewModels
                     Cts.Token.ThrowIfCancellationRequested();
                     // The collections are cleared before the read, so the view empties while
                     // photos load.
-                    ItemList = new ObservableRangeCollection<Photo>();
-                    GroupedData = new ObservableRangeCollection<ObservableGroupCollection<string, Photo>>();
+                    Device.BeginInvokeOnMainThread(() =>
+                    {
+                        ItemList = new ObservableRangeCollection<Photo>();
+                        GroupedData = new ObservableRangeCollection<ObservableGroupCollection<string, Photo>>();
+                    });
                     var localContents = await GetCurrentItems(Cts.Token).ConfigureAwait(false);
                     // Bound collections and flags are replaced on the main thread because the
                     // surrounding code runs inside Task.Run.
@@ -648,11 +650,14 @@ namespace Field.Mobile.PhotoModule.ViewModels
                 // shown and 99 in ItemList, Skip(50).Take(50) yields the remaining 49.
                 var subset = ItemList.Skip(displayItemCount).Take(DisplayDataRequestAmount);
                 DisplayItemList.AddRangeIgnoringDuplicates(subset, comparer);
-                // Only the new subset is grouped. Its groups are appended after the existing ones
-                // rather than merged into groups with the same key.
+                // Only the new subset is grouped. Its groups are merged into existing groups with
+                // the same key, or appended after the existing ones.
                 var data = ApplyGrouping(subset.ToObservableRangeCollection());
                 foreach (var item in data)
-                { if (!GroupedData.Contains(item)) { GroupedData.Add(item); } }
+                {
+                    var existing = GroupedData.FirstOrDefault(g => g.Key == item.Key);
+                    if (existing != null) { existing.AddRange(item); } else { GroupedData.Add(item); }
+                }
             }
 
             // More data is fetched when storage holds more than ItemList, or the server reports
