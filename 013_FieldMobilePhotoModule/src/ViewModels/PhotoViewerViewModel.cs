@@ -31,6 +31,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
         private readonly IPhotoService _photoService;
         private readonly int _minimumThreshold = 5;
         private bool _isAnnotated = false;
+        private bool _annotatedRetryDone = false;
         private CancellationTokenSource _cts = new CancellationTokenSource();
         private ICommand _loadItemsCommand = new DelegateCommand(() => { });
 
@@ -229,6 +230,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
                 // the first entry, shows this photo and not one seeded earlier.
                 ClientIdsTest.Clear();
                 ClientIdsTest.Add(currentItemClientId);
+                _annotatedRetryDone = false;
                 await LoadNextThreshold(_cts?.Token ?? default);
             }
         }
@@ -326,10 +328,10 @@ namespace Field.Mobile.PhotoModule.ViewModels
                         ErrorText = "There was a problem displaying the photo";
                         ErrorImage = SVGResourcePaths.WarningOutline;
                         // On UWP, a failed load after annotation is retried right away. RetryPhoto
-                        // calls back into this method, so the retry repeats for as long as the
-                        // failure persists while online.
-                        if (Device.RuntimePlatform == Device.UWP && IsAnnotated)
+                        // calls back into this method, so the retry runs once per navigation.
+                        if (Device.RuntimePlatform == Device.UWP && IsAnnotated && !_annotatedRetryDone)
                         {
+                            _annotatedRetryDone = true;
                             RetryPhoto();
                         }
                     }
