@@ -561,7 +561,7 @@ namespace Field.Mobile.PhotoModule.Views.Controls
         {
             if (penSettings != null)
             {
-                penSettings.Color = Color.Red;
+                penSettings.Color = penSettings.Color;
             }
         }
     
