@@ -28,8 +28,8 @@ namespace Field.Mobile.RfiModule.Sync.Processors
 		/// </summary>
 		private static readonly object PushLock = new object();
 		/// <summary>
-		/// Only read or written inside a lock on PushLock; every exit from Push must pass through
-		/// FinishPush or later pushes are skipped for good.
+		/// Only read or written inside a lock on PushLock; every exit from a push that set it must
+		/// release it or later pushes are skipped for good.
 		/// </summary>
 		private static bool _isPushing;
 		private CancellationTokenSource _cts;
@@ -62,12 +62,19 @@ namespace Field.Mobile.RfiModule.Sync.Processors
 			bool pushLockObtained = TryGetPushLock();
 			if (pushLockObtained)
 			{
-				return await StartPushAsync(token);
+				try
+				{
+					return await StartPushAsync(token);
+				}
+				catch
+				{
+					ReleasePushLock();
+					throw;
+				}
 			}
 
-			// A skipped request returns through FinishPush, which clears _isPushing even though
-			// this call never set it, so a running push can lose its guard.
-			return FinishPush(PushResultType.Skipped, "[RESPONSE.PUSH] Push already running. Ignoring new push request.");
+			// A skipped request leaves _isPushing alone, since this call never set it.
+			return new PushResult { PushResultType = PushResultType.Skipped, Message = "[RESPONSE.PUSH] Push already running. Ignoring new push request." };
 		}
 
 		private async Task<PushResult> StartPushAsync(CancellationToken token)
