@@ -128,7 +128,15 @@ namespace Field.Mobile.RfiModule.Sync.Processors
                 return FinishPush(PushResultType.Success, "[RFI.PUSH] Push already running. Ignoring new push request.");
             }
 
-            return await StartPushAsync(token);
+            try
+            {
+                return await StartPushAsync(token);
+            }
+            catch
+            {
+                ReleasePushLock();
+                throw;
+            }
         }
 
         private async Task<PushResult> StartPushAsync(CancellationToken token)
@@ -255,7 +263,7 @@ namespace Field.Mobile.RfiModule.Sync.Processors
                             catch (Exception e)
                             {
                                 LogException(e);
-                                await ProcessNotFoundError(rfi, token).ConfigureAwait(false);
+                                continue;
                             }
                             break;
                         case WorkflowState.Forwarded:
@@ -272,7 +280,7 @@ namespace Field.Mobile.RfiModule.Sync.Processors
                             catch (Exception e)
                             {
                                 LogException(e);
-                                await ProcessNotFoundError(rfi, token).ConfigureAwait(false);
+                                continue;
                             }
                             break;
                         case WorkflowState.Sent:
@@ -296,12 +304,10 @@ namespace Field.Mobile.RfiModule.Sync.Processors
                             catch (Exception e)
                             {
                                 LogException(e);
-                                await ProcessNotFoundError(rfi, token).ConfigureAwait(false);
+                                continue;
                             }
 
-                            // If the update threw, rfiUpdateResult is still the
-                            // default-constructed response. What happens to it then depends on how
-                            // MobileResponse sets HasError by default.
+                            // Reached only when the update call returned a response.
                             await ProcessPushResult(rfiUpdateResult, "Rfi Update", token).ConfigureAwait(false);
 
                             // then send
@@ -317,7 +323,7 @@ namespace Field.Mobile.RfiModule.Sync.Processors
                             catch (Exception e)
                             {
                                 LogException(e);
-                                await ProcessNotFoundError(rfi, token).ConfigureAwait(false);
+                                continue;
                             }
 
                             break;
@@ -347,7 +353,7 @@ namespace Field.Mobile.RfiModule.Sync.Processors
                     catch (Exception e)
                     {
                         LogException(e);
-                        await ProcessNotFoundError(rfi, token).ConfigureAwait(false);
+                        continue;
                     }
 
                     await ProcessPushResult(rfiUpdateResult, "Rfi Update", token).ConfigureAwait(false);
@@ -1052,14 +1058,15 @@ namespace Field.Mobile.RfiModule.Sync.Processors
             await ParticipantRepository.Merge(participants, identifier, ParticipantEntityType.Rfi,
                 token).ConfigureAwait(false);
 
-            // List.ForEach with an async lambda does not await the upserts. They run unobserved
-            // and may still be going when the merge below continues, and their exceptions are not
-            // seen here.
-            fetchResult.DistributionGroups?.ForEach(async x =>
+            // The upserts are awaited one by one, so they finish before the merge below continues.
+            if (fetchResult.DistributionGroups != null)
             {
-                DistributionGroup distributionGroup = DistributionGroup.MapFromDto(x);
-                await DistributionGroupRepository.Upsert(distributionGroup, token).ConfigureAwait(false);
-            });
+                foreach (var x in fetchResult.DistributionGroups)
+                {
+                    DistributionGroup distributionGroup = DistributionGroup.MapFromDto(x);
+                    await DistributionGroupRepository.Upsert(distributionGroup, token).ConfigureAwait(false);
+                }
+            }
 
             List<RfiAdditionalResponder> additionalResponders = fetchResult.AdditionalResponderDtos
                 .Select(RfiAdditionalResponder.MapFromDto).ToList();
