@@ -138,7 +138,14 @@ namespace Field.Mobile.RfiModule.ViewModels
 
 			// Commands are created only after the load returns, so Close and Send stay unbound
 			// until then; SetupCcView and the telemetry call also need Rfi set first.
-			Rfi = await RfiService.GetExpandedRfiAsync(rfiIdentifier, _cts.Token);
+			try
+			{
+				Rfi = await RfiService.GetExpandedRfiAsync(rfiIdentifier, _cts.Token);
+			}
+			catch (OperationCanceledException)
+			{
+				return;
+			}
 			CloseCommand = new Command(OnCancel);
 			CompleteCommand = new Command(OnSend);
 			SetupCcView();
@@ -165,7 +172,7 @@ namespace Field.Mobile.RfiModule.ViewModels
 			// HTML becomes a null response, which disables Send.
 			if (parameters.TryGetValue("ResponseRichTextString", out RichText result))
 			{
-				ResponseRichText = result.HtmlText != null ? result : null;
+				ResponseRichText = !string.IsNullOrEmpty(result.HtmlText) ? result : null;
 			}
 		}
 
