@@ -122,6 +122,16 @@ namespace Field.Tests
         });
 
         [Fact]
+        public void ALineItemsEditedNumberIsSaved() => OnTheDemoPCO(phone =>
+        {
+            phone.Run("tap PCOItem_EditButton");
+            phone.Run("type PCOLineItem_NumberEntry 1A");
+            var detail = phone.Run("tap CustomNavBar_RightButton");
+            Assert.IsType<PCODetailPage>(phone.Show().Page);
+            Assert.Contains("\"1A\"", detail);
+        });
+
+        [Fact]
         public void ACostIsEditedWithItsPhaseCostTypeVendorAndUnitLookups() => OnTheDemoPCO(phone =>
         {
             phone.Run("tap Door and frame relocation");

@@ -42,6 +42,27 @@ namespace Field.Tests
         }
 
         [Fact]
+        public void APhoneNumberTypedWithItsCountryCodeIsSavedAsTheNumberAndShownAgain()
+        {
+            var phone = TestApp.StartDemo();
+            try
+            {
+                phone.Run("tap HamburgerMenu_Button");
+                phone.Run("tap Settings");
+                phone.Run("tap My Profile");
+                phone.Run("type (201) 555-0123 +1 217 555 0199");
+                phone.Run("tap SAVE");
+                phone.Run("back");
+                phone.Run("tap My Profile");
+                Assert.Contains(phone.Show().Items, item => item.Kind == "entry" && item.Texts.Contains("2175550199"));
+            }
+            finally
+            {
+                TestApp.SignOut();
+            }
+        }
+
+        [Fact]
         public void TheProjectListSearchKeepsTheMatchingProject()
         {
             var phone = TestApp.StartDemo();

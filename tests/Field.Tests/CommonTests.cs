@@ -26,6 +26,7 @@ using Moq;
 using Newtonsoft.Json;
 using Prism.Events;
 using Prism.Navigation;
+using Unity;
 using Xunit;
 
 namespace Field.Tests
@@ -129,6 +130,84 @@ namespace Field.Tests
             Assert.True(Assert.Single(_postStates).HasError);
         }
 
+        [Fact]
+        public async Task RequestPathsKeepTheDotOfTheApiVersionWhereTheCultureUsesAComma()
+        {
+            Server.Respond = request => FakeServer.Json(HttpStatusCode.OK, new MobileResponse<EquipmentDto>
+            {
+                Result = new EquipmentDto { Id = 41, ClientId = _newEquipment.ClientId, EnterpriseId = 7, Description = "Excavator" }
+            });
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                await _processor.Push(CancellationToken.None);
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
+
+            Assert.StartsWith("http://field.test/v4.1/", Assert.Single(Server.Requests).Uri);
+        }
+
+        [Fact]
+        public async Task AnAttachmentTheServerRefusesIsMarkedNotSentAndFailsThePush()
+        {
+            var attachment = PendingAttachment();
+            var (processor, repository) = AttachmentProcessor(attachment, new FileCacheService.StreamResult(new System.IO.MemoryStream(new byte[] { 1, 2, 3 }), null));
+            Server.Respond = request => FakeServer.Json(HttpStatusCode.BadRequest, new MobileResponse<ExpandedAttachmentDto> { HasError = true, ErrorMessage = "File type not allowed" });
+
+            var result = await processor.Push(CancellationToken.None);
+
+            Assert.Equal(PushResultType.Failed, result.PushResultType);
+            repository.Verify(r => r.UpdateFailedToSend(attachment, It.IsAny<CancellationToken>()));
+            repository.Verify(r => r.UpdateFromServer(It.IsAny<Attachment>(), It.IsAny<CancellationToken>()), Times.Never);
+        }
+
+        [Fact]
+        public async Task AnAttachmentWhoseCachedFileCannotBeReadIsNotSentEmpty()
+        {
+            var attachment = PendingAttachment();
+            var (processor, repository) = AttachmentProcessor(attachment, FileCacheService.StreamResult.Empty);
+            Server.Requests.Clear();
+            Server.Respond = request => FakeServer.Json(HttpStatusCode.OK, new MobileResponse<ExpandedAttachmentDto>
+            {
+                Result = new ExpandedAttachmentDto { Id = 88, ClientId = attachment.ClientId, EntityType = AttachmentEntityType.Rfi, FileName = "site.jpg" }
+            });
+
+            var result = await processor.Push(CancellationToken.None);
+
+            Assert.Equal(PushResultType.Failed, result.PushResultType);
+            Assert.Empty(Server.Requests);
+            repository.Verify(r => r.UpdateFromServer(It.IsAny<Attachment>(), It.IsAny<CancellationToken>()), Times.Never);
+        }
+
+        private static Attachment PendingAttachment()
+        {
+            var attachment = new Attachment { ClientId = Guid.NewGuid(), EnterpriseId = 7, BusinessUnitId = 40000000001, ProjectId = 77, FileName = "site.jpg", FileType = "jpg", EntityType = AttachmentEntityType.Rfi };
+            attachment.SetEntityIdentifiers(new Dictionary<AttachmentEntityType, string> { [AttachmentEntityType.Rfi] = "12" });
+            return attachment;
+        }
+
+        private (AttachmentSyncProcessor, Mock<IAttachmentRepository>) AttachmentProcessor(Attachment pending, FileCacheService.StreamResult file)
+        {
+            var repository = new Mock<IAttachmentRepository>();
+            repository.Setup(r => r.GetAllAttachmentsPendingSend(It.IsAny<CancellationToken>())).ReturnsAsync(new List<Attachment> { pending });
+            var cache = new Mock<IAttachmentCacheService>();
+            cache.Setup(c => c.GetFileStreamResultAsync(pending)).ReturnsAsync(file);
+            var processor = new AttachmentSyncProcessor
+            {
+                AttachmentRepository = repository.Object,
+                AttachmentCacheService = cache.Object,
+                RestService = _processor.RestService,
+                TeamConnectionService = _processor.TeamConnectionService,
+                EventAggregator = _processor.EventAggregator,
+                Logger = _processor.Logger
+            };
+            return (processor, repository);
+        }
+
         private class FakeServer : HttpMessageHandler
         {
             public Func<HttpRequestMessage, HttpResponseMessage> Respond { get; set; }
@@ -213,6 +292,24 @@ namespace Field.Tests
 
             Assert.Equal(2, found.Id);
             Assert.Null(await service.GetWorkItemAsync(new ProjectItemIdentifier(9, Guid.Empty, WorkItemEntityType.Rfi, new ProjectIdentifier()), CancellationToken.None));
+        }
+
+        [Fact]
+        public async Task AnAttachmentWaitingToSyncShowsTheFormItBelongsTo()
+        {
+            var form = new Form { ClientId = Guid.NewGuid(), EnterpriseId = 7, ProjectId = 77, ContextId = 3, TemplateName = "Daily safety walk" };
+            var attachment = new Attachment { ClientId = Guid.NewGuid(), ItemClientId = form.ClientId, EnterpriseId = 7, FileName = "site.jpg", EntityType = AttachmentEntityType.Forms };
+            var forms = new Mock<IFormRepository>();
+            forms.Setup(r => r.ReadByClientId(form.ClientId, It.IsAny<CancellationToken>())).ReturnsAsync(form);
+            var container = new UnityContainer();
+            container.RegisterInstance(forms.Object);
+            var service = new SyncingEntityService { ContainerProvider = container, CustomResourceStringService = new Mock<ICustomResourceStringService>().Object };
+
+            var workItem = await service.BuildAssociatedWorkItem(new SyncingEntity(attachment, attachment.Id, attachment.FileName, SyncableEntityType.Attachment,
+                attachment.EntityId, attachment.ItemClientId, WorkItemEntityType.ProjectForm, attachment.EnterpriseId));
+
+            Assert.Equal(form.ClientId.ToString(), workItem.EntityId);
+            Assert.Equal(77, workItem.ProjectId);
         }
     }
 

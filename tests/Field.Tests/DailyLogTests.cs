@@ -4,6 +4,7 @@ using System.Threading;
 using Field.Host;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Views;
+using Field.Mobile.DailyLogModule.Sync.Interfaces;
 using Field.Mobile.DailyLogModule.Views;
 using Xunit;
 
@@ -168,6 +169,20 @@ namespace Field.Tests
             var call = calls.Items.Single(item => item.Texts.Contains("Bob Smith"));
             Assert.Contains("15 Minutes", call.Texts);
             Assert.Contains("Pump delivery moved", call.Texts);
+        });
+
+        [Fact]
+        public void ACallWhoseDurationAloneChangedAsksBeforeClosing() => Run(phone =>
+        {
+            foreach (var line in new[] { "tap " + OpenLog, "tap Calls", "tap CustomNavBar_RightButton", "type CreateEditCallLog_NameEntry Bob Smith",
+                "tap CreateEditCallLog_TimeLabel", "type CreateEditCallLog_TimeEntry 14:30", "tap CreateEditCallLog_DurationPlusButton", "tap CustomNavBar_RightButton",
+                "tap Bob Smith", "tap CreateEditCallLog_DurationPlusButton" })
+            {
+                phone.Run(line);
+            }
+
+            Assert.Contains("You have unsaved changes.", phone.Run("tap CustomNavBar_CloseButton"));
+            phone.Run("tap Don't Save");
         });
 
         [Fact]
@@ -400,6 +415,45 @@ namespace Field.Tests
             Assert.StartsWith("%PDF", pdf);
             Assert.Contains("Formwork, level 2", pdf);
             Assert.Contains("Cover sheet: included", pdf);
+        }
+
+        Models.DailyLog NewOfflineLog(string title)
+        {
+            var log = new Models.DailyLog { EnterpriseId = 1, BusinessUnitId = 10, ProjectId = 101, Title = title, AssignedDate = DateTime.Today.AddDays(-3), State = Models.DailyLogState.Opened };
+            log.MarkForSending();
+            _app.Run(() => _app.Resolve<IDailyLogRepository>().Create(log, CancellationToken.None));
+            return log;
+        }
+
+        Models.DailyLog Stored(Models.DailyLog log) => _app.Run(() => _app.Resolve<IDailyLogRepository>().ReadDailyLogByClientId(log.ClientId, CancellationToken.None));
+
+        [Fact]
+        public void ALogTheServerRefusesInABatchIsTheOneMarkedFailed()
+        {
+            var accepted = NewOfflineLog("Offline, accepted");
+            var refused = NewOfflineLog(null);
+
+            _app.Run(() => _app.Resolve<IDailyLogSyncProcessor>().Push(CancellationToken.None));
+
+            Assert.True(Stored(accepted).Id > 0 && !Stored(accepted).HasSendError);
+            Assert.True(Stored(refused).HasSendError && !Stored(refused).IsPendingSend);
+        }
+
+        [Fact]
+        public void ANoteMadeAndDeletedOfflineIsNeverPosted()
+        {
+            var log = new Mobile.Common.Sync.ProjectItemIdentifier(901, new Guid("00000901-0000-4000-8000-000000000000"), DTOs.Enums.WorkItemEntityType.DailyLog, LiveApp.Riverside);
+            _app.Run(() => _app.Resolve<IDailyLogSyncProcessor>().Pull(true, LiveApp.Riverside, CancellationToken.None));
+            var notes = _app.Resolve<IDailyLogNotesRepository>();
+            var note = new Models.DailyLogNote { DailyLogId = 901, DailyLogClientId = log.ItemClientId, EnterpriseId = 1, Note = "Deleted before sync", NoteHtml = "<p>Deleted before sync</p>" };
+            note.MarkForSending();
+            note.MarkForDeletion();
+            _app.Run(() => notes.Create(note, CancellationToken.None));
+
+            _app.Run(() => _app.Resolve<IDailyLogNoteSyncProcessor>().Push(CancellationToken.None));
+            _app.Run(() => _app.Resolve<IDailyLogNoteSyncProcessor>().Pull(true, log, CancellationToken.None));
+
+            Assert.DoesNotContain(_app.Run(() => notes.ReadAll(CancellationToken.None)), x => x.Note == "Deleted before sync");
         }
 
         [Fact]

@@ -49,7 +49,7 @@ namespace Field.Tests
     /// <summary>
     /// The local database (part 006) as the App registers it: its migrations at start, and the
     /// repositories of 004 served by it, written and read as the sync and the list pages do. The
-    /// records made here belong to projects 990 to 993, apart from the demo's project 101.
+    /// records made here belong to projects 990 to 995, apart from the demo's project 101.
     /// </summary>
     [Collection(nameof(HostPlatformCollection))]
     public class DatabaseTests : IClassFixture<NewDemoDatabase>
@@ -167,6 +167,21 @@ namespace Field.Tests
             _rfis.SimpleMergePerformant(local, new List<Rfi> { sameFromThePagePull }, None, isPaginatedPull: true).GetAwaiter().GetResult();
 
             Assert.Equal("From the page pull", Assert.Single(Stored(992)).Subject);
+        }
+
+        [Fact]
+        public void AUserWhoIsAContactOfTwoProjectsStaysAContactOfBoth()
+        {
+            var contacts = _demo.Resolve<IProjectContactRepository>();
+            var user = Guid.NewGuid();
+            foreach (var projectId in new[] { 994, 995 })
+            {
+                var pulled = new List<ProjectContact> { ProjectContact.MapFromDto(new ProjectContactDto { Id = projectId * 1000, GlobalId = user, ProjectId = projectId }) };
+                contacts.SimpleMerge(contacts.ReadAllProjectContacts(projectId, None).GetAwaiter().GetResult(), pulled, None).GetAwaiter().GetResult();
+            }
+
+            Assert.Equal(user, Assert.Single(contacts.ReadAllProjectContacts(994, None).GetAwaiter().GetResult()).GlobalUserId);
+            Assert.Equal(user, Assert.Single(contacts.ReadAllProjectContacts(995, None).GetAwaiter().GetResult()).GlobalUserId);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using BRITETEC.DrawingMgmt.Parsing.Models;
 using Field.Host;
@@ -10,6 +11,7 @@ using Field.Mobile.Common.Views;
 using Field.Mobile.DrawingModule.Services.Interfaces;
 using Field.Mobile.DrawingModule.Sync.Processors;
 using Field.Mobile.DrawingModule.Views;
+using Field.Models.Drawings;
 using Xunit;
 
 namespace Field.Tests
@@ -304,6 +306,39 @@ namespace Field.Tests
             finally
             {
                 Environment.SetEnvironmentVariable("FIELD_NETWORK_ACCESS", "Internet");
+                _app.Phone.Run("tap CustomNavBar_BackButton");
+                new AppSettingService { CurrentDrawingArea = string.Empty };
+            }
+        }
+
+        [Fact]
+        public void AMarkupLinkedToARecordNotYetSentIsKeptUnsentWhenSavedOnline()
+        {
+            var versions = _app.Resolve<IDrawingVersionRepository>();
+            DrawingVersion kept = null;
+            try
+            {
+                OpenDrawings("NW-101 - Riverside Library");
+                _app.Phone.Run("tap A-101");
+                var version = _app.Run(() => versions.GetDrawingVersionById(1732, default));
+                // The RFI it links to was made on the phone and has no server id yet.
+                version.CustomAnnotations = new List<CustomAnnotation>
+                {
+                    new CustomAnnotation { DrawingVersionId = 1732, XFDF = $"<xfdf><annots><link uri=\"https://team.example/vo/pc/1/rfi/101/{Guid.NewGuid()};buid=10\"/></annots></xfdf>" }
+                };
+
+                bool saved;
+                (saved, kept) = _app.Run(() => _app.Resolve<IDrawingDataService>().CreateNewDrawingVersionAsync(version));
+                Assert.False(saved);
+                Assert.Equal(1732, Assert.Single(_app.Run(() => versions.GetAllRecordsPendingSend(default))).Id);
+            }
+            finally
+            {
+                if (kept != null)
+                {
+                    kept.MarkAsSent();
+                    _app.Run(() => versions.Upsert(kept, default));
+                }
                 _app.Phone.Run("tap CustomNavBar_BackButton");
                 new AppSettingService { CurrentDrawingArea = string.Empty };
             }

@@ -236,6 +236,22 @@ namespace Field.Tests
         }
 
         [Fact]
+        public void AnAttachmentWhoseFileIsGoneIsNotSentEmpty()
+        {
+            var attachments = _app.Resolve<IFormElementAttachmentRepository>();
+            // Its image is no longer in the phone's cache.
+            var attachment = new FormElementAttachment { ClientId = Guid.NewGuid(), FormInstanceId = LiveForm, FormElementId = "e2", FileName = "gone.png", ContentType = "image/png", EnterpriseId = 1, BusinessUnitId = 10, ProjectId = 101 };
+            attachment.MarkForSending();
+            _app.Run(() => attachments.Upsert(attachment, CancellationToken.None));
+
+            _app.Run(() => _app.Resolve<IFormElementAttachmentSyncProcessor>().Push(CancellationToken.None));
+
+            var kept = _app.Run(() => attachments.ReadFormElementAttachmentsForFormInstanceId(LiveForm, CancellationToken.None)).Single(x => x.ClientId == attachment.ClientId);
+            Assert.True(kept.HasSendError);
+            Assert.Equal(Guid.Empty, kept.StorageId);
+        }
+
+        [Fact]
         public void AnImagePickedForAnAnswerIsSentToTheServer()
         {
             var pickFolder = FormModuleTests.PickFolder();

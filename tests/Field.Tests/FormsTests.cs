@@ -1,9 +1,11 @@
 using Field.DTOs.Forms.Values;
 using DralaRix.Forms.ViewModels.Questions;
+using Field.Mobile.Common.Views.Controls.Forms;
 using Xunit;
 
 namespace Field.Tests
 {
+    [Collection(nameof(HostPlatformCollection))]
     public class FormsTests
     {
         [Fact]
@@ -24,6 +26,15 @@ namespace Field.Tests
 
             question.Value = (int)PassFailTypeEnumDto.Fail;
             Assert.True(question.HasRequiredFields());
+        }
+
+        [Fact]
+        public void ANumberAnswerWithAFractionKeepsItsValue()
+        {
+            TestApp.Start();
+            var number = new Number { Value = 3.5 };
+
+            Assert.Equal(3.5, number.Value);
         }
     }
 }

@@ -257,6 +257,30 @@ namespace Field.Tests
         }
 
         [Fact]
+        public void AnIssueClosedWithAStatusCodeIsSentWithIt()
+        {
+            var issue = new Issue
+            {
+                ClientId = Guid.NewGuid(), Title = "Loose handrail at ramp", EnterpriseId = 1, CompanyId = 1, BusinessUnitId = 10, ProjectId = 102,
+                ResponsibleAssignmentId = Architect, ToAssignmentId = Architect, ToAssignmentType = AssignmentType.User
+            };
+            _app.Run(() => _app.Resolve<IIssueService>().SaveIssueAsync(issue, new List<Assignment>(), IssueState.Opened));
+            var repository = _app.Resolve<IIssueRepository>();
+            Issue Pushed()
+            {
+                _app.Run(() => _app.Resolve<ISyncManager>().ProcessorPush(typeof(IIssueSyncProcessor)));
+                return _app.Run(() => repository.ReadByClientId(issue.ClientId));
+            }
+            Assert.True(_app.WaitFor(() => Pushed() is Issue sent && sent.Id > 0 && !sent.IsPendingSend));
+
+            // Closed with the status code picked on the workflow page.
+            _app.Run(() => _app.Resolve<IIssueService>().CloseIssue(_app.Run(() => repository.ReadByClientId(issue.ClientId)), new List<Assignment>(), null, 21, false));
+
+            Assert.True(_app.WaitFor(() => Pushed() is Issue closed && closed.State == IssueState.Closed && !closed.IsPendingSend));
+            Assert.Equal(21, _app.Run(() => repository.ReadByClientId(issue.ClientId)).StatusCodeId);
+        }
+
+        [Fact]
         public void AnIssueTheServerRefusesIsListedAsUnsentAndItsDetailSaysSo()
         {
             var issue = new Issue

@@ -149,6 +149,28 @@ namespace Field.Tests
         });
 
         [Fact]
+        public void ATagRemovedAndAddedAgainStaysOnThePhoto() => RunDemo(phone =>
+        {
+            phone.Run("tap Site Progress");
+            phone.Run("tap Stair 2 landing.jpg");
+            // Added, removed and added again, each saved, before any push.
+            for (var pass = 0; pass < 3; pass++)
+            {
+                phone.Run("tap CustomNavBar_RightButton");
+                phone.Run("tap Edit Tags");
+                phone.Run("tap ADD TAGS");
+                phone.Run("wait 1");
+                phone.Run("tap Electrical");
+                phone.Run("tap CustomNavBar_RightButton");
+                phone.Run("tap CustomNavBar_RightButton");
+                Assert.IsType<PhotoViewer>(phone.Show().Page);
+            }
+
+            phone.Run("tap CustomNavBar_RightButton");
+            Assert.Contains("label \"Electrical\"", phone.Run("tap Edit Tags"));
+        });
+
+        [Fact]
         public void ADemoPhotoIsAnnotatedAndSavedAsANewPhoto() => RunDemo(phone =>
         {
             foreach (var line in new[] { "tap Site Progress", "tap Stair 2 landing.jpg", "tap CustomNavBar_RightButton", "tap Annotate", "tap _rectangle", "tap AnnotationToolBar_SaveButton" })
