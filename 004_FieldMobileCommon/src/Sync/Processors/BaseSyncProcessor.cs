@@ -253,6 +253,23 @@ namespace Field.Mobile.Common.Sync.Processors
         }
 
         /// <summary>
+        /// Runs a push that holds the lock; an exception releases the lock before it is rethrown,
+        /// so later pushes are not refused.
+        /// </summary>
+        protected async Task<PushResult> ReleasePushLockOnException(Func<Task<PushResult>> push)
+        {
+            try
+            {
+                return await push().ConfigureAwait(false);
+            }
+            catch
+            {
+                ReleasePushLock();
+                throw;
+            }
+        }
+
+        /// <summary>
         /// Releases the push lock, so every exit path of a push should return through this.
         /// </summary>
         protected PushResult FinishPush(PushResultType resultType, string message)

@@ -201,15 +201,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
             var pushLockObtained = TryGetPushLock();
             if (pushLockObtained)
             {
-                try
-                {
-                    return await StartPushAsync(token).ConfigureAwait(false);
-                }
-                catch
-                {
-                    ReleasePushLock();
-                    throw;
-                }
+                return await ReleasePushLockOnException(() => StartPushAsync(token)).ConfigureAwait(false);
             }
 
             return FinishPush(PushResultType.Skipped, "[DAILYLOGACTIVITY.PUSH] Push already running. Ignoring new push request.");

@@ -227,15 +227,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
             bool pushLockObtained = TryGetPushLock();
             if (pushLockObtained)
             {
-                try
-                {
-                    return await StartPushAsync(token).ConfigureAwait(false);
-                }
-                catch
-                {
-                    ReleasePushLock();
-                    throw;
-                }
+                return await ReleasePushLockOnException(() => StartPushAsync(token)).ConfigureAwait(false);
             }
 
             return FinishPush(PushResultType.NoRecordsToPush, "[CALLLOG.PUSH] Push already running. Ignoring new push request.");

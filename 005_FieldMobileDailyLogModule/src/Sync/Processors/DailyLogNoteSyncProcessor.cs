@@ -189,15 +189,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
             var gotPushLock = TryGetPushLock();
             if (gotPushLock)
             {
-                try
-                {
-                    return await StartPushAsync(token).ConfigureAwait(false);
-                }
-                catch
-                {
-                    ReleasePushLock();
-                    throw;
-                }
+                return await ReleasePushLockOnException(() => StartPushAsync(token)).ConfigureAwait(false);
             }
             return FinishPush(PushResultType.NothingToPush, "[DAILYLOGNOTES.PUSH] Push already running. Ignoring new push request.");
         }

@@ -86,15 +86,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
         {
             if (TryGetPushLock())
             {
-                try
-                {
-                    return await StartPushAsync(token);
-                }
-                catch
-                {
-                    ReleasePushLock();
-                    throw;
-                }
+                return await ReleasePushLockOnException(() => StartPushAsync(token));
             }
             return FinishPush(PushResultType.InProgress, $"[DAILYLOG.PUSH] Push already running. Ignoring new push request.");
         }

@@ -222,15 +222,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
             var pushLockObtained = TryGetPushLock();
             if (pushLockObtained)
             {
-                try
-                {
-                    return await StartPushAsync(token).ConfigureAwait(false);
-                }
-                catch
-                {
-                    ReleasePushLock();
-                    throw;
-                }
+                return await ReleasePushLockOnException(() => StartPushAsync(token)).ConfigureAwait(false);
            }
             return FinishPush(PushResultType.Skipped, "[DAILYLOGWEATHER.PUSH] Push already running. Ignoring new push request.");
         }

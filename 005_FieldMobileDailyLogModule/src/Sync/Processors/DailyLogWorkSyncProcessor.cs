@@ -179,15 +179,7 @@ namespace Field.Mobile.DailyLogModule.Sync.Processors
                 return FinishPush(PushResultType.Cancelled, "[DAILYLOGWORK.PUSH] Push already running. Ignoring new push request.");
             }
 
-            try
-            {
-                return await StartPushAsync(token).ConfigureAwait(false);
-            }
-            catch
-            {
-                ReleasePushLock();
-                throw;
-            }
+            return await ReleasePushLockOnException(() => StartPushAsync(token)).ConfigureAwait(false);
         }
 
         // there is a possibility to have work logs with Daily Log Id == 0 in our database

@@ -128,15 +128,7 @@ namespace Field.Mobile.RfiModule.Sync.Processors
                 return FinishPush(PushResultType.Success, "[RFI.PUSH] Push already running. Ignoring new push request.");
             }
 
-            try
-            {
-                return await StartPushAsync(token);
-            }
-            catch
-            {
-                ReleasePushLock();
-                throw;
-            }
+            return await ReleasePushLockOnException(() => StartPushAsync(token));
         }
 
         private async Task<PushResult> StartPushAsync(CancellationToken token)
