@@ -976,9 +976,9 @@ namespace Field.Mobile.RfiModule.ViewModels
 			var rfi = new Rfi
 			{
 				ClientId = temporaryCreationIdentifier.ItemClientId,
-				ProjectId = Project.Id,
-				ProjectName = Project.ProjectDescription,
-				EnterpriseId = Project.EnterpriseId,
+				ProjectId = _rfiIdentifier.ProjectId,
+				ProjectName = Project?.ProjectDescription,
+				EnterpriseId = _rfiIdentifier.EnterpriseId,
 			};
 
 			rfi.AddTelemetryEvent("ItemDetail", "Creating");
@@ -1095,8 +1095,8 @@ namespace Field.Mobile.RfiModule.ViewModels
 				// may still be changed follows CanChangeToWithDefault.
 				IsDocumentTypeReadOnly = true;
 
-				// This reads _settings.Id with no null check, unlike UpdateRfiSelections.
-				Assignment defaultAssignment = await RfiService.GetDefaultToAssignmentForType(_settings.Id, SelectedDocumentType.Id);
+				// Without RFI settings there is no default To assignment.
+				Assignment defaultAssignment = _settings != null ? await RfiService.GetDefaultToAssignmentForType(_settings.Id, SelectedDocumentType.Id) : null;
 				if (defaultAssignment != null)
 				{
 					SelectedToAssignment = defaultAssignment;
@@ -1116,7 +1116,7 @@ namespace Field.Mobile.RfiModule.ViewModels
 		{
 			Logger.Log($"Create view navigated to with an RFI - Edit Mode Engage");
 
-			_editableRfi = await RfiService.GetExpandedRfiAsync(_rfiIdentifier).ConfigureAwait(false);
+			_editableRfi = await RfiService.GetExpandedRfiAsync(_rfiIdentifier);
 
 			// If the RFI cannot be loaded, the page goes back as if it had changed.
 			if (_editableRfi == null)
@@ -1135,7 +1135,7 @@ namespace Field.Mobile.RfiModule.ViewModels
 
 			_editableRfi.AddTelemetryEvent("ItemDetail", "Modifying");
 
-			var errors = await RfiService.GetSyncErrorsForRfi(_editableRfi.ClientId).ConfigureAwait(false);
+			var errors = await RfiService.GetSyncErrorsForRfi(_editableRfi.ClientId);
 
 			// Sync errors are shown on their fields, and HasError makes the next save delete them.
 			if (errors != null && errors.Count > 0)
@@ -1378,9 +1378,9 @@ namespace Field.Mobile.RfiModule.ViewModels
 			if (Project == null)
 				return null;
 
-			// With auto numbering, the stored number is kept and the hidden field never overwrites
-			// it.
-			if (!AutoNumberIsSet)
+			// With auto numbering or a hidden number field, the stored number is kept and never
+			// overwritten.
+			if (!AutoNumberIsSet && IsNumberFieldVisible)
 				_editableRfi.Number = NumberText;
 
 			_editableRfi.ToAssignmentId = SelectedToAssignment?.AssignmentId;
@@ -1678,7 +1678,7 @@ namespace Field.Mobile.RfiModule.ViewModels
 		private bool CheckChangesNewRfi()
 		{
 			bool defaultDateHasChanged = false;
-			if (DaysToRespondEnabled && (MediumPriorityDays != null || DaysToRespond != null))
+			if (DaysToRespondEnabled && ((MediumPriorityDays != null && MediumPriorityDays > 0) || DaysToRespond != null))
 			{
 				// The baseline mirrors the default a new RFI gets at Medium priority:
 				// MediumPriorityDays when positive, else DaysToRespond. For example,
@@ -1771,25 +1771,26 @@ namespace Field.Mobile.RfiModule.ViewModels
 			switch (SelectedPriority)
 			{
 			case Priority.Low:
-				if (LowPriorityDays != null || DaysToRespond != null)
+				if ((LowPriorityDays != null && LowPriorityDays > 0) || DaysToRespond != null)
 				{
 					// Per-priority days win only when set and positive; otherwise DaysToRespond is
 					// used. For example, LowPriorityDays = 0 and DaysToRespond = 7 gives 7 days,
-					// while LowPriorityDays = 3 gives 3. When both are null the method returns
-					// false and the caller clears the date.
+					// while LowPriorityDays = 3 gives 3. When neither gives a day count (per-priority
+					// days null or 0, DaysToRespond null) the method returns false and the caller
+					// clears the date.
 					daysToComplete = (LowPriorityDays != null && LowPriorityDays > 0) ? (int)LowPriorityDays : (int)DaysToRespond;
 					return true;
 				}
 				break;
 			case Priority.Medium:
-				if (MediumPriorityDays != null || DaysToRespond != null)
+				if ((MediumPriorityDays != null && MediumPriorityDays > 0) || DaysToRespond != null)
 				{
 					daysToComplete = (MediumPriorityDays != null && MediumPriorityDays > 0) ? (int)MediumPriorityDays : (int)DaysToRespond;
 					return true;
 				}
 				break;
 			case Priority.High:
-				if (HighPriorityDays != null || DaysToRespond != null)
+				if ((HighPriorityDays != null && HighPriorityDays > 0) || DaysToRespond != null)
 				{
 					daysToComplete = (HighPriorityDays != null && HighPriorityDays > 0) ? (int)HighPriorityDays : (int)DaysToRespond;
 					return true;
