@@ -91,6 +91,7 @@ namespace Field.Mobile.RfiModule.ViewModels
                 RaisePropertyChanged(nameof(RemoveDateDueByFilterCommand));
                 RaisePropertyChanged(nameof(ClearImpactSelectionCommand));
                 RaisePropertyChanged(nameof(SelectedImpact));
+                UpdateCanApply();
             }
         }
 
@@ -462,9 +463,10 @@ namespace Field.Mobile.RfiModule.ViewModels
 
             //Update impact changes
             var noOriginalImpact = _currentFilter.Impact == default(ImpactType);
-            // Impact only registers as a change when a saved impact is cleared. Setting or
-            // changing an impact does not turn CanApply on.
-            if (!noOriginalImpact && SelectedImpact == null)
+            // Impact registers as a change when a saved impact is cleared, or when an impact is
+            // set that differs from the saved one.
+            if ((!noOriginalImpact && SelectedImpact == null)
+                || (SelectedImpact.HasValue && SelectedImpact.Value != _currentFilter.Impact))
                 canApply = true;
 
             //Update organization changes
