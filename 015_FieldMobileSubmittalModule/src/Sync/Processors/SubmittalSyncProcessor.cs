@@ -392,6 +392,7 @@ namespace Field.Mobile.SubmittalModule.Sync.Processors
 
         private async Task<string> PushUpdatedSubmittals(List<Submittal> submittals, CancellationToken token)
         {
+            string updateError = null;
             foreach (Submittal submittal in submittals)
             {
                 Project project = await ProjectRepository.Read(submittal.ProjectId, token).ConfigureAwait(false);
@@ -422,12 +423,20 @@ namespace Field.Mobile.SubmittalModule.Sync.Processors
                 {
                     await ProcessServerError(submittalDto, token);
                 }
-                catch(Exception)
+                catch (OperationCanceledException)
                 {
+                    throw;
+                }
+                catch(Exception e)
+                {
+                    // As for RFIs, the submittal stays pending and is sent again on the next push;
+                    // the push reports the error.
+                    LogException(e);
+                    updateError = e.Message;
                 }
             }
 
-            return null;
+            return updateError;
         }
 
         /// <summary>
