@@ -569,9 +569,9 @@ namespace Field.Mobile.SubmittalModule.ViewModels
                 // Every later step dereferences _submittalBarAction without a null check, so
                 // navigation must always pass this parameter for the page to work.
                 parameters.TryGetValue("ActionBarAction", out _submittalBarAction);
-                // ConfigureAwait(false) means the rest of Initialize, including the property
-                // setters and collection updates below, can run off the UI thread.
-                Submittal = await SubmittalService.GetExpandedSubmittalAsync(_submittalBarAction.ProjectItemIdentifier).ConfigureAwait(false);
+                // ConfigureAwait(true) keeps the rest of Initialize, including the property
+                // setters and collection updates below, on the UI thread.
+                Submittal = await SubmittalService.GetExpandedSubmittalAsync(_submittalBarAction.ProjectItemIdentifier).ConfigureAwait(true);
                 // With no submittal found the action stays null and is still passed on to the bar
                 // action's helpers, which must cope with a null action.
                 SubmittalWorkflowAction = Submittal != null ? new SubmittalWorkflowAction(Submittal) : null;
