@@ -474,11 +474,11 @@ namespace Field.Mobile.SubmittalModule.ViewModels
         
         private async Task PushCreateEditFormModal()
         {
-            // Only ItemClientId comes from the last item opened from this list; the project always
+            // A new item starts without a client id; the project always
             // comes from this page.
             var submittalIdentifier = new ProjectItemIdentifier()
             {
-                ItemClientId = _submittalIdentifier.ItemClientId,
+                ItemClientId = default,
                 ProjectIdentifier = ProjectIdentifier
             };
             Project?.AddTelemetryEvent("SubmittalsModule", "ItemList", SubmittalConstants.CreatingSubmittal);
@@ -784,7 +784,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
                 var submittalIdentifier = submittal == null
                     ? ProjectItemIdentifier.Empty
                     : new ProjectItemIdentifier(submittal);
-                // Kept so the create action can reuse this item's ItemClientId.
+                // Kept as the identifier of the last item opened from this list.
                 _submittalIdentifier = submittalIdentifier;
 
                 // An assigned NavigateToDetailCommand takes precedence over pushing the carousel
