@@ -319,16 +319,15 @@ namespace Field.Mobile.RfiModule.ViewModels
             //Check if the RFI is posting and has no id (a new RFI, as RfiService.SaveRfiAsync announces it)
             if (postStateChanged.IsPosting && postStateChanged.ProjectItemIdentifier.ItemId == 0)
             {
-                // Only the filter and search are carried over from the current pull parameters.
-                // This clone is not passed to the membership check below, which gets just the
-                // project id and the client id.
+                // Only the filter and search are carried over from the current pull parameters,
+                // and the membership check below applies them.
                 var pullSearchParams = RfiPullSearchParams?.GetShallowCloneWithOnlyFilterandSearch();
 
                 //Check if the RFI we just saved has gotten in the current set of RFIs
                 bool isInFilteredList = await RfiService.IsRfiInFilteredList(
                         postStateChanged.ProjectItemIdentifier.ProjectId,
                         Cts.Token,
-                        rfiPaginatedPullQueryParams: null,
+                        rfiPaginatedPullQueryParams: pullSearchParams,
                         ClientId: postStateChanged.ProjectItemIdentifier.ItemClientId)
                         .ConfigureAwait(false);
 

@@ -254,7 +254,7 @@ namespace Field.Mobile.SubmittalModule.ViewModels
                 //check to see if this submittal belongs in the current list
                 var currentSearchParams = PullSearchParams?.GetShallowCloneWithOnlyFilterandSearch();
                 // Membership is checked by client id, because a new submittal has no server id yet.
-                bool isSubmittalIsCurrentList = await SubmittalService.IsSubmittalInFilteredList(postStateChanged.ProjectItemIdentifier.ProjectId, Cts.Token, null, postStateChanged.ProjectItemIdentifier.ItemClientId).ConfigureAwait(false);
+                bool isSubmittalIsCurrentList = await SubmittalService.IsSubmittalInFilteredList(postStateChanged.ProjectItemIdentifier.ProjectId, Cts.Token, currentSearchParams, postStateChanged.ProjectItemIdentifier.ItemClientId).ConfigureAwait(false);
 
                 // A submittal the list shows already is refreshed in place (below), so a tablet's
                 // pane stays on it.
