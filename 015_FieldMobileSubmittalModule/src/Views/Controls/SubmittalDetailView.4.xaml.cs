@@ -16,7 +16,18 @@ namespace Field.Mobile.SubmittalModule.Views.Controls
             this.InitializeComponent();
 
             container.BindingContextChanged += OnBindingContextChanged;
+
+            NavBar.BackClicked += async (s, e) =>
+            {
+                var current = _bindingContext;
+                if (current != null && await current.Navigation?.TryGoBackAsync())
+                {
+                    //nothing to do here
+                }
+            };
         }
+
+        private SubmittalDetailsBindingContext _bindingContext;
 
         private void OnBindingContextChanged(object sender, EventArgs e)
         {
@@ -39,22 +50,23 @@ namespace Field.Mobile.SubmittalModule.Views.Controls
         {
             UserDialogs.Instance.ShowLoading(Field.Strings.Resources.Mob_Loading_Title);
 
-            // A new handler is added each time a matching binding context arrives, and none is
-            // ever removed, so handlers from earlier contexts stay attached alongside the newest
-            // one.
-            NavBar.BackClicked += async (s, e) =>
+            // The single NavBar handler attached in the constructor always uses the newest
+            // binding context.
+            _bindingContext = bindingContext;
+
+            // The loading indicator is hidden once this await finishes, whether or not it succeeds.
+            try
             {
-                if (await bindingContext.Navigation?.TryGoBackAsync())
-                {
-                    //nothing to do here
-                }
-            };
-
-            // The loading indicator is hidden only after this await completes; an exception here
-            // skips HideLoading.
-            await bindingContext.InitializeAsync();
-
-            UserDialogs.Instance.HideLoading();
+                await bindingContext.InitializeAsync();
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Debug.WriteLine(ex);
+            }
+            finally
+            {
+                UserDialogs.Instance.HideLoading();
+            }
         }
     }
 }
