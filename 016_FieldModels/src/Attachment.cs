@@ -484,7 +484,7 @@ namespace Field.Models
 		{
 			// A stored "null" deserializes to null and is replaced by an empty dictionary, so
 			// callers can look up keys without a null check.
-			return JsonConvert.DeserializeObject<Dictionary<AttachmentEntityType, string>>(EntityIdentifiers) ?? new Dictionary<AttachmentEntityType, string>();
+			return (string.IsNullOrEmpty(EntityIdentifiers) ? null : JsonConvert.DeserializeObject<Dictionary<AttachmentEntityType, string>>(EntityIdentifiers)) ?? new Dictionary<AttachmentEntityType, string>();
 		}
 
 		public void SetEntityIdentifiers(Dictionary<AttachmentEntityType, string> entityIdentifiers)
@@ -534,11 +534,11 @@ namespace Field.Models
         /// <summary>Gets a value indicating if the sent object is equal to this object.</summary>
         /// <param name="other">The other instance to compare to.</param>
         /// <returns>True if this object is equal to the sent object, false otherwise.</returns>
-        public bool Equals(Attachment other) => string.Compare(Id, other.Id, true) == 0;
+        public bool Equals(Attachment other) => !ReferenceEquals(other, null) && (Id == null || other.Id == null ? ReferenceEquals(this, other) : string.Compare(Id, other.Id, true) == 0);
 
 		/// <summary>Gets the hash code value for this object.</summary>
 		/// <returns>The int hash code value of this object.</returns>
-		public override int GetHashCode() => HashCode.Combine(FileName, Id);
+		public override int GetHashCode() => Id == null ? System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this) : StringComparer.CurrentCultureIgnoreCase.GetHashCode(Id);
 
 		public override string ToString()
 		{
