@@ -227,6 +227,8 @@ namespace Field.Models
             EnterpriseId = source.EnterpriseId;
             GlobalUserId = source.GlobalUserId;
             CommentText = source.CommentText;
+            CommentHtml = source.CommentHtml;
+            Description = source.Description;
             CommentTime = source.CommentTime;
             CommenterName = source.CommenterName;
             CommenterCompanyName = source.CommenterCompanyName;
