@@ -255,10 +255,10 @@ namespace Field.Models
         public override bool Equals( object obj ) => obj is DailyLog model && Equals( model );
 
         /// <summary>
-        /// Only Id feeds the hash, so every log with Id 0 lands in one bucket, and equality for
-        /// those falls back to ClientId.
+        /// Equality can match on Id or on ClientId alone, so neither field can feed the hash.
+        /// Every log lands in one bucket, and Equals decides between them.
         /// </summary>
-        public override int GetHashCode() => Id.GetHashCode();
+        public override int GetHashCode() => 0;
 
         public override string ToString()
         {
