@@ -491,7 +491,7 @@ namespace Field.Models
 
         public override int GetHashCode()
         {
-            return ClientId.GetHashCode();
+            return Id?.GetHashCode() ?? 0;
         }
         
         public override string ToString()
