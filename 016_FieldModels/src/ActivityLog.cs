@@ -388,7 +388,11 @@ namespace Field.Models
             }
         }
 
-        public event PropertyChangedEventHandler PropertyChanged;
+        public event PropertyChangedEventHandler PropertyChanged
+        {
+            add => base.PropertyChanged += value;
+            remove => base.PropertyChanged -= value;
+        }
 
         /// <summary>
         /// Only the server's scalar fields are mapped. ChangeLogs and Properties start as empty

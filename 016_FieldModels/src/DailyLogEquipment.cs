@@ -506,6 +506,10 @@ namespace Field.Models
 			return $"{ClientId}:{Id} -- {Quantity}:{Hours}";
 		}
 		
-		public new event PropertyChangedEventHandler PropertyChanged;
+		public new event PropertyChangedEventHandler PropertyChanged
+		{
+			add => base.PropertyChanged += value;
+			remove => base.PropertyChanged -= value;
+		}
 	}
 }

@@ -12,9 +12,14 @@ namespace Field.Models
         public const string TableName = "DailyLogWeather";
 
         /// <summary>
-        /// PropertyChanged.Fody weaves the raising of this event into the property setters.
+        /// PropertyChanged.Fody weaves the raising of this event into the property setters; the
+        /// base class raises it, so handlers are kept on the base event.
         /// </summary>
-        public event PropertyChangedEventHandler PropertyChanged;
+        public event PropertyChangedEventHandler PropertyChanged
+        {
+            add => base.PropertyChanged += value;
+            remove => base.PropertyChanged -= value;
+        }
 
         public long Id { get; set; }
 
