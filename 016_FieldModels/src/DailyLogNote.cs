@@ -421,6 +421,10 @@ namespace Field.Models
 		}
 		#endregion
 
-		public new event PropertyChangedEventHandler PropertyChanged;
+		public new event PropertyChangedEventHandler PropertyChanged
+		{
+			add { base.PropertyChanged += value; }
+			remove { base.PropertyChanged -= value; }
+		}
     }
 }
