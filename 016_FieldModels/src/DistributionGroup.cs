@@ -183,6 +183,8 @@ namespace Field.Models
          return (obj is DistributionGroup other) && Equals(other);
       }
 
+      public override int GetHashCode() => DistributionGroupId.GetHashCode();
+
       #endregion Methods
    }
 }

@@ -27,9 +27,19 @@ namespace Field.Models
 
         /// <summary>
         /// Equality uses only MemberId and DistributionGroupId, so records differing only in Type
-        /// compare equal. Object.Equals and GetHashCode are not overridden here, so hash-based
-        /// collections use the base definitions.
+        /// compare equal. Object.Equals and GetHashCode are overridden to match, so hash-based
+        /// collections use the same definition.
         /// </summary>
         public bool Equals(DistributionGroupMember other) => other != null && MemberId == other.MemberId && DistributionGroupId == other.DistributionGroupId;
+
+        public override bool Equals(object obj) => Equals(obj as DistributionGroupMember);
+
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                return (MemberId.GetHashCode() * 397) ^ DistributionGroupId.GetHashCode();
+            }
+        }
     }
 }
