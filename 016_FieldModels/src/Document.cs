@@ -232,9 +232,9 @@ namespace Field.Models
             get { return this.name; }
             set
             {
-                // Names that differ only in letter case count as equal, so renaming "Report" to
-                // "REPORT" keeps the old spelling and raises no notification.
-                if (string.Equals(this.name, value, StringComparison.OrdinalIgnoreCase))
+                // Names are compared exactly, so renaming "Report" to "REPORT" stores the new
+                // spelling and raises a notification.
+                if (string.Equals(this.name, value, StringComparison.Ordinal))
                     return;
                 this.name = value;
                 OnPropertyChanged(nameof(Name));

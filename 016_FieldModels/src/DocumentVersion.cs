@@ -271,9 +271,8 @@ namespace Field.Models
             get { return this.fileName; }
             set
             {
-                // File names differing only in case count as equal, so a case-only rename is
-                // neither stored nor announced.
-                if (string.Equals(this.fileName, value, StringComparison.OrdinalIgnoreCase))
+                // File names are compared exactly, so a case-only rename is stored and announced.
+                if (string.Equals(this.fileName, value, StringComparison.Ordinal))
                     return;
                 this.fileName = value;
                 OnPropertyChanged(nameof(FileName));
