@@ -363,8 +363,7 @@ namespace Field.Models
         /// <returns>The <see cref="DocumentVersion"/></returns>
         public static DocumentVersion MapFromDto(DocumentVersionDto dto)
         {
-            // Annotations, ParentClientId and DocumentClientId are not filled from the transfer
-            // object; annotations keep their empty default.
+            // ParentClientId and DocumentClientId are not filled from the transfer object.
             return new DocumentVersion
             {
                 Id = dto.Id,
@@ -374,6 +373,7 @@ namespace Field.Models
                 DocumentId = dto.ParentId,
                 FileName = dto.FileName,
                 FileSize = dto.FileSize,
+                Annotations = dto.Annotations ?? "",
 
                 ClientId = ModelBase.GetOrCreateClientId(dto.ClientId),
 
