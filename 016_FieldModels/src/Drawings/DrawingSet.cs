@@ -103,9 +103,9 @@ namespace Field.Models.Drawings
 
             set
             {
-                // Case-insensitive, so renaming "Level 2" to "LEVEL 2" keeps the old name and
-                // raises no notification.
-                if (string.Equals(name, value, StringComparison.OrdinalIgnoreCase))
+                // Case-sensitive, so renaming "Level 2" to "LEVEL 2" stores the new name and
+                // raises a notification.
+                if (string.Equals(name, value, StringComparison.Ordinal))
                     return;
                 name = value;
                 OnPropertyChanged(nameof(Name));
