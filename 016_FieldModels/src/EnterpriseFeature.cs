@@ -61,9 +61,10 @@ namespace Field.Models
             get => _enabled;
             set
             {
-                if (_enabled != value)
-                    OnPropertyChanged(nameof(Enabled));
+                if (_enabled == value)
+                    return;
                 _enabled = value;
+                OnPropertyChanged(nameof(Enabled));
             }
         }
         #endregion //Properties
