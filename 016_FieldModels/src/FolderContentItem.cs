@@ -445,9 +445,9 @@ namespace Field.Models
 
         public override int GetHashCode()
         {
-            // Hashing uses ClientId alone, so ClientId must not change while the item is a key in
-            // a hashed collection.
-            return this.ClientId.GetHashCode();
+            // Equals can match on either Id or ClientId, so no single field is shared by every
+            // pair of equal items; all items therefore hash alike.
+            return 0;
         }
 
         public override string ToString()
