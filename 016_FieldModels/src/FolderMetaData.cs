@@ -108,7 +108,7 @@ namespace Field.Models
                 ActionAuthorization = dto.ActionAuthorization,
                 HasChildren = dto.HasChildren,
                 ClientId = dto.ClientId,
-                ParentId = dto.ParentId.Value,
+                ParentId = dto.ParentId.GetValueOrDefault(),
                 IsTrash = dto.IsTrash,
                 IsDeleted = dto.IsDeleted,
                 DeletedByGlobalUserId = dto.DeletedByGlobalUserId,
