@@ -211,7 +211,7 @@ namespace Field.Models {
 		}
 
 		/// <inheritdoc/>
-		public override int GetHashCode() => Id.GetHashCode() * 17 + FormInstanceId.GetHashCode();
+		public override int GetHashCode() => (Id?.GetHashCode() ?? 0) * 17 + FormInstanceId.GetHashCode();
 		#endregion
 
 		#region IEquatable<FormElement> Public Members
