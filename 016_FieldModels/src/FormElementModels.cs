@@ -218,15 +218,15 @@ namespace Field.Models
         }
 
         /// <summary>
-        /// The hash mixes ClientId, FormInstanceId and FormElementId. Each step multiplies the
-        /// running value and then adds the next hash, so changing the order of the fields changes
-        /// the result. EqualityComparer returns a hash for a null FormElementId instead of
-        /// throwing.
+        /// The hash mixes StorageId, FormInstanceId and FormElementId, the fields the typed Equals
+        /// compares. Each step multiplies the running value and then adds the next hash, so
+        /// changing the order of the fields changes the result. EqualityComparer returns a hash
+        /// for a null FormElementId instead of throwing.
         /// </summary>
         public override int GetHashCode()
         {
             var hashCode = -1813442848;
-            hashCode = hashCode * -1521134295 + ClientId.GetHashCode();
+            hashCode = hashCode * -1521134295 + StorageId.GetHashCode();
             hashCode = hashCode * -1521134295 + FormInstanceId.GetHashCode();
             hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(FormElementId);
             return hashCode;
@@ -431,13 +431,12 @@ namespace Field.Models
 
         /// <summary>
         /// Because &amp;&amp; binds tighter than ||, this reads as (Id is non-empty and equal) or
-        /// ClientId equal or FormInstanceId equal. Any two comments on the same form instance
-        /// compare equal, whatever their element or text. An empty or null Id skips the Id test and
-        /// falls through to ClientId.
+        /// ClientId equal, and in both cases FormInstanceId and FormElementId must also match.
+        /// An empty or null Id skips the Id test and falls through to ClientId.
         /// </summary>
         public bool Equals(FormElementComment other)
         {
-            return (!(String.IsNullOrEmpty(Id)) && Id == other.Id || ClientId == other.ClientId) || FormInstanceId == other.FormInstanceId;
+            return (!(String.IsNullOrEmpty(Id)) && Id == other.Id || ClientId == other.ClientId) && FormInstanceId == other.FormInstanceId && FormElementId == other.FormElementId;
         }
 
         /// <summary>
@@ -450,13 +449,12 @@ namespace Field.Models
         }
 
         /// <summary>
-        /// Same mixing as the attachment hash: ClientId, FormInstanceId and then FormElementId,
-        /// with a null FormElementId hashed without throwing.
+        /// FormInstanceId and then FormElementId, the fields every pair that Equals matches shares
+        /// (they may differ in Id or ClientId); a null FormElementId is hashed without throwing.
         /// </summary>
         public override int GetHashCode()
         {
             var hashCode = -1813442848;
-            hashCode = hashCode * -1521134295 + ClientId.GetHashCode();
             hashCode = hashCode * -1521134295 + FormInstanceId.GetHashCode();
             hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(FormElementId);
             return hashCode;
