@@ -349,7 +349,7 @@ public bool WaitingForSignalREvent() => SignalRMessageId != null;
 
 		public bool Equals(PCOView other)
         {
-            return ClientId == other.ClientId;
+            return other != null && ClientId == other.ClientId;
         }
 
         /// <summary>
