@@ -164,6 +164,6 @@ namespace Field.Models.PhotoManagement
             return ClientId == other.ClientId;
         }
 
-        public override int GetHashCode() => Id.GetHashCode();
+        public override int GetHashCode() => ClientId.GetHashCode();
     }
 }
