@@ -629,6 +629,11 @@ namespace Field.Host
                 view.Parent = itemsView;
                 views[key] = view;
             }
+            else if (!ReferenceEquals(view.BindingContext, data))
+            {
+                // An equal item read anew (a reloaded list) shows its own values, as a platform list rebinds its rows.
+                view.BindingContext = data;
+            }
             return view;
         }
 

@@ -261,7 +261,7 @@ namespace Field.Models.PhotoManagement
             return ClientId == other.ClientId;
         }
 
-        public override int GetHashCode() => Id.GetHashCode();
+        public override int GetHashCode() => ClientId.GetHashCode();
 
         /// <summary>
         /// Flags the item for deletion in place instead of removing the row, so the delete can
