@@ -300,7 +300,8 @@ namespace Field.Models
         #region Public Methods
 
         /// <summary>
-        /// Copies the <paramref name="other"/> RelatedRecord to this one.
+        /// Copies the <paramref name="other"/> RelatedRecord to this one. EntityClientId is kept:
+        /// the server's copies (MapFromDto, MapFromRelationshipDto) carry none.
         /// </summary>
         /// <param name="other">The RelatedRecord to be copied.</param>
         public void Copy(RelatedRecord other)
@@ -367,13 +368,13 @@ namespace Field.Models
             var hashCode = -1309665940;
             // A null id hashes the same as an empty string, matching how a null id compares equal
             // to another null id in Equals.
-            hashCode = hashCode * -1521134295 + (EntityId ?? string.Empty).GetHashCode();
+            hashCode = hashCode * -1521134295 + StringComparer.OrdinalIgnoreCase.GetHashCode(EntityId ?? string.Empty);
             hashCode = hashCode * -1521134295 + EntityTypeId.GetHashCode();
             hashCode = hashCode * -1521134295 + EntityClientId.GetHashCode();
-            hashCode = hashCode * -1521134295 + (OtherEntityId ?? string.Empty).GetHashCode();
+            hashCode = hashCode * -1521134295 + StringComparer.OrdinalIgnoreCase.GetHashCode(OtherEntityId ?? string.Empty);
             hashCode = hashCode * -1521134295 + OtherEntityTypeId.GetHashCode();
             hashCode = hashCode * -1521134295 + OtherEntityClientId.GetHashCode();
-            hashCode = hashCode * -1521134295 + RelationType.GetHashCode();
+            hashCode = hashCode * -1521134295 + StringComparer.OrdinalIgnoreCase.GetHashCode(RelationType);
             return hashCode;
         }
 
