@@ -38,7 +38,7 @@ namespace Field.Models
 
         public override bool Equals(object obj)
         {
-           return base.Equals(obj);
+           return this.Equals(obj as TemplateFormElementAttachment);
         }
 
         /// <summary>
