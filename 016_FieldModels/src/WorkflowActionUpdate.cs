@@ -169,7 +169,7 @@ namespace Field.Models
                 ResponsibleAssignment = !action.ResponsibleAssignmentId.HasValue ? null : new AssignmentDto
                 {
                     Id = action.ResponsibleAssignmentId.Value,
-                    Type = (short)action.ToAssignmentType
+                    Type = (short)action.ResponsibleAssignmentType
                 },
                 StatusCodeId = action.StatusCodeId,
             };
