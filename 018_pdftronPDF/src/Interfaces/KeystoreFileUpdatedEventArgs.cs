@@ -1,6 +1,7 @@
 using Android.Net;
 
 using System;
+using Uri = Android.Net.Uri;
 
 namespace pdftron.PDF.Interfaces
 {
