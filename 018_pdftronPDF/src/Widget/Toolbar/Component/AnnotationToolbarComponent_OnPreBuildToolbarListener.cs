@@ -150,7 +150,7 @@ namespace pdftron.PDF.Widget.Toolbar.Component {
                     global::Android.Runtime.JNIEnv.StartCreateInstance ("mono/com/pdftron/pdf/widget/toolbar/component/AnnotationToolbarComponent_OnPreBuildToolbarListenerImplementor", "()V"),
                     JniHandleOwnership.TransferLocalRef)
             {
-                global::Android.Runtime.JNIEnv.FinishCreateInstance (((global::Java.Interop.IJavaPeerable) this).Handle,  "()V");
+                global::Android.Runtime.JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle,  "()V");
                 this.sender = sender;
             }
 
