@@ -51,8 +51,8 @@ namespace BRITETEC.DrawingMgmt.Parsing.Drawings
             }
 
             var trimmedFileName = TrimFileExtension(fileName);
-            // Without any delimiter the sheet number state would never be left, and the loop would
-            // end with an Unknown error. For example, "A101" becomes "A101 ".
+            // A name without any delimiter gets a space, so its sheet number ends there. For
+            // example, "A101" becomes "A101 ".
             if (!trimmedFileName.Any(c => validDelimiters.Contains(c)))
             {
                 // filename contains no delimiters, add a default space delimiter for processing
@@ -151,6 +151,15 @@ namespace BRITETEC.DrawingMgmt.Parsing.Drawings
                     {
                         buffer.Add(token);
                         return DrawingParserState.SheetNumber;
+                    }
+
+                    if (token == Terminator)
+                    {
+                        // Input ended right after the sheet number, so the sheet name is empty.
+                        parsedValues.Add("SheetNumber", string.Join(string.Empty, buffer));
+                        parsedValues.Add("SheetName", string.Empty);
+                        buffer = new List<char>();
+                        return DrawingParserState.Complete;
                     }
 
                     if (IsValidDelimiter(token))
