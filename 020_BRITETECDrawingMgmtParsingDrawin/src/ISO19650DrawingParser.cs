@@ -60,13 +60,13 @@ namespace BRITETEC.DrawingMgmt.Parsing.Drawings
             // segment. Any later '_' segments are ignored.
             var sheetSegments = sheetNameSegment.Split(SheetNameDelimiter);
             var sheetName = sheetSegments.FirstOrDefault();
-            // This match is case-sensitive, unlike the extension check, so "Plan.PDF" keeps ".PDF"
-            // in the name. It only removes the extension when the name has a single '_'; otherwise
+            // This match is case-insensitive, like the extension check, so "Plan.PDF" drops ".PDF"
+            // from the name. It only removes the extension when the name has a single '_'; otherwise
             // the extension stays on a later, ignored segment.
-            var extensionToRemove = ValidFileExtensions.Where(v => sheetName.EndsWith(v)).FirstOrDefault();
+            var extensionToRemove = ValidFileExtensions.Where(v => sheetName.EndsWith(v, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
             if (!string.IsNullOrEmpty(extensionToRemove))
             {
-                sheetName = sheetName.Remove(sheetName.LastIndexOf(extensionToRemove));
+                sheetName = sheetName.Remove(sheetName.LastIndexOf(extensionToRemove, StringComparison.OrdinalIgnoreCase));
             }
             if (string.IsNullOrEmpty(sheetName))
             {
