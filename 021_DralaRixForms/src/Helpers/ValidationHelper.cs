@@ -21,9 +21,8 @@ namespace DralaRix.Forms.Helpers
             // gives ["", "abc", ""].
             var reParts  = Regex.Split(regexStr, "^(?:/(.*)/([a-z]*)|(.*))$").ToList();
 
-            // For the bare pattern, index 0 is the empty string before the match, so the pattern
-            // used is empty and matches everything.
-            regexStr = reParts.Count > 3 ? reParts[1] : reParts[0];
+            // In both forms index 1 holds the pattern; index 0 is the empty string before the match.
+            regexStr = reParts.Count > 1 ? reParts[1] : reParts[0];
             string flags = reParts.Count > 3 ? reParts[2] : null;
             return new Regex(regexStr, GetRegexOptionsFromString(flags?.ToCharArray()));
         }     
