@@ -31,9 +31,9 @@ namespace DralaRix.Forms {
                 var questionView = new global::DralaRix.Forms.Controls.QuestionViews.SignaturePadQuestionView();
                 questionView.SetBinding(global::DralaRix.Forms.Controls.QuestionViews.SignaturePadQuestionView.QuestionProperty, new global::Xamarin.Forms.Binding("."));
                 questionView.ControlTemplate = (global::Xamarin.Forms.ControlTemplate)FindStaticResource(parentValues, "FormQuestionTemplate");
-                // OneWayToSource: the signature pad only writes the drawn signature back into
-                // Value; a value already on the question is never pushed into the pad.
-                questionView.SetBinding(global::DralaRix.Forms.Views.Controls.SignaturePad.ValueProperty, new global::Xamarin.Forms.Binding("Value", global::Xamarin.Forms.BindingMode.OneWayToSource));
+                // TwoWay: the signature pad writes the drawn signature back into Value, and a
+                // value already on the question is pushed into the pad when the binding applies.
+                questionView.SetBinding(global::DralaRix.Forms.Views.Controls.SignaturePad.ValueProperty, new global::Xamarin.Forms.Binding("Value", global::Xamarin.Forms.BindingMode.TwoWay));
                 return questionView;
             }
         }
