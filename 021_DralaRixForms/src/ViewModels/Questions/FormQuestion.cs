@@ -74,9 +74,9 @@ namespace DralaRix.Forms.ViewModels.Questions
 
         public virtual bool ValueIsEqual(object other)
         {
-            // Both operands are typed object, so this is reference equality: two separately boxed
-            // equal numbers compare false.
-            return Value == other;
+            // Both operands are typed object, so object.Equals is used to compare by value: two
+            // separately boxed equal numbers compare true.
+            return Equals(Value, other);
         }
     }
 }
