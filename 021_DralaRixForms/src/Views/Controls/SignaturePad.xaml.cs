@@ -89,6 +89,12 @@ namespace DralaRix.Forms.Views.Controls
 
         private Stream signatureStream = null;
 
+        /// <summary>
+        /// Set while the pad hands its own edit to the binding, so that edit is not loaded back as
+        /// the earlier signature (which would merge this session's strokes in twice).
+        /// </summary>
+        private bool isPushingValue;
+
         public SignaturePad()
         {
             InitializeComponent();
@@ -112,7 +118,7 @@ namespace DralaRix.Forms.Views.Controls
                 self.IsGenerated = value.IsGenerated;
                 self.firstNameEntry.Text = value.FirstName;
                 self.lastNameEntry.Text = value.LastName;
-                if (!value.IsGenerated)
+                if (!value.IsGenerated && !self.isPushingValue)
                 {
                     // Only drawn signatures restore the pad background; a generated signature's
                     // image is rebuilt from the names when the mode is toggled.
@@ -144,7 +150,7 @@ namespace DralaRix.Forms.Views.Controls
             // A new instance is assigned because members were changed in place on the same object,
             // and the setter ignores an equal reference; the copy makes the two-way binding push
             // the change out.
-            Value = new SignatureData(Value);
+            PushValue();
         }
 
         private void SelectTextOnFocusEntry_FirstNameTextChanged(object sender, TextChangedEventArgs e)
@@ -162,7 +168,10 @@ namespace DralaRix.Forms.Views.Controls
         private void SignatureCleared(object sender, EventArgs e)
         {
             SignatureStreamDispose();
+            OriginalImageSource = null;
+            signaturePad.BackgroundImage = null;
             Value.ImageData = null;
+            PushValue();
         }
 
         private async void SignatureComplete(object sender, EventArgs e)
@@ -191,16 +200,24 @@ namespace DralaRix.Forms.Views.Controls
             }
 
             Value.ImageData = CreateImageData(signatureStream, OriginalImageSource);
+            PushValue();
+        }
+
+        private void PushValue()
+        {
+            isPushingValue = true;
             Value = new SignatureData(Value);
+            isPushingValue = false;
         }
 
         private async Task<List<SKBitmap>> GetSignatureBitmaps()
         {
             var bitmaps = new List<SKBitmap>();
-            // Cropping is on, so the stream holds only the drawn strokes at 0.72 scale, not the
-            // full pad; the earlier signature is shown behind the pad as a background image and is
-            // merged separately.
-            var imageStream = await signaturePad.GetImageStreamAsync(SignatureImageFormat.Png, Color.Black, Color.Transparent, dpiAdjustment, true, true);
+            // Cropping is on only when there is no earlier signature; otherwise the full pad is
+            // exported at 0.72 scale so strokes keep their position in the merge. The earlier
+            // signature is shown behind the pad as a background image and is merged separately.
+            var crop = OriginalImageSource == null || OriginalImageSource.Bitmap == null;
+            var imageStream = await signaturePad.GetImageStreamAsync(SignatureImageFormat.Png, Color.Black, Color.Transparent, dpiAdjustment, crop, true);
 
             if (imageStream != null)
             {
