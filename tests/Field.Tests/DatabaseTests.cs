@@ -199,5 +199,51 @@ namespace Field.Tests
             participants.DeltaMerge(Stored993(), new List<Participant> { FromServer(993003) }, new List<Participant> { FromServer(993002) }, None).GetAwaiter().GetResult();
             Assert.Equal(new long[] { 993001, 993003 }, Stored993().Select(p => p.Id).OrderBy(id => id));
         }
+
+        [Fact]
+        public void AGroupsMembersPulledAgainStayStored()
+        {
+            var members = _demo.Resolve<IDistributionGroupMemberRepository>();
+            var group = Guid.NewGuid();
+            var users = new[] { Guid.NewGuid(), Guid.NewGuid() };
+            // As the contact pull builds them from the group's DTO, each time anew.
+            List<DistributionGroupMember> FromServer() => users.Select(user => new DistributionGroupMember { MemberId = user, DistributionGroupId = group }).ToList();
+            List<DistributionGroupMember> Stored() => members.GetDistributionGroupMembers(group, None).GetAwaiter().GetResult();
+            members.SimpleMerge(Stored(), FromServer(), None).GetAwaiter().GetResult();
+
+            members.SimpleMerge(Stored(), FromServer(), None).GetAwaiter().GetResult();
+
+            Assert.Equal(users.OrderBy(user => user), Stored().Select(member => member.MemberId).OrderBy(user => user));
+        }
+
+        [Fact]
+        public void EveryCommentOfAFormIsKeptByItsPull()
+        {
+            var comments = _demo.Resolve<IFormElementCommentRepository>();
+            var form = Guid.NewGuid();
+            FormElementComment FromServer(string id, string element, string text) => new FormElementComment { Id = id, FormInstanceId = form, FormElementId = element, Value = text };
+            List<FormElementComment> Stored() => comments.ReadFormElementCommentsForFormInstanceId(form, None).GetAwaiter().GetResult();
+            comments.SimpleMergePerformant(Stored(), new List<FormElementComment> { FromServer("c1", "e1", "Checked"), FromServer("c2", "e1", "Rechecked") }, None).GetAwaiter().GetResult();
+
+            comments.SimpleMergePerformant(Stored(), new List<FormElementComment> { FromServer("c1", "e1", "Checked"), FromServer("c2", "e1", "Rechecked"), FromServer("c3", "e2", "Fixed") }, None).GetAwaiter().GetResult();
+
+            Assert.Equal(new[] { "Checked", "Fixed", "Rechecked" }, Stored().Select(comment => comment.Value).OrderBy(text => text));
+        }
+
+        [Fact]
+        public void ATemplatesFilePulledAgainStaysStored()
+        {
+            var files = _demo.Resolve<ITemplateFormElementAttachmentRepository>();
+            var template = Guid.NewGuid();
+            var (sentClientId, storage) = (Guid.NewGuid(), Guid.NewGuid());
+            // The template pull maps the element's file anew each time, with the client id it came with.
+            List<TemplateFormElementAttachment> FromServer() => new List<TemplateFormElementAttachment> { new TemplateFormElementAttachment { ClientId = sentClientId, StorageId = storage, TemplateId = template, FormElementId = "e1", FileName = "plan.pdf" } };
+            List<TemplateFormElementAttachment> Stored() => files.GetTemplateFormElementAttachmentsByTemplateId(template, None).GetAwaiter().GetResult();
+            files.SimpleMergePerformant(Stored(), FromServer(), None).GetAwaiter().GetResult();
+
+            files.SimpleMergePerformant(Stored(), FromServer(), None).GetAwaiter().GetResult();
+
+            Assert.Equal("plan.pdf", Assert.Single(Stored()).FileName);
+        }
     }
 }

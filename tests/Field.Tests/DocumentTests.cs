@@ -308,5 +308,21 @@ namespace Field.Tests
             _app.Phone.Run("refresh");
             Assert.Equal(new[] { "Specs 2026" }, _app.Phone.Show().Items.SelectMany(item => item.Texts).Where(text => text.StartsWith("Spec")));
         }
+
+        [Fact]
+        public void AMarkupSavedOnADocumentStaysOnItsStoredVersionOncePushed()
+        {
+            OpenDocuments();
+            _app.Phone.Run("tap Specifications");
+            var documents = _app.Resolve<Mobile.DocControlModule.Services.Interfaces.IDocumentControlService>();
+            var item = _app.Run(() => documents.GetFolderContentItem(1601, CancellationToken.None));
+            item.Annotations = "<xfdf><annots><square name=\"a1\"/></annots></xfdf>";
+            _app.Run(() => documents.SendAnnotations(item, CancellationToken.None));
+
+            // The server answers the markup with its version; the stored version keeps the markup.
+            var versions = _app.Resolve<IDocumentVersionRepository>();
+            Assert.True(_app.WaitFor(() => _app.Run(() => versions.ReadById(1602, CancellationToken.None)) is { IsPendingSend: false }));
+            Assert.Equal(item.Annotations, _app.Run(() => versions.ReadById(1602, CancellationToken.None)).Annotations);
+        }
     }
 }

@@ -19,6 +19,16 @@ namespace Field.Tests
             Assert.Equal("First Floor Plan", result.Values["SheetName"]);
         }
 
+        [Fact]
+        public void DefaultParserReadsANameThatEndsWithTheSheetNumber()
+        {
+            var result = Parser(DrawingParserType.Default).ParseFromFileName("A-101.pdf");
+
+            Assert.Equal(DrawingParserStatus.Success, result.Status);
+            Assert.Equal("A-101", result.Values["SheetNumber"]);
+            Assert.Equal("", result.Values["SheetName"]);
+        }
+
         [Theory]
         [InlineData("A-101 Plan.dwg", DrawingParserErrorReason.InvalidFileExtension)]
         [InlineData("101 Plan.pdf", DrawingParserErrorReason.InvalidDiscipline)]

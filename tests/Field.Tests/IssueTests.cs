@@ -149,6 +149,19 @@ namespace Field.Tests
         });
 
         [Fact]
+        public void AnIssueForwardedToAGroupIsSentWithTheGroupsAssignmentType()
+        {
+            var issue = new Issue { Id = 1101, ToAssignmentId = Guid.NewGuid(), ToAssignmentType = AssignmentType.User, State = IssueState.Opened };
+            // As IssueService.ForwardIssue builds the action; the sync sends it as this request.
+            var forward = new WorkflowActionUpdate(issue) { ResponsibleAssignmentId = Guid.NewGuid(), ResponsibleAssignmentType = AssignmentType.DistributionGroup, WorkflowState = (int)IssueState.Forwarded };
+
+            var sent = WorkflowActionUpdate.MapToIssueDto(forward);
+
+            Assert.Equal((short)AssignmentType.DistributionGroup, sent.ResponsibleAssignment.Type);
+            Assert.Equal((short)AssignmentType.User, sent.ToAssignment.Type);
+        }
+
+        [Fact]
         public void OnATabletTheListAndTheChosenIssueShareTheSplitView()
         {
             HostPlatform.Init();

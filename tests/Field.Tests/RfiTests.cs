@@ -245,6 +245,87 @@ namespace Field.Tests
             Assert.Contains("\"Maria Lopez\"", ccs);
             Assert.Contains("\"James Carter\"", ccs);
         });
+
+        static T Db<T>(Func<Task<T>> read) => Task.Run(read).GetAwaiter().GetResult();
+
+        /// <summary>
+        /// Runs the job with project 101's RFI settings changed as given, and puts them back after.
+        /// </summary>
+        static void WithRfiSettings(Action<RfiProjectSettings> change, Action job)
+        {
+            var repository = ContainerLocator.Container.Resolve<IRfiProjectSettingsRepository>();
+            var saved = Db(() => repository.ReadProjectSettingsByProjectId(101, CancellationToken.None));
+            var settings = Db(() => repository.ReadProjectSettingsByProjectId(101, CancellationToken.None));
+            change(settings);
+            Db(() => repository.Update(settings, CancellationToken.None));
+            try
+            {
+                job();
+            }
+            finally
+            {
+                Db(() => repository.Update(saved, CancellationToken.None));
+            }
+        }
+
+        [Fact]
+        public void ANewRfiOpensAndClosesWhenAPriorityHasZeroDaysAndNoDefaultIsSet() => Run(phone =>
+        {
+            var unhandled = new List<Exception>();
+            var previous = HostPlatform.MainThread.Unhandled;
+            HostPlatform.MainThread.Unhandled = unhandled.Add;
+            try
+            {
+                WithRfiSettings(settings => { settings.DaysToRespond = null; settings.DaysToRespondMediumPriority = 0; }, () =>
+                {
+                    phone.Run("tap CustomNavBar_RightButton");
+                    Assert.IsType<CreateEdit>(phone.Show().Page);
+                    phone.Run("back");
+                    Assert.IsType<RfiLog>(phone.Show().Page);
+                });
+            }
+            finally
+            {
+                HostPlatform.MainThread.Unhandled = previous;
+            }
+            Assert.Empty(unhandled);
+        });
+
+        [Fact]
+        public void AnRfiSavedWhileItsNumberFieldIsHiddenKeepsItsNumber() => Run(phone =>
+        {
+            // Without auto numbering, a user with only the minimal create role (authorization 14)
+            // edits an RFI without its number field.
+            var projects = ContainerLocator.Container.Resolve<IProjectRepository>();
+            var project = Db(() => projects.Read(101, CancellationToken.None));
+            var authorization = project.ActionAuthorizationBitString;
+            var rfis = ContainerLocator.Container.Resolve<IRfiRepository>();
+            var original = Db(() => rfis.ReadAllRfisForProject(101, CancellationToken.None)).Single(x => x.Number == "002");
+            var bits = authorization.Split(',');
+            bits[14] = "1";
+            project.ActionAuthorizationBitString = string.Join(",", bits);
+            Db(() => projects.Update(project, CancellationToken.None));
+            try
+            {
+                WithRfiSettings(settings => settings.AutoNumberingType = null, () =>
+                {
+                    phone.Run("tap 002");
+                    phone.Run("tap CustomNavBar_RightButton");
+                    Assert.IsType<CreateEdit>(phone.Show().Page);
+                    phone.Run("tap CustomNavBar_RightButton");
+
+                    var saved = Db(() => rfis.ReadByClientId(original.ClientId, CancellationToken.None));
+                    Assert.Equal("Stair 2 handrail height", saved.Subject);
+                    Assert.Equal("002", saved.Number);
+                });
+            }
+            finally
+            {
+                project.ActionAuthorizationBitString = authorization;
+                Db(() => projects.Update(project, CancellationToken.None));
+                Db(() => rfis.Upsert(original, CancellationToken.None));
+            }
+        });
     }
 
     /// <summary>
