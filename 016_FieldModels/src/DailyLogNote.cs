@@ -423,8 +423,8 @@ namespace Field.Models
 
 		public new event PropertyChangedEventHandler PropertyChanged
 		{
-			add { base.PropertyChanged += value; }
-			remove { base.PropertyChanged -= value; }
+			add => base.PropertyChanged += value;
+			remove => base.PropertyChanged -= value;
 		}
     }
 }
