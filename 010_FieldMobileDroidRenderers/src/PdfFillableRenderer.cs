@@ -546,21 +546,24 @@ namespace Field.Mobile.Droid.Renderers
             var embeddedXfdf = XmlHelper.ReorderHyperlinks(DateCreated, EmbeddedAnnotations);
             if (!string.IsNullOrEmpty(embeddedXfdf))
             {
-                this.ProcessWithDocLock(() =>
-                {
-                    var itr = _pdfDoc.GetPageIterator();
-
-                    while (itr.HasNext())
-                    {
-                        // Each page's Annots array is erased before merging, so the reordered XFDF
-                        // replaces the existing markups instead of adding duplicates.
-                        itr.Current().GetSDFObj().Erase("Annots");
-                        itr.Next();
-                    }
-                    var fdfDoc = FDFDoc.CreateFromXFDF(embeddedXfdf);
-                    _pdfDoc.FDFMerge(fdfDoc);
-                });
+                this.ProcessWithDocLock(() => ReplaceAnnotations(embeddedXfdf));
             }
+        }
+
+        /// <summary>
+        /// Each page's Annots array is erased before merging, so the XFDF replaces the existing
+        /// markups instead of adding duplicates. Runs under the document lock.
+        /// </summary>
+        private void ReplaceAnnotations(string xfdf)
+        {
+            var itr = _pdfDoc.GetPageIterator();
+
+            while (itr.HasNext())
+            {
+                itr.Current().GetSDFObj().Erase("Annots");
+                itr.Next();
+            }
+            _pdfDoc.FDFMerge(FDFDoc.CreateFromXFDF(xfdf));
         }
 
         public void ApplyEmbeddedAnnotations()
@@ -581,19 +584,7 @@ namespace Field.Mobile.Droid.Renderers
             {
                 try
                 {
-                    var itr = _pdfDoc.GetPageIterator();
-
-                    while (itr.HasNext())
-                    {
-                        // The Annots arrays are erased before the merge, otherwise every embedded
-                        // markup would appear twice.
-                        itr.Current().GetSDFObj().Erase("Annots");
-                        itr.Next();
-                    }
-
-                    FDFDoc fdfDoc = FDFDoc.CreateFromXFDF(EmbeddedAnnotations);
-
-                    _pdfDoc.FDFMerge(fdfDoc);
+                    ReplaceAnnotations(EmbeddedAnnotations);
                 }
                 catch (PDFNetException ex)
                 {
