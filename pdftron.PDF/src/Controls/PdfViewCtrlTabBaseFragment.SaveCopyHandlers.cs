@@ -352,7 +352,7 @@ namespace pdftron.PDF.Controls
 				__args [0] = new JniArgumentValue ((folderWrapper == null) ? IntPtr.Zero : ((global::Java.Lang.Object) folderWrapper).Handle);
 				// customObject is sent by handle just like the typed argument. No conversion is
 				// applied.
-				__args [1] = new JniArgumentValue ((customObject == null) ? IntPtr.Zero : ((global::Java.Lang.Object) customObject).Handle);
+				__args [1] = new JniArgumentValue ((customObject == null) ? IntPtr.Zero : customObject.Handle);
 				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 			} finally {
 				// Both arguments stay referenced until the call completes.
@@ -463,7 +463,7 @@ namespace pdftron.PDF.Controls
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [2];
 				__args [0] = new JniArgumentValue ((folderWrapper == null) ? IntPtr.Zero : ((global::Java.Lang.Object) folderWrapper).Handle);
-				__args [1] = new JniArgumentValue ((customObject == null) ? IntPtr.Zero : ((global::Java.Lang.Object) customObject).Handle);
+				__args [1] = new JniArgumentValue ((customObject == null) ? IntPtr.Zero : customObject.Handle);
 				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 			} finally {
 				// This keeps both wrappers alive through the Java call.

@@ -61,7 +61,7 @@ namespace pdftron.PDF.Controls {
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.pdftron.pdf.controls']/class[@name='PdfViewCtrlTabFragment2']/field[@name='HIDE_NAVIGATION_BAR_TIMER']"
 		[Register ("HIDE_NAVIGATION_BAR_TIMER")]
-		protected const int HideNavigationBarTimer = (int) 2000;
+		protected const int HideNavigationBarTimer = 2000;
 		/// <summary>
 		/// Each cb_ field caches the delegate Java calls when it invokes a method that a managed
 		/// subclass overrides. Holding them in static fields keeps the delegates reachable. A

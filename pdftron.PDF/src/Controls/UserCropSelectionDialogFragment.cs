@@ -152,13 +152,13 @@ namespace pdftron.PDF.Controls
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.pdftron.pdf.controls']/class[@name='UserCropSelectionDialogFragment']/field[@name='MODE_AUTO_CROP']"
 		[Register ("MODE_AUTO_CROP")]
-		public const int ModeAutoCrop = (int) 0;
+		public const int ModeAutoCrop = 0;
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.pdftron.pdf.controls']/class[@name='UserCropSelectionDialogFragment']/field[@name='MODE_MANUAL_CROP']"
 		[Register ("MODE_MANUAL_CROP")]
-		public const int ModeManualCrop = (int) 1;
+		public const int ModeManualCrop = 1;
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.pdftron.pdf.controls']/class[@name='UserCropSelectionDialogFragment']/field[@name='MODE_RESET_CROP']"
 		[Register ("MODE_RESET_CROP")]
-		public const int ModeResetCrop = (int) 2;
+		public const int ModeResetCrop = 2;
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.pdftron.pdf.controls']/class[@name='UserCropSelectionDialogFragment']/method[@name='newInstance' and count(parameter)=0]"
 		[global::System.Diagnostics.CodeAnalysis.SuppressMessage ("Trimming", "IL2026:RequiresUnreferencedCode", Justification = "Types preserved by the JavaInterop Generator")]
 		[global::Android.Runtime.Register ("newInstance", "()Lcom/pdftron/pdf/controls/UserCropSelectionDialogFragment;", "")]

@@ -447,7 +447,7 @@ namespace pdftron.PDF.Tools
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				// Any Java object can be sent. A managed object that is not a Java.Lang.Object
 				// cannot reach this overload.
-				__args [0] = new JniArgumentValue ((o == null) ? IntPtr.Zero : ((global::Java.Lang.Object) o).Handle);
+				__args [0] = new JniArgumentValue ((o == null) ? IntPtr.Zero : o.Handle);
 				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 			} finally {
 				global::System.GC.KeepAlive (o);

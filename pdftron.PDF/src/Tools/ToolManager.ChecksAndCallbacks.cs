@@ -413,9 +413,8 @@ namespace pdftron.PDF.Tools {
 		{
 			try {
 				 JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				// The cast is a no-op for Java.Lang.Object but keeps the pattern uniform. A null
-				// obj is sent to Java as null.
-				__args [0] = new JniArgumentValue ((obj == null) ? IntPtr.Zero : ((global::Java.Lang.Object) obj).Handle);
+				// A null obj is sent to Java as null.
+				__args [0] = new JniArgumentValue ((obj == null) ? IntPtr.Zero : obj.Handle);
 				_members.InstanceMethods.InvokeVirtualVoidMethod ("onCustomEvent.(Ljava/lang/Object;)V", this, __args);
 			} finally {
 				GC.KeepAlive (obj);

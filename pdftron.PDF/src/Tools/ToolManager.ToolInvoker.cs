@@ -66,7 +66,7 @@ namespace pdftron.PDF.Tools {
 				// live only until this method returns, which covers the synchronous call below.
 				JValue* __args = stackalloc JValue [1];
 				// A managed null becomes IntPtr.Zero, which Java receives as null.
-				__args [0] = new JValue (p0 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+				__args [0] = new JValue (p0 == null ? IntPtr.Zero : p0.Handle);
 				// The call goes through the handle of the wrapped Java object, so Java virtual
 				// dispatch picks the override of the implementing class.
 				JNIEnv.CallVoidMethod  (((global::Java.Lang.Object) this).Handle, id_onCustomEvent_Ljava_lang_Object_, __args);

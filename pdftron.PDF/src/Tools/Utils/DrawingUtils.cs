@@ -18,7 +18,7 @@ namespace pdftron.PDF.Tools.Utils {
 		/// caller is rebuilt.
 		/// </summary>
 		[Register ("sSelectionBoxMargin")]
-		public const int SSelectionBoxMargin = (int) 16;
+		public const int SSelectionBoxMargin = 16;
 		/// <summary>
 		/// This is the JNI handle of the Java class, taken from the same _members lookup. `new`
 		/// hides the base member of the same name.
