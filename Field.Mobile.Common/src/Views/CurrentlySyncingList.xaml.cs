@@ -9,7 +9,7 @@ namespace Field.Mobile.Common.Views
         public CurrentlySyncingList()
         {
             InitializeComponent();
-            // The rows are the cell built in code (CurrentlySyncingList.2.xaml.cs); the XAML template is empty.
+            // The rows are the cell built in code (CurrentlySyncingList.SyncingItemCell.xaml.cs); the XAML template is empty.
             SyncingEntitiesList.ItemTemplate = new DataTemplate(CreateSyncingItemCell);
 
             // The native bar is hidden because the page's TeamNavigationBar supplies the title and

@@ -3,7 +3,7 @@ using Xamarin.Forms;
 namespace Field.Mobile.Common.Views.Controls
 {
     /// <summary>
-    /// What the code-built list (HistoryListView.2) leaves out: the list's field and the row that
+    /// What the code-built list (HistoryListView.CodeLayout) leaves out: the list's field and the row that
     /// shows one activity log (who did what, with its changed properties) and when.
     /// </summary>
     public partial class HistoryListView : ContentView

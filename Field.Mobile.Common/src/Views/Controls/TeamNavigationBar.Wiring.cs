@@ -7,7 +7,7 @@ using Xamarin.Forms;
 namespace Field.Mobile.Common.Views.Controls
 {
     /// <summary>
-    /// What the code-built bar (TeamNavigationBar.2) leaves to its generated part: the named
+    /// What the code-built bar (TeamNavigationBar.CodeLayout) leaves to its generated part: the named
     /// elements, the constructor, the visibility flags that the left-button and right-button
     /// callbacks set, the title, the drawer menu, and the buttons' commands.
     /// </summary>
