@@ -287,12 +287,12 @@ namespace Field.Mobile.Common.Services.BackgroundDownload
             // not active.
             EventAggregator.GetEvent<DownloadQueueChangedEvent>().Publish(collection.Count);
 
-            // MOB-3893 If there are no pending background downloads, switch download state complete
+            // If there are no pending background downloads, switch download state complete
             if(collection.Count == 0 && AppSettingService.DrawingDownloadState == BackgroundDownloadState.DownloadStarted)
             {
                 AppSettingService.DrawingDownloadState = BackgroundDownloadState.DownloadCompleted;
 
-                // MOB-3930 Don't display completed alert if user is in the drawing preferences page.
+                // Don't display completed alert if user is in the drawing preferences page.
                 if(pageName != "DrawingPreferences")
                 {
                     // If the "started" alert is still open, the "completed" alert is held back
@@ -372,7 +372,7 @@ namespace Field.Mobile.Common.Services.BackgroundDownload
 
         private void AlertDownloadsCompleted()
         {
-            // MOB-3861 - Don't show completed toast if user has chosen not to see it
+            // Don't show completed toast if user has chosen not to see it
             if(!AppSettingService.AreDrawingNotificationsDisabled)
             {
                 // The handler and caller may run off the UI thread, so the alert is shown on the
@@ -391,13 +391,13 @@ namespace Field.Mobile.Common.Services.BackgroundDownload
             var currentPage = Application.Current != null ? PageUtilities.GetCurrentPage(Application.Current.MainPage) : null;
             var pageName = currentPage?.GetType().Name;
 
-            // MOB-3893 Notify user when the download is started
+            // Notify user when the download is started
             if (AppSettingService.DrawingDownloadState == BackgroundDownloadState.None
                     || AppSettingService.DrawingDownloadState == BackgroundDownloadState.DownloadCompleted)
             {
                 AppSettingService.DrawingDownloadState = BackgroundDownloadState.DownloadStarted;
 
-                // MOB-3861 MOB-3930 Notify user when the download is started, ONLY IF NOT in the drawing settings page
+                // Notify user when the download is started, ONLY IF NOT in the drawing settings page
                 // and if drawing notifications are enabled
                 if (pageName != "DrawingPreferences"
                     && !AppSettingService.AreDrawingNotificationsDisabled)
