@@ -60,133 +60,133 @@ namespace DralaRix.Forms
             }.LoadDataTemplate);
             this.Add("FormQuestionTemplate", (object) controlTemplate);
             DataTemplate dataTemplate2 = new DataTemplate();
-            ((IDataTemplate) dataTemplate2).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.b
+            ((IDataTemplate) dataTemplate2).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.DropdownTemplateLoader
             {
                 parentValues = new object[] { dataTemplate2, this },
                 root = this
             }.LoadDataTemplate);
             this.Add("dropdownTemplate", (object) dataTemplate2);
             DataTemplate dataTemplate4 = new DataTemplate();
-            ((IDataTemplate) dataTemplate4).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.c
+            ((IDataTemplate) dataTemplate4).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.InitialsTemplateLoader
             {
                 parentValues = new object[] { dataTemplate4, this },
                 root = this
             }.LoadDataTemplate);
             this.Add("initialsTemplate", (object) dataTemplate4);
             DataTemplate dataTemplate6 = new DataTemplate();
-            ((IDataTemplate) dataTemplate6).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.d
+            ((IDataTemplate) dataTemplate6).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.NumberTemplateLoader
             {
                 parentValues = new object[] { dataTemplate6, this },
                 root = this
             }.LoadDataTemplate);
             this.Add("numberTemplate", (object) dataTemplate6);
             DataTemplate dataTemplate8 = new DataTemplate();
-            ((IDataTemplate) dataTemplate8).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.f
+            ((IDataTemplate) dataTemplate8).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.PercentTemplateLoader
             {
                 parentValues = new object[] { dataTemplate8, this },
                 root = this
             }.LoadDataTemplate);
             this.Add("percentTemplate", (object) dataTemplate8);
             DataTemplate dataTemplate10 = new DataTemplate();
-            ((IDataTemplate) dataTemplate10).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.g
+            ((IDataTemplate) dataTemplate10).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.CurrencyTemplateLoader
             {
                 parentValues = new object[] { dataTemplate10, this },
                 root = this
             }.LoadDataTemplate);
             this.Add("currencyTemplate", (object) dataTemplate10);
             DataTemplate dataTemplate12 = new DataTemplate();
-            ((IDataTemplate) dataTemplate12).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.h
+            ((IDataTemplate) dataTemplate12).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.PassFailTemplateLoader
             {
                 parentValues = new object[] { dataTemplate12, this },
                 root = this
             }.LoadDataTemplate);
             this.Add("passFailTemplate", (object) dataTemplate12);
             DataTemplate dataTemplate14 = new DataTemplate();
-            ((IDataTemplate) dataTemplate14).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.i
+            ((IDataTemplate) dataTemplate14).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.YesNoTemplateLoader
             {
                 parentValues = new object[] { dataTemplate14, this },
                 root = this
             }.LoadDataTemplate);
             this.Add("yesNoTemplate", (object) dataTemplate14);
             DataTemplate dataTemplate16 = new DataTemplate();
-            ((IDataTemplate) dataTemplate16).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.j
+            ((IDataTemplate) dataTemplate16).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.YesNoNATemplateLoader
             {
                 parentValues = new object[] { dataTemplate16, this },
                 root = this
             }.LoadDataTemplate);
             this.Add("yesNoNATemplate", (object) dataTemplate16);
             DataTemplate dataTemplate18 = new DataTemplate();
-            ((IDataTemplate) dataTemplate18).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.k
+            ((IDataTemplate) dataTemplate18).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.RatingTemplateLoader
             {
                 parentValues = new object[] { dataTemplate18, this },
                 root = this
             }.LoadDataTemplate);
             this.Add("ratingTemplate", (object) dataTemplate18);
             DataTemplate dataTemplate20 = new DataTemplate();
-            ((IDataTemplate) dataTemplate20).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.l
+            ((IDataTemplate) dataTemplate20).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.MultilineTextTemplateLoader
             {
                 parentValues = new object[] { dataTemplate20, this },
                 root = this
             }.LoadDataTemplate);
             this.Add("multilineTextTemplate", (object) dataTemplate20);
             DataTemplate dataTemplate22 = new DataTemplate();
-            ((IDataTemplate) dataTemplate22).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.m
+            ((IDataTemplate) dataTemplate22).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.SingleLineTextTemplateLoader
             {
                 parentValues = new object[] { dataTemplate22, this },
                 root = this
             }.LoadDataTemplate);
             this.Add("singleLineTextTemplate", (object) dataTemplate22);
             DataTemplate dataTemplate24 = new DataTemplate();
-            ((IDataTemplate) dataTemplate24).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.n
+            ((IDataTemplate) dataTemplate24).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.CheckboxListTemplateLoader
             {
                 parentValues = new object[] { dataTemplate24, this },
                 root = this
             }.LoadDataTemplate);
             this.Add("checkboxListTemplate", (object) dataTemplate24);
             DataTemplate dataTemplate26 = new DataTemplate();
-            ((IDataTemplate) dataTemplate26).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.o
+            ((IDataTemplate) dataTemplate26).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.RadioButtonTemplateLoader
             {
                 parentValues = new object[] { dataTemplate26, this },
                 root = this
             }.LoadDataTemplate);
             this.Add("radioButtonTemplate", (object) dataTemplate26);
             DataTemplate dataTemplate28 = new DataTemplate();
-            ((IDataTemplate) dataTemplate28).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.p
+            ((IDataTemplate) dataTemplate28).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.SignaturePadTemplateLoader
             {
                 parentValues = new object[] { dataTemplate28, this },
                 root = this
             }.LoadDataTemplate);
             this.Add("signaturePadTemplate", (object) dataTemplate28);
             DataTemplate dataTemplate30 = new DataTemplate();
-            ((IDataTemplate) dataTemplate30).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.q
+            ((IDataTemplate) dataTemplate30).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.DateTemplateLoader
             {
                 parentValues = new object[] { dataTemplate30, this },
                 root = this
             }.LoadDataTemplate);
             this.Add("dateTemplate", (object) dataTemplate30);
             DataTemplate dataTemplate32 = new DataTemplate();
-            ((IDataTemplate) dataTemplate32).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.r
+            ((IDataTemplate) dataTemplate32).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.TimeTemplateLoader
             {
                 parentValues = new object[] { dataTemplate32, this },
                 root = this
             }.LoadDataTemplate);
             this.Add("timeTemplate", (object) dataTemplate32);
             DataTemplate dataTemplate34 = new DataTemplate();
-            ((IDataTemplate) dataTemplate34).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.s
+            ((IDataTemplate) dataTemplate34).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.CheckboxTemplateLoader
             {
                 parentValues = new object[] { dataTemplate34, this },
                 root = this
             }.LoadDataTemplate);
             this.Add("checkboxTemplate", (object) dataTemplate34);
             DataTemplate dataTemplate36 = new DataTemplate();
-            ((IDataTemplate) dataTemplate36).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.t
+            ((IDataTemplate) dataTemplate36).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.PDFTemplateLoader
             {
                 parentValues = new object[] { dataTemplate36, this },
                 root = this
             }.LoadDataTemplate);
             this.Add("pdfTemplate", (object) dataTemplate36);
             DataTemplate dataTemplate38 = new DataTemplate();
-            ((IDataTemplate) dataTemplate38).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.u
+            ((IDataTemplate) dataTemplate38).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.StaticInformationTemplateLoader
             {
                 parentValues = new object[] { dataTemplate38, this },
                 root = this

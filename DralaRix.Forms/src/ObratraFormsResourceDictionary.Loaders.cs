@@ -17,7 +17,7 @@ namespace DralaRix.Forms
 			internal ObratraFormsResourceDictionary root;
 		}
 
-		private sealed class b
+		private sealed class DropdownTemplateLoader
 		{
 			internal object[] parentValues;
 
@@ -26,7 +26,7 @@ namespace DralaRix.Forms
 			internal object LoadDataTemplate() => root.CreateDropdownQuestionView();
 		}
 
-		private sealed class c
+		private sealed class InitialsTemplateLoader
 		{
 			internal object[] parentValues;
 
@@ -35,7 +35,7 @@ namespace DralaRix.Forms
 			internal object LoadDataTemplate() => root.CreateInitialsQuestionView();
 		}
 
-		private sealed class d
+		private sealed class NumberTemplateLoader
 		{
 			internal object[] parentValues;
 
@@ -44,7 +44,7 @@ namespace DralaRix.Forms
 			internal object LoadDataTemplate() => root.CreateNumberQuestionView();
 		}
 
-		private sealed class f
+		private sealed class PercentTemplateLoader
 		{
 			internal object[] parentValues;
 
@@ -53,21 +53,21 @@ namespace DralaRix.Forms
 			internal object LoadDataTemplate() => root.CreatePercentQuestionView();
 		}
 
-		private sealed partial class g
+		private sealed partial class CurrencyTemplateLoader
 		{
-			public g() { }
+			public CurrencyTemplateLoader() { }
 
 			internal object[] parentValues;
 
 			internal ObratraFormsResourceDictionary root;
 		}
 
-		private sealed partial class k
+		private sealed partial class RatingTemplateLoader
 		{
 			internal object LoadDataTemplate() => root.CreateRatingQuestionTemplate().CreateContent();
 		}
 
-		private sealed class l
+		private sealed class MultilineTextTemplateLoader
 		{
 			internal object[] parentValues;
 
@@ -76,7 +76,7 @@ namespace DralaRix.Forms
 			internal object LoadDataTemplate() => root.CreateMultilineTextQuestionTemplate().CreateContent();
 		}
 
-		private sealed class m
+		private sealed class SingleLineTextTemplateLoader
 		{
 			internal object[] parentValues;
 
@@ -85,7 +85,7 @@ namespace DralaRix.Forms
 			internal object LoadDataTemplate() => root.CreateSingleLineTextQuestionTemplate().CreateContent();
 		}
 
-		private sealed class n
+		private sealed class CheckboxListTemplateLoader
 		{
 			internal object[] parentValues;
 
@@ -94,16 +94,16 @@ namespace DralaRix.Forms
 			internal object LoadDataTemplate() => root.CreateCheckboxListQuestionTemplate().CreateContent();
 		}
 
-		private sealed partial class o
+		private sealed partial class RadioButtonTemplateLoader
 		{
-			public o() { }
+			public RadioButtonTemplateLoader() { }
 
 			internal object[] parentValues;
 
 			internal ObratraFormsResourceDictionary root;
 		}
 
-		private sealed partial class s
+		private sealed partial class CheckboxTemplateLoader
 		{
 			internal object LoadDataTemplate()
 			{
@@ -115,7 +115,7 @@ namespace DralaRix.Forms
 			}
 		}
 
-		private sealed class t
+		private sealed class PDFTemplateLoader
 		{
 			internal object[] parentValues;
 
@@ -134,7 +134,7 @@ namespace DralaRix.Forms
 			}
 		}
 
-		private sealed class u
+		private sealed class StaticInformationTemplateLoader
 		{
 			internal object[] parentValues;
 

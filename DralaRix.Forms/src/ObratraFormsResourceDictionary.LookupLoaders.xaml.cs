@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 namespace DralaRix.Forms {
     public partial class ObratraFormsResourceDictionary : global::Xamarin.Forms.ResourceDictionary {
-        private sealed partial class o {
+        private sealed partial class RadioButtonTemplateLoader {
 
             internal object LoadDataTemplate() {
                 var questionView = new global::DralaRix.Forms.Controls.QuestionViews.RadioButtonQuestionView();
@@ -21,8 +21,8 @@ namespace DralaRix.Forms {
             }
         }
 
-        private sealed class p {
-            public p() {
+        private sealed class SignaturePadTemplateLoader {
+            public SignaturePadTemplateLoader() {
             }
             internal object[] parentValues;
             internal ObratraFormsResourceDictionary root;
@@ -38,8 +38,8 @@ namespace DralaRix.Forms {
             }
         }
 
-        private sealed class q {
-            public q() {
+        private sealed class DateTemplateLoader {
+            public DateTemplateLoader() {
             }
             internal object[] parentValues;
             internal ObratraFormsResourceDictionary root;
@@ -53,8 +53,8 @@ namespace DralaRix.Forms {
             }
         }
 
-        private sealed class r {
-            public r() {
+        private sealed class TimeTemplateLoader {
+            public TimeTemplateLoader() {
             }
             internal object[] parentValues;
             internal ObratraFormsResourceDictionary root;
@@ -68,8 +68,8 @@ namespace DralaRix.Forms {
             }
         }
 
-        private sealed partial class s {
-            public s() {
+        private sealed partial class CheckboxTemplateLoader {
+            public CheckboxTemplateLoader() {
             }
             internal object[] parentValues;
             internal ObratraFormsResourceDictionary root;

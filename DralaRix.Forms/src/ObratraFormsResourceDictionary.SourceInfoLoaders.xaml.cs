@@ -5,7 +5,7 @@ namespace DralaRix.Forms {
 
 	public partial class ObratraFormsResourceDictionary : global::Xamarin.Forms.ResourceDictionary {
 
-		private sealed partial class g {
+		private sealed partial class CurrencyTemplateLoader {
 			/// <summary>
 			/// Builds one currency question view for a data template. Each call returns a new
 			/// instance, so no view is shared between list items. Steps run in a fixed order:
@@ -72,7 +72,7 @@ namespace DralaRix.Forms {
 				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider.Add (typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver),
 					new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver (
 						__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1
-					, typeof(ObratraFormsResourceDictionary.g).GetTypeInfo ().Assembly
+					, typeof(ObratraFormsResourceDictionary.CurrencyTemplateLoader).GetTypeInfo ().Assembly
 					));
 				// This position is reported if the key cannot be found, so errors point at the
 				// markup line that made the reference.
@@ -92,8 +92,8 @@ namespace DralaRix.Forms {
 			}
 		}
 
-		private sealed class h {
-			public h (){}
+		private sealed class PassFailTemplateLoader {
+			public PassFailTemplateLoader (){}
 
 			internal object[] parentValues;
 
@@ -144,7 +144,7 @@ namespace DralaRix.Forms {
 				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider.Add (typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver),
 					new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver (
 						__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1
-					, typeof(ObratraFormsResourceDictionary.h).GetTypeInfo ().Assembly
+					, typeof(ObratraFormsResourceDictionary.PassFailTemplateLoader).GetTypeInfo ().Assembly
 					));
 				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider.Add (typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider (new global::Xamarin.Forms.Xaml.XmlLineInfo (144, 35)));
 
@@ -163,8 +163,8 @@ namespace DralaRix.Forms {
 			}
 		}
 
-		private sealed class i {
-			public i (){}
+		private sealed class YesNoTemplateLoader {
+			public YesNoTemplateLoader (){}
 
 			internal object[] parentValues;
 
@@ -216,7 +216,7 @@ namespace DralaRix.Forms {
 				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider.Add (typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver),
 					new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver (
 						__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1
-					, typeof(ObratraFormsResourceDictionary.i).GetTypeInfo ().Assembly
+					, typeof(ObratraFormsResourceDictionary.YesNoTemplateLoader).GetTypeInfo ().Assembly
 					));
 				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider.Add (typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider (new global::Xamarin.Forms.Xaml.XmlLineInfo (154, 35)));
 
@@ -233,8 +233,8 @@ namespace DralaRix.Forms {
 			}
 		}
 
-		private sealed class j {
-			public j (){}
+		private sealed class YesNoNATemplateLoader {
+			public YesNoNATemplateLoader (){}
 
 			internal object[] parentValues;
 
@@ -285,7 +285,7 @@ namespace DralaRix.Forms {
 				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider.Add (typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver),
 					new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver (
 						__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1
-					, typeof(ObratraFormsResourceDictionary.j).GetTypeInfo ().Assembly
+					, typeof(ObratraFormsResourceDictionary.YesNoNATemplateLoader).GetTypeInfo ().Assembly
 					));
 				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider.Add (typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider (new global::Xamarin.Forms.Xaml.XmlLineInfo (164, 35)));
 
@@ -307,8 +307,8 @@ namespace DralaRix.Forms {
 			}
 		}
 
-		private sealed partial class k {
-			public k (){}
+		private sealed partial class RatingTemplateLoader {
+			public RatingTemplateLoader (){}
 
 			internal object[] parentValues;
 
