@@ -34,24 +34,24 @@ namespace DralaRix.Forms
             this.Add("BritetecSteelDark", (object) Color.FromRgba(199, 206, 208, (int) byte.MaxValue));
             this.Add("BritetecGravel", (object) Color.FromRgba(113, 120, 122, (int) byte.MaxValue));
             this.Add("BritetecRed300", (object) Color.FromRgba(250, 146, 154, (int) byte.MaxValue));
-            Xamarin.Forms.Style forResult = new Xamarin.Forms.Style(typeof (BoxView));
+            Xamarin.Forms.Style rowSpacingStyle = new Xamarin.Forms.Style(typeof (BoxView));
             Setter setter1 = new Setter();
             setter1.Property = VisualElement.HeightRequestProperty;
             setter1.Value = (object) 1.0;
-            forResult.Setters.Add(setter1);
+            rowSpacingStyle.Setters.Add(setter1);
             Setter setter2 = new Setter();
             setter2.Property = Xamarin.Forms.View.HorizontalOptionsProperty;
             setter2.Value = (object) LayoutOptions.FillAndExpand;
-            forResult.Setters.Add(setter2);
+            rowSpacingStyle.Setters.Add(setter2);
             Setter setter3 = new Setter();
             setter3.Property = VisualElement.BackgroundColorProperty;
             setter3.Value = this["BritetecSteelDark"];
-            forResult.Setters.Add(setter3);
+            rowSpacingStyle.Setters.Add(setter3);
             Setter setter4 = new Setter();
             setter4.Property = Xamarin.Forms.View.MarginProperty;
             setter4.Value = (object) new Thickness(0.0, 0.0, -15.0, 0.0);
-            forResult.Setters.Add(setter4);
-            this.Add("RowSpacingStyle", (object) forResult);
+            rowSpacingStyle.Setters.Add(setter4);
+            this.Add("RowSpacingStyle", (object) rowSpacingStyle);
             ControlTemplate controlTemplate = new ControlTemplate();
             ((IDataTemplate) controlTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.QuestionTemplateLoader
             {
@@ -59,139 +59,139 @@ namespace DralaRix.Forms
                 root = this
             }.LoadDataTemplate);
             this.Add("FormQuestionTemplate", (object) controlTemplate);
-            DataTemplate dataTemplate2 = new DataTemplate();
-            ((IDataTemplate) dataTemplate2).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.DropdownTemplateLoader
+            DataTemplate dropdownTemplate = new DataTemplate();
+            ((IDataTemplate) dropdownTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.DropdownTemplateLoader
             {
-                parentValues = new object[] { dataTemplate2, this },
+                parentValues = new object[] { dropdownTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("dropdownTemplate", (object) dataTemplate2);
-            DataTemplate dataTemplate4 = new DataTemplate();
-            ((IDataTemplate) dataTemplate4).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.InitialsTemplateLoader
+            this.Add("dropdownTemplate", (object) dropdownTemplate);
+            DataTemplate initialsTemplate = new DataTemplate();
+            ((IDataTemplate) initialsTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.InitialsTemplateLoader
             {
-                parentValues = new object[] { dataTemplate4, this },
+                parentValues = new object[] { initialsTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("initialsTemplate", (object) dataTemplate4);
-            DataTemplate dataTemplate6 = new DataTemplate();
-            ((IDataTemplate) dataTemplate6).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.NumberTemplateLoader
+            this.Add("initialsTemplate", (object) initialsTemplate);
+            DataTemplate numberTemplate = new DataTemplate();
+            ((IDataTemplate) numberTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.NumberTemplateLoader
             {
-                parentValues = new object[] { dataTemplate6, this },
+                parentValues = new object[] { numberTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("numberTemplate", (object) dataTemplate6);
-            DataTemplate dataTemplate8 = new DataTemplate();
-            ((IDataTemplate) dataTemplate8).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.PercentTemplateLoader
+            this.Add("numberTemplate", (object) numberTemplate);
+            DataTemplate percentTemplate = new DataTemplate();
+            ((IDataTemplate) percentTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.PercentTemplateLoader
             {
-                parentValues = new object[] { dataTemplate8, this },
+                parentValues = new object[] { percentTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("percentTemplate", (object) dataTemplate8);
-            DataTemplate dataTemplate10 = new DataTemplate();
-            ((IDataTemplate) dataTemplate10).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.CurrencyTemplateLoader
+            this.Add("percentTemplate", (object) percentTemplate);
+            DataTemplate currencyTemplate = new DataTemplate();
+            ((IDataTemplate) currencyTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.CurrencyTemplateLoader
             {
-                parentValues = new object[] { dataTemplate10, this },
+                parentValues = new object[] { currencyTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("currencyTemplate", (object) dataTemplate10);
-            DataTemplate dataTemplate12 = new DataTemplate();
-            ((IDataTemplate) dataTemplate12).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.PassFailTemplateLoader
+            this.Add("currencyTemplate", (object) currencyTemplate);
+            DataTemplate passFailTemplate = new DataTemplate();
+            ((IDataTemplate) passFailTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.PassFailTemplateLoader
             {
-                parentValues = new object[] { dataTemplate12, this },
+                parentValues = new object[] { passFailTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("passFailTemplate", (object) dataTemplate12);
-            DataTemplate dataTemplate14 = new DataTemplate();
-            ((IDataTemplate) dataTemplate14).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.YesNoTemplateLoader
+            this.Add("passFailTemplate", (object) passFailTemplate);
+            DataTemplate yesNoTemplate = new DataTemplate();
+            ((IDataTemplate) yesNoTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.YesNoTemplateLoader
             {
-                parentValues = new object[] { dataTemplate14, this },
+                parentValues = new object[] { yesNoTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("yesNoTemplate", (object) dataTemplate14);
-            DataTemplate dataTemplate16 = new DataTemplate();
-            ((IDataTemplate) dataTemplate16).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.YesNoNATemplateLoader
+            this.Add("yesNoTemplate", (object) yesNoTemplate);
+            DataTemplate yesNoNATemplate = new DataTemplate();
+            ((IDataTemplate) yesNoNATemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.YesNoNATemplateLoader
             {
-                parentValues = new object[] { dataTemplate16, this },
+                parentValues = new object[] { yesNoNATemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("yesNoNATemplate", (object) dataTemplate16);
-            DataTemplate dataTemplate18 = new DataTemplate();
-            ((IDataTemplate) dataTemplate18).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.RatingTemplateLoader
+            this.Add("yesNoNATemplate", (object) yesNoNATemplate);
+            DataTemplate ratingTemplate = new DataTemplate();
+            ((IDataTemplate) ratingTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.RatingTemplateLoader
             {
-                parentValues = new object[] { dataTemplate18, this },
+                parentValues = new object[] { ratingTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("ratingTemplate", (object) dataTemplate18);
-            DataTemplate dataTemplate20 = new DataTemplate();
-            ((IDataTemplate) dataTemplate20).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.MultilineTextTemplateLoader
+            this.Add("ratingTemplate", (object) ratingTemplate);
+            DataTemplate multilineTextTemplate = new DataTemplate();
+            ((IDataTemplate) multilineTextTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.MultilineTextTemplateLoader
             {
-                parentValues = new object[] { dataTemplate20, this },
+                parentValues = new object[] { multilineTextTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("multilineTextTemplate", (object) dataTemplate20);
-            DataTemplate dataTemplate22 = new DataTemplate();
-            ((IDataTemplate) dataTemplate22).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.SingleLineTextTemplateLoader
+            this.Add("multilineTextTemplate", (object) multilineTextTemplate);
+            DataTemplate singleLineTextTemplate = new DataTemplate();
+            ((IDataTemplate) singleLineTextTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.SingleLineTextTemplateLoader
             {
-                parentValues = new object[] { dataTemplate22, this },
+                parentValues = new object[] { singleLineTextTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("singleLineTextTemplate", (object) dataTemplate22);
-            DataTemplate dataTemplate24 = new DataTemplate();
-            ((IDataTemplate) dataTemplate24).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.CheckboxListTemplateLoader
+            this.Add("singleLineTextTemplate", (object) singleLineTextTemplate);
+            DataTemplate checkboxListTemplate = new DataTemplate();
+            ((IDataTemplate) checkboxListTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.CheckboxListTemplateLoader
             {
-                parentValues = new object[] { dataTemplate24, this },
+                parentValues = new object[] { checkboxListTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("checkboxListTemplate", (object) dataTemplate24);
-            DataTemplate dataTemplate26 = new DataTemplate();
-            ((IDataTemplate) dataTemplate26).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.RadioButtonTemplateLoader
+            this.Add("checkboxListTemplate", (object) checkboxListTemplate);
+            DataTemplate radioButtonTemplate = new DataTemplate();
+            ((IDataTemplate) radioButtonTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.RadioButtonTemplateLoader
             {
-                parentValues = new object[] { dataTemplate26, this },
+                parentValues = new object[] { radioButtonTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("radioButtonTemplate", (object) dataTemplate26);
-            DataTemplate dataTemplate28 = new DataTemplate();
-            ((IDataTemplate) dataTemplate28).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.SignaturePadTemplateLoader
+            this.Add("radioButtonTemplate", (object) radioButtonTemplate);
+            DataTemplate signaturePadTemplate = new DataTemplate();
+            ((IDataTemplate) signaturePadTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.SignaturePadTemplateLoader
             {
-                parentValues = new object[] { dataTemplate28, this },
+                parentValues = new object[] { signaturePadTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("signaturePadTemplate", (object) dataTemplate28);
-            DataTemplate dataTemplate30 = new DataTemplate();
-            ((IDataTemplate) dataTemplate30).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.DateTemplateLoader
+            this.Add("signaturePadTemplate", (object) signaturePadTemplate);
+            DataTemplate dateTemplate = new DataTemplate();
+            ((IDataTemplate) dateTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.DateTemplateLoader
             {
-                parentValues = new object[] { dataTemplate30, this },
+                parentValues = new object[] { dateTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("dateTemplate", (object) dataTemplate30);
-            DataTemplate dataTemplate32 = new DataTemplate();
-            ((IDataTemplate) dataTemplate32).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.TimeTemplateLoader
+            this.Add("dateTemplate", (object) dateTemplate);
+            DataTemplate timeTemplate = new DataTemplate();
+            ((IDataTemplate) timeTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.TimeTemplateLoader
             {
-                parentValues = new object[] { dataTemplate32, this },
+                parentValues = new object[] { timeTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("timeTemplate", (object) dataTemplate32);
-            DataTemplate dataTemplate34 = new DataTemplate();
-            ((IDataTemplate) dataTemplate34).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.CheckboxTemplateLoader
+            this.Add("timeTemplate", (object) timeTemplate);
+            DataTemplate checkboxTemplate = new DataTemplate();
+            ((IDataTemplate) checkboxTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.CheckboxTemplateLoader
             {
-                parentValues = new object[] { dataTemplate34, this },
+                parentValues = new object[] { checkboxTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("checkboxTemplate", (object) dataTemplate34);
-            DataTemplate dataTemplate36 = new DataTemplate();
-            ((IDataTemplate) dataTemplate36).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.PDFTemplateLoader
+            this.Add("checkboxTemplate", (object) checkboxTemplate);
+            DataTemplate pdfTemplate = new DataTemplate();
+            ((IDataTemplate) pdfTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.PDFTemplateLoader
             {
-                parentValues = new object[] { dataTemplate36, this },
+                parentValues = new object[] { pdfTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("pdfTemplate", (object) dataTemplate36);
-            DataTemplate dataTemplate38 = new DataTemplate();
-            ((IDataTemplate) dataTemplate38).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.StaticInformationTemplateLoader
+            this.Add("pdfTemplate", (object) pdfTemplate);
+            DataTemplate staticInformationTemplate = new DataTemplate();
+            ((IDataTemplate) staticInformationTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.StaticInformationTemplateLoader
             {
-                parentValues = new object[] { dataTemplate38, this },
+                parentValues = new object[] { staticInformationTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("staticInformationTemplate", (object) dataTemplate38);
+            this.Add("staticInformationTemplate", (object) staticInformationTemplate);
             FormQuestionTemplateSelector questionTemplateSelector = new FormQuestionTemplateSelector();
             questionTemplateSelector.DropdownDataTemplate = (DataTemplate) this["dropdownTemplate"];
             questionTemplateSelector.InitialsDataTemplate = (DataTemplate) this["initialsTemplate"];
