@@ -9,7 +9,7 @@ using Prism.Ioc;
 namespace Field.Host
 {
     /// <summary>
-    /// The desktop's counterpart of the Android head's AndroidInitializer (part 010): registers
+    /// The desktop's counterpart of the Android head's AndroidInitializer (Field.Mobile.Droid.Renderers): registers
     /// this machine's implementations of the platform services into the container that the shared
     /// Prism app builds at startup, before the app registers its own types.
     /// </summary>

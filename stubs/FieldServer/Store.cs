@@ -1,5 +1,5 @@
 // Stands in for the field API's storage: keeps the records of every enterprise and project in
-// memory, loaded at start from the JSON data file beside the program (DTO shapes of part 001),
+// memory, loaded at start from the JSON data file beside the program (DTO shapes of Field.DTOs),
 // with the time each record last changed so that lastSync pulls return only what changed since.
 using System;
 using System.Collections.Generic;

@@ -18,7 +18,7 @@ using Xunit;
 namespace Field.Tests
 {
     /// <summary>
-    /// Change management (part 003) in demo mode (project 101 has "Owner Change - 001" with two
+    /// Change management in demo mode (project 101 has "Owner Change - 001" with two
     /// line items): the log and detail, creating and editing a PCO and its line items, costs,
     /// add-ons, markups and comments on the screens, and the add-on rules.
     /// </summary>

@@ -8,7 +8,7 @@ using Xunit;
 namespace Field.Tests
 {
     /// <summary>
-    /// The common screens of part 004 on the App as the host starts it, in demo mode: the menu,
+    /// The common screens of Field.Mobile.Common on the App as the host starts it, in demo mode: the menu,
     /// About, Settings, the project list and the to-do list's carousel.
     /// </summary>
     [Collection(nameof(HostPlatformCollection))]

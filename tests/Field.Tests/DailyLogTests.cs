@@ -11,7 +11,7 @@ using Xunit;
 namespace Field.Tests
 {
     /// <summary>
-    /// The daily logs module (part 005) on the App as the host starts it in demo mode: project 101
+    /// The daily logs module on the App as the host starts it in demo mode: project 101
     /// "Riverside Medical Center" has the logs of Dec 7, 8 and 9, the last one open.
     /// </summary>
     [Collection(nameof(HostPlatformCollection))]

@@ -47,7 +47,7 @@ namespace Field.Tests
     }
 
     /// <summary>
-    /// The local database (part 006) as the App registers it: its migrations at start, and the
+    /// The local database as the App registers it: its migrations at start, and the
     /// repositories of 004 served by it, written and read as the sync and the list pages do. The
     /// records made here belong to projects 990 to 995, apart from the demo's project 101.
     /// </summary>

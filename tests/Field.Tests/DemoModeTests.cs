@@ -14,7 +14,7 @@ namespace Field.Tests
 {
     /// <summary>
     /// Demo mode on the App as the host starts it: the intro screen's demo button fills the demo
-    /// database from part 006's bundled records, and its attachments come from part 004's files.
+    /// database from Field.Mobile.DatabaseModule's bundled records, and its attachments come from Field.Mobile.Common's files.
     /// </summary>
     [Collection(nameof(HostPlatformCollection))]
     public class DemoModeTests

@@ -16,7 +16,7 @@ using Xunit;
 namespace Field.Tests
 {
     /// <summary>
-    /// Part 007's debug page, its backdoor test and chaos mode, as the App joins them.
+    /// The developer module's debug page, its backdoor test and chaos mode, as the App joins them.
     /// </summary>
     [Collection(nameof(HostPlatformCollection))]
     public class DeveloperTests

@@ -12,7 +12,7 @@ using Xunit;
 namespace Field.Tests
 {
     /// <summary>
-    /// The documents module (part 008) from the App's start in demo mode: project 101's root holds
+    /// The documents module from the App's start in demo mode: project 101's root holds
     /// folders Field Reports and Specifications and Site logistics plan.pdf; Field Reports holds a
     /// .jpg, a .xlsx, a .txt and a .zip. The files themselves are the demo cache's sample PDF and
     /// image; the PDF and image viewers are not drawn on this host (their renderers are the

@@ -17,7 +17,7 @@ using Xunit;
 namespace Field.Tests
 {
     /// <summary>
-    /// The drawings module (part 009) from the App's start in demo mode: project 101's sheets
+    /// The drawings module from the App's start in demo mode: project 101's sheets
     /// A-101 and A-580 (revisions 1 and 2) in area Building A, E-201 in Building B. The PDF itself
     /// is not drawn on this host (its renderer is Android's); the pages around it are.
     /// </summary>
@@ -267,7 +267,7 @@ namespace Field.Tests
                 Assert.Contains(explorer.Items, item => item.AutomationId == "Modal_TitleLabel" && item.Texts.Contains("LEVEL 1"));
                 Assert.Equal(new[] { "A-101" }, DrawingTests.Rows(explorer));
 
-                // The settings name the drawing-name parser (parts 019/020) as text.
+                // The settings name the drawing-name parser (BRITETEC.DrawingMgmt.Parsing) as text.
                 OpenDrawings("NW-102 - Harbor Office Tower");
                 var drawings = _app.Resolve<IDrawingService>();
                 Assert.Equal(DrawingParserType.Default, _app.Run(() => drawings.GetDrawingProjectSettings(101)).DrawingParserType);

@@ -17,9 +17,9 @@ using Xunit;
 namespace Field.Tests
 {
     /// <summary>
-    /// Forms (part 011) in demo mode: project 101 has the form "1 - Week of Dec 7" of the
+    /// Forms in demo mode: project 101 has the form "1 - Week of Dec 7" of the
     /// template "Weekly Safety Inspection" (category Safety), its first question a required yes/no.
-    /// The question rules themselves are part 021's (FormsTests).
+    /// The question rules themselves are DralaRix.Forms' (FormsTests).
     /// </summary>
     [Collection(nameof(HostPlatformCollection))]
     public class FormModuleTests

@@ -19,7 +19,7 @@ using Xunit;
 namespace Field.Tests
 {
     /// <summary>
-    /// The issues module (part 012) on the App as the host starts it: in demo mode, project 101
+    /// The issues module on the App as the host starts it: in demo mode, project 101
     /// "Riverside Medical Center" has issues 001 (open, punch item), 002 (assigned, safety) and
     /// 003 (closed).
     /// </summary>

@@ -14,7 +14,7 @@ using Xunit;
 namespace Field.Tests
 {
     /// <summary>
-    /// The photos module (part 013) on the App as the host starts it: in demo mode, project 101
+    /// The photos module on the App as the host starts it: in demo mode, project 101
     /// "Riverside Medical Center" has the album "Site Progress" (three photos) and the photo
     /// "Site entrance.jpg" at its root, and the tags Concrete, Electrical and Safety.
     /// </summary>

@@ -24,7 +24,7 @@ using Xunit;
 namespace Field.Tests
 {
     /// <summary>
-    /// The RFIs module (part 014) on the App as the host starts it in demo mode: project 101
+    /// The RFIs module on the App as the host starts it in demo mode: project 101
     /// "Riverside Medical Center" has RFIs 001 (answered, with a response), 002 and 003 (a draft).
     /// </summary>
     [Collection(nameof(HostPlatformCollection))]

@@ -20,7 +20,7 @@ using Xamarin.Forms;
 namespace Field.Tests
 {
     /// <summary>
-    /// The submittals module (part 015) on the App as the host starts it in demo mode: project 101
+    /// The submittals module on the App as the host starts it in demo mode: project 101
     /// "Riverside Medical Center" has submittals 26 24 13-001 (submitted, in its second revision)
     /// and 08 71 00-001 (approved).
     /// </summary>
