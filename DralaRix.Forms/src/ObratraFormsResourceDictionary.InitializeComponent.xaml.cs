@@ -28,20 +28,20 @@ namespace DralaRix.Forms
                 this.__InitComponentRuntime();
                 return;
             }
-            this.Add("NullToBooleanConverter", (object) new NullToBooleanConverter());
-            this.Add("BooleanNegatedConverter", (object) new BooleanNegatedConverter());
-            this.Add("StringNullOrEmptyToBooleanNegatedConverter", (object) new StringNullOrEmptyToBooleanConverter());
-            this.Add("BritetecSteelDark", (object) Color.FromRgba(199, 206, 208, (int) byte.MaxValue));
-            this.Add("BritetecGravel", (object) Color.FromRgba(113, 120, 122, (int) byte.MaxValue));
-            this.Add("BritetecRed300", (object) Color.FromRgba(250, 146, 154, (int) byte.MaxValue));
+            this.Add("NullToBooleanConverter", new NullToBooleanConverter());
+            this.Add("BooleanNegatedConverter", new BooleanNegatedConverter());
+            this.Add("StringNullOrEmptyToBooleanNegatedConverter", new StringNullOrEmptyToBooleanConverter());
+            this.Add("BritetecSteelDark", Color.FromRgba(199, 206, 208, (int) byte.MaxValue));
+            this.Add("BritetecGravel", Color.FromRgba(113, 120, 122, (int) byte.MaxValue));
+            this.Add("BritetecRed300", Color.FromRgba(250, 146, 154, (int) byte.MaxValue));
             Xamarin.Forms.Style rowSpacingStyle = new Xamarin.Forms.Style(typeof (BoxView));
             Setter setter1 = new Setter();
             setter1.Property = VisualElement.HeightRequestProperty;
-            setter1.Value = (object) 1.0;
+            setter1.Value = 1.0;
             rowSpacingStyle.Setters.Add(setter1);
             Setter setter2 = new Setter();
             setter2.Property = Xamarin.Forms.View.HorizontalOptionsProperty;
-            setter2.Value = (object) LayoutOptions.FillAndExpand;
+            setter2.Value = LayoutOptions.FillAndExpand;
             rowSpacingStyle.Setters.Add(setter2);
             Setter setter3 = new Setter();
             setter3.Property = VisualElement.BackgroundColorProperty;
@@ -49,149 +49,149 @@ namespace DralaRix.Forms
             rowSpacingStyle.Setters.Add(setter3);
             Setter setter4 = new Setter();
             setter4.Property = Xamarin.Forms.View.MarginProperty;
-            setter4.Value = (object) new Thickness(0.0, 0.0, -15.0, 0.0);
+            setter4.Value = new Thickness(0.0, 0.0, -15.0, 0.0);
             rowSpacingStyle.Setters.Add(setter4);
-            this.Add("RowSpacingStyle", (object) rowSpacingStyle);
+            this.Add("RowSpacingStyle", rowSpacingStyle);
             ControlTemplate controlTemplate = new ControlTemplate();
             ((IDataTemplate) controlTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.QuestionTemplateLoader
             {
                 parentValues = new object[] { controlTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("FormQuestionTemplate", (object) controlTemplate);
+            this.Add("FormQuestionTemplate", controlTemplate);
             DataTemplate dropdownTemplate = new DataTemplate();
             ((IDataTemplate) dropdownTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.DropdownTemplateLoader
             {
                 parentValues = new object[] { dropdownTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("dropdownTemplate", (object) dropdownTemplate);
+            this.Add("dropdownTemplate", dropdownTemplate);
             DataTemplate initialsTemplate = new DataTemplate();
             ((IDataTemplate) initialsTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.InitialsTemplateLoader
             {
                 parentValues = new object[] { initialsTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("initialsTemplate", (object) initialsTemplate);
+            this.Add("initialsTemplate", initialsTemplate);
             DataTemplate numberTemplate = new DataTemplate();
             ((IDataTemplate) numberTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.NumberTemplateLoader
             {
                 parentValues = new object[] { numberTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("numberTemplate", (object) numberTemplate);
+            this.Add("numberTemplate", numberTemplate);
             DataTemplate percentTemplate = new DataTemplate();
             ((IDataTemplate) percentTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.PercentTemplateLoader
             {
                 parentValues = new object[] { percentTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("percentTemplate", (object) percentTemplate);
+            this.Add("percentTemplate", percentTemplate);
             DataTemplate currencyTemplate = new DataTemplate();
             ((IDataTemplate) currencyTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.CurrencyTemplateLoader
             {
                 parentValues = new object[] { currencyTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("currencyTemplate", (object) currencyTemplate);
+            this.Add("currencyTemplate", currencyTemplate);
             DataTemplate passFailTemplate = new DataTemplate();
             ((IDataTemplate) passFailTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.PassFailTemplateLoader
             {
                 parentValues = new object[] { passFailTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("passFailTemplate", (object) passFailTemplate);
+            this.Add("passFailTemplate", passFailTemplate);
             DataTemplate yesNoTemplate = new DataTemplate();
             ((IDataTemplate) yesNoTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.YesNoTemplateLoader
             {
                 parentValues = new object[] { yesNoTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("yesNoTemplate", (object) yesNoTemplate);
+            this.Add("yesNoTemplate", yesNoTemplate);
             DataTemplate yesNoNATemplate = new DataTemplate();
             ((IDataTemplate) yesNoNATemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.YesNoNATemplateLoader
             {
                 parentValues = new object[] { yesNoNATemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("yesNoNATemplate", (object) yesNoNATemplate);
+            this.Add("yesNoNATemplate", yesNoNATemplate);
             DataTemplate ratingTemplate = new DataTemplate();
             ((IDataTemplate) ratingTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.RatingTemplateLoader
             {
                 parentValues = new object[] { ratingTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("ratingTemplate", (object) ratingTemplate);
+            this.Add("ratingTemplate", ratingTemplate);
             DataTemplate multilineTextTemplate = new DataTemplate();
             ((IDataTemplate) multilineTextTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.MultilineTextTemplateLoader
             {
                 parentValues = new object[] { multilineTextTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("multilineTextTemplate", (object) multilineTextTemplate);
+            this.Add("multilineTextTemplate", multilineTextTemplate);
             DataTemplate singleLineTextTemplate = new DataTemplate();
             ((IDataTemplate) singleLineTextTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.SingleLineTextTemplateLoader
             {
                 parentValues = new object[] { singleLineTextTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("singleLineTextTemplate", (object) singleLineTextTemplate);
+            this.Add("singleLineTextTemplate", singleLineTextTemplate);
             DataTemplate checkboxListTemplate = new DataTemplate();
             ((IDataTemplate) checkboxListTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.CheckboxListTemplateLoader
             {
                 parentValues = new object[] { checkboxListTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("checkboxListTemplate", (object) checkboxListTemplate);
+            this.Add("checkboxListTemplate", checkboxListTemplate);
             DataTemplate radioButtonTemplate = new DataTemplate();
             ((IDataTemplate) radioButtonTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.RadioButtonTemplateLoader
             {
                 parentValues = new object[] { radioButtonTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("radioButtonTemplate", (object) radioButtonTemplate);
+            this.Add("radioButtonTemplate", radioButtonTemplate);
             DataTemplate signaturePadTemplate = new DataTemplate();
             ((IDataTemplate) signaturePadTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.SignaturePadTemplateLoader
             {
                 parentValues = new object[] { signaturePadTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("signaturePadTemplate", (object) signaturePadTemplate);
+            this.Add("signaturePadTemplate", signaturePadTemplate);
             DataTemplate dateTemplate = new DataTemplate();
             ((IDataTemplate) dateTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.DateTemplateLoader
             {
                 parentValues = new object[] { dateTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("dateTemplate", (object) dateTemplate);
+            this.Add("dateTemplate", dateTemplate);
             DataTemplate timeTemplate = new DataTemplate();
             ((IDataTemplate) timeTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.TimeTemplateLoader
             {
                 parentValues = new object[] { timeTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("timeTemplate", (object) timeTemplate);
+            this.Add("timeTemplate", timeTemplate);
             DataTemplate checkboxTemplate = new DataTemplate();
             ((IDataTemplate) checkboxTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.CheckboxTemplateLoader
             {
                 parentValues = new object[] { checkboxTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("checkboxTemplate", (object) checkboxTemplate);
+            this.Add("checkboxTemplate", checkboxTemplate);
             DataTemplate pdfTemplate = new DataTemplate();
             ((IDataTemplate) pdfTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.PDFTemplateLoader
             {
                 parentValues = new object[] { pdfTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("pdfTemplate", (object) pdfTemplate);
+            this.Add("pdfTemplate", pdfTemplate);
             DataTemplate staticInformationTemplate = new DataTemplate();
             ((IDataTemplate) staticInformationTemplate).LoadTemplate = new Func<object>(new ObratraFormsResourceDictionary.StaticInformationTemplateLoader
             {
                 parentValues = new object[] { staticInformationTemplate, this },
                 root = this
             }.LoadDataTemplate);
-            this.Add("staticInformationTemplate", (object) staticInformationTemplate);
+            this.Add("staticInformationTemplate", staticInformationTemplate);
             FormQuestionTemplateSelector questionTemplateSelector = new FormQuestionTemplateSelector();
             questionTemplateSelector.DropdownDataTemplate = (DataTemplate) this["dropdownTemplate"];
             questionTemplateSelector.InitialsDataTemplate = (DataTemplate) this["initialsTemplate"];
@@ -212,7 +212,7 @@ namespace DralaRix.Forms
             questionTemplateSelector.CheckboxDataTemplate = (DataTemplate) this["checkboxTemplate"];
             questionTemplateSelector.PDFDataTemplate = (DataTemplate) this["pdfTemplate"];
             questionTemplateSelector.StaticInformationTemplate = (DataTemplate) this["staticInformationTemplate"];
-            this.Add("formQuestionDataTemplateSelector", (object) questionTemplateSelector);
+            this.Add("formQuestionDataTemplateSelector", questionTemplateSelector);
         }
     }
 }
