@@ -29,36 +29,36 @@ namespace Field.Models
         /// <summary>
         /// Hidden from the debugger so only the Id property shows while inspecting an instance.
         /// </summary>
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private string gt; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private string id; 
         public string Id
         {
             get
             {
-                return gt;
+                return id;
             }
             set
             {
                 // The comparison is ordinal, so an Id differing only in case counts as a change.
                 // Null to null is equal and returns before any event is raised.
-                var objectWeaverVariable_0 = this; if ((string.Equals(gt, value, StringComparison.Ordinal))) return; gt = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Id);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Id);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Id);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Id);
+                var objectWeaverVariable_0 = this; if ((string.Equals(id, value, StringComparison.Ordinal))) return; id = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Id);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Id);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Id);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Id);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long gu; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long dailyLogId; 
         public long DailyLogId
         {
             get
             {
-                return gu;
+                return dailyLogId;
             }
             set
             {
                 // Equal numbers return before any event is raised.
-                var objectWeaverVariable_0 = this; if ((gu == (value))) return; gu = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DailyLogId);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DailyLogId);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DailyLogId);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DailyLogId);
+                var objectWeaverVariable_0 = this; if ((dailyLogId == (value))) return; dailyLogId = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DailyLogId);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DailyLogId);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DailyLogId);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DailyLogId);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private bool gv; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private bool useImperialUnits; 
         /// <summary>
         /// This flag only records which unit system applies. Both metric and imperial fields are
         /// stored whatever its value.
@@ -67,15 +67,15 @@ namespace Field.Models
         {
             get
             {
-                return gv;
+                return useImperialUnits;
             }
             set
             {
-                var objectWeaverVariable_0 = this; if ((gv == (value))) return; gv = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.UseImperialUnits);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.UseImperialUnits);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.UseImperialUnits);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.UseImperialUnits);
+                var objectWeaverVariable_0 = this; if ((useImperialUnits == (value))) return; useImperialUnits = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.UseImperialUnits);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.UseImperialUnits);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.UseImperialUnits);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.UseImperialUnits);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private System.DateTimeOffset gw; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private System.DateTimeOffset dateTime; 
         /// <summary>
         /// Inside this class the name DateTime means this property, which is why the type is
         /// written as System.DateTimeOffset.
@@ -84,46 +84,46 @@ namespace Field.Models
         {
             get
             {
-                return gw;
+                return dateTime;
             }
             set
             {
                 // DateTimeOffset.Equals compares the instant and ignores the offset. Assigning
                 // 10:00+02:00 over a stored 08:00+00:00 therefore counts as no change, so the
                 // setter returns early and the old offset is kept.
-                var objectWeaverVariable_0 = this; if ((global::System.DateTimeOffset.Equals(gw, value))) return; gw = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DateTime);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DateTime);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DateTime);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DateTime);
+                var objectWeaverVariable_0 = this; if ((global::System.DateTimeOffset.Equals(dateTime, value))) return; dateTime = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DateTime);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DateTime);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DateTime);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DateTime);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private string gx; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private string description; 
         public string Description
         {
             get
             {
-                return gx;
+                return description;
             }
             set
             {
-                var objectWeaverVariable_0 = this; if ((string.Equals(gx, value, StringComparison.Ordinal))) return; gx = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Description);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Description);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Description);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Description);
+                var objectWeaverVariable_0 = this; if ((string.Equals(description, value, StringComparison.Ordinal))) return; description = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Description);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Description);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Description);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Description);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private Field.DTOs.Enums.WeatherConditionCode gy; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private Field.DTOs.Enums.WeatherConditionCode conditionCode; 
         public Field.DTOs.Enums.WeatherConditionCode ConditionCode
         {
             get
             {
-                return gy;
+                return conditionCode;
             }
             set
             {
                 // Enum values compare by their underlying number, so assigning the same code
                 // raises nothing.
-                var objectWeaverVariable_0 = this; if ((gy == (value))) return; gy = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.ConditionCode);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.ConditionCode);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.ConditionCode);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.ConditionCode);
+                var objectWeaverVariable_0 = this; if ((conditionCode == (value))) return; conditionCode = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.ConditionCode);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.ConditionCode);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.ConditionCode);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.ConditionCode);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? gz; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? minTemperatureC; 
         /// <summary>
         /// Each Celsius value is independent of its Fahrenheit partner. Setting one never updates
         /// the other, so callers must set both to keep them consistent.
@@ -132,18 +132,18 @@ namespace Field.Models
         {
             get
             {
-                return gz;
+                return minTemperatureC;
             }
             set
             {
                 // Nullable.Equals treats two nulls as equal and null against 0 as different.
                 // Clearing a reading to null is a real change, while reassigning the same number,
                 // including NaN, does not write the field.
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinTemperatureC, value)) { gz = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureC); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureC);
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinTemperatureC, value)) { minTemperatureC = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureC); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureC);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? ha; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? minTemperatureF; 
         /// <summary>
         /// Min and max Fahrenheit are whole numbers while the Celsius values are doubles. A value
         /// such as 71.6 cannot be held here, although AvgTemperatureF is a double.
@@ -152,54 +152,54 @@ namespace Field.Models
         {
             get
             {
-                return ha;
+                return minTemperatureF;
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinTemperatureF, value)) { ha = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureF); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureF);
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinTemperatureF, value)) { minTemperatureF = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureF); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureF);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? hb; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? maxTemperatureC; 
         public double ? MaxTemperatureC
         {
             get
             {
-                return hb;
+                return maxTemperatureC;
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxTemperatureC, value)) { hb = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureC); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureC);
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxTemperatureC, value)) { maxTemperatureC = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureC); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureC);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? hc; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? maxTemperatureF; 
         public long ? MaxTemperatureF
         {
             get
             {
-                return hc;
+                return maxTemperatureF;
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxTemperatureF, value)) { hc = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureF); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureF);
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxTemperatureF, value)) { maxTemperatureF = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureF); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureF);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? hd; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? avgTemperatureC; 
         public double ? AvgTemperatureC
         {
             get
             {
-                return hd;
+                return avgTemperatureC;
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgTemperatureC, value)) { hd = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureC); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureC);
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgTemperatureC, value)) { avgTemperatureC = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureC); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureC);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? he; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? avgTemperatureF; 
         /// <summary>
         /// Unlike the min and max Fahrenheit values, the average keeps a fractional part.
         /// </summary>
@@ -207,15 +207,15 @@ namespace Field.Models
         {
             get
             {
-                return he;
+                return avgTemperatureF;
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgTemperatureF, value)) { he = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureF); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureF);
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgTemperatureF, value)) { avgTemperatureF = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureF); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureF);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? hf; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? precipitationMM; 
         /// <summary>
         /// Precipitation has separate millimetre and inch fields that are not derived from each
         /// other.
@@ -224,28 +224,28 @@ namespace Field.Models
         {
             get
             {
-                return hf;
+                return precipitationMM;
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(PrecipitationMM, value)) { hf = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationMM); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationMM);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationMM);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationMM);
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(PrecipitationMM, value)) { precipitationMM = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationMM); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationMM);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationMM);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationMM);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? hg; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? precipitationIN; 
         public double ? PrecipitationIN
         {
             get
             {
-                return hg;
+                return precipitationIN;
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(PrecipitationIN, value)) { hg = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationIN); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationIN);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationIN);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationIN);
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(PrecipitationIN, value)) { precipitationIN = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationIN); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationIN);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationIN);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationIN);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? hh; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? minWindSpeedKPH; 
         /// <summary>
         /// Wind speeds are kept in both km/h and mph. Neither field is derived from the other, so
         /// each must be set on its own.
@@ -254,80 +254,80 @@ namespace Field.Models
         {
             get
             {
-                return hh;
+                return minWindSpeedKPH;
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinWindSpeedKPH, value)) { hh = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedKPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedKPH);
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinWindSpeedKPH, value)) { minWindSpeedKPH = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedKPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedKPH);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? hi; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? minWindSpeedMPH; 
         public double ? MinWindSpeedMPH
         {
             get
             {
-                return hi;
+                return minWindSpeedMPH;
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinWindSpeedMPH, value)) { hi = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedMPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedMPH);
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinWindSpeedMPH, value)) { minWindSpeedMPH = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedMPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedMPH);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? hj; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? maxWindSpeedKPH; 
         public double ? MaxWindSpeedKPH
         {
             get
             {
-                return hj;
+                return maxWindSpeedKPH;
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxWindSpeedKPH, value)) { hj = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedKPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedKPH);
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxWindSpeedKPH, value)) { maxWindSpeedKPH = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedKPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedKPH);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? hk; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? maxWindSpeedMPH; 
         public double ? MaxWindSpeedMPH
         {
             get
             {
-                return hk;
+                return maxWindSpeedMPH;
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxWindSpeedMPH, value)) { hk = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedMPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedMPH);
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxWindSpeedMPH, value)) { maxWindSpeedMPH = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedMPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedMPH);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? hl; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? avgWindSpeedKPH; 
         public double ? AvgWindSpeedKPH
         {
             get
             {
-                return hl;
+                return avgWindSpeedKPH;
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgWindSpeedKPH, value)) { hl = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedKPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedKPH);
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgWindSpeedKPH, value)) { avgWindSpeedKPH = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedKPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedKPH);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? hm; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private double? avgWindSpeedMPH; 
         public double ? AvgWindSpeedMPH
         {
             get
             {
-                return hm;
+                return avgWindSpeedMPH;
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgWindSpeedMPH, value)) { hm = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedMPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedMPH);
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgWindSpeedMPH, value)) { avgWindSpeedMPH = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedMPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedMPH);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? hn; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? minHumidity; 
         /// <summary>
         /// Humidity is stored as a whole number, so fractional readings cannot be represented.
         /// </summary>
@@ -335,41 +335,41 @@ namespace Field.Models
         {
             get
             {
-                return hn;
+                return minHumidity;
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinHumidity, value)) { hn = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinHumidity); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinHumidity);
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinHumidity, value)) { minHumidity = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinHumidity); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinHumidity);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? ho; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? maxHumidity; 
         public long ? MaxHumidity
         {
             get
             {
-                return ho;
+                return maxHumidity;
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxHumidity, value)) { ho = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxHumidity); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxHumidity);
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxHumidity, value)) { maxHumidity = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxHumidity); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxHumidity);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? hp; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? avgHumidity; 
         public long ? AvgHumidity
         {
             get
             {
-                return hp;
+                return avgHumidity;
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgHumidity, value)) { hp = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgHumidity); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgHumidity);
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgHumidity, value)) { avgHumidity = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgHumidity); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgHumidity);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? hq; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? minCloudCoverage; 
         /// <summary>
         /// Cloud coverage is stored as a whole number, so fractional readings cannot be
         /// represented.
@@ -378,41 +378,41 @@ namespace Field.Models
         {
             get
             {
-                return hq;
+                return minCloudCoverage;
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinCloudCoverage, value)) { hq = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinCloudCoverage); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinCloudCoverage);
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinCloudCoverage, value)) { minCloudCoverage = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinCloudCoverage); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinCloudCoverage);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? hr; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? maxCloudCoverage; 
         public long ? MaxCloudCoverage
         {
             get
             {
-                return hr;
+                return maxCloudCoverage;
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxCloudCoverage, value)) { hr = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxCloudCoverage); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxCloudCoverage);
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxCloudCoverage, value)) { maxCloudCoverage = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxCloudCoverage); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxCloudCoverage);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? hs; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private long? avgCloudCoverage; 
         public long ? AvgCloudCoverage
         {
             get
             {
-                return hs;
+                return avgCloudCoverage;
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgCloudCoverage, value)) { hs = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgCloudCoverage); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgCloudCoverage);
+                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgCloudCoverage, value)) { avgCloudCoverage = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgCloudCoverage); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgCloudCoverage);
             }
         }
         
-        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private string ht; 
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private string locationDescription; 
         /// <summary>
         /// The value comes from the station's location in the server record. It is null whenever
         /// the station or its location is missing.
@@ -421,13 +421,13 @@ namespace Field.Models
         {
             get
             {
-                return ht;
+                return locationDescription;
             }
             set
             {
                 // The comparison is ordinal, so a description differing only in case or whitespace
                 // counts as a change.
-                var objectWeaverVariable_0 = this; if ((string.Equals(ht, value, StringComparison.Ordinal))) return; ht = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.LocationDescription);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.LocationDescription);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.LocationDescription);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.LocationDescription);
+                var objectWeaverVariable_0 = this; if ((string.Equals(locationDescription, value, StringComparison.Ordinal))) return; locationDescription = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.LocationDescription);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.LocationDescription);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.LocationDescription);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.LocationDescription);
             }
         }
         /// <summary>

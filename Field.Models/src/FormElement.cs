@@ -79,115 +79,115 @@ namespace Field.Models {
 		public string Id {
 			get => id;
 			// Ordinal comparison, so strings that differ only in case count as a change.
-			set => SetValue(ref id, value, StringComparison.Ordinal, b.Id);
+			set => SetValue(ref id, value, StringComparison.Ordinal, FormElementPropertyNames.Id);
 		}
 
 		/// <inheritdoc/>
 		public Guid FormInstanceId {
 			get => formInstanceId;
-			set => SetValue(ref formInstanceId, value, b.FormInstanceId);
+			set => SetValue(ref formInstanceId, value, FormElementPropertyNames.FormInstanceId);
 		}
 
 		public Guid FormInstanceVersionId {
 			get => formInstanceVersionId;
-			set => SetValue(ref formInstanceVersionId, value, b.FormInstanceVersionId);
+			set => SetValue(ref formInstanceVersionId, value, FormElementPropertyNames.FormInstanceVersionId);
 		}
 		public string GroupId {
 			get => groupId;
-			set => SetValue(ref groupId, value, StringComparison.Ordinal, b.GroupId);
+			set => SetValue(ref groupId, value, StringComparison.Ordinal, FormElementPropertyNames.GroupId);
 		}
 		public string GroupName {
 			get => groupName;
-			set => SetValue(ref groupName, value, StringComparison.Ordinal, b.GroupName);
+			set => SetValue(ref groupName, value, StringComparison.Ordinal, FormElementPropertyNames.GroupName);
 		}
 		public int GroupPosition {
 			get => groupPosition;
-			set => SetValue(ref groupPosition, value, b.GroupPosition);
+			set => SetValue(ref groupPosition, value, FormElementPropertyNames.GroupPosition);
 		}
 		public int ElementInGroupPosition {
 			get => elementInGroupPosition;
-			set => SetValue(ref elementInGroupPosition, value, b.ElementInGroupPosition);
+			set => SetValue(ref elementInGroupPosition, value, FormElementPropertyNames.ElementInGroupPosition);
 		}
 		public string Value {
 			get => value;
 			// Inside the setter the parameter value hides the field, so the field must be written
 			// as this.value; the getter reads the field directly.
-			set => SetValue(ref this.value, value, StringComparison.Ordinal, b.Value);
+			set => SetValue(ref this.value, value, StringComparison.Ordinal, FormElementPropertyNames.Value);
 		}
 		public string HeaderText {
 			get => headerText;
-			set => SetValue(ref headerText, value, StringComparison.Ordinal, b.HeaderText);
+			set => SetValue(ref headerText, value, StringComparison.Ordinal, FormElementPropertyNames.HeaderText);
 		}
 		public string ShortPrompt {
 			get => shortPrompt;
-			set => SetValue(ref shortPrompt, value, StringComparison.Ordinal, b.ShortPrompt);
+			set => SetValue(ref shortPrompt, value, StringComparison.Ordinal, FormElementPropertyNames.ShortPrompt);
 		}
 		public string LongPromptText {
 			get => longPromptText;
-			set => SetValue(ref longPromptText, value, StringComparison.Ordinal, b.LongPromptText);
+			set => SetValue(ref longPromptText, value, StringComparison.Ordinal, FormElementPropertyNames.LongPromptText);
 		}
 		public string LongPromptHtml {
 			get => longPromptHtml;
-			set => SetValue(ref longPromptHtml, value, StringComparison.Ordinal, b.LongPromptHtml);
+			set => SetValue(ref longPromptHtml, value, StringComparison.Ordinal, FormElementPropertyNames.LongPromptHtml);
 		}
 		public string Comments {
 			get => comments;
-			set => SetValue(ref comments, value, StringComparison.Ordinal, b.Comments);
+			set => SetValue(ref comments, value, StringComparison.Ordinal, FormElementPropertyNames.Comments);
 		}
 		public int ResponseType {
 			get => responseType;
 			set {
-				// SetValue is given b.HasValueOptions rather than b.ResponseType because
+				// SetValue is given FormElementPropertyNames.HasValueOptions rather than FormElementPropertyNames.ResponseType because
 				// HasValueOptions is computed from this field and has no setter of its own.
-				// b.ResponseType is yielded only when SetValue returns true.
-				if (SetValue(ref responseType, value, b.HasValueOptions))
-					Yield(b.ResponseType);
+				// FormElementPropertyNames.ResponseType is yielded only when SetValue returns true.
+				if (SetValue(ref responseType, value, FormElementPropertyNames.HasValueOptions))
+					Yield(FormElementPropertyNames.ResponseType);
 			}
 		}
 		public int MaxLength {
 			get => maxLength;
-			set => SetValue(ref maxLength, value, b.MaxLength);
+			set => SetValue(ref maxLength, value, FormElementPropertyNames.MaxLength);
 		}
 		public string ValidationRegex {
 			get => validationRegex;
-			set => SetValue(ref validationRegex, value, StringComparison.Ordinal, b.ValidationRegex);
+			set => SetValue(ref validationRegex, value, StringComparison.Ordinal, FormElementPropertyNames.ValidationRegex);
 		}
 		public bool ShowComments {
 			get => showComments;
-			set => SetValue(ref showComments, value, b.ShowComments);
+			set => SetValue(ref showComments, value, FormElementPropertyNames.ShowComments);
 		}
 		public bool AllowAttachments {
 			get => allowAttachments;
-			set => SetValue(ref allowAttachments, value, b.AllowAttachments);
+			set => SetValue(ref allowAttachments, value, FormElementPropertyNames.AllowAttachments);
 		}
 		public bool RequireAttachments {
 			get => requireAttachments;
-			set => SetValue(ref requireAttachments, value, b.RequireAttachments);
+			set => SetValue(ref requireAttachments, value, FormElementPropertyNames.RequireAttachments);
 		}
 		public bool ResponseRequired {
 			get => responseRequired;
-			set => SetValue(ref responseRequired, value, b.ResponseRequired);
+			set => SetValue(ref responseRequired, value, FormElementPropertyNames.ResponseRequired);
 		}
 		public bool AdminOnly {
 			get => adminOnly;
-			set => SetValue(ref adminOnly, value, b.AdminOnly);
+			set => SetValue(ref adminOnly, value, FormElementPropertyNames.AdminOnly);
 		}
 		public Guid? LookupListId {
 			get => lookupListId;
-			set => SetValue(ref lookupListId, value, b.LookupListId);
+			set => SetValue(ref lookupListId, value, FormElementPropertyNames.LookupListId);
 		}
 		public string DefaultProperty {
 			get => defaultProperty;
-			set => SetValue(ref defaultProperty, value, StringComparison.Ordinal, b.DefaultProperty);
+			set => SetValue(ref defaultProperty, value, StringComparison.Ordinal, FormElementPropertyNames.DefaultProperty);
 		}
 
 		public string TextContent {
 			get => textContent;
-			set => SetValue(ref textContent, value, StringComparison.Ordinal, b.TextContent);
+			set => SetValue(ref textContent, value, StringComparison.Ordinal, FormElementPropertyNames.TextContent);
 		}
 		public string HtmlContent {
 			get => htmlContent;
-			set => SetValue(ref htmlContent, value, StringComparison.Ordinal, b.HtmlContent);
+			set => SetValue(ref htmlContent, value, StringComparison.Ordinal, FormElementPropertyNames.HtmlContent);
 		}
 		#endregion
 

@@ -165,7 +165,7 @@ namespace Field.Models
 	/// <summary>
 	/// Property names that the setters pass to the change notice.
 	/// </summary>
-	internal static class b
+	internal static class FormElementPropertyNames
 	{
 		internal const string AdminOnly = nameof(AdminOnly);
 		internal const string AllowAttachments = nameof(AllowAttachments);
