@@ -333,7 +333,7 @@ namespace Field.Mobile.Application
             // Nothing resolves IDebugLocalDatabase (LocalDatabase implements it too), so only ILocalDatabase is registered.
             containerRegistry.RegisterSingleton<ILocalDatabase, LocalDatabase>();
 
-            // Repositories: each interface of 004 -> its 006 implementation. They take LocalDatabase and
+            // Repositories: each interface of Field.Mobile.Common -> its Field.Mobile.DatabaseModule implementation. They take LocalDatabase and
             // ILogger (and some, other repositories) by Unity property injection ([Dependency]).
             containerRegistry.RegisterSingleton<IActivityLogPropertyRepository, ActivityLogPropertyRepository>();
             containerRegistry.RegisterSingleton<IActivityLogRepository, ActivityLogRepository>();
@@ -447,7 +447,7 @@ namespace Field.Mobile.Application
             containerRegistry.RegisterSingleton<IWorkItemRepository, WorkItemRepository>();
             containerRegistry.RegisterSingleton<IWorkflowActionUpdateParticipantRepository, WorkflowActionUpdateParticipantRepository>();
             containerRegistry.RegisterSingleton<IWorkflowActionUpdateRepository, WorkflowActionUpdateRepository>();
-            // The two repositories that 004 itself implements (Field.Mobile.Common.Repositories):
+            // The two repositories that Field.Mobile.Common itself implements (Field.Mobile.Common.Repositories):
             containerRegistry.RegisterSingleton<ITeamErrorRepository, TeamErrorRepository>();
             containerRegistry.RegisterSingleton<ISystemSyncRepository, SystemSyncRepository>();
 
@@ -574,7 +574,7 @@ namespace Field.Mobile.Application
             containerRegistry.RegisterSingleton<DailyLogProjectHomeBuilder>();
             // Repositories used (IDailyLogRepository and the IDailyLog*Repository of each child, IDailyLogSectionUseRepository,
             // IDailyLogProjectSettingsRepository, IDailyLogCapturedWeather*Repository, IWeatherCaptureTimeRepository, IParticipantRepository,
-            // IAttachmentRepository, ITeamErrorRepository, IEquipmentRepository, IProjectRepository...) are 006's, registered in its region.
+            // IAttachmentRepository, ITeamErrorRepository, IEquipmentRepository, IProjectRepository...) are the Database Module's, registered in its region.
             #endregion
 
             #region Developer
@@ -597,7 +597,7 @@ namespace Field.Mobile.Application
             containerRegistry.RegisterForNavigation<OfficePdfPreview, OfficePdfPreviewViewModel>(DocControlViews.OfficePdfPreview);
             containerRegistry.RegisterForNavigation<FileWebPreview, FileWebPreviewViewModel>(DocControlViews.FilePreview);
             containerRegistry.RegisterForNavigation<UnsupportedDocument, UnsupportedDocumentViewModel>(DocControlViews.UnsupportedDocument);
-            // DocControlNavigationService.PushEmptyPageViewer(NavigationParameters) opens 004's EmptyPage under
+            // DocControlNavigationService.PushEmptyPageViewer(NavigationParameters) opens Field.Mobile.Common's EmptyPage under
             // this name.
             containerRegistry.RegisterForNavigation<Field.Mobile.Common.Views.EmptyPage, Field.Mobile.Common.ViewModels.EmptyPageViewModel>(DocControlViews.EmptyPage);
 
@@ -709,7 +709,7 @@ namespace Field.Mobile.Application
             // Repositories used (IFormRepository, IFormTemplateRepository, IFormElementRepository, IFormElementAttachmentRepository,
             // IFormElementCommentRepository, IFormElementLookupListItemRepository, ITemplateFormElementRepository,
             // ITemplateFormElementAttachmentRepository, IRelatedRecordRepository, ITeamErrorRepository, IProjectRepository,
-            // IAttachmentRepository) are 006's, registered in its region; IAttachmentCacheService, IAttachmentService,
+            // IAttachmentRepository) are the Database Module's, registered in its region; IAttachmentCacheService, IAttachmentService,
             // IAssignmentService, IListFilterService, IStateRestoreService, IFeatureService are common.
             #endregion
 
@@ -738,7 +738,7 @@ namespace Field.Mobile.Application
             containerRegistry.RegisterSingleton<IssueProjectHomeBuilder>();
             containerRegistry.RegisterSingleton<IssueRelatableEntity>();
             // Repositories used (IIssueRepository, IIssueProjectSettingsRepository, IParticipantRepository, IWorkflowActionUpdateRepository,
-            // IWorkflowActionUpdateParticipantRepository, ITeamErrorRepository, ICommentRepository, IActivityLogRepository...) are 006's.
+            // IWorkflowActionUpdateParticipantRepository, ITeamErrorRepository, ICommentRepository, IActivityLogRepository...) are the Database Module's.
             #endregion
 
             #region Photo Module
@@ -815,7 +815,7 @@ namespace Field.Mobile.Application
             containerRegistry.RegisterSingleton<RfiRelatableEntity>();
             // Repositories used (IRfiRepository, IResponseRepository, IRfiProjectSettingsRepository, IRfiAdditionalResponderRepository,
             // IParticipantRepository, IWorkflowActionUpdateRepository, IWorkflowActionUpdateParticipantRepository, ITeamErrorRepository,
-            // IRoleByDocumentTypeRepository, IUserByDocumentTypeRepository...) are 006's, registered in its region.
+            // IRoleByDocumentTypeRepository, IUserByDocumentTypeRepository...) are the Database Module's, registered in its region.
             #endregion
 
             #region Submittals
@@ -857,7 +857,7 @@ namespace Field.Mobile.Application
             containerRegistry.RegisterSingleton<SubmittalProjectHomeBuilder>();
             containerRegistry.RegisterSingleton<SubmittalRelatableEntity>();
             // Repositories used (ISubmittalRepository, ISubmittalWorkflowActionRepository, IPackageRepository, ISubmittalProjectSettingsRepository,
-            // IAdditionalReviewerRepository, IAdditionalApproverRepository...) are 006's, registered in its region.
+            // IAdditionalReviewerRepository, IAdditionalApproverRepository...) are the Database Module's, registered in its region.
             #endregion
 
             // Attachments, related records and comments belong to the records above, so they push
