@@ -60,7 +60,7 @@ namespace Field.Mobile.DailyLogModule
         {
             // A null project never has access. The permission comes from the fixed slot 21 of
             // ActionAuthorizationArray, so a shorter array throws instead of returning false.
-            return Task.FromResult(projectRequested != null && projectRequested.ActionAuthorizationArray[21]);
+            return Task.FromResult(projectRequested != null && projectRequested.ActionAuthorizationArray[(int)Field.Models.Enums.ProjectAuthorizationType.CanAccessDailyLogs]);
         }
 
         public Task<List<WorkItem>> FilterWorkItems(List<WorkItem> allWorkItems, CancellationToken ct)

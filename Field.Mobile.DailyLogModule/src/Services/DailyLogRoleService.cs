@@ -34,7 +34,7 @@ namespace Field.Mobile.DailyLogModule.Services
                     // The project-level authorization is read as an indexed collection, and
                     // position 22 is the create-daily-log permission. A read that yields fewer
                     // entries makes the indexer throw, and that exception is not caught here.
-                    bool canCreate = actionAuthorization[22];
+                    bool canCreate = actionAuthorization[(int)Field.Models.Enums.ProjectAuthorizationType.CanCreateDailyLogs];
                     return canCreate;
                 }
                 catch (OperationCanceledException)
