@@ -8,7 +8,7 @@ namespace Field.Mobile.PhotoModule.Views
 {
 	/// <summary>
 	/// The named controls and the two template loaders that the page built in
-	/// PhotoTagList.2.xaml.cs uses: a group header per first letter and a row per tag, the row
+	/// PhotoTagList.Layout.xaml.cs uses: a group header per first letter and a row per tag, the row
 	/// showing a check while its tag is selected.
 	/// </summary>
 	public partial class PhotoTagList : TelemetryMenuContainerPage
