@@ -90,8 +90,7 @@ namespace Field.Models
         public bool Equals(FormElementLookupListItem other)
         {
             if (other == null) return false;
-            var result = Description == other.Description && this.LookupListId == other.LookupListId;
-            return result;
+            return Description == other.Description && this.LookupListId == other.LookupListId;
         }
 
         public override bool Equals(object obj)

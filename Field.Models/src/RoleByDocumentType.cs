@@ -90,8 +90,7 @@ namespace Field.Models
         /// </summary>
         public bool Equals(RoleByDocumentType other)
         {
-            var result = this.Id == other.Id;
-            return result;
+            return this.Id == other.Id;
         }
         public override bool Equals(object obj) => obj is RoleByDocumentType k && this.Equals(k);
         /// <summary>

@@ -103,8 +103,7 @@ namespace Field.Models {
     public bool Equals(UserByDocumentType other) {
       // Two records with the same Id compare equal even when their project setting, document type,
       // enterprise or assignment fields differ.
-      var x = Id == other.Id;
-      return x;
+      return Id == other.Id;
     }
 
     public override bool Equals(object obj) {
