@@ -289,7 +289,7 @@ namespace Field.Models.Drawings
                 // object.Equals on two lists compares references. A new list with the same items
                 // still notifies, and adding to or removing from the current list in place raises
                 // nothing.
-                if (object.Equals((object)DrawingVersions, (object)value))
+                if (object.Equals(DrawingVersions, value))
                     return;
                 drawingVersions = value;
                 OnPropertyChanged(nameof(DrawingVersions));
@@ -375,6 +375,6 @@ namespace Field.Models.Drawings
         /// A null RevisionNumber or Reference formats as empty text, for example "Id: 5, : Drawing:
         /// 12, Rev No. , Ref ".
         /// </summary>
-        public override string ToString() => string.Format("Id: {0}, : Drawing: {1}, Rev No. {2}, Ref {3}", (object)this.Id.ToString(), (object)this.DrawingId.ToString(), (object)this.RevisionNumber, (object)this.Reference);
+        public override string ToString() => string.Format("Id: {0}, : Drawing: {1}, Rev No. {2}, Ref {3}", this.Id.ToString(), this.DrawingId.ToString(), this.RevisionNumber, this.Reference);
     }
 }

@@ -256,6 +256,6 @@ namespace Field.Models.Drawings
         /// <summary>
         /// Gives "Id : Name", for example "7 : Level 2". A null Name prints as "7 : ".
         /// </summary>
-        public override string ToString() => string.Format("{0} : {1}", (object)this.Id, (object)this.Name);
+        public override string ToString() => string.Format("{0} : {1}", this.Id, this.Name);
     }
 }
