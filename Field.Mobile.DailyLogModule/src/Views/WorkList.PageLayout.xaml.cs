@@ -211,48 +211,48 @@ namespace Field.Mobile.DailyLogModule.Views
 
             DailyLogWorkList.HeaderTemplate = new DataTemplate(() =>
             {
-                Grid stackLayout = new Grid();
+                Grid headerGrid = new Grid();
 
-                LastSyncedBanner topSectionSpacer = new LastSyncedBanner();
+                LastSyncedBanner lastSyncedBanner = new LastSyncedBanner();
 
-                int topSectionSpacerRow = 1;
+                int lastSyncedBannerRow = 1;
 
-                stackLayout.RowSpacing = 0;
-                stackLayout.VerticalOptions = LayoutOptions.FillAndExpand;
-                stackLayout.HorizontalOptions = LayoutOptions.FillAndExpand;
-                stackLayout.RowDefinitions.Add(new RowDefinition() { Height = (GridLength)new GridLengthTypeConverter().ConvertFromInvariantString("*") });
-                stackLayout.RowDefinitions.Add(new RowDefinition() { Height = (GridLength)new GridLengthTypeConverter().ConvertFromInvariantString("Auto") });
-                stackLayout.RowDefinitions.Add(new RowDefinition() { Height = (GridLength)new GridLengthTypeConverter().ConvertFromInvariantString("Auto") });
+                headerGrid.RowSpacing = 0;
+                headerGrid.VerticalOptions = LayoutOptions.FillAndExpand;
+                headerGrid.HorizontalOptions = LayoutOptions.FillAndExpand;
+                headerGrid.RowDefinitions.Add(new RowDefinition() { Height = (GridLength)new GridLengthTypeConverter().ConvertFromInvariantString("*") });
+                headerGrid.RowDefinitions.Add(new RowDefinition() { Height = (GridLength)new GridLengthTypeConverter().ConvertFromInvariantString("Auto") });
+                headerGrid.RowDefinitions.Add(new RowDefinition() { Height = (GridLength)new GridLengthTypeConverter().ConvertFromInvariantString("Auto") });
 
-                Grid.SetRow(topSectionSpacer, topSectionSpacerRow);
-                topSectionSpacer.HorizontalOptions = LayoutOptions.FillAndExpand;
+                Grid.SetRow(lastSyncedBanner, lastSyncedBannerRow);
+                lastSyncedBanner.HorizontalOptions = LayoutOptions.FillAndExpand;
 
-                stackLayout.Children.Add(topSectionSpacer);
+                headerGrid.Children.Add(lastSyncedBanner);
 
-                return stackLayout;
+                return headerGrid;
             });
             DailyLogWorkList.ItemTemplate = new DataTemplate(() =>
             {
-                Grid stackLayout = new Grid();
+                Grid cellGrid = new Grid();
 
-                stackLayout.RowDefinitions.Add(new RowDefinition() { Height = (GridLength)new GridLengthTypeConverter().ConvertFromInvariantString("Auto") });
-                View equipmentLogListTemplate = new WorkCell().View;
+                cellGrid.RowDefinitions.Add(new RowDefinition() { Height = (GridLength)new GridLengthTypeConverter().ConvertFromInvariantString("Auto") });
+                View workCellView = new WorkCell().View;
 
-                stackLayout.Children.Add(equipmentLogListTemplate);
+                cellGrid.Children.Add(workCellView);
 
-                return new ViewCell { View = stackLayout };
+                return new ViewCell { View = cellGrid };
             });
             listGrid.Children.Add(DailyLogWorkList);
 
             contentGrid.Children.Add(listGrid);
 
-            BoxView navigationBorderBar = new BoxView();
-            navigationBorderBar.HeightRequest = 1;
-            Grid.SetRow(navigationBorderBar, 2);
-            navigationBorderBar.BackgroundColor = (Color)Application.Current.Resources["BritetecSteel"];
-            navigationBorderBar.HorizontalOptions = LayoutOptions.FillAndExpand;
-            navigationBorderBar.VerticalOptions = LayoutOptions.Start;
-            contentGrid.Children.Add(navigationBorderBar);
+            BoxView actionButtonsDivider = new BoxView();
+            actionButtonsDivider.HeightRequest = 1;
+            Grid.SetRow(actionButtonsDivider, 2);
+            actionButtonsDivider.BackgroundColor = (Color)Application.Current.Resources["BritetecSteel"];
+            actionButtonsDivider.HorizontalOptions = LayoutOptions.FillAndExpand;
+            actionButtonsDivider.VerticalOptions = LayoutOptions.Start;
+            contentGrid.Children.Add(actionButtonsDivider);
 
             Grid actionButtonGrid = new Grid();
             actionButtonGrid.VerticalOptions = LayoutOptions.End;
