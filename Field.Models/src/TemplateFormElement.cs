@@ -99,9 +99,8 @@ namespace Field.Models {
     public bool Equals(TemplateFormElement other) {
       // Identity is Id together with TemplateId. IsActive, EnterpriseId, BusinessUnitId and
       // ProjectId never affect equality.
-      var x = Id == other.Id
+      return Id == other.Id
         && TemplateId == other.TemplateId;
-      return x;
     }
   }
 

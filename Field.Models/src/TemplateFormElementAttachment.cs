@@ -26,14 +26,12 @@ namespace Field.Models
         /// </summary>
         public bool Equals(TemplateFormElementAttachment other)
         {
-            bool res = (
+            return (
                 other != null
                 && this.StorageId == other.StorageId
                 && this.FormElementId == other.FormElementId
                 && this.TemplateId == other.TemplateId
             );
-
-            return res;
         }
 
         public override bool Equals(object obj)
