@@ -46,7 +46,7 @@ namespace Field.Mobile.Common.Services
 			// same-day check assumes timeToday is on today's date.
 			if (day == DateTime.Today.DayOfWeek)
 			{
-				var comparableTimeSpan = (TimeSpan)(timeToday.TimeOfDay - DateTime.Now.TimeOfDay);
+				var comparableTimeSpan = timeToday.TimeOfDay - DateTime.Now.TimeOfDay;
 				var isPastTimeSameAsCurrentDay = comparableTimeSpan < TimeSpan.Zero;
 				if (isPastTimeSameAsCurrentDay)
 				{

@@ -99,7 +99,7 @@ namespace Field.Mobile.Common.Sync
             // build enables overflow checks.
             unchecked
             {
-                int result = (int)ProjectIdentifier.GetHashCode();
+                int result = ProjectIdentifier.GetHashCode();
                 // The enum value is mixed in last, so lists of different types in one project
                 // usually land in different hash buckets.
                 return (result * 397) ^ (int)WorkItemEntityType;

@@ -17,7 +17,7 @@ namespace Field.Mobile.Common.Helpers.Mappings
                 .ForMember(x => x.ActionAuthorization, opts => opts.MapFrom(src => FormsMapper.ConvertPermissionsToString(src.EffectivePermissions)));
 
             cfg.CreateMap<FormElementDto, TemplateFormElement>()
-                .ForMember(x => x.ResponseType, opts => opts.MapFrom(src => (ResponseTypeEnumDto)src.ResponseType));
+                .ForMember(x => x.ResponseType, opts => opts.MapFrom(src => src.ResponseType));
 
             cfg.CreateMap<TemplateFormElement, FormElement>();
 

@@ -19,7 +19,7 @@ namespace Field.Mobile.Common.Helpers.Mappings
                 .ForMember(x => x.AssignedToAssignmentType, opts => opts.MapFrom(src => (AssignmentType)src.AssignedToAssignmentType))
                 .ForMember(x => x.FromAssignmentType, opts => opts.MapFrom(src => (AssignmentType)src.FromAssignmentType))
                 .ForMember(x => x.ToAssignmentType, opts => opts.MapFrom(src => (AssignmentType)src.ToAssignmentType))
-                .ForMember(x => x.SyncStatus, opts => opts.MapFrom(src => (SyncState)SyncState.OK));
+                .ForMember(x => x.SyncStatus, opts => opts.MapFrom(src => SyncState.OK));
 
             // Reverse of the map above: enums go back to their numeric codes and the renamed
             // author and due-date members are paired again.

@@ -67,7 +67,7 @@ namespace Field.Mobile.Common.Services.BackgroundDownload
             // An assigned manager takes priority over the plugin's shared instance; while none is
             // set, every access reads CrossDownloadManager.Current.
             get => _overrideDownloadManager ?? CrossDownloadManager.Current;
-            set => _overrideDownloadManager = (IDownloadManager)value;
+            set => _overrideDownloadManager = value;
         }
 
         /// <summary>

@@ -145,7 +145,7 @@ namespace Field.Mobile.Common.Views.Controls
                 instance.InnerContentGrid.Children.Clear();
                 if (instance.FilterContent != null)
                 {
-                    instance.InnerContentGrid.Children.Add((View)instance.FilterContent);
+                    instance.InnerContentGrid.Children.Add(instance.FilterContent);
                 }
             }
         }

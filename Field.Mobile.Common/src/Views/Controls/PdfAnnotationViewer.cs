@@ -175,35 +175,35 @@ namespace Field.Mobile.Common.Views.Controls
         public static readonly BindableProperty PlaceAnnotationProperty = BindableProperty.Create(nameof(PlaceAnnotation), typeof(object), typeof(PdfAnnotationViewer));
         public object PlaceAnnotation
         {
-            get => (object)GetValue(PlaceAnnotationProperty);
+            get => GetValue(PlaceAnnotationProperty);
             set => SetValue(PlaceAnnotationProperty, value);
         }
 
         public static readonly BindableProperty PlaceCloudProperty = BindableProperty.Create(nameof(PlaceCloud), typeof(object), typeof(PdfAnnotationViewer));
         public object PlaceCloud
         {
-            get => (object)GetValue(PlaceCloudProperty);
+            get => GetValue(PlaceCloudProperty);
             set => SetValue(PlaceCloudProperty, value);
         }
 
         public static readonly BindableProperty DeleteSelectedAnnotationProperty = BindableProperty.Create(nameof(DeleteSelectedAnnotation), typeof(object), typeof(PdfAnnotationViewer));
         public object DeleteSelectedAnnotation
         {
-            get => (object)GetValue(DeleteSelectedAnnotationProperty);
+            get => GetValue(DeleteSelectedAnnotationProperty);
             set => SetValue(DeleteSelectedAnnotationProperty, value);
         }
 
         public static readonly BindableProperty DeselectAnnotationsProperty = BindableProperty.Create(nameof(DeselectAnnotations), typeof(object), typeof(PdfAnnotationViewer));
         public object DeselectAnnotations
         {
-            get => (object)GetValue(DeselectAnnotationsProperty);
+            get => GetValue(DeselectAnnotationsProperty);
             set => SetValue(DeselectAnnotationsProperty, value);
         }
 
         public static readonly BindableProperty ReselectAnnotationsProperty = BindableProperty.Create(nameof(ReselectAnnotations), typeof(object), typeof(PdfAnnotationViewer));
         public object ReselectAnnotations
         {
-            get => (object)GetValue(ReselectAnnotationsProperty);
+            get => GetValue(ReselectAnnotationsProperty);
             set => SetValue(ReselectAnnotationsProperty, value);
         }
 
