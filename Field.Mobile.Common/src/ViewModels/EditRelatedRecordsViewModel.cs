@@ -45,7 +45,7 @@ namespace Field.Mobile.Common.ViewModels
         private List<RelatedRecordCellViewModel> _addedRecords;
         private List<RelatedRecordCellViewModel> _removedRecords;
         private List<RelatedRecordCellViewModel> _relatedRecords;
-        private ObservableRangeCollection<RelatedRecordCellViewModel> _relatedRecords2 = new ObservableRangeCollection<RelatedRecordCellViewModel>();
+        private ObservableRangeCollection<RelatedRecordCellViewModel> _boundRelatedRecords = new ObservableRangeCollection<RelatedRecordCellViewModel>();
 
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -56,14 +56,14 @@ namespace Field.Mobile.Common.ViewModels
 
         public ObservableRangeCollection<RelatedRecordCellViewModel> RelatedRecords
         {
-            get => _relatedRecords2;
+            get => _boundRelatedRecords;
             set
             {
                 if (Equals(RelatedRecords, value))
                 {
                     return;
                 }
-                _relatedRecords2 = value;
+                _boundRelatedRecords = value;
             }
         }
 

@@ -95,27 +95,27 @@ namespace Field.Mobile.Common.Views.Controls
             var dc = new TeamDateTimeConverter();
             var ctc = new DueStateToTextColorConverter();
 
-            var bgd = string.Empty;
+            var dateText = string.Empty;
             if (newdate.HasValue)
             {
                 // An overdue date becomes the plain uppercase overdue label only under
                 // HideDateWhenOverDue.
                 if (banner.DueDateStyle == DueDateBannerStyle.HideDateWhenOverDue && state == DueState.PastDue)
                 {
-                    bgd = DailyLogLocalization.Overdue.ToUpper();
+                    dateText = DailyLogLocalization.Overdue.ToUpper();
                 }
                 else
                 {
                     // Gives the uppercase due word, a space, then the date text from the converter
                     // in the current culture.
-                    bgd = $"{FieldLocalization.Due.ToUpper()} {dc.Convert(newdate.Value, typeof(string), TeamDateTimeConverter.Option.Date, CultureInfo.CurrentCulture)}";
+                    dateText = $"{FieldLocalization.Due.ToUpper()} {dc.Convert(newdate.Value, typeof(string), TeamDateTimeConverter.Option.Date, CultureInfo.CurrentCulture)}";
                 }
             }
 
-            banner.DateLabel.Text = bgd;
+            banner.DateLabel.Text = dateText;
 
             // Empty text, from a null date, hides the banner. Its colours are left as they were.
-            if (string.IsNullOrEmpty(bgd))
+            if (string.IsNullOrEmpty(dateText))
             {
                 banner.IsVisible = false;
             }

@@ -8,7 +8,7 @@ namespace Field.Mobile.Common.Views.Controls
 {
     public partial class HighlightHistoryList : ContentView
     {
-        private sealed partial class ca
+        private sealed partial class ActivityLogItemTemplate
         {
             /// <summary>
             /// Builds one history row. The root stack holds the header of action, state and
