@@ -517,12 +517,12 @@ namespace FieldServer
             var user = Api.User(context);
             var now = DateTimeOffset.UtcNow;
 
-            if ((int)sent.SyncAction != 0)
+            if (sent.SyncAction != SyncAction.Create)
             {
                 var stored = FindIssue(api, projectId, issue.Id);
                 if (stored == null)
                     return api.Error(HttpStatusCode.NotFound, "Not Found", issue.ClientId, issue);
-                if ((int)sent.SyncAction == 2)
+                if (sent.SyncAction == SyncAction.Delete)
                 {
                     api.Store.Issues.Delete(stored.Id);
                     api.Log(context, WorkItemEntityType.Issue, stored.Id, enterpriseId, "Deleted");
