@@ -56,7 +56,7 @@ namespace Field.Mobile.DailyLogModule.Views
 
                 var hoursTextLabel = new Label
                 {
-                    Text = (string)((IMarkupExtension)new DailyLogLocalizationExtension { Text = "DailyLog_WorkHours" }).ProvideValue(null),
+                    Text = (string)(new DailyLogLocalizationExtension { Text = "DailyLog_WorkHours" }).ProvideValue(null),
                     AutomationId = AutomationId("CopyPrevious_ItemHoursText"),
                     TextColor = Resource<Color>("BritetecSteelDark"),
                     VerticalOptions = LayoutOptions.Center,
@@ -135,7 +135,7 @@ namespace Field.Mobile.DailyLogModule.Views
         {
             // Like the hours caption, the automation id is resolved through its markup extension
             // with a null service provider rather than from XAML.
-            return (string)((IMarkupExtension)new DailyLogAutomationIdExtension { Text = key }).ProvideValue(null);
+            return (string)(new DailyLogAutomationIdExtension { Text = key }).ProvideValue(null);
         }
 
         private static T Resource<T>(string key)

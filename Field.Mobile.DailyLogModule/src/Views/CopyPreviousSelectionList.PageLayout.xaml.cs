@@ -28,10 +28,10 @@ namespace Field.Mobile.DailyLogModule.Views
             NavigationBar = new TeamNavigationBar();
             NavigationBar.SetValue(TeamNavigationBar.LeftButtonStyleProperty, TeamNavigationBar.LeftButtonType.Close);
             NavigationBar.SetBinding(TeamNavigationBar.BackCommandProperty, "BackCommand");
-            NavigationBar.ModalTitle = (string)((IMarkupExtension)new DailyLogLocalizationExtension { Text = "CopyPreviousEntry" }).ProvideValue(null);
+            NavigationBar.ModalTitle = (string)(new DailyLogLocalizationExtension { Text = "CopyPreviousEntry" }).ProvideValue(null);
             NavigationBar.SetValue(TeamNavigationBar.IsRightButtonVisibleProperty, true);
             NavigationBar.SetBinding(TeamNavigationBar.RightButtonCommandProperty, "ActionCommand");
-            NavigationBar.RightButtonText = (string)((IMarkupExtension)new FieldLocalizationExtension { Text = "Copy_AllCaps" }).ProvideValue(null);
+            NavigationBar.RightButtonText = (string)(new FieldLocalizationExtension { Text = "Copy_AllCaps" }).ProvideValue(null);
             NavigationBar.SetBinding(TeamNavigationBar.IsRightButtonEnabledProperty, "CanCopy");
             NavigationBar.SetBinding(TeamNavigationBar.IsImpersonatingProperty, "IsImpersonating");
             NavigationBar.SetBinding(TeamNavigationBar.UserNameProperty, "UserName");
@@ -57,7 +57,7 @@ namespace Field.Mobile.DailyLogModule.Views
             var headerLabel = new Label
             {
                 FontFamily = (string)Application.Current.Resources["FiraSansRegular"],
-                AutomationId = (string)((IMarkupExtension)new DailyLogAutomationIdExtension { Text = "CopyPrevious_HeaderText" }).ProvideValue(null),
+                AutomationId = (string)(new DailyLogAutomationIdExtension { Text = "CopyPrevious_HeaderText" }).ProvideValue(null),
                 TextColor = (Color)Application.Current.Resources["BritetecAsphaltDark"],
                 FontSize = 18,
                 HorizontalOptions = LayoutOptions.Start,
@@ -69,7 +69,7 @@ namespace Field.Mobile.DailyLogModule.Views
             var secondaryLabel = new Label
             {
                 FontFamily = (string)Application.Current.Resources["FiraSansLight"],
-                AutomationId = (string)((IMarkupExtension)new DailyLogAutomationIdExtension { Text = "CopyPrevious_SecondaryText" }).ProvideValue(null),
+                AutomationId = (string)(new DailyLogAutomationIdExtension { Text = "CopyPrevious_SecondaryText" }).ProvideValue(null),
                 TextColor = (Color)Application.Current.Resources["BritetecAsphalt"],
                 FontSize = 14,
                 HorizontalOptions = LayoutOptions.Start,
@@ -82,7 +82,7 @@ namespace Field.Mobile.DailyLogModule.Views
             var explanationLabel = new Label
             {
                 FontFamily = (string)Application.Current.Resources["FiraSansLight"],
-                AutomationId = (string)((IMarkupExtension)new DailyLogAutomationIdExtension { Text = "CopyPrevious_ExplanationText" }).ProvideValue(null),
+                AutomationId = (string)(new DailyLogAutomationIdExtension { Text = "CopyPrevious_ExplanationText" }).ProvideValue(null),
                 FontSize = 14,
                 TextColor = (Color)Application.Current.Resources["BritetecAsphaltDark"],
                 LineBreakMode = LineBreakMode.WordWrap,
@@ -90,7 +90,7 @@ namespace Field.Mobile.DailyLogModule.Views
                 VerticalOptions = LayoutOptions.Center,
                 HorizontalTextAlignment = TextAlignment.Start,
                 Margin = new Thickness(0, 10, 0, 0),
-                Text = (string)((IMarkupExtension)new DailyLogLocalizationExtension { Text = "CopyPrevious_ExplanationText" }).ProvideValue(null)
+                Text = (string)(new DailyLogLocalizationExtension { Text = "CopyPrevious_ExplanationText" }).ProvideValue(null)
             };
             header.Children.Add(explanationLabel);
 
@@ -98,7 +98,7 @@ namespace Field.Mobile.DailyLogModule.Views
 
             SelectionList = new ListView(ListViewCachingStrategy.RecycleElement)
             {
-                AutomationId = (string)((IMarkupExtension)new DailyLogAutomationIdExtension { Text = "CopyPrevious_SelectionList" }).ProvideValue(null),
+                AutomationId = (string)(new DailyLogAutomationIdExtension { Text = "CopyPrevious_SelectionList" }).ProvideValue(null),
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 VerticalOptions = LayoutOptions.FillAndExpand,
                 SeparatorVisibility = SeparatorVisibility.None,

@@ -24,17 +24,17 @@ namespace Field.Mobile.DailyLogModule.Views
         /// </summary>
         private static string DailyLogText(string key)
         {
-            return (string)((IMarkupExtension)new DailyLogLocalizationExtension { Text = key }).ProvideValue(null);
+            return (string)(new DailyLogLocalizationExtension { Text = key }).ProvideValue(null);
         }
 
         private static string DailyLogAutomationId(string key)
         {
-            return (string)((IMarkupExtension)new DailyLogAutomationIdExtension { Text = key }).ProvideValue(null);
+            return (string)(new DailyLogAutomationIdExtension { Text = key }).ProvideValue(null);
         }
 
         private static string FieldAutomationId(string key)
         {
-            return (string)((IMarkupExtension)new FieldAutomationIdsExtension { Text = key }).ProvideValue(null);
+            return (string)(new FieldAutomationIdsExtension { Text = key }).ProvideValue(null);
         }
 
         /// <summary>

@@ -68,7 +68,7 @@ namespace Field.Mobile.DailyLogModule.Views.Controls
 			// change of language.
 			var hoursTextLabel = new Label
 			{
-				Text = ((IMarkupExtension)new DailyLogLocalizationExtension { Text = "DailyLog_WorkHours" }).ProvideValue(null) as string,
+				Text = (new DailyLogLocalizationExtension { Text = "DailyLog_WorkHours" }).ProvideValue(null) as string,
 				Style = LookupResource<Xamarin.Forms.Style>("CellHoursText")
 			};
 			details.Children.Add(hoursTextLabel);
