@@ -227,7 +227,7 @@ namespace Field.Models
         public string ModifiedByCompanyName { get { return this.modifiedByCompanyName; } set { if (!string.Equals(this.modifiedByCompanyName, value)) { this.modifiedByCompanyName = value; this.OnPropertyChanged(nameof(ModifiedByCompanyName)); } } }
 
         [Ignore]
-        public bool IsFolder => this.ObjectTypeId == 3;
+        public bool IsFolder => this.ObjectTypeId == (int)DocControlObjectType.FOLDERS;
 
         #endregion
 

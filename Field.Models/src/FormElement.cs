@@ -196,7 +196,7 @@ namespace Field.Models {
 		/// Ignored by SQLite-net, so no column is made for it; it is computed from ResponseType on
 		/// every read. Only response types 2, 5 and 18 count as having value options.
 		/// </summary>
-		[Ignore] public bool HasValueOptions => ResponseType == 2 || ResponseType == 5 || ResponseType == 18;
+		[Ignore] public bool HasValueOptions => ResponseType == (int)Field.DTOs.Forms.ResponseTypeEnumDto.CheckboxList || ResponseType == (int)Field.DTOs.Forms.ResponseTypeEnumDto.Dropdown || ResponseType == (int)Field.DTOs.Forms.ResponseTypeEnumDto.RadioButton;
 		#endregion
 
 		#region Constructor
