@@ -19,7 +19,7 @@ namespace Field.Mobile.Common.Views
 				Device.Idiom == TargetIdiom.Desktop)
 			{
 				// Column 1 holds the editor between the 1-wide border columns.
-				Grid.ColumnDefinitions[1].Width = 720;
+				Grid.ColumnDefinitions[1].Width = Constants.ViewConstants.MaximumTabletViewWidth;
 				NavigationPage.SetHasBackButton(this, false);
 			}
 		}
