@@ -16,20 +16,17 @@ namespace Field.Mobile.DailyLogModule.Views
             // null before it runs.
             BindableLayout.SetItemTemplate(ActivityAccidentsList, new DataTemplate(() =>
             {
-                var cell = new ActivityDetailCell();
-                return cell;
+                return new ActivityDetailCell();
             }));
 
             BindableLayout.SetItemTemplate(ActivityDeliveriesList, new DataTemplate(() =>
             {
-                var cell = new ActivityDetailCell();
-                return cell;
+                return new ActivityDetailCell();
             }));
 
             BindableLayout.SetItemTemplate(ActivityVisitorsList, new DataTemplate(() =>
             {
-                var cell = new ActivityDetailCell();
-                return cell;
+                return new ActivityDetailCell();
             }));
         }
 
