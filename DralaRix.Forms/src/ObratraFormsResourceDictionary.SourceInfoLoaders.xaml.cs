@@ -14,81 +14,81 @@ namespace DralaRix.Forms {
 			/// </summary>
 			internal object LoadDataTemplate ()
 			{
-				global::Xamarin.Forms.Xaml.BindingExtension __BindingExtension_1;
+				global::Xamarin.Forms.Xaml.BindingExtension questionBinding;
 				// Each markup object is registered with its position in the resource file so
 				// visual diagnostics can map a live object back to its markup. The positions only
 				// affect tooling, not behaviour.
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((__BindingExtension_1 = new global::Xamarin.Forms.Xaml.BindingExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 134, 45);
-				global::Xamarin.Forms.Xaml.StaticResourceExtension __StaticResourceExtension_1;
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((__StaticResourceExtension_1 = new global::Xamarin.Forms.Xaml.StaticResourceExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 135, 45);
-				global::Xamarin.Forms.Xaml.BindingExtension __BindingExtension_2;
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((__BindingExtension_2 = new global::Xamarin.Forms.Xaml.BindingExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 136, 45);
-				global::DralaRix.Forms.Controls.QuestionViews.CurrencyQuestionView __DralaRix_Forms_Controls_QuestionViews_CurrencyQuestionView_1;
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((__DralaRix_Forms_Controls_QuestionViews_CurrencyQuestionView_1 = new global::DralaRix.Forms.Controls.QuestionViews.CurrencyQuestionView ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 134, 10);
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((questionBinding = new global::Xamarin.Forms.Xaml.BindingExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 134, 45);
+				global::Xamarin.Forms.Xaml.StaticResourceExtension templateResource;
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((templateResource = new global::Xamarin.Forms.Xaml.StaticResourceExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 135, 45);
+				global::Xamarin.Forms.Xaml.BindingExtension valueBinding;
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((valueBinding = new global::Xamarin.Forms.Xaml.BindingExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 136, 45);
+				global::DralaRix.Forms.Controls.QuestionViews.CurrencyQuestionView questionView;
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((questionView = new global::DralaRix.Forms.Controls.QuestionViews.CurrencyQuestionView ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 134, 10);
 				// Each created view gets its own name scope, so names declared inside the template
 				// stay separate for every item that uses this template.
-				var __nameScope_1 = new global::Xamarin.Forms.Internals.NameScope ();
-				global::Xamarin.Forms.Internals.NameScope.SetNameScope (__DralaRix_Forms_Controls_QuestionViews_CurrencyQuestionView_1, __nameScope_1);
+				var nameScope = new global::Xamarin.Forms.Internals.NameScope ();
+				global::Xamarin.Forms.Internals.NameScope.SetNameScope (questionView, nameScope);
 				// A path of "." binds to the whole binding context. The view therefore receives
 				// the question item itself, not one of its members.
-				__BindingExtension_1.Path = ".";
+				questionBinding.Path = ".";
 				// A plain binding needs no service provider, which is why null is passed here. The
 				// static resource below does need one.
-				global::Xamarin.Forms.BindingBase __BindingBase_1 = ((global::Xamarin.Forms.Xaml.IMarkupExtension<global::Xamarin.Forms.BindingBase>)__BindingExtension_1).ProvideValue (null);
-				((global::Xamarin.Forms.BindableObject)__DralaRix_Forms_Controls_QuestionViews_CurrencyQuestionView_1).SetBinding (global::DralaRix.Forms.Controls.QuestionViews.NumberQuestionView.QuestionProperty, __BindingBase_1);
+				global::Xamarin.Forms.BindingBase questionBindingBase = ((global::Xamarin.Forms.Xaml.IMarkupExtension<global::Xamarin.Forms.BindingBase>)questionBinding).ProvideValue (null);
+				((global::Xamarin.Forms.BindableObject)questionView).SetBinding (global::DralaRix.Forms.Controls.QuestionViews.NumberQuestionView.QuestionProperty, questionBindingBase);
 				// This key must exist in this dictionary or in one reachable from the view.
 				// Otherwise the lookup fails while the template is being built, not when the
 				// dictionary loads.
-				__StaticResourceExtension_1.Key = "FormQuestionTemplate";
-				var __StaticResourceExtension_1_ProvideValue_ValueTargetProvider = new global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider ();
+				templateResource.Key = "FormQuestionTemplate";
+				var resourceServices = new global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider ();
 
 				// The new view is placed first and the parent chain after it, so the static
 				// resource lookup starts at this view and walks outward through its parents until
 				// a dictionary holds the key. If parentValues is null, Concat throws
 				// ArgumentNullException, so it must be set before this method runs.
-				var __SimpleValueTargetProvider_2 = new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider (new object [] { __DralaRix_Forms_Controls_QuestionViews_CurrencyQuestionView_1 }.Concat (parentValues).ToArray ()
+				var valueTargetProvider = new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider (new object [] { questionView }.Concat (parentValues).ToArray ()
 					, global::Xamarin.Forms.TemplatedView.ControlTemplateProperty
-					, __nameScope_1
+					, nameScope
 				);
 				// The same target provider serves both the target and the reference lookup, so the
 				// resource resolves against this view and its name scope.
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider.Add (typeof(global::Xamarin.Forms.Xaml.IProvideValueTarget), __SimpleValueTargetProvider_2);
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider.Add (typeof(global::Xamarin.Forms.Xaml.IReferenceProvider), __SimpleValueTargetProvider_2);
+				resourceServices.Add (typeof(global::Xamarin.Forms.Xaml.IProvideValueTarget), valueTargetProvider);
+				resourceServices.Add (typeof(global::Xamarin.Forms.Xaml.IReferenceProvider), valueTargetProvider);
 				// These prefixes repeat the namespace declarations of the resource markup. Type
 				// names used by the looked-up resource can only be resolved through prefixes
 				// listed here.
-				var __StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1 = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver ();
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("", "http://xamarin.com/schemas/2014/forms");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("x", "http://schemas.microsoft.com/winfx/2009/xaml");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("d", "http://xamarin.com/schemas/2014/forms/design");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("converters", "clr-namespace:DralaRix.Forms.Converters");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("commonControls", "clr-namespace:DralaRix.Forms.View.CommonControls");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("formsQuestion", "clr-namespace:DralaRix.Forms.Controls.QuestionViews");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("style", "clr-namespace:DralaRix.Forms.Style");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("svgs", "clr-namespace:DralaRix.Forms.Helpers");
+				var namespaceResolver = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver ();
+				namespaceResolver.Add ("", "http://xamarin.com/schemas/2014/forms");
+				namespaceResolver.Add ("x", "http://schemas.microsoft.com/winfx/2009/xaml");
+				namespaceResolver.Add ("d", "http://xamarin.com/schemas/2014/forms/design");
+				namespaceResolver.Add ("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
+				namespaceResolver.Add ("converters", "clr-namespace:DralaRix.Forms.Converters");
+				namespaceResolver.Add ("commonControls", "clr-namespace:DralaRix.Forms.View.CommonControls");
+				namespaceResolver.Add ("formsQuestion", "clr-namespace:DralaRix.Forms.Controls.QuestionViews");
+				namespaceResolver.Add ("style", "clr-namespace:DralaRix.Forms.Style");
+				namespaceResolver.Add ("svgs", "clr-namespace:DralaRix.Forms.Helpers");
 				// Types are resolved against the assembly that contains this dictionary, so the
 				// clr-namespace prefixes above must point into that assembly.
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider.Add (typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver),
+				resourceServices.Add (typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver),
 					new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver (
-						__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1
+						namespaceResolver
 					, typeof(ObratraFormsResourceDictionary.CurrencyTemplateLoader).GetTypeInfo ().Assembly
 					));
 				// This position is reported if the key cannot be found, so errors point at the
 				// markup line that made the reference.
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider.Add (typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider (new global::Xamarin.Forms.Xaml.XmlLineInfo (135, 45)));
+				resourceServices.Add (typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider (new global::Xamarin.Forms.Xaml.XmlLineInfo (135, 45)));
 
 				// The returned object is cast straight to ControlTemplate. A resource stored under
 				// this key with any other type throws InvalidCastException here.
-				var __StaticResourceExtension_1_ProvideValue_ValueTargetProvider_ReturnValue = ((global::Xamarin.Forms.Xaml.IMarkupExtension)__StaticResourceExtension_1).ProvideValue (__StaticResourceExtension_1_ProvideValue_ValueTargetProvider);
-				((global::Xamarin.Forms.TemplatedView)__DralaRix_Forms_Controls_QuestionViews_CurrencyQuestionView_1).ControlTemplate = (global::Xamarin.Forms.ControlTemplate)__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_ReturnValue;
+				var frameTemplate = ((global::Xamarin.Forms.Xaml.IMarkupExtension)templateResource).ProvideValue (resourceServices);
+				((global::Xamarin.Forms.TemplatedView)questionView).ControlTemplate = (global::Xamarin.Forms.ControlTemplate)frameTemplate;
 				// The answer binds to the Value member of the question item. Its binding context
 				// is the same item bound through "." above.
-				__BindingExtension_2.Path = "Value";
-				global::Xamarin.Forms.BindingBase __BindingBase_2 = ((global::Xamarin.Forms.Xaml.IMarkupExtension<global::Xamarin.Forms.BindingBase>)__BindingExtension_2).ProvideValue (null);
-				((global::Xamarin.Forms.BindableObject)__DralaRix_Forms_Controls_QuestionViews_CurrencyQuestionView_1).SetBinding (global::DralaRix.Forms.Views.Controls.Number.ValueProperty, __BindingBase_2);
-				((global::Xamarin.Forms.BindableObject)__DralaRix_Forms_Controls_QuestionViews_CurrencyQuestionView_1).SetValue (global::DralaRix.Forms.Views.Controls.Number.DisplayTextProperty, "$");
-				return __DralaRix_Forms_Controls_QuestionViews_CurrencyQuestionView_1;
+				valueBinding.Path = "Value";
+				global::Xamarin.Forms.BindingBase valueBindingBase = ((global::Xamarin.Forms.Xaml.IMarkupExtension<global::Xamarin.Forms.BindingBase>)valueBinding).ProvideValue (null);
+				((global::Xamarin.Forms.BindableObject)questionView).SetBinding (global::DralaRix.Forms.Views.Controls.Number.ValueProperty, valueBindingBase);
+				((global::Xamarin.Forms.BindableObject)questionView).SetValue (global::DralaRix.Forms.Views.Controls.Number.DisplayTextProperty, "$");
+				return questionView;
 			}
 		}
 
@@ -106,60 +106,60 @@ namespace DralaRix.Forms {
 			/// </summary>
 			internal object LoadDataTemplate ()
 			{
-				global::Xamarin.Forms.Xaml.BindingExtension __BindingExtension_1;
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((__BindingExtension_1 = new global::Xamarin.Forms.Xaml.BindingExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 143, 35);
-				global::Xamarin.Forms.Xaml.StaticResourceExtension __StaticResourceExtension_1;
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((__StaticResourceExtension_1 = new global::Xamarin.Forms.Xaml.StaticResourceExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 144, 35);
-				global::Xamarin.Forms.Xaml.BindingExtension __BindingExtension_2;
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((__BindingExtension_2 = new global::Xamarin.Forms.Xaml.BindingExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 145, 35);
-				global::DralaRix.Forms.Controls.QuestionViews.PassFailQuestionView __DralaRix_Forms_Controls_QuestionViews_PassFailQuestionView_1;
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((__DralaRix_Forms_Controls_QuestionViews_PassFailQuestionView_1 = new global::DralaRix.Forms.Controls.QuestionViews.PassFailQuestionView ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 142, 10);
-				var __nameScope_1 = new global::Xamarin.Forms.Internals.NameScope ();
-				global::Xamarin.Forms.Internals.NameScope.SetNameScope (__DralaRix_Forms_Controls_QuestionViews_PassFailQuestionView_1, __nameScope_1);
+				global::Xamarin.Forms.Xaml.BindingExtension questionBinding;
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((questionBinding = new global::Xamarin.Forms.Xaml.BindingExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 143, 35);
+				global::Xamarin.Forms.Xaml.StaticResourceExtension templateResource;
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((templateResource = new global::Xamarin.Forms.Xaml.StaticResourceExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 144, 35);
+				global::Xamarin.Forms.Xaml.BindingExtension valueBinding;
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((valueBinding = new global::Xamarin.Forms.Xaml.BindingExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 145, 35);
+				global::DralaRix.Forms.Controls.QuestionViews.PassFailQuestionView questionView;
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((questionView = new global::DralaRix.Forms.Controls.QuestionViews.PassFailQuestionView ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 142, 10);
+				var nameScope = new global::Xamarin.Forms.Internals.NameScope ();
+				global::Xamarin.Forms.Internals.NameScope.SetNameScope (questionView, nameScope);
 				// The whole question item becomes the Question value of the view.
-				__BindingExtension_1.Path = ".";
-				global::Xamarin.Forms.BindingBase __BindingBase_1 = ((global::Xamarin.Forms.Xaml.IMarkupExtension<global::Xamarin.Forms.BindingBase>)__BindingExtension_1).ProvideValue (null);
-				((global::Xamarin.Forms.BindableObject)__DralaRix_Forms_Controls_QuestionViews_PassFailQuestionView_1).SetBinding (global::DralaRix.Forms.Controls.QuestionViews.PassFailQuestionView.QuestionProperty, __BindingBase_1);
-				__StaticResourceExtension_1.Key = "FormQuestionTemplate";
-				var __StaticResourceExtension_1_ProvideValue_ValueTargetProvider = new global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider ();
+				questionBinding.Path = ".";
+				global::Xamarin.Forms.BindingBase questionBindingBase = ((global::Xamarin.Forms.Xaml.IMarkupExtension<global::Xamarin.Forms.BindingBase>)questionBinding).ProvideValue (null);
+				((global::Xamarin.Forms.BindableObject)questionView).SetBinding (global::DralaRix.Forms.Controls.QuestionViews.PassFailQuestionView.QuestionProperty, questionBindingBase);
+				templateResource.Key = "FormQuestionTemplate";
+				var resourceServices = new global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider ();
 
 				// As in the other templates, the view comes first so the lookup for the shared
 				// question layout starts here, and parentValues must not be null.
-				var __SimpleValueTargetProvider_2 = new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider (new object [] { __DralaRix_Forms_Controls_QuestionViews_PassFailQuestionView_1 }.Concat (parentValues).ToArray ()
+				var valueTargetProvider = new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider (new object [] { questionView }.Concat (parentValues).ToArray ()
 					, global::Xamarin.Forms.TemplatedView.ControlTemplateProperty
-					, __nameScope_1
+					, nameScope
 				);
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider.Add (typeof(global::Xamarin.Forms.Xaml.IProvideValueTarget), __SimpleValueTargetProvider_2);
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider.Add (typeof(global::Xamarin.Forms.Xaml.IReferenceProvider), __SimpleValueTargetProvider_2);
-				var __StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1 = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver ();
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("", "http://xamarin.com/schemas/2014/forms");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("x", "http://schemas.microsoft.com/winfx/2009/xaml");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("d", "http://xamarin.com/schemas/2014/forms/design");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("converters", "clr-namespace:DralaRix.Forms.Converters");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("commonControls", "clr-namespace:DralaRix.Forms.View.CommonControls");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("formsQuestion", "clr-namespace:DralaRix.Forms.Controls.QuestionViews");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("style", "clr-namespace:DralaRix.Forms.Style");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("svgs", "clr-namespace:DralaRix.Forms.Helpers");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider.Add (typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver),
+				resourceServices.Add (typeof(global::Xamarin.Forms.Xaml.IProvideValueTarget), valueTargetProvider);
+				resourceServices.Add (typeof(global::Xamarin.Forms.Xaml.IReferenceProvider), valueTargetProvider);
+				var namespaceResolver = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver ();
+				namespaceResolver.Add ("", "http://xamarin.com/schemas/2014/forms");
+				namespaceResolver.Add ("x", "http://schemas.microsoft.com/winfx/2009/xaml");
+				namespaceResolver.Add ("d", "http://xamarin.com/schemas/2014/forms/design");
+				namespaceResolver.Add ("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
+				namespaceResolver.Add ("converters", "clr-namespace:DralaRix.Forms.Converters");
+				namespaceResolver.Add ("commonControls", "clr-namespace:DralaRix.Forms.View.CommonControls");
+				namespaceResolver.Add ("formsQuestion", "clr-namespace:DralaRix.Forms.Controls.QuestionViews");
+				namespaceResolver.Add ("style", "clr-namespace:DralaRix.Forms.Style");
+				namespaceResolver.Add ("svgs", "clr-namespace:DralaRix.Forms.Helpers");
+				resourceServices.Add (typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver),
 					new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver (
-						__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1
+						namespaceResolver
 					, typeof(ObratraFormsResourceDictionary.PassFailTemplateLoader).GetTypeInfo ().Assembly
 					));
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider.Add (typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider (new global::Xamarin.Forms.Xaml.XmlLineInfo (144, 35)));
+				resourceServices.Add (typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider (new global::Xamarin.Forms.Xaml.XmlLineInfo (144, 35)));
 
 				// The shared "FormQuestionTemplate" frames every question type. A change to that
 				// resource affects currency, pass/fail and both yes/no forms together.
-				var __StaticResourceExtension_1_ProvideValue_ValueTargetProvider_ReturnValue = ((global::Xamarin.Forms.Xaml.IMarkupExtension)__StaticResourceExtension_1).ProvideValue (__StaticResourceExtension_1_ProvideValue_ValueTargetProvider);
-				((global::Xamarin.Forms.TemplatedView)__DralaRix_Forms_Controls_QuestionViews_PassFailQuestionView_1).ControlTemplate = (global::Xamarin.Forms.ControlTemplate)__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_ReturnValue;
+				var frameTemplate = ((global::Xamarin.Forms.Xaml.IMarkupExtension)templateResource).ProvideValue (resourceServices);
+				((global::Xamarin.Forms.TemplatedView)questionView).ControlTemplate = (global::Xamarin.Forms.ControlTemplate)frameTemplate;
 				// Value on the item is the stored answer. The labels set next only change the text
 				// shown, not the value written back.
-				__BindingExtension_2.Path = "Value";
-				global::Xamarin.Forms.BindingBase __BindingBase_2 = ((global::Xamarin.Forms.Xaml.IMarkupExtension<global::Xamarin.Forms.BindingBase>)__BindingExtension_2).ProvideValue (null);
-				((global::Xamarin.Forms.BindableObject)__DralaRix_Forms_Controls_QuestionViews_PassFailQuestionView_1).SetBinding (global::DralaRix.Forms.Views.Controls.PassFail.ValueProperty, __BindingBase_2);
-				((global::Xamarin.Forms.BindableObject)__DralaRix_Forms_Controls_QuestionViews_PassFailQuestionView_1).SetValue (global::DralaRix.Forms.Views.Controls.PassFail.PassTextProperty, "Pass");
-				((global::Xamarin.Forms.BindableObject)__DralaRix_Forms_Controls_QuestionViews_PassFailQuestionView_1).SetValue (global::DralaRix.Forms.Views.Controls.PassFail.FailTextProperty, "Fail");
-				return __DralaRix_Forms_Controls_QuestionViews_PassFailQuestionView_1;
+				valueBinding.Path = "Value";
+				global::Xamarin.Forms.BindingBase valueBindingBase = ((global::Xamarin.Forms.Xaml.IMarkupExtension<global::Xamarin.Forms.BindingBase>)valueBinding).ProvideValue (null);
+				((global::Xamarin.Forms.BindableObject)questionView).SetBinding (global::DralaRix.Forms.Views.Controls.PassFail.ValueProperty, valueBindingBase);
+				((global::Xamarin.Forms.BindableObject)questionView).SetValue (global::DralaRix.Forms.Views.Controls.PassFail.PassTextProperty, "Pass");
+				((global::Xamarin.Forms.BindableObject)questionView).SetValue (global::DralaRix.Forms.Views.Controls.PassFail.FailTextProperty, "Fail");
+				return questionView;
 			}
 		}
 
@@ -177,59 +177,59 @@ namespace DralaRix.Forms {
 			/// </summary>
 			internal object LoadDataTemplate ()
 			{
-				global::Xamarin.Forms.Xaml.BindingExtension __BindingExtension_1;
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((__BindingExtension_1 = new global::Xamarin.Forms.Xaml.BindingExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 153, 35);
-				global::Xamarin.Forms.Xaml.StaticResourceExtension __StaticResourceExtension_1;
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((__StaticResourceExtension_1 = new global::Xamarin.Forms.Xaml.StaticResourceExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 154, 35);
-				global::Xamarin.Forms.Xaml.BindingExtension __BindingExtension_2;
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((__BindingExtension_2 = new global::Xamarin.Forms.Xaml.BindingExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 155, 35);
-				global::DralaRix.Forms.Controls.QuestionViews.YesNoQuestionView __DralaRix_Forms_Controls_QuestionViews_YesNoQuestionView_1;
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((__DralaRix_Forms_Controls_QuestionViews_YesNoQuestionView_1 = new global::DralaRix.Forms.Controls.QuestionViews.YesNoQuestionView ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 152, 10);
-				var __nameScope_1 = new global::Xamarin.Forms.Internals.NameScope ();
-				global::Xamarin.Forms.Internals.NameScope.SetNameScope (__DralaRix_Forms_Controls_QuestionViews_YesNoQuestionView_1, __nameScope_1);
+				global::Xamarin.Forms.Xaml.BindingExtension questionBinding;
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((questionBinding = new global::Xamarin.Forms.Xaml.BindingExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 153, 35);
+				global::Xamarin.Forms.Xaml.StaticResourceExtension templateResource;
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((templateResource = new global::Xamarin.Forms.Xaml.StaticResourceExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 154, 35);
+				global::Xamarin.Forms.Xaml.BindingExtension valueBinding;
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((valueBinding = new global::Xamarin.Forms.Xaml.BindingExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 155, 35);
+				global::DralaRix.Forms.Controls.QuestionViews.YesNoQuestionView questionView;
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((questionView = new global::DralaRix.Forms.Controls.QuestionViews.YesNoQuestionView ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 152, 10);
+				var nameScope = new global::Xamarin.Forms.Internals.NameScope ();
+				global::Xamarin.Forms.Internals.NameScope.SetNameScope (questionView, nameScope);
 				// The question binding uses the PassFailQuestionView identifier even though the
 				// view is a YesNoQuestionView, so both types share one Question property.
-				__BindingExtension_1.Path = ".";
-				global::Xamarin.Forms.BindingBase __BindingBase_1 = ((global::Xamarin.Forms.Xaml.IMarkupExtension<global::Xamarin.Forms.BindingBase>)__BindingExtension_1).ProvideValue (null);
-				((global::Xamarin.Forms.BindableObject)__DralaRix_Forms_Controls_QuestionViews_YesNoQuestionView_1).SetBinding (global::DralaRix.Forms.Controls.QuestionViews.PassFailQuestionView.QuestionProperty, __BindingBase_1);
-				__StaticResourceExtension_1.Key = "FormQuestionTemplate";
-				var __StaticResourceExtension_1_ProvideValue_ValueTargetProvider = new global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider ();
+				questionBinding.Path = ".";
+				global::Xamarin.Forms.BindingBase questionBindingBase = ((global::Xamarin.Forms.Xaml.IMarkupExtension<global::Xamarin.Forms.BindingBase>)questionBinding).ProvideValue (null);
+				((global::Xamarin.Forms.BindableObject)questionView).SetBinding (global::DralaRix.Forms.Controls.QuestionViews.PassFailQuestionView.QuestionProperty, questionBindingBase);
+				templateResource.Key = "FormQuestionTemplate";
+				var resourceServices = new global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider ();
 
 				// Lookup order is this view first, then its parents. A null parentValues throws
 				// before any template is applied.
-				var __SimpleValueTargetProvider_2 = new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider (new object [] { __DralaRix_Forms_Controls_QuestionViews_YesNoQuestionView_1 }.Concat (parentValues).ToArray ()
+				var valueTargetProvider = new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider (new object [] { questionView }.Concat (parentValues).ToArray ()
 					, global::Xamarin.Forms.TemplatedView.ControlTemplateProperty
-					, __nameScope_1
+					, nameScope
 				);
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider.Add (typeof(global::Xamarin.Forms.Xaml.IProvideValueTarget), __SimpleValueTargetProvider_2);
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider.Add (typeof(global::Xamarin.Forms.Xaml.IReferenceProvider), __SimpleValueTargetProvider_2);
-				var __StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1 = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver ();
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("", "http://xamarin.com/schemas/2014/forms");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("x", "http://schemas.microsoft.com/winfx/2009/xaml");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("d", "http://xamarin.com/schemas/2014/forms/design");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("converters", "clr-namespace:DralaRix.Forms.Converters");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("commonControls", "clr-namespace:DralaRix.Forms.View.CommonControls");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("formsQuestion", "clr-namespace:DralaRix.Forms.Controls.QuestionViews");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("style", "clr-namespace:DralaRix.Forms.Style");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("svgs", "clr-namespace:DralaRix.Forms.Helpers");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider.Add (typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver),
+				resourceServices.Add (typeof(global::Xamarin.Forms.Xaml.IProvideValueTarget), valueTargetProvider);
+				resourceServices.Add (typeof(global::Xamarin.Forms.Xaml.IReferenceProvider), valueTargetProvider);
+				var namespaceResolver = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver ();
+				namespaceResolver.Add ("", "http://xamarin.com/schemas/2014/forms");
+				namespaceResolver.Add ("x", "http://schemas.microsoft.com/winfx/2009/xaml");
+				namespaceResolver.Add ("d", "http://xamarin.com/schemas/2014/forms/design");
+				namespaceResolver.Add ("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
+				namespaceResolver.Add ("converters", "clr-namespace:DralaRix.Forms.Converters");
+				namespaceResolver.Add ("commonControls", "clr-namespace:DralaRix.Forms.View.CommonControls");
+				namespaceResolver.Add ("formsQuestion", "clr-namespace:DralaRix.Forms.Controls.QuestionViews");
+				namespaceResolver.Add ("style", "clr-namespace:DralaRix.Forms.Style");
+				namespaceResolver.Add ("svgs", "clr-namespace:DralaRix.Forms.Helpers");
+				resourceServices.Add (typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver),
 					new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver (
-						__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1
+						namespaceResolver
 					, typeof(ObratraFormsResourceDictionary.YesNoTemplateLoader).GetTypeInfo ().Assembly
 					));
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider.Add (typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider (new global::Xamarin.Forms.Xaml.XmlLineInfo (154, 35)));
+				resourceServices.Add (typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider (new global::Xamarin.Forms.Xaml.XmlLineInfo (154, 35)));
 
-				var __StaticResourceExtension_1_ProvideValue_ValueTargetProvider_ReturnValue = ((global::Xamarin.Forms.Xaml.IMarkupExtension)__StaticResourceExtension_1).ProvideValue (__StaticResourceExtension_1_ProvideValue_ValueTargetProvider);
-				((global::Xamarin.Forms.TemplatedView)__DralaRix_Forms_Controls_QuestionViews_YesNoQuestionView_1).ControlTemplate = (global::Xamarin.Forms.ControlTemplate)__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_ReturnValue;
+				var frameTemplate = ((global::Xamarin.Forms.Xaml.IMarkupExtension)templateResource).ProvideValue (resourceServices);
+				((global::Xamarin.Forms.TemplatedView)questionView).ControlTemplate = (global::Xamarin.Forms.ControlTemplate)frameTemplate;
 				// The answer binding goes through PassFail.ValueProperty, the same as pass/fail.
 				// Data read from a yes/no question therefore matches the pass/fail format.
-				__BindingExtension_2.Path = "Value";
-				global::Xamarin.Forms.BindingBase __BindingBase_2 = ((global::Xamarin.Forms.Xaml.IMarkupExtension<global::Xamarin.Forms.BindingBase>)__BindingExtension_2).ProvideValue (null);
-				((global::Xamarin.Forms.BindableObject)__DralaRix_Forms_Controls_QuestionViews_YesNoQuestionView_1).SetBinding (global::DralaRix.Forms.Views.Controls.PassFail.ValueProperty, __BindingBase_2);
-				((global::Xamarin.Forms.BindableObject)__DralaRix_Forms_Controls_QuestionViews_YesNoQuestionView_1).SetValue (global::DralaRix.Forms.Views.Controls.PassFail.PassTextProperty, "Yes");
-				((global::Xamarin.Forms.BindableObject)__DralaRix_Forms_Controls_QuestionViews_YesNoQuestionView_1).SetValue (global::DralaRix.Forms.Views.Controls.PassFail.FailTextProperty, "No");
-				return __DralaRix_Forms_Controls_QuestionViews_YesNoQuestionView_1;
+				valueBinding.Path = "Value";
+				global::Xamarin.Forms.BindingBase valueBindingBase = ((global::Xamarin.Forms.Xaml.IMarkupExtension<global::Xamarin.Forms.BindingBase>)valueBinding).ProvideValue (null);
+				((global::Xamarin.Forms.BindableObject)questionView).SetBinding (global::DralaRix.Forms.Views.Controls.PassFail.ValueProperty, valueBindingBase);
+				((global::Xamarin.Forms.BindableObject)questionView).SetValue (global::DralaRix.Forms.Views.Controls.PassFail.PassTextProperty, "Yes");
+				((global::Xamarin.Forms.BindableObject)questionView).SetValue (global::DralaRix.Forms.Views.Controls.PassFail.FailTextProperty, "No");
+				return questionView;
 			}
 		}
 
@@ -246,64 +246,64 @@ namespace DralaRix.Forms {
 			/// </summary>
 			internal object LoadDataTemplate ()
 			{
-				global::Xamarin.Forms.Xaml.BindingExtension __BindingExtension_1;
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((__BindingExtension_1 = new global::Xamarin.Forms.Xaml.BindingExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 163, 35);
-				global::Xamarin.Forms.Xaml.StaticResourceExtension __StaticResourceExtension_1;
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((__StaticResourceExtension_1 = new global::Xamarin.Forms.Xaml.StaticResourceExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 164, 35);
-				global::Xamarin.Forms.Xaml.BindingExtension __BindingExtension_2;
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((__BindingExtension_2 = new global::Xamarin.Forms.Xaml.BindingExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 165, 35);
-				global::DralaRix.Forms.Controls.QuestionViews.YesNoQuestionView __DralaRix_Forms_Controls_QuestionViews_YesNoQuestionView_1;
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((__DralaRix_Forms_Controls_QuestionViews_YesNoQuestionView_1 = new global::DralaRix.Forms.Controls.QuestionViews.YesNoQuestionView ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 162, 10);
-				var __nameScope_1 = new global::Xamarin.Forms.Internals.NameScope ();
-				global::Xamarin.Forms.Internals.NameScope.SetNameScope (__DralaRix_Forms_Controls_QuestionViews_YesNoQuestionView_1, __nameScope_1);
+				global::Xamarin.Forms.Xaml.BindingExtension questionBinding;
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((questionBinding = new global::Xamarin.Forms.Xaml.BindingExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 163, 35);
+				global::Xamarin.Forms.Xaml.StaticResourceExtension templateResource;
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((templateResource = new global::Xamarin.Forms.Xaml.StaticResourceExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 164, 35);
+				global::Xamarin.Forms.Xaml.BindingExtension valueBinding;
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((valueBinding = new global::Xamarin.Forms.Xaml.BindingExtension ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 165, 35);
+				global::DralaRix.Forms.Controls.QuestionViews.YesNoQuestionView questionView;
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo ((questionView = new global::DralaRix.Forms.Controls.QuestionViews.YesNoQuestionView ()), new global::System.Uri ("ObratraFormsResourceDictionary.xaml" + ";assembly=" + "DralaRix.Forms", global::System.UriKind.RelativeOrAbsolute), 162, 10);
+				var nameScope = new global::Xamarin.Forms.Internals.NameScope ();
+				global::Xamarin.Forms.Internals.NameScope.SetNameScope (questionView, nameScope);
 				// The whole question item is passed as the Question, through the same shared
 				// identifier as the other yes/no template.
-				__BindingExtension_1.Path = ".";
-				global::Xamarin.Forms.BindingBase __BindingBase_1 = ((global::Xamarin.Forms.Xaml.IMarkupExtension<global::Xamarin.Forms.BindingBase>)__BindingExtension_1).ProvideValue (null);
-				((global::Xamarin.Forms.BindableObject)__DralaRix_Forms_Controls_QuestionViews_YesNoQuestionView_1).SetBinding (global::DralaRix.Forms.Controls.QuestionViews.PassFailQuestionView.QuestionProperty, __BindingBase_1);
-				__StaticResourceExtension_1.Key = "FormQuestionTemplate";
-				var __StaticResourceExtension_1_ProvideValue_ValueTargetProvider = new global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider ();
+				questionBinding.Path = ".";
+				global::Xamarin.Forms.BindingBase questionBindingBase = ((global::Xamarin.Forms.Xaml.IMarkupExtension<global::Xamarin.Forms.BindingBase>)questionBinding).ProvideValue (null);
+				((global::Xamarin.Forms.BindableObject)questionView).SetBinding (global::DralaRix.Forms.Controls.QuestionViews.PassFailQuestionView.QuestionProperty, questionBindingBase);
+				templateResource.Key = "FormQuestionTemplate";
+				var resourceServices = new global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider ();
 
 				// The view is placed ahead of the parent chain so the question layout key is
 				// searched from here outward.
-				var __SimpleValueTargetProvider_2 = new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider (new object [] { __DralaRix_Forms_Controls_QuestionViews_YesNoQuestionView_1 }.Concat (parentValues).ToArray ()
+				var valueTargetProvider = new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider (new object [] { questionView }.Concat (parentValues).ToArray ()
 					, global::Xamarin.Forms.TemplatedView.ControlTemplateProperty
-					, __nameScope_1
+					, nameScope
 				);
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider.Add (typeof(global::Xamarin.Forms.Xaml.IProvideValueTarget), __SimpleValueTargetProvider_2);
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider.Add (typeof(global::Xamarin.Forms.Xaml.IReferenceProvider), __SimpleValueTargetProvider_2);
-				var __StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1 = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver ();
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("", "http://xamarin.com/schemas/2014/forms");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("x", "http://schemas.microsoft.com/winfx/2009/xaml");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("d", "http://xamarin.com/schemas/2014/forms/design");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("converters", "clr-namespace:DralaRix.Forms.Converters");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("commonControls", "clr-namespace:DralaRix.Forms.View.CommonControls");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("formsQuestion", "clr-namespace:DralaRix.Forms.Controls.QuestionViews");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("style", "clr-namespace:DralaRix.Forms.Style");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1.Add ("svgs", "clr-namespace:DralaRix.Forms.Helpers");
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider.Add (typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver),
+				resourceServices.Add (typeof(global::Xamarin.Forms.Xaml.IProvideValueTarget), valueTargetProvider);
+				resourceServices.Add (typeof(global::Xamarin.Forms.Xaml.IReferenceProvider), valueTargetProvider);
+				var namespaceResolver = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver ();
+				namespaceResolver.Add ("", "http://xamarin.com/schemas/2014/forms");
+				namespaceResolver.Add ("x", "http://schemas.microsoft.com/winfx/2009/xaml");
+				namespaceResolver.Add ("d", "http://xamarin.com/schemas/2014/forms/design");
+				namespaceResolver.Add ("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
+				namespaceResolver.Add ("converters", "clr-namespace:DralaRix.Forms.Converters");
+				namespaceResolver.Add ("commonControls", "clr-namespace:DralaRix.Forms.View.CommonControls");
+				namespaceResolver.Add ("formsQuestion", "clr-namespace:DralaRix.Forms.Controls.QuestionViews");
+				namespaceResolver.Add ("style", "clr-namespace:DralaRix.Forms.Style");
+				namespaceResolver.Add ("svgs", "clr-namespace:DralaRix.Forms.Helpers");
+				resourceServices.Add (typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver),
 					new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver (
-						__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_XamlTypeResolver_1
+						namespaceResolver
 					, typeof(ObratraFormsResourceDictionary.YesNoNATemplateLoader).GetTypeInfo ().Assembly
 					));
-				__StaticResourceExtension_1_ProvideValue_ValueTargetProvider.Add (typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider (new global::Xamarin.Forms.Xaml.XmlLineInfo (164, 35)));
+				resourceServices.Add (typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider (new global::Xamarin.Forms.Xaml.XmlLineInfo (164, 35)));
 
 				// The cast requires the resource to be a ControlTemplate, like in the other
 				// templates.
-				var __StaticResourceExtension_1_ProvideValue_ValueTargetProvider_ReturnValue = ((global::Xamarin.Forms.Xaml.IMarkupExtension)__StaticResourceExtension_1).ProvideValue (__StaticResourceExtension_1_ProvideValue_ValueTargetProvider);
-				((global::Xamarin.Forms.TemplatedView)__DralaRix_Forms_Controls_QuestionViews_YesNoQuestionView_1).ControlTemplate = (global::Xamarin.Forms.ControlTemplate)__StaticResourceExtension_1_ProvideValue_ValueTargetProvider_ReturnValue;
+				var frameTemplate = ((global::Xamarin.Forms.Xaml.IMarkupExtension)templateResource).ProvideValue (resourceServices);
+				((global::Xamarin.Forms.TemplatedView)questionView).ControlTemplate = (global::Xamarin.Forms.ControlTemplate)frameTemplate;
 				// Value stays the answer binding. The extra choice enabled below uses the same
 				// bound property.
-				__BindingExtension_2.Path = "Value";
-				global::Xamarin.Forms.BindingBase __BindingBase_2 = ((global::Xamarin.Forms.Xaml.IMarkupExtension<global::Xamarin.Forms.BindingBase>)__BindingExtension_2).ProvideValue (null);
-				((global::Xamarin.Forms.BindableObject)__DralaRix_Forms_Controls_QuestionViews_YesNoQuestionView_1).SetBinding (global::DralaRix.Forms.Views.Controls.PassFail.ValueProperty, __BindingBase_2);
-				((global::Xamarin.Forms.BindableObject)__DralaRix_Forms_Controls_QuestionViews_YesNoQuestionView_1).SetValue (global::DralaRix.Forms.Views.Controls.PassFail.PassTextProperty, "Yes");
-				((global::Xamarin.Forms.BindableObject)__DralaRix_Forms_Controls_QuestionViews_YesNoQuestionView_1).SetValue (global::DralaRix.Forms.Views.Controls.PassFail.FailTextProperty, "No");
-				((global::Xamarin.Forms.BindableObject)__DralaRix_Forms_Controls_QuestionViews_YesNoQuestionView_1).SetValue (global::DralaRix.Forms.Views.Controls.PassFail.IncludeNAProperty, true);
+				valueBinding.Path = "Value";
+				global::Xamarin.Forms.BindingBase valueBindingBase = ((global::Xamarin.Forms.Xaml.IMarkupExtension<global::Xamarin.Forms.BindingBase>)valueBinding).ProvideValue (null);
+				((global::Xamarin.Forms.BindableObject)questionView).SetBinding (global::DralaRix.Forms.Views.Controls.PassFail.ValueProperty, valueBindingBase);
+				((global::Xamarin.Forms.BindableObject)questionView).SetValue (global::DralaRix.Forms.Views.Controls.PassFail.PassTextProperty, "Yes");
+				((global::Xamarin.Forms.BindableObject)questionView).SetValue (global::DralaRix.Forms.Views.Controls.PassFail.FailTextProperty, "No");
+				((global::Xamarin.Forms.BindableObject)questionView).SetValue (global::DralaRix.Forms.Views.Controls.PassFail.IncludeNAProperty, true);
 				// IncludeNA was set to true just before this return. It is the only difference
 				// from the plain yes/no template, which leaves it at the property's default.
-				return __DralaRix_Forms_Controls_QuestionViews_YesNoQuestionView_1;
+				return questionView;
 			}
 		}
 
