@@ -46,62 +46,62 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
 
 		#region Properties
 
-		private bool wp;
+		private bool _canSave;
 		public bool CanSave
 		{
-			get => wp;
+			get => _canSave;
 			set
 			{
-				if (wp == value) return;
-				wp = value;
+				if (_canSave == value) return;
+				_canSave = value;
 				RaisePropertyChanged();
 			}
 		}
 
-		private string wq;
+		private string _pcoItemDescription;
 		public string PCOItemDescription
 		{
-			get => wq;
+			get => _pcoItemDescription;
 			set
 			{
-				if (string.Equals(wq, value, StringComparison.Ordinal)) return;
-				wq = value;
+				if (string.Equals(_pcoItemDescription, value, StringComparison.Ordinal)) return;
+				_pcoItemDescription = value;
 				RaisePropertyChanged();
 			}
 		}
 
-		private bool wr;
+		private bool _addOnIsSelected;
 		public bool AddOnIsSelected
 		{
-			get => wr;
+			get => _addOnIsSelected;
 			set
 			{
-				if (wr == value) return;
-				wr = value;
+				if (_addOnIsSelected == value) return;
+				_addOnIsSelected = value;
 				RaisePropertyChanged();
 			}
 		}
 
-		private bool ws;
+		private bool _phaseIsSelected;
 		public bool PhaseIsSelected
 		{
-			get => ws;
+			get => _phaseIsSelected;
 			set
 			{
-				if (ws == value) return;
-				ws = value;
+				if (_phaseIsSelected == value) return;
+				_phaseIsSelected = value;
 				RaisePropertyChanged();
 			}
 		}
 
-		private bool wt;
+		private bool _isEditMode;
 		public bool IsEditMode
 		{
-			get => wt;
+			get => _isEditMode;
 			set
 			{
-				if (wt == value) return;
-				wt = value;
+				if (_isEditMode == value) return;
+				_isEditMode = value;
 				RaisePropertyChanged();
 			}
 		}
@@ -109,14 +109,14 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
 		/// <summary>
 		/// Create mode keeps this title. FillValues switches it to the edit title.
 		/// </summary>
-		private string wu = ChangeMgmtLocalization.NewAddOn;
+		private string _title = ChangeMgmtLocalization.NewAddOn;
 		public new string Title
 		{
-			get => wu;
+			get => _title;
 			set
 			{
-				if (string.Equals(wu, value, StringComparison.Ordinal)) return;
-				wu = value;
+				if (string.Equals(_title, value, StringComparison.Ordinal)) return;
+				_title = value;
 				RaisePropertyChanged();
 			}
 		}
@@ -185,52 +185,52 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
 			}
 		}
 
-		private string wv;
+		private string _selectedAddOnCodeText;
 		public string SelectedAddOnCodeText
 		{
-			get => wv;
+			get => _selectedAddOnCodeText;
 			set
 			{
-				if (string.Equals(wv, value, StringComparison.Ordinal)) return;
-				wv = value;
+				if (string.Equals(_selectedAddOnCodeText, value, StringComparison.Ordinal)) return;
+				_selectedAddOnCodeText = value;
 				RaisePropertyChanged();
 			}
 		}
 
-		private string ww;
+		private string _calculationMethodText;
 		public string CalculationMethodText
 		{
-			get => ww;
+			get => _calculationMethodText;
 			set
 			{
-				if (string.Equals(ww, value, StringComparison.Ordinal)) return;
-				ww = value;
+				if (string.Equals(_calculationMethodText, value, StringComparison.Ordinal)) return;
+				_calculationMethodText = value;
 				RaisePropertyChanged(nameof(IsCalcMethodFixed));
 				RaisePropertyChanged(nameof(IsCalcMethodPercentage));
 				RaisePropertyChanged();
 			}
 		}
 
-		private string wx;
+		private string _basisText;
 		public string BasisText
 		{
-			get => wx;
+			get => _basisText;
 			set
 			{
-				if (string.Equals(wx, value, StringComparison.Ordinal)) return;
-				wx = value;
+				if (string.Equals(_basisText, value, StringComparison.Ordinal)) return;
+				_basisText = value;
 				RaisePropertyChanged();
 			}
 		}
 
-		private string wy;
+		private string _basisCostTypeText;
 		public string BasisCostTypeText
 		{
-			get => wy;
+			get => _basisCostTypeText;
 			set
 			{
-				if (string.Equals(wy, value, StringComparison.Ordinal)) return;
-				wy = value;
+				if (string.Equals(_basisCostTypeText, value, StringComparison.Ordinal)) return;
+				_basisCostTypeText = value;
 				RaisePropertyChanged();
 			}
 		}
@@ -249,14 +249,14 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
 			}
 		}
 
-		private string wz;
+		private string _selectedPhaseText;
 		public string SelectedPhaseText
 		{
-			get => wz;
+			get => _selectedPhaseText;
 			set
 			{
-				if (string.Equals(wz, value, StringComparison.Ordinal)) return;
-				wz = value;
+				if (string.Equals(_selectedPhaseText, value, StringComparison.Ordinal)) return;
+				_selectedPhaseText = value;
 				RaisePropertyChanged();
 			}
 		}
@@ -274,30 +274,30 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
 			}
 		}
 
-		private string xa;
+		private string _selectedCostTypeText;
 		public string SelectedCostTypeText
 		{
-			get => xa;
+			get => _selectedCostTypeText;
 			set
 			{
-				if (string.Equals(xa, value, StringComparison.Ordinal)) return;
-				xa = value;
+				if (string.Equals(_selectedCostTypeText, value, StringComparison.Ordinal)) return;
+				_selectedCostTypeText = value;
 				RaisePropertyChanged();
 			}
 		}
 
-		private decimal? xb;
+		private decimal? _unroundedNetAmount;
 		/// <summary>
 		/// The raw, unrounded net amount. It raises changes for both itself and the rounded
 		/// NetAmount.
 		/// </summary>
 		public decimal? _netAmount
 		{
-			get => xb;
+			get => _unroundedNetAmount;
 			set
 			{
 				if (Nullable.Equals(_netAmount, value)) return;
-				xb = value;
+				_unroundedNetAmount = value;
 				RaisePropertyChanged(nameof(NetAmount));
 				RaisePropertyChanged(nameof(_netAmount));
 			}
@@ -336,14 +336,14 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
 			}
 		}
 
-		private decimal xc = 0.0M;
+		private decimal _unroundedAddOnAmount = 0.0M;
 		private decimal _addOnAmount
 		{
-			get => xc;
+			get => _unroundedAddOnAmount;
 			set
 			{
-				if (decimal.Equals(xc, value)) return;
-				xc = value;
+				if (decimal.Equals(_unroundedAddOnAmount, value)) return;
+				_unroundedAddOnAmount = value;
 				RaisePropertyChanged(nameof(AddOnAmount));
 				RaisePropertyChanged(nameof(_addOnAmount));
 			}
@@ -375,40 +375,40 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
 			}
 		}
 
-		private bool xd;
+		private bool _roundToWholeDollar;
 		public bool RoundToWholeDollar
 		{
-			get => xd;
+			get => _roundToWholeDollar;
 			set
 			{
-				if (xd == value) return;
-				xd = value;
+				if (_roundToWholeDollar == value) return;
+				_roundToWholeDollar = value;
 				RaisePropertyChanged();
 			}
 		}
 
-		private IPCOCostRepository xe;
+		private IPCOCostRepository _pcoCostRepository;
 		[Dependency]
 		public IPCOCostRepository PCOCostRepository
 		{
-			get => xe;
+			get => _pcoCostRepository;
 			set
 			{
-				if (Equals(xe, value)) return;
-				xe = value;
+				if (Equals(_pcoCostRepository, value)) return;
+				_pcoCostRepository = value;
 				RaisePropertyChanged();
 			}
 		}
 
-		private IPCOMarkupRepository xf;
+		private IPCOMarkupRepository _pcoMarkupRepository;
 		[Dependency]
 		public IPCOMarkupRepository PCOMarkupRepository
 		{
-			get => xf;
+			get => _pcoMarkupRepository;
 			set
 			{
-				if (Equals(xf, value)) return;
-				xf = value;
+				if (Equals(_pcoMarkupRepository, value)) return;
+				_pcoMarkupRepository = value;
 				RaisePropertyChanged();
 			}
 		}
@@ -420,50 +420,50 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
 
 		#region Commands
 
-		private ICommand xg;
+		private ICommand _openPhaseSelectionCommand;
 		public ICommand OpenPhaseSelectionCommand
 		{
-			get => xg;
+			get => _openPhaseSelectionCommand;
 			set
 			{
-				if (Equals(xg, value)) return;
-				xg = value;
+				if (Equals(_openPhaseSelectionCommand, value)) return;
+				_openPhaseSelectionCommand = value;
 				RaisePropertyChanged();
 			}
 		}
 
-		private ICommand xh;
+		private ICommand _openCostTypeSelectionCommand;
 		public ICommand OpenCostTypeSelectionCommand
 		{
-			get => xh;
+			get => _openCostTypeSelectionCommand;
 			set
 			{
-				if (Equals(xh, value)) return;
-				xh = value;
+				if (Equals(_openCostTypeSelectionCommand, value)) return;
+				_openCostTypeSelectionCommand = value;
 				RaisePropertyChanged();
 			}
 		}
 
-		private ICommand xi;
+		private ICommand _openAddOnSelectionCommand;
 		public ICommand OpenAddOnSelectionCommand
 		{
-			get => xi;
+			get => _openAddOnSelectionCommand;
 			set
 			{
-				if (Equals(xi, value)) return;
-				xi = value;
+				if (Equals(_openAddOnSelectionCommand, value)) return;
+				_openAddOnSelectionCommand = value;
 				RaisePropertyChanged();
 			}
 		}
 
-		private ICommand xj;
+		private ICommand _saveAndAddAnotherAddOnCommand;
 		public ICommand SaveAndAddAnotherAddOnCommand
 		{
-			get => xj;
+			get => _saveAndAddAnotherAddOnCommand;
 			set
 			{
-				if (Equals(xj, value)) return;
-				xj = value;
+				if (Equals(_saveAndAddAnotherAddOnCommand, value)) return;
+				_saveAndAddAnotherAddOnCommand = value;
 				RaisePropertyChanged();
 			}
 		}
