@@ -130,8 +130,8 @@ namespace Field.Mobile.PhotoModule.ViewModels
         /// </summary>
         public string CurrentImage
         {
-            get => _img1;
-            set => SetProperty(ref _img1, value);
+            get => _currentImage;
+            set => SetProperty(ref _currentImage, value);
         }
 
         public string CurrentImageName
@@ -264,7 +264,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
         private string _projectName;
         private AlbumContent _currentAlbumContent;
         private string _currentImageName;
-        private string _img1;
+        private string _currentImage;
         private ICommand _showMenuOptionsCommand;
         private ICommand _onSwipeCommand;
         private Command _reloadCommand;
