@@ -495,8 +495,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
             if (gridItem == null)
                 return;
 
-            // The cast to long assumes ItemId has a value; a null ItemId would throw here.
-            var recent = await ProjectService.GetRecentRecord(gridItem.ClientId, (long)gridItem.ItemId)
+            var recent = await ProjectService.GetRecentRecord(gridItem.ClientId, gridItem.ItemId)
                 .ConfigureAwait(false);
 
             if (recent != null)
