@@ -28,7 +28,7 @@ namespace Field.Mobile.DrawingModule.Comparers
 			GroupKey inKey = (GroupKey)y.Key;
 			// For example, SortOrder 3 against 5 gives -2, which returns -1 when ascending and 1
 			// when descending.
-			int result = (int)(thisKey.SortOrder - inKey.SortOrder);
+			int result = thisKey.SortOrder - inKey.SortOrder;
 
 			Debug.Write($" Result:{result}");
 
