@@ -1192,7 +1192,7 @@ namespace Field.Mobile.Droid.Renderers
             labelAnnotation.SetContents(labelText);
             labelAnnotation.SetPadding(new Rect());
 
-            labelAnnotation.SetDefaultAppearance($"1 0 0 rg /{font.GetName()} {(int)20} Tf"); // redish
+            labelAnnotation.SetDefaultAppearance($"1 0 0 rg /{font.GetName()} 20 Tf"); // redish
 
             labelAnnotation.SetFontSize(20);
 
