@@ -78,7 +78,7 @@ namespace Field.Mobile.Application.Auth
 
         public DelegateCommand<EventArgs> GoToEnvironmentSelectionCommand
         {
-            get => _goToCustomEnvironmentScreenCommand;
+            get => _goToEnvironmentSelectionCommand;
             set
             {
                 // This compares through the property getter, which returns the same field, so it
@@ -88,7 +88,7 @@ namespace Field.Mobile.Application.Auth
                     return;
                 }
 
-                _goToCustomEnvironmentScreenCommand = value;
+                _goToEnvironmentSelectionCommand = value;
                 OnPropertyChanged();
             }
         }
@@ -160,7 +160,7 @@ namespace Field.Mobile.Application.Auth
         private ICommand _demoModeCommand;
         private ICommand _signInCommand;
         private ICommand _selectEnvironmentCommand;
-        private DelegateCommand<EventArgs> _goToCustomEnvironmentScreenCommand;
+        private DelegateCommand<EventArgs> _goToEnvironmentSelectionCommand;
         private bool _isSelected;
         private string _region;
         private string _regionImage;
