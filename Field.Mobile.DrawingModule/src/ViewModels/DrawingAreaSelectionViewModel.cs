@@ -98,17 +98,17 @@ namespace Field.Mobile.DrawingModule.ViewModels
 
             // A missing "Items" value comes back as null, and the IEnumerable cast below then
             // fails.
-            var ivm = parameters.GetValue<object>("Items");
+            var items = parameters.GetValue<object>("Items");
 
             // Cast is lazy: a non-string element only throws when the rows are built in
             // ReplaceRange.
-            var il = ((IEnumerable)ivm).Cast<string>();
+            var itemNames = ((IEnumerable)items).Cast<string>();
 
             // If absent this is null, and a row is marked only when its own name is also null.
             var selected = parameters.GetValue<string>("CurrentItem");
 
             // Replaces every row in one range update rather than one change per item.
-            ItemList.ReplaceRange(il.Select(x => new ItemVm(x, selected)));
+            ItemList.ReplaceRange(itemNames.Select(x => new ItemVm(x, selected)));
         }
 
         public async Task ItemTapped(ItemVm item)

@@ -82,12 +82,12 @@ namespace Field.Mobile.DrawingModule.Views
             {
                 var grouper = new GroupDescriptor(_drawingDisciplineDescriptor)
                 {
-                    KeySelector = obj1 =>
+                    KeySelector = item =>
                     {
                         // The key selector assumes every item is a DrawingCellViewModel. Any other
-                        // item type makes item1 null, and reading Drawing from it throws.
-                        var item1 = obj1 as DrawingCellViewModel;
-                        return item1.Drawing.DrawingDisciplineKey;
+                        // item type makes drawingCell null, and reading Drawing from it throws.
+                        var drawingCell = item as DrawingCellViewModel;
+                        return drawingCell.Drawing.DrawingDisciplineKey;
                     },
                     
                     Comparer = new Comparers.DrawingDisciplineGroupComparer()

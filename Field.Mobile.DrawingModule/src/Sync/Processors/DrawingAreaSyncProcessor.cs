@@ -71,8 +71,8 @@ namespace Field.Mobile.DrawingModule.Sync.Processors
                 }
                 else
                 {
-                    var result2 = await Repository.DeleteAreasByProjectId(projectIdentifier.ProjectId, token);
-                    Logger?.Log($"[DELETED] - Removed {result2} {typeof(DrawingArea)} records.");
+                    var deletedCount = await Repository.DeleteAreasByProjectId(projectIdentifier.ProjectId, token);
+                    Logger?.Log($"[DELETED] - Removed {deletedCount} {typeof(DrawingArea)} records.");
                 }
                 
                 // Reached only after a merge or delete; failures and cancellation return or throw
