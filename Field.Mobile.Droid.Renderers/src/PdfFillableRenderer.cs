@@ -1069,12 +1069,12 @@ namespace Field.Mobile.Droid.Renderers
                         return;
                     }
 
-                    Annot.Type temp = annot.GetType();
-                    if (temp == Annot.Type.e_FreeText)
+                    Annot.Type annotType = annot.GetType();
+                    if (annotType == Annot.Type.e_FreeText)
                     {
                         labelAnnotation = new FreeText(annot);
                     }
-                    else if (temp == Annot.Type.e_Link)
+                    else if (annotType == Annot.Type.e_Link)
                     {
                         hyperlinkAnnotation = new Link(annot);
                     }
