@@ -288,7 +288,7 @@ namespace Field.Mobile.DatabaseModule.Migrations
 	}
 
 	[Migration(12, "Release 1.9.0")]
-	public class _12_1900 : SQLiteNetMigration
+	public class R1900Migration : SQLiteNetMigration
 	{
 		/// <summary>
 		/// Use for SQLite-Net
