@@ -433,9 +433,8 @@ namespace Field.Mobile.DrawingModule.Services
                 }
 
                 var container = new DrawingContainer(tempDrawing, tempVersion, tempRevision, tempCustomAnnotations);
-                var result = (true, container);
 
-                return result;
+                return (true, container);
             }
             catch (OperationCanceledException oce)
             {

@@ -139,8 +139,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
         /// </summary>
         private async Task GetRecentRecords(int projectId)
         {
-            var pulledRecords = await ProjectService.GetRecentDrawings(projectId).ConfigureAwait(false);
-            var recentRecords = pulledRecords;
+            var recentRecords = await ProjectService.GetRecentDrawings(projectId).ConfigureAwait(false);
             recentRecords = recentRecords.OrderByDescending(record => record.TimeStamp).ToList();
             // ReplaceRange raises collection change events bound to the list view, so it must run
             // on the main thread.
