@@ -1240,8 +1240,7 @@ namespace Field.Mobile.Droid.Renderers
             Rect linkRect = hyperlinkAnnotation.GetRect();
             pdftron.PDF.Page.Rotate rotation = annotation.GetPage().GetRotation();
 
-            var custom = "http://ns.adobe.com/xfdf/";
-            var ns = (XNamespace)custom;
+            var ns = (XNamespace)"http://ns.adobe.com/xfdf/";
             var xml = XDocument.Load(new StringReader(xfdf), LoadOptions.None);
             xml.Declaration = new XDeclaration("1.0", "UTF-8", null);
 
@@ -1276,11 +1275,10 @@ namespace Field.Mobile.Droid.Renderers
             }
             var annotBottom = linkAnnotationRect.y2;
             // Black always formats as "#000000".
-            var custom2 = String.Format("#{0:X2}{1:X2}{2:X2}",
+            var colour = String.Format("#{0:X2}{1:X2}{2:X2}",
                (int)(Color.Black.R * 255),
                (int)(Color.Black.G * 255),
                (int)(Color.Black.B * 255));
-            var colour = custom2; 
             var linkEntity = new XElement(ns + "linkEntity");
 
             var creationDates = freeTextAnnotation.GetCreationDates();
