@@ -70,15 +70,15 @@ namespace Field.Mobile.DailyLogModule.Views
             __NavigationBorder.SetBinding(VisualElement.IsVisibleProperty, "NavigationBorderBarVisibility");
             __topGrid.Children.Add(__NavigationBorder);
 
-            var __MainGridScrollView = new ScrollView
+            var __MainStackScrollView = new ScrollView
             {
                 IsClippedToBounds = true,
                 VerticalOptions = LayoutOptions.FillAndExpand,
                 HorizontalOptions = LayoutOptions.FillAndExpand
             };
-            __MainGridScrollView.SetValue(Grid.RowProperty, 2);
+            __MainStackScrollView.SetValue(Grid.RowProperty, 2);
 
-            var __MainGrid = new StackLayout
+            var __MainStack = new StackLayout
             {
                 Orientation = StackOrientation.Vertical,
                 BackgroundColor = Color.White,
@@ -137,7 +137,7 @@ namespace Field.Mobile.DailyLogModule.Views
             };
             __CaretImage.SetValue(TintedSvgImage.SourceProperty, SVGResourcePaths.ChevronRight);
             __NoteTypeStackLayout.Children.Add(__CaretImage);
-            __MainGrid.Children.Add(__NoteTypeStackLayout);
+            __MainStack.Children.Add(__NoteTypeStackLayout);
 
             var __NoteTypeSeparator = new BoxView
             {
@@ -145,9 +145,9 @@ namespace Field.Mobile.DailyLogModule.Views
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 HeightRequest = 1d
             };
-            __MainGrid.Children.Add(__NoteTypeSeparator);
+            __MainStack.Children.Add(__NoteTypeSeparator);
 
-            var __TypeOfNoteStack = new StackLayout
+            var __DescriptionStack = new StackLayout
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 AutomationId = ProvideText(new DailyLogAutomationIdExtension { Text = "CreateEditNote_DescriptionEditor" }),
@@ -160,7 +160,7 @@ namespace Field.Mobile.DailyLogModule.Views
             var __DescriptionTapGesture = new TapGestureRecognizer();
             __DescriptionTapGesture.SetBinding(TapGestureRecognizer.CommandProperty, "OpenRichTextEditorCommand");
             __DescriptionTapGesture.SetBinding(TapGestureRecognizer.CommandParameterProperty, "NoteRichText", BindingMode.Default, new NullToBooleanConverter { Negated = true });
-            __TypeOfNoteStack.GestureRecognizers.Add(__DescriptionTapGesture);
+            __DescriptionStack.GestureRecognizers.Add(__DescriptionTapGesture);
 
             var __DescriptionHeaderStack = new StackLayout
             {
@@ -169,7 +169,7 @@ namespace Field.Mobile.DailyLogModule.Views
                 HorizontalOptions = LayoutOptions.FillAndExpand
             };
 
-            var __TypeOfNoteStackName = new Label
+            var __DescriptionLabel = new Label
             {
                 AutomationId = ProvideText(new DailyLogAutomationIdExtension { Text = "CreateEditNote_DescriptionLabel" }),
                 Text = ProvideText(new DailyLogLocalizationExtension { Text = "Description_AllCaps" }),
@@ -182,7 +182,7 @@ namespace Field.Mobile.DailyLogModule.Views
                 FontFamily = (string)FindStaticResource("FiraSansRegular"),
                 HorizontalOptions = LayoutOptions.StartAndExpand
             };
-            __DescriptionHeaderStack.Children.Add(__TypeOfNoteStackName);
+            __DescriptionHeaderStack.Children.Add(__DescriptionLabel);
 
             var __RichTextEditButton = new ImageButton
             {
@@ -198,7 +198,7 @@ namespace Field.Mobile.DailyLogModule.Views
             __RichTextEditButton.SetBinding(ImageButton.CommandProperty, "OpenRichTextEditorCommand");
             __RichTextEditButton.SetBinding(VisualElement.IsVisibleProperty, "NoteRichText", BindingMode.Default, new NullToBooleanConverter());
             __DescriptionHeaderStack.Children.Add(__RichTextEditButton);
-            __TypeOfNoteStack.Children.Add(__DescriptionHeaderStack);
+            __DescriptionStack.Children.Add(__DescriptionHeaderStack);
 
             var __DescriptionOfNoteEditOnly = new RichTextLabel
             {
@@ -211,8 +211,8 @@ namespace Field.Mobile.DailyLogModule.Views
             };
             __DescriptionOfNoteEditOnly.SetBinding(VisualElement.IsVisibleProperty, "NoteRichText", BindingMode.Default, new NullToBooleanConverter());
             __DescriptionOfNoteEditOnly.SetBinding(Label.TextProperty, "Note");
-            __TypeOfNoteStack.Children.Add(__DescriptionOfNoteEditOnly);
-            __MainGrid.Children.Add(__TypeOfNoteStack);
+            __DescriptionStack.Children.Add(__DescriptionOfNoteEditOnly);
+            __MainStack.Children.Add(__DescriptionStack);
 
             var __AttachmentsStack = new StackLayout
             {
@@ -227,16 +227,16 @@ namespace Field.Mobile.DailyLogModule.Views
             __AttachmentsSeparator.SetBinding(VisualElement.IsVisibleProperty, "AreAttachmentsVisible");
             __AttachmentsStack.Children.Add(__AttachmentsSeparator);
 
-            var __AttachmentsGrid = new Controls.AttachmentList
+            var __AttachmentsList = new Controls.AttachmentList
             {
                 Padding = new Thickness(0d, 0d, 0d, 10d)
             };
-            __AttachmentsGrid.SetBinding(VisualElement.IsVisibleProperty, "AreAttachmentsVisible");
-            __AttachmentsGrid.SetBinding(Controls.AttachmentList.DeleteCommandProperty, "ClearAttachmentCommand");
-            __AttachmentsStack.Children.Add(__AttachmentsGrid);
-            __MainGrid.Children.Add(__AttachmentsStack);
-            __MainGridScrollView.Content = __MainGrid;
-            __topGrid.Children.Add(__MainGridScrollView);
+            __AttachmentsList.SetBinding(VisualElement.IsVisibleProperty, "AreAttachmentsVisible");
+            __AttachmentsList.SetBinding(Controls.AttachmentList.DeleteCommandProperty, "ClearAttachmentCommand");
+            __AttachmentsStack.Children.Add(__AttachmentsList);
+            __MainStack.Children.Add(__AttachmentsStack);
+            __MainStackScrollView.Content = __MainStack;
+            __topGrid.Children.Add(__MainStackScrollView);
 
             var __Footer = new Grid
             {
