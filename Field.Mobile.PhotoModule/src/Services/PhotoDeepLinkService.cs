@@ -151,7 +151,7 @@ namespace Field.Mobile.PhotoModule.Services
                 {
                     // When no data is found anywhere, a minimal placeholder with just ids is shown
                     // so the viewer can still open for this photo.
-                    var ac = new AlbumContent { Id = photoId, ProjectId = photoIdentifier.ProjectId, ObjectTypeId = 4, ClientId = Guid.Empty };
+                    var ac = new AlbumContent { Id = photoId, ProjectId = photoIdentifier.ProjectId, ObjectTypeId = (int)ObjectType.Photo, ClientId = Guid.Empty };
                     Device.BeginInvokeOnMainThread(async () =>
                     {
                         await _photoNavigationService.DisplayPhotoViewer(ac);

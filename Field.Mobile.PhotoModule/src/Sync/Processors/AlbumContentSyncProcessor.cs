@@ -88,7 +88,7 @@ namespace Field.Mobile.PhotoModule.Sync.Processors
 						{
 							// Only items of object type 3 go through the reuse-or-reload check;
 							// every other type gets a link built straight away.
-							if (item.ObjectTypeId == 3)
+							if (item.ObjectTypeId == (int)ObjectType.Album)
 							{
 								if (!localAlbumContents.IsNullOrEmpty())
 								{
