@@ -308,7 +308,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
 
 		async Task LoadLocalTags()
 		{
-			List<Tag> tags = await TagService.GetTagsByProjectIdAsync((long)ProjectIdentifier.ProjectId, Cts.Token);
+			List<Tag> tags = await TagService.GetTagsByProjectIdAsync(ProjectIdentifier.ProjectId, Cts.Token);
 			if(!tags.IsNullOrEmpty())
 			{
 				_unfilteredTags = new ObservableCollection<Tag>(tags);

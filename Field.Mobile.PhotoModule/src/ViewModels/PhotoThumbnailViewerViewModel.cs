@@ -48,7 +48,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
             get => _originalImageSource;
             set
             {
-                if (object.Equals((object)_originalImageSource, (object)value))
+                if (object.Equals(_originalImageSource, value))
                     return;
                 this._originalImageSource = value;
                 this.RaisePropertyChanged(nameof(OriginalImageSource));
@@ -60,7 +60,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
             get => _thumbnailImageSource;
             set
             {
-                if (object.Equals((object)_thumbnailImageSource, (object)value))
+                if (object.Equals(_thumbnailImageSource, value))
                     return;
                 this._thumbnailImageSource = value;
                 this.RaisePropertyChanged(nameof(ThumbnailImageSource));
@@ -72,7 +72,7 @@ namespace Field.Mobile.PhotoModule.ViewModels
             get => _selectImageCommand;
             set
             {
-                if (object.Equals((object)_selectImageCommand, (object)value))
+                if (object.Equals(_selectImageCommand, value))
                     return;
                 this._selectImageCommand = value;
                 this.RaisePropertyChanged(nameof(SelectImageCommand));
