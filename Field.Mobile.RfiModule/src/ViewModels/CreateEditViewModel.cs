@@ -796,7 +796,7 @@ namespace Field.Mobile.RfiModule.ViewModels
 			base.Initialize(parameters);
 			listIsOpen = false;
 
-			if (((IParameters)parameters).ContainsKey(NavParams.IsFullModal))
+			if (parameters.ContainsKey(NavParams.IsFullModal))
 			{
 				IsModalPage = true;
 			}
@@ -838,7 +838,7 @@ namespace Field.Mobile.RfiModule.ViewModels
 			InitProxyPriorityProperties();
 			InitDatePickerVisibility();
 
-			if (((IParameters)parameters).ContainsKey("EditMode"))
+			if (parameters.ContainsKey("EditMode"))
 			{
 				IsEditMode = true;
 				NavigationTitle = $"{string.Format(Field.Strings.RfiLocalization.Edit_RFI_Format, ModuleNames.RFI)}";
@@ -847,7 +847,7 @@ namespace Field.Mobile.RfiModule.ViewModels
 				// waiting for the loaded fields.
 				PreloadFieldsForEdit();
 			}
-			else if (((IParameters)parameters).ContainsKey("DraftMode"))
+			else if (parameters.ContainsKey("DraftMode"))
 			{
 				IsDraftMode = true;
 				IsEditMode = true;
@@ -865,12 +865,12 @@ namespace Field.Mobile.RfiModule.ViewModels
 				await SetDefaultDocumentType();
 			};
 
-			if (((IParameters)parameters).TryGetValue<bool>("ShouldAutoNavigate", out bool shouldAutoNav))
+			if (parameters.TryGetValue<bool>("ShouldAutoNavigate", out bool shouldAutoNav))
 			{
 				_shouldNavigateAfterCreate = shouldAutoNav;
 			};
 
-			if (((IParameters)parameters).TryGetValue<bool>("RelateFromDrawings", out bool drawingSelectionVisible))
+			if (parameters.TryGetValue<bool>("RelateFromDrawings", out bool drawingSelectionVisible))
 			{
 				// When opened from drawings, the drawing selection is hidden.
 				DrawingSelectionVisible = !drawingSelectionVisible;
@@ -903,7 +903,7 @@ namespace Field.Mobile.RfiModule.ViewModels
 			// push while the flag is set.
 			listIsOpen = false;
 
-			if (!((IParameters)parameters).ContainsKey("EditMode"))
+			if (!parameters.ContainsKey("EditMode"))
 			{
 				await UpdateRfiSelections(parameters);
 			}
@@ -936,7 +936,7 @@ namespace Field.Mobile.RfiModule.ViewModels
 		/// </summary>
 		private async Task RestoreRfiState(INavigationParameters parameters)
 		{
-			if (((IParameters)parameters).ContainsKey("EditMode"))
+			if (parameters.ContainsKey("EditMode"))
 			{
 				NavigationTitle = $"{string.Format(Field.Strings.RfiLocalization.Edit_RFI_Format, ModuleNames.RFI)}";
 				RightButtonText = Field.Strings.FieldLocalization.Save_AllCaps;
