@@ -624,7 +624,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
 			PCOAddOn newAddOn = new PCOAddOn
 			{
 				PCOId = _pcoItem.PCOId,
-				PCOItemClientId = ((ModelBase)_pcoItem).ClientId,
+				PCOItemClientId = _pcoItem.ClientId,
 				PCOItemId = _pcoItem.Id,
 				AddOnAmount = Convert.ToDecimal(AddOnAmount),
 				AddOnCode = SelectedAddOnCode?.Display,

@@ -181,7 +181,7 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
 
 				var localPcoViews =
 					await Repository
-						.ReadAllByProjectId((long)projectIdentifier.ProjectId,
+						.ReadAllByProjectId(projectIdentifier.ProjectId,
 											token,
 											true)
 						.ConfigureAwait(false);
