@@ -74,7 +74,7 @@ namespace Field.Mobile.DocControlModule
         {
             // A null project is denied. Otherwise access depends only on flag 6 of the
             // authorization array.
-            return Task.FromResult(projectRequested != null && projectRequested.ActionAuthorizationArray[6]); //Docs
+            return Task.FromResult(projectRequested != null && projectRequested.ActionAuthorizationArray[(int)Field.Models.Enums.ProjectAuthorizationType.CanAccessDocumentControl]);
         }
 
         public async Task NavigateToWorkItemDetail(ProjectItemIdentifier itemIdentifier, INavigationService prismService, bool isModal = false)

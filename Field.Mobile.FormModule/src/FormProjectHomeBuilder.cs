@@ -99,7 +99,7 @@ namespace Field.Mobile.FormModule
             var featureEnabled = await _featureService.IsFeatureEnabled(projectRequested.EnterpriseId, "FormsEnabled");
 
             // Check if project-level access is granted
-            var projectHasAccess = projectRequested.ActionAuthorizationArray[31];
+            var projectHasAccess = projectRequested.ActionAuthorizationArray[(int)Field.Models.Enums.ProjectAuthorizationType.CanAccessProjectForms];
 
             // Both conditions must be true for access
             return featureEnabled && projectHasAccess;

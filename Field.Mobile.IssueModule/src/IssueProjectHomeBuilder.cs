@@ -63,7 +63,7 @@ namespace Field.Mobile.IssueModule
             bool featureEnabled = await _featureService.IsFeatureEnabled(projectRequested.EnterpriseId, "IssuesEnabled");
             // Reads slot 16 of the project's action authorization array; the array must have at
             // least 17 entries or this throws.
-            bool projectHasAccess = projectRequested.ActionAuthorizationArray[16];
+            bool projectHasAccess = projectRequested.ActionAuthorizationArray[(int)Field.Models.Enums.ProjectAuthorizationType.CanAccessIssues];
             return featureEnabled && projectHasAccess;
         }
 

@@ -58,7 +58,7 @@ namespace Field.Mobile.RfiModule
         {
             // A null project means no access. Index 7 of ActionAuthorizationArray is read as this
             // module's permission flag; a shorter array throws.
-            return Task.FromResult(projectRequested == null ? false : projectRequested.ActionAuthorizationArray[7]);
+            return Task.FromResult(projectRequested == null ? false : projectRequested.ActionAuthorizationArray[(int)Field.Models.Enums.ProjectAuthorizationType.CanAccessRfis]);
         }
 
         public Task<List<WorkItem>> FilterWorkItems(List<WorkItem> allWorkItems, CancellationToken ct)

@@ -56,7 +56,7 @@ namespace Field.Mobile.SubmittalModule
         {
             // Access depends only on the first flag of the authorization array. A null project
             // means no access; an empty array throws.
-            return Task.FromResult(projectRequested != null && projectRequested.ActionAuthorizationArray[0]);
+            return Task.FromResult(projectRequested != null && projectRequested.ActionAuthorizationArray[(int)Field.Models.Enums.ProjectAuthorizationType.CanAccessSubmittals]);
         }
 
         public async Task<List<WorkItem>> FilterWorkItems(List<WorkItem> allWorkItems, System.Threading.CancellationToken ct)

@@ -34,7 +34,7 @@ namespace Field.Mobile.IssueModule.Services
                             .ConfigureAwait(false);
                     // This uses a fixed index into the project's action authorization collection.
                     // An index outside that collection throws instead of returning false.
-                    return actionAuthorization[17];
+                    return actionAuthorization[(int)Field.Models.Enums.ProjectAuthorizationType.CanCreateIssues];
                 }
                 catch (System.OperationCanceledException)
                 {
@@ -56,7 +56,7 @@ namespace Field.Mobile.IssueModule.Services
                         await ProjectRepository.ReadActionAuthorizationForProject(projectId, linkedCts.Token)
                             .ConfigureAwait(false);
                     // Same pattern as the create-role check, but with a different fixed index.
-                    return actionAuthorization[18];
+                    return actionAuthorization[(int)Field.Models.Enums.ProjectAuthorizationType.UseMinimalIssueCreate];
                 }
                 catch (System.OperationCanceledException)
                 {

@@ -86,7 +86,7 @@ namespace Field.Mobile.RfiModule.Services
 
                     // Reads a fixed position in the project's authorization list; a shorter list
                     // throws here instead of returning false.
-                    return actionAuthorization[8];
+                    return actionAuthorization[(int)Field.Models.Enums.ProjectAuthorizationType.CanCreateRfis];
                 }
                 catch (OperationCanceledException)
                 {
@@ -106,7 +106,7 @@ namespace Field.Mobile.RfiModule.Services
 
                     // Same lookup as CheckIfUserHasCreateRfiRoleAsync but at a different position,
                     // so the two answers can differ.
-                    return actionAuthorization[14];
+                    return actionAuthorization[(int)Field.Models.Enums.ProjectAuthorizationType.UseMinimalRfiCreate];
                 }
                 catch (OperationCanceledException)
                 {
