@@ -33,7 +33,7 @@ namespace Field.Mobile.RfiModule.Views
             {
                 // Column 1 holds the header and editor; columns 0 and 2 are 1-unit borders, so the
                 // content is 720 wide between them, centred.
-                Grid.ColumnDefinitions[1].Width = 720;
+                Grid.ColumnDefinitions[1].Width = Field.Mobile.Common.Constants.ViewConstants.MaximumTabletViewWidth;
             }
         }
 
