@@ -40,7 +40,7 @@ namespace Field.Models
             {
                 // The comparison is ordinal, so an Id differing only in case counts as a change.
                 // Null to null is equal and returns before any event is raised.
-                var objectWeaverVariable_0 = this; if ((string.Equals(id, value, StringComparison.Ordinal))) return; id = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Id);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Id);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Id);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Id);
+                if ((string.Equals(id, value, StringComparison.Ordinal))) return; id = (value); OnPropertyChanged(PropertyChangedExtensions.Id);  OnPropertyChanged(PropertyChangedExtensions.Id);  OnPropertyChanged(PropertyChangedExtensions.Id);  OnPropertyChanged(PropertyChangedExtensions.Id);
             }
         }
         
@@ -54,7 +54,7 @@ namespace Field.Models
             set
             {
                 // Equal numbers return before any event is raised.
-                var objectWeaverVariable_0 = this; if ((dailyLogId == (value))) return; dailyLogId = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DailyLogId);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DailyLogId);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DailyLogId);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DailyLogId);
+                if ((dailyLogId == (value))) return; dailyLogId = (value); OnPropertyChanged(PropertyChangedExtensions.DailyLogId);  OnPropertyChanged(PropertyChangedExtensions.DailyLogId);  OnPropertyChanged(PropertyChangedExtensions.DailyLogId);  OnPropertyChanged(PropertyChangedExtensions.DailyLogId);
             }
         }
         
@@ -71,7 +71,7 @@ namespace Field.Models
             }
             set
             {
-                var objectWeaverVariable_0 = this; if ((useImperialUnits == (value))) return; useImperialUnits = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.UseImperialUnits);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.UseImperialUnits);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.UseImperialUnits);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.UseImperialUnits);
+                if ((useImperialUnits == (value))) return; useImperialUnits = (value); OnPropertyChanged(PropertyChangedExtensions.UseImperialUnits);  OnPropertyChanged(PropertyChangedExtensions.UseImperialUnits);  OnPropertyChanged(PropertyChangedExtensions.UseImperialUnits);  OnPropertyChanged(PropertyChangedExtensions.UseImperialUnits);
             }
         }
         
@@ -91,7 +91,7 @@ namespace Field.Models
                 // DateTimeOffset.Equals compares the instant and ignores the offset. Assigning
                 // 10:00+02:00 over a stored 08:00+00:00 therefore counts as no change, so the
                 // setter returns early and the old offset is kept.
-                var objectWeaverVariable_0 = this; if ((global::System.DateTimeOffset.Equals(dateTime, value))) return; dateTime = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DateTime);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DateTime);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DateTime);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.DateTime);
+                if ((global::System.DateTimeOffset.Equals(dateTime, value))) return; dateTime = (value); OnPropertyChanged(PropertyChangedExtensions.DateTime);  OnPropertyChanged(PropertyChangedExtensions.DateTime);  OnPropertyChanged(PropertyChangedExtensions.DateTime);  OnPropertyChanged(PropertyChangedExtensions.DateTime);
             }
         }
         
@@ -104,7 +104,7 @@ namespace Field.Models
             }
             set
             {
-                var objectWeaverVariable_0 = this; if ((string.Equals(description, value, StringComparison.Ordinal))) return; description = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Description);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Description);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Description);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.Description);
+                if ((string.Equals(description, value, StringComparison.Ordinal))) return; description = (value); OnPropertyChanged(PropertyChangedExtensions.Description);  OnPropertyChanged(PropertyChangedExtensions.Description);  OnPropertyChanged(PropertyChangedExtensions.Description);  OnPropertyChanged(PropertyChangedExtensions.Description);
             }
         }
         
@@ -119,7 +119,7 @@ namespace Field.Models
             {
                 // Enum values compare by their underlying number, so assigning the same code
                 // raises nothing.
-                var objectWeaverVariable_0 = this; if ((conditionCode == (value))) return; conditionCode = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.ConditionCode);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.ConditionCode);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.ConditionCode);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.ConditionCode);
+                if ((conditionCode == (value))) return; conditionCode = (value); OnPropertyChanged(PropertyChangedExtensions.ConditionCode);  OnPropertyChanged(PropertyChangedExtensions.ConditionCode);  OnPropertyChanged(PropertyChangedExtensions.ConditionCode);  OnPropertyChanged(PropertyChangedExtensions.ConditionCode);
             }
         }
         
@@ -139,7 +139,7 @@ namespace Field.Models
                 // Nullable.Equals treats two nulls as equal and null against 0 as different.
                 // Clearing a reading to null is a real change, while reassigning the same number,
                 // including NaN, does not write the field.
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinTemperatureC, value)) { minTemperatureC = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureC); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureC);
+                if (!Nullable.Equals(MinTemperatureC, value)) { minTemperatureC = (value); OnPropertyChanged(PropertyChangedExtensions.MinTemperatureC); }  OnPropertyChanged(PropertyChangedExtensions.MinTemperatureC);  OnPropertyChanged(PropertyChangedExtensions.MinTemperatureC);  OnPropertyChanged(PropertyChangedExtensions.MinTemperatureC);
             }
         }
         
@@ -156,7 +156,7 @@ namespace Field.Models
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinTemperatureF, value)) { minTemperatureF = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureF); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinTemperatureF);
+                if (!Nullable.Equals(MinTemperatureF, value)) { minTemperatureF = (value); OnPropertyChanged(PropertyChangedExtensions.MinTemperatureF); }  OnPropertyChanged(PropertyChangedExtensions.MinTemperatureF);  OnPropertyChanged(PropertyChangedExtensions.MinTemperatureF);  OnPropertyChanged(PropertyChangedExtensions.MinTemperatureF);
             }
         }
         
@@ -169,7 +169,7 @@ namespace Field.Models
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxTemperatureC, value)) { maxTemperatureC = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureC); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureC);
+                if (!Nullable.Equals(MaxTemperatureC, value)) { maxTemperatureC = (value); OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureC); }  OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureC);  OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureC);  OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureC);
             }
         }
         
@@ -182,7 +182,7 @@ namespace Field.Models
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxTemperatureF, value)) { maxTemperatureF = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureF); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureF);
+                if (!Nullable.Equals(MaxTemperatureF, value)) { maxTemperatureF = (value); OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureF); }  OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureF);  OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureF);  OnPropertyChanged(PropertyChangedExtensions.MaxTemperatureF);
             }
         }
         
@@ -195,7 +195,7 @@ namespace Field.Models
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgTemperatureC, value)) { avgTemperatureC = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureC); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureC);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureC);
+                if (!Nullable.Equals(AvgTemperatureC, value)) { avgTemperatureC = (value); OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureC); }  OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureC);  OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureC);  OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureC);
             }
         }
         
@@ -211,7 +211,7 @@ namespace Field.Models
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgTemperatureF, value)) { avgTemperatureF = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureF); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureF);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureF);
+                if (!Nullable.Equals(AvgTemperatureF, value)) { avgTemperatureF = (value); OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureF); }  OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureF);  OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureF);  OnPropertyChanged(PropertyChangedExtensions.AvgTemperatureF);
             }
         }
         
@@ -228,7 +228,7 @@ namespace Field.Models
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(PrecipitationMM, value)) { precipitationMM = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationMM); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationMM);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationMM);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationMM);
+                if (!Nullable.Equals(PrecipitationMM, value)) { precipitationMM = (value); OnPropertyChanged(PropertyChangedExtensions.PrecipitationMM); }  OnPropertyChanged(PropertyChangedExtensions.PrecipitationMM);  OnPropertyChanged(PropertyChangedExtensions.PrecipitationMM);  OnPropertyChanged(PropertyChangedExtensions.PrecipitationMM);
             }
         }
         
@@ -241,7 +241,7 @@ namespace Field.Models
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(PrecipitationIN, value)) { precipitationIN = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationIN); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationIN);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationIN);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.PrecipitationIN);
+                if (!Nullable.Equals(PrecipitationIN, value)) { precipitationIN = (value); OnPropertyChanged(PropertyChangedExtensions.PrecipitationIN); }  OnPropertyChanged(PropertyChangedExtensions.PrecipitationIN);  OnPropertyChanged(PropertyChangedExtensions.PrecipitationIN);  OnPropertyChanged(PropertyChangedExtensions.PrecipitationIN);
             }
         }
         
@@ -258,7 +258,7 @@ namespace Field.Models
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinWindSpeedKPH, value)) { minWindSpeedKPH = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedKPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedKPH);
+                if (!Nullable.Equals(MinWindSpeedKPH, value)) { minWindSpeedKPH = (value); OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedKPH); }  OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedKPH);  OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedKPH);  OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedKPH);
             }
         }
         
@@ -271,7 +271,7 @@ namespace Field.Models
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinWindSpeedMPH, value)) { minWindSpeedMPH = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedMPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedMPH);
+                if (!Nullable.Equals(MinWindSpeedMPH, value)) { minWindSpeedMPH = (value); OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedMPH); }  OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedMPH);  OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedMPH);  OnPropertyChanged(PropertyChangedExtensions.MinWindSpeedMPH);
             }
         }
         
@@ -284,7 +284,7 @@ namespace Field.Models
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxWindSpeedKPH, value)) { maxWindSpeedKPH = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedKPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedKPH);
+                if (!Nullable.Equals(MaxWindSpeedKPH, value)) { maxWindSpeedKPH = (value); OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedKPH); }  OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedKPH);  OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedKPH);  OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedKPH);
             }
         }
         
@@ -297,7 +297,7 @@ namespace Field.Models
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxWindSpeedMPH, value)) { maxWindSpeedMPH = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedMPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedMPH);
+                if (!Nullable.Equals(MaxWindSpeedMPH, value)) { maxWindSpeedMPH = (value); OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedMPH); }  OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedMPH);  OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedMPH);  OnPropertyChanged(PropertyChangedExtensions.MaxWindSpeedMPH);
             }
         }
         
@@ -310,7 +310,7 @@ namespace Field.Models
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgWindSpeedKPH, value)) { avgWindSpeedKPH = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedKPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedKPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedKPH);
+                if (!Nullable.Equals(AvgWindSpeedKPH, value)) { avgWindSpeedKPH = (value); OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedKPH); }  OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedKPH);  OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedKPH);  OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedKPH);
             }
         }
         
@@ -323,7 +323,7 @@ namespace Field.Models
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgWindSpeedMPH, value)) { avgWindSpeedMPH = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedMPH); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedMPH);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedMPH);
+                if (!Nullable.Equals(AvgWindSpeedMPH, value)) { avgWindSpeedMPH = (value); OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedMPH); }  OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedMPH);  OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedMPH);  OnPropertyChanged(PropertyChangedExtensions.AvgWindSpeedMPH);
             }
         }
         
@@ -339,7 +339,7 @@ namespace Field.Models
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinHumidity, value)) { minHumidity = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinHumidity); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinHumidity);
+                if (!Nullable.Equals(MinHumidity, value)) { minHumidity = (value); OnPropertyChanged(PropertyChangedExtensions.MinHumidity); }  OnPropertyChanged(PropertyChangedExtensions.MinHumidity);  OnPropertyChanged(PropertyChangedExtensions.MinHumidity);  OnPropertyChanged(PropertyChangedExtensions.MinHumidity);
             }
         }
         
@@ -352,7 +352,7 @@ namespace Field.Models
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxHumidity, value)) { maxHumidity = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxHumidity); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxHumidity);
+                if (!Nullable.Equals(MaxHumidity, value)) { maxHumidity = (value); OnPropertyChanged(PropertyChangedExtensions.MaxHumidity); }  OnPropertyChanged(PropertyChangedExtensions.MaxHumidity);  OnPropertyChanged(PropertyChangedExtensions.MaxHumidity);  OnPropertyChanged(PropertyChangedExtensions.MaxHumidity);
             }
         }
         
@@ -365,7 +365,7 @@ namespace Field.Models
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgHumidity, value)) { avgHumidity = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgHumidity); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgHumidity);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgHumidity);
+                if (!Nullable.Equals(AvgHumidity, value)) { avgHumidity = (value); OnPropertyChanged(PropertyChangedExtensions.AvgHumidity); }  OnPropertyChanged(PropertyChangedExtensions.AvgHumidity);  OnPropertyChanged(PropertyChangedExtensions.AvgHumidity);  OnPropertyChanged(PropertyChangedExtensions.AvgHumidity);
             }
         }
         
@@ -382,7 +382,7 @@ namespace Field.Models
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MinCloudCoverage, value)) { minCloudCoverage = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinCloudCoverage); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MinCloudCoverage);
+                if (!Nullable.Equals(MinCloudCoverage, value)) { minCloudCoverage = (value); OnPropertyChanged(PropertyChangedExtensions.MinCloudCoverage); }  OnPropertyChanged(PropertyChangedExtensions.MinCloudCoverage);  OnPropertyChanged(PropertyChangedExtensions.MinCloudCoverage);  OnPropertyChanged(PropertyChangedExtensions.MinCloudCoverage);
             }
         }
         
@@ -395,7 +395,7 @@ namespace Field.Models
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(MaxCloudCoverage, value)) { maxCloudCoverage = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxCloudCoverage); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.MaxCloudCoverage);
+                if (!Nullable.Equals(MaxCloudCoverage, value)) { maxCloudCoverage = (value); OnPropertyChanged(PropertyChangedExtensions.MaxCloudCoverage); }  OnPropertyChanged(PropertyChangedExtensions.MaxCloudCoverage);  OnPropertyChanged(PropertyChangedExtensions.MaxCloudCoverage);  OnPropertyChanged(PropertyChangedExtensions.MaxCloudCoverage);
             }
         }
         
@@ -408,7 +408,7 @@ namespace Field.Models
             }
             set
             {
-                var objectWeaverVariable_0 = this; if (!Nullable.Equals(AvgCloudCoverage, value)) { avgCloudCoverage = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgCloudCoverage); }  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgCloudCoverage);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.AvgCloudCoverage);
+                if (!Nullable.Equals(AvgCloudCoverage, value)) { avgCloudCoverage = (value); OnPropertyChanged(PropertyChangedExtensions.AvgCloudCoverage); }  OnPropertyChanged(PropertyChangedExtensions.AvgCloudCoverage);  OnPropertyChanged(PropertyChangedExtensions.AvgCloudCoverage);  OnPropertyChanged(PropertyChangedExtensions.AvgCloudCoverage);
             }
         }
         
@@ -427,7 +427,7 @@ namespace Field.Models
             {
                 // The comparison is ordinal, so a description differing only in case or whitespace
                 // counts as a change.
-                var objectWeaverVariable_0 = this; if ((string.Equals(locationDescription, value, StringComparison.Ordinal))) return; locationDescription = (value); objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.LocationDescription);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.LocationDescription);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.LocationDescription);  objectWeaverVariable_0.OnPropertyChanged(PropertyChangedExtensions.LocationDescription);
+                if ((string.Equals(locationDescription, value, StringComparison.Ordinal))) return; locationDescription = (value); OnPropertyChanged(PropertyChangedExtensions.LocationDescription);  OnPropertyChanged(PropertyChangedExtensions.LocationDescription);  OnPropertyChanged(PropertyChangedExtensions.LocationDescription);  OnPropertyChanged(PropertyChangedExtensions.LocationDescription);
             }
         }
         /// <summary>
