@@ -640,7 +640,7 @@ namespace Field.Mobile.DatabaseModule.Migrations
 			Connection.CreateTable<Document>();
 			Connection.CreateTable<DocumentVersion>();
 
-			// GCWI-6455: adding file contacts
+			// adding file contacts
 			Connection.CreateTable<ProjectContact>();
 		}
 
