@@ -284,7 +284,7 @@ namespace Field.Mobile.RfiModule.ViewModels
                 // show codes, and ids missing from the project are dropped.
                 var documentTypes = await ProjectService.GetProjectDocumentTypes(_projectIdentifier.ProjectId, "RFI");
                 // Id is cast to long to match the long ids stored in the filter's Types list.
-                SelectedDocumentTypes = documentTypes?.Where(x => _currentFilter.Types.Contains(x.Id))?.ToList() ?? new List<DocumentType>();
+                SelectedDocumentTypes = documentTypes?.Where(x => _currentFilter.Types.Contains((long)x.Id))?.ToList() ?? new List<DocumentType>();
             }
 
             if (_currentFilter.Organizations != null && _currentFilter.Organizations.Any())
