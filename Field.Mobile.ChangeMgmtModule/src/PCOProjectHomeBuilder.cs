@@ -82,7 +82,7 @@ namespace Field.Mobile.ChangeMgmtModule
             // Index 32 is read without a length check, so the array must hold at least 33 entries;
             // index 34 is guarded and only counts when the array has 35 or more.
             var projectHasAccess = projectRequested.ActionAuthorizationArray[(int)Field.Models.Enums.ProjectAuthorizationType.CanAccessChangeCenter]
-                || (projectRequested.ActionAuthorizationArray.Count > 34 && projectRequested.ActionAuthorizationArray[(int)Field.Models.Enums.ProjectAuthorizationType.CanAccessProjectFinancialsStandalone]);
+                || (projectRequested.ActionAuthorizationArray.Count > (int)Field.Models.Enums.ProjectAuthorizationType.CanAccessProjectFinancialsStandalone && projectRequested.ActionAuthorizationArray[(int)Field.Models.Enums.ProjectAuthorizationType.CanAccessProjectFinancialsStandalone]);
             return featureEnabled && projectHasAccess;
         }
 

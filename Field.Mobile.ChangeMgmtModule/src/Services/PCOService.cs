@@ -1185,7 +1185,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
                         // ActionAuthorizationArray is indexed by position. The Count check guards
                         // index 34, so a project whose array has 34 or fewer entries is treated as
                         // not standalone rather than throwing.
-                        return project.ActionAuthorizationArray.Count > 34 && project.ActionAuthorizationArray[(int)Field.Models.Enums.ProjectAuthorizationType.CanAccessProjectFinancialsStandalone];
+                        return project.ActionAuthorizationArray.Count > (int)Field.Models.Enums.ProjectAuthorizationType.CanAccessProjectFinancialsStandalone && project.ActionAuthorizationArray[(int)Field.Models.Enums.ProjectAuthorizationType.CanAccessProjectFinancialsStandalone];
                     }
                     return false;
                 }
