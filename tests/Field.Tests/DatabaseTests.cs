@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Field.DTOs;
+using Field.DTOs.Enums;
 using Field.Host;
 using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Repositories;
@@ -244,6 +245,28 @@ namespace Field.Tests
             files.SimpleMergePerformant(Stored(), FromServer(), None).GetAwaiter().GetResult();
 
             Assert.Equal("plan.pdf", Assert.Single(Stored()).FileName);
+        }
+
+        [Fact]
+        public void AnRfiDeletedFromItsProjectTakesOnlyItsOwnActivityWithIt()
+        {
+            var logs = _demo.Resolve<IActivityLogRepository>();
+            var properties = _demo.Resolve<IActivityLogPropertyRepository>();
+            var changes = _demo.Resolve<IChangeLogRepository>();
+            _rfis.SimpleMergePerformant(Stored(993), new List<Rfi> { ServerRfi(993, 993501, "Dropped on the server") }, None).GetAwaiter().GetResult();
+            // An issue of the same number has activity of its own under the same entity id.
+            foreach (var (id, type) in new[] { (993601, WorkItemEntityType.Rfi), (993602, WorkItemEntityType.Issue) })
+            {
+                logs.Create(new ActivityLog { Id = id, EntityId = 993501, EntityTypeId = (int)type }, None).GetAwaiter().GetResult();
+                properties.Create(new ActivityLogProperty { Id = id, ActivityLogId = id, Name = "Status", Value = "Open" }, None).GetAwaiter().GetResult();
+                changes.Create(new ChangeLog { Id = id, ActivityLogId = id, FieldName = "Status", NewValue = "Open" }, None).GetAwaiter().GetResult();
+            }
+
+            _rfis.Delete(Assert.Single(Stored(993)), None).GetAwaiter().GetResult();
+
+            Assert.Equal(993602, Assert.Single(logs.ReadActivityLogs(993501, null, None).GetAwaiter().GetResult()).Id);
+            Assert.Equal(993602, Assert.Single(properties.ReadEntityActivityLogProperties(993501, None).GetAwaiter().GetResult()).ActivityLogId);
+            Assert.Equal(993602, Assert.Single(changes.ReadChangeLogs(993501, None).GetAwaiter().GetResult()).ActivityLogId);
         }
     }
 }

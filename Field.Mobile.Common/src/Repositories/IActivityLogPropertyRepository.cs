@@ -1,3 +1,4 @@
+using Field.DTOs.Enums;
 using Field.Models;
 using Field.Mobile.Common.Services.Interfaces;
 using SQLite;
@@ -23,9 +24,9 @@ namespace Field.Mobile.Common.Repositories
         Task<List<ActivityLogProperty>> ReadEntityActivityLogProperties(long entityId, CancellationToken token);
 
         /// <summary>
-        /// When a connection is passed, the delete can run inside the caller's transaction. The
-        /// result is a row count.
+        /// When a connection is passed, the delete can run inside the caller's transaction. Entity
+        /// types, when given, keep the properties of logs of other types. The result is a row count.
         /// </summary>
-        Task<int> DeleteActivityLogPropertiesForEntity(long entityId, CancellationToken token, SQLiteConnection transaction = null);
+        Task<int> DeleteActivityLogPropertiesForEntity(long entityId, CancellationToken token, SQLiteConnection transaction = null, ICollection<WorkItemEntityType> entityTypes = null);
     }
 }

@@ -1,3 +1,4 @@
+using Field.DTOs.Enums;
 using Field.Models;
 using Field.Mobile.Common.Services.Interfaces;
 using SQLite;
@@ -15,8 +16,9 @@ namespace Field.Mobile.Common.Repositories
         Task<List<ChangeLog>> ReadChangeLogs(long entityId, CancellationToken token);
 
         /// <summary>
-        /// The optional connection lets this join a caller's transaction. Returns rows removed.
+        /// The optional connection lets this join a caller's transaction; entity types, when given,
+        /// keep the change logs of logs of other types. Returns rows removed.
         /// </summary>
-        Task<int> DeleteChangeLogs(long entityId, CancellationToken token, SQLiteConnection transaction = null);
+        Task<int> DeleteChangeLogs(long entityId, CancellationToken token, SQLiteConnection transaction = null, ICollection<WorkItemEntityType> entityTypes = null);
     }
 }

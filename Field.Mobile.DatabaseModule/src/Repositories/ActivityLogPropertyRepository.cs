@@ -1,3 +1,5 @@
+using Field.DTOs.Enums;
+using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Repositories;
 using Field.Models;
 using SQLite;
@@ -50,12 +52,16 @@ namespace Field.Mobile.DatabaseModule.Repositories
         /// When a connection is passed, the select and delete both run on it, so the deletes join
         /// the caller's transaction; otherwise the repository's own async calls are used.
         /// </summary>
-        public async Task<int> DeleteActivityLogPropertiesForEntity(long entityId, CancellationToken token, SQLiteConnection transaction = null)
+        public async Task<int> DeleteActivityLogPropertiesForEntity(long entityId, CancellationToken token, SQLiteConnection transaction = null, ICollection<WorkItemEntityType> entityTypes = null)
         {
             string activityLogPropSql = @"SELECT alp.*
                                         FROM ActivityLogProperty alp JOIN ActivityLog al 
                                           ON alp.ActivityLogId = al.Id
                                         WHERE EntityId = ?";
+            if (!entityTypes.IsNullOrEmpty())
+            {
+                activityLogPropSql += $" AND al.EntityTypeId IN ({string.Join(",", entityTypes.Select(x => (int)x))})";
+            }
             // The fallback runs only when transaction is null; a non-null connection returning
             // null would go on to the Select below.
             var activityLogProperties = transaction?.Query<ActivityLogProperty>(activityLogPropSql, entityId)

@@ -109,12 +109,12 @@ namespace Field.Mobile.DatabaseModule.Repositories
         public async Task<int> DeleteActivityLogsForEntity(long entityId, ICollection<WorkItemEntityType> entityTypes, CancellationToken token,
             SQLiteConnection transaction = null)
         {
-            // Properties and change logs are deleted first, while the ActivityLog rows their
-            // subqueries join against still exist; the returned count adds up rows from all three
-            // tables.
-            int deleteCount = await ActivityLogPropertyRepository.DeleteActivityLogPropertiesForEntity(entityId, token, transaction)
+            // Properties and change logs of the same entity types are deleted first, while the
+            // ActivityLog rows their subqueries join against still exist; the returned count adds up
+            // rows from all three tables.
+            int deleteCount = await ActivityLogPropertyRepository.DeleteActivityLogPropertiesForEntity(entityId, token, transaction, entityTypes)
                 .ConfigureAwait(false);
-            deleteCount += await ChangeLogRepository.DeleteChangeLogs(entityId, token, transaction).ConfigureAwait(false);
+            deleteCount += await ChangeLogRepository.DeleteChangeLogs(entityId, token, transaction, entityTypes).ConfigureAwait(false);
 
             StringBuilder sb = new StringBuilder(@"DELETE
                                           FROM ActivityLog

@@ -1,4 +1,6 @@
+using Field.DTOs.Enums;
 using Field.Mobile.Common.Exceptions;
+using Field.Mobile.Common.Extensions;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Models;
@@ -35,12 +37,16 @@ namespace Field.Mobile.DatabaseModule.Repositories
         /// When a connection is passed, the lookup and the delete run on it synchronously so they
         /// join the caller's transaction.
         /// </summary>
-        public async Task<int> DeleteChangeLogs(long entityId, CancellationToken token, SQLiteConnection transaction = null)
+        public async Task<int> DeleteChangeLogs(long entityId, CancellationToken token, SQLiteConnection transaction = null, ICollection<WorkItemEntityType> entityTypes = null)
         {
             string changeLogSql = @"SELECT cl.*
                                   FROM ChangeLog cl JOIN ActivityLog al 
                                     ON cl.ActivityLogId = al.Id
                                   WHERE EntityId = ?";
+            if (!entityTypes.IsNullOrEmpty())
+            {
+                changeLogSql += $" AND al.EntityTypeId IN ({string.Join(",", entityTypes.Select(x => (int)x))})";
+            }
 
             // The fallback runs only when no connection was passed; each change log's Id comes
             // from this query.
