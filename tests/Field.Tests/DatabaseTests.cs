@@ -268,5 +268,20 @@ namespace Field.Tests
             Assert.Equal(993602, Assert.Single(properties.ReadEntityActivityLogProperties(993501, None).GetAwaiter().GetResult()).ActivityLogId);
             Assert.Equal(993602, Assert.Single(changes.ReadChangeLogs(993501, None).GetAwaiter().GetResult()).ActivityLogId);
         }
+
+        [Fact]
+        public void ThumbnailsSeenNowKeepTheTimeTheyWereSeen()
+        {
+            var thumbnails = _demo.Resolve<IThumbnailRepository>();
+            var photos = new[] { Guid.NewGuid(), Guid.NewGuid() };
+            var stored = photos.Select(photo => new Thumbnail { ProjectId = 993, SourceEntityType = EntityType.Photo, SourceClientId = photo, FileName = "thumb.jpg" }).ToList();
+            stored.ForEach(thumbnail => thumbnails.Upsert(thumbnail, None).GetAwaiter().GetResult());
+            var seen = new DateTimeOffset(2026, 1, 5, 8, 0, 0, TimeSpan.Zero);
+
+            Assert.Equal(2, thumbnails.UpdateLastViewedDate(stored.Select(thumbnail => thumbnail.ClientId), seen, None).GetAwaiter().GetResult());
+
+            var read = thumbnails.GetThumbnailsByEntityTypeForEntityIds(EntityType.Photo, photos, None).GetAwaiter().GetResult();
+            Assert.Equal(new DateTimeOffset?[] { seen, seen }, read.Select(thumbnail => thumbnail.LastViewedDateTime));
+        }
     }
 }

@@ -44,7 +44,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
             var sql = @"SELECT *
                          FROM Thumbnail
                          WHERE SourceEntityType == ?
-                         AND SourceClientId IN ?";
+                         AND SourceClientId IN ({0})";
 
             // An empty id list is rejected before any query runs, so callers must not pass an
             // empty set.
@@ -52,11 +52,10 @@ namespace Field.Mobile.DatabaseModule.Repositories
             {
                 throw new ArgumentException("No values provided", nameof(clientIds));
             }
-            // Each id is quoted and the quoted ids are joined into a single comma-separated string
-            // that is bound to the IN placeholder as one value.
-            var ids = string.Join(",", clientIds.Select(id => id.ToString().SurroundWithQuotes()));
+            // One "?" per id, so each id is bound to the IN list as its own value.
+            var ids = string.Join(",", clientIds.Select(id => "?"));
 
-            return await Query<Thumbnail>(sql, token, entityType, ids)
+            return await Query<Thumbnail>(string.Format(sql, ids), token, new object[] { entityType }.Concat(clientIds.Cast<object>()).ToArray())
                 .ConfigureAwait(false);
         }
 
@@ -94,16 +93,16 @@ namespace Field.Mobile.DatabaseModule.Repositories
 
             var sql = @"UPDATE Thumbnail
                          SET LastViewedDateTime = ?
-                         WHERE ClientId IN ?";
+                         WHERE ClientId IN ({0})";
 
             if (thumbnailIds.IsNullOrEmpty())
             {
                 throw new ArgumentException("No values provided", nameof(thumbnailIds));
             }
-            // The joined string is built here, but the raw id sequence is what goes to Execute.
-            var ids = string.Join(",", thumbnailIds.Select(id => id.ToString().SurroundWithQuotes()));
+            // One "?" per id, so each id is bound to the IN list as its own value.
+            var ids = string.Join(",", thumbnailIds.Select(id => "?"));
 
-            return await Execute(sql, token, lastViewedDate, thumbnailIds)
+            return await Execute(string.Format(sql, ids), token, new object[] { lastViewedDate }.Concat(thumbnailIds.Cast<object>()).ToArray())
                 .ConfigureAwait(false);
         }
 
