@@ -270,6 +270,19 @@ namespace Field.Tests
         }
 
         [Fact]
+        public void AnItemLinkedToTwoRecordsIsFoundByItsClientId()
+        {
+            var related = _demo.Resolve<IRelatedRecordRepository>();
+            var rfi = Guid.NewGuid();
+            RelatedRecord Link(string drawingId) => new RelatedRecord { EntityId = "993701", EntityClientId = rfi, EntityTypeId = (int)WorkItemEntityType.Rfi, OtherEntityId = drawingId, OtherEntityTypeId = (int)WorkItemEntityType.Drawing, ProjectId = 993, RelationType = "PEER" };
+            related.CreateAll(new List<RelatedRecord> { Link("993801"), Link("993802") }, None).GetAwaiter().GetResult();
+
+            var found = _demo.Resolve<IRelatedRecordService>().GetRelatedRecordByEntityClientId(rfi, None).GetAwaiter().GetResult();
+
+            Assert.Equal("993701", found.EntityId);
+        }
+
+        [Fact]
         public void ThumbnailsSeenNowKeepTheTimeTheyWereSeen()
         {
             var thumbnails = _demo.Resolve<IThumbnailRepository>();

@@ -109,9 +109,9 @@ namespace Field.Mobile.DatabaseModule.Repositories
             var result = await Query<RelatedRecord>(sql, token, clientId)
                 .ConfigureAwait(false);
 
-            // This throws when an entity client id has more than one related row, and the query
-            // result is used without a null check.
-            return result.SingleOrDefault();
+            // An entity client id usually has several related rows; the first one is returned, and
+            // the query result is used without a null check.
+            return result.FirstOrDefault();
         }
 
         /// <inheritdoc />
