@@ -326,6 +326,17 @@ namespace Field.Tests
                 Db(() => rfis.Upsert(original, CancellationToken.None));
             }
         });
+
+        [Fact]
+        public void UnderTheAscendingDueSortTheEarliestDueRfiComesFirst() => Run(phone =>
+        {
+            var items = phone.Show().Items;
+            phone.Run("tap @" + items[items.FindIndex(x => x.AutomationId == "Filter") - 1].Index);
+            phone.Run("tap Sort_DueDate");
+
+            var rfis = Db(() => ContainerLocator.Container.Resolve<IRfiService>().GetFilteredRfisAsync(101, CancellationToken.None));
+            Assert.Equal(new[] { "001", "002" }, rfis.Select(x => x.Number));
+        });
     }
 
     /// <summary>

@@ -175,10 +175,10 @@ namespace Field.Mobile.RfiModule.Services
                                 .OrderByDescending(x => x.WorkflowState != WorkflowState.Closed) // closed rfis go after the open ones
                                 .ToList();
 
-                            // if they are not descending date due, the whole list is reversed
-                            if (!isDescendingSort)
+                            // if they are descending date due, the whole list is reversed
+                            if (isDescendingSort)
                             {
-                                // Reversing flips both groups, not just the dates. With ascending
+                                // Reversing flips both groups, not just the dates. With descending
                                 // sort, closed RFIs come first and due dates run latest to
                                 // earliest. For example, open due 1st and 5th plus closed due 3rd
                                 // give [open 1st, open 5th, closed 3rd]. Reversed, that becomes
