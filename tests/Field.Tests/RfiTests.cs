@@ -337,6 +337,26 @@ namespace Field.Tests
             var rfis = Db(() => ContainerLocator.Container.Resolve<IRfiService>().GetFilteredRfisAsync(101, CancellationToken.None));
             Assert.Equal(new[] { "001", "002" }, rfis.Select(x => x.Number));
         });
+
+        [Fact]
+        public void ANewRfiCreatedAfterOpeningAnotherCannotTakeItsNumber() => Run(phone =>
+        {
+            WithRfiSettings(settings => settings.AutoNumberingType = null, () =>
+            {
+                phone.Run("tap 002");
+                phone.Run("back");
+                phone.Run("tap CustomNavBar_RightButton");
+                phone.Run("type CreateEdit_NumberEntry 002");
+                phone.Run("type CreateEdit_SubjectEntry Handrail height again");
+                phone.Run("tap SEND TO");
+                phone.Run("tap Maria Lopez");
+                phone.Run("tap CustomNavBar_RightButton");
+
+                Assert.IsType<CreateEdit>(phone.Show().Page);
+                var rfis = Db(() => ContainerLocator.Container.Resolve<IRfiRepository>().ReadAllRfisForProject(101, CancellationToken.None));
+                Assert.Single(rfis, x => x.Number == "002");
+            });
+        });
     }
 
     /// <summary>

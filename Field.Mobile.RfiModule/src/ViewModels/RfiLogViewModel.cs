@@ -572,12 +572,11 @@ namespace Field.Mobile.RfiModule.ViewModels
                 // This is cleared before the await so repeated taps cannot push several modals.
                 // OnAppearing and OnNavigatedTo set it back to true.
                 CanCreateRfi = false;
-                // The new request reuses the client id held in _rfiIdentifier, which
-                // NavigateToDetailAsync records. Only the project identifier is taken from this
-                // page.
+                // The new request starts with an empty client id. Only the project identifier is
+                // taken from this page.
                 ProjectItemIdentifier rfiIdentifier = new ProjectItemIdentifier
                 {
-                    ItemClientId = _rfiIdentifier.ItemClientId,
+                    ItemClientId = Guid.Empty,
                     ProjectIdentifier = ProjectIdentifier
                 };
 

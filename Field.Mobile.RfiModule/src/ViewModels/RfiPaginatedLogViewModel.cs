@@ -372,8 +372,7 @@ namespace Field.Mobile.RfiModule.ViewModels
 
                 var rfiIdentifier = rfi == null? ProjectItemIdentifier.Empty : new ProjectItemIdentifier(rfi);
 
-                // The last opened identifier is stored here. PushCreateEditFormModal later reads
-                // its client id.
+                // The last opened identifier is stored here.
                 _rfiIdentifier = rfiIdentifier;
 
                 if (NavigateToDetailCommand != null)
@@ -395,11 +394,11 @@ namespace Field.Mobile.RfiModule.ViewModels
                 // The create flag is cleared before awaiting the navigation. This stops a second
                 // tap from opening another form. Nothing in this method sets the flag back.
                 CanCreateEntity = false;
-                // Only the client id of the last opened entry and the project are passed, with
+                // Only the project is passed, with an empty client id for the new entry and
                 // CreateEditMode.Create.
                 var ProjectItemIdentifier = new ProjectItemIdentifier()
                 {
-                    ItemClientId = _rfiIdentifier.ItemClientId,
+                    ItemClientId = Guid.Empty,
                     ProjectIdentifier = this.ProjectIdentifier
                 };
                 await TeamNavigationService.PushCreateEditFormModal(ProjectItemIdentifier, CreateEditMode.Create, isFullModal: true);
