@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -307,6 +308,26 @@ namespace Field.Tests
 
             _app.Phone.Run("refresh");
             Assert.Equal(new[] { "Specs 2026" }, _app.Phone.Show().Items.SelectMany(item => item.Texts).Where(text => text.StartsWith("Spec")));
+        }
+
+        [Fact]
+        public void ADocumentOpenedOnceStillOpensFromTheCacheOnceTheServerNoLongerHasIt()
+        {
+            OpenDocuments();
+            _app.Phone.Run("tap Specifications");
+            _app.Phone.Run("tap Concrete spec.pdf");
+            Assert.True(File.Exists(Assert.IsType<PdfPreviewViewModel>(_app.Phone.Show().Page.BindingContext).FilePath));
+            _app.Phone.Run("back");
+
+            // Someone else deletes the document on the server, which then answers it with not found.
+            var rest = _app.Resolve<Mobile.Common.Services.Interfaces.IRestService>();
+            _app.Run(() => rest.Delete<List<DTOs.ProjectDocumentsNavigationItemDto>, List<DTOs.MobileResponse<DTOs.ProjectDocumentsNavigationItemDto>>>(
+                Mobile.Common.Sync.RequestUriBuilder.BuildEndpoint(LiveApp.Riverside, "documents"), new List<DTOs.ProjectDocumentsNavigationItemDto> { new DTOs.ProjectDocumentsNavigationItemDto { Id = 1601 } }, CancellationToken.None));
+
+            var cache = _app.Resolve<Mobile.DocControlModule.Services.Interfaces.IDocumentCacheService>();
+            var path = _app.Run(() => cache.GetFilePathResultAsync(LiveApp.Riverside, 1601, "Concrete spec.pdf", 1602, Guid.Empty));
+            Assert.Null(path.ErrorMessage);
+            Assert.True(File.Exists(path.FilePath));
         }
 
         [Fact]

@@ -107,20 +107,20 @@ namespace Field.Mobile.DocControlModule.Services
             var errorResult = new SyncIdentifier<ProjectItemIdentifier>{ Result = new ProjectItemIdentifier(coreDocument)};
             
             var updatedDto = await RestGetDocumentAndVersion(coreDocument);
-            // Unauthorized, Forbidden and NotFound publish a sync failure but do not return.
-            // Mapping continues with the response's Result in these cases as well. Other status
-            // codes publish nothing.
+            // Unauthorized, Forbidden and NotFound publish a sync failure and return the entry
+            // unchanged, as these responses carry no Result to map. Other status codes publish
+            // nothing.
             switch (updatedDto.HttpStatusCode)
             {
                 case HttpStatusCode.Unauthorized:
                 case HttpStatusCode.Forbidden:
                     errorResult.Key = FailedSyncKey.UnAuthorized;
                     _eventAggregator.GetEvent<SyncFailedEvent<SyncIdentifier<ProjectItemIdentifier>>>().Publish(errorResult);
-                    break;
+                    return this;
                 case HttpStatusCode.NotFound:
                     errorResult.Key = FailedSyncKey.NotFound;
                     _eventAggregator.GetEvent<SyncFailedEvent<SyncIdentifier<ProjectItemIdentifier>>>().Publish(errorResult);
-                    break;
+                    return this;
             }
 
             var updatedCoreDocument = Document.MapFromDto(updatedDto.Result);
