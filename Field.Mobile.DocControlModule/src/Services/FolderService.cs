@@ -292,12 +292,12 @@ namespace Field.Mobile.DocControlModule.Services
                 }
                 else
                 {
-                    // A 403 response clears all stored folder metadata, not just this project's,
-                    // so no folders remain that the user may no longer access.
+                    // A 403 response clears this project's stored folder metadata, so no folders
+                    // remain that the user may no longer access.
                     if (response.HttpStatusCode == HttpStatusCode.Forbidden)
                     {
                         var upsertLogTimer = Logger.LogTimer($"{methodIdentifier} - [DB Upsert : {projectIdentifier.ProjectId}]");
-                        await _folderMetaDataRepository.DeleteAll(token);
+                        await _folderMetaDataRepository.DeleteByProjectId(projectIdentifier.ProjectId, token);
                         upsertLogTimer.Log();
                         return;
                     }
