@@ -157,10 +157,10 @@ namespace Field.Mobile.DocControlModule.ViewModels
         #region IPageLifeCycleAware
 
         /// <summary>
-        /// This handler runs when the page appears. With a current folder it moves one level up the
-        /// tree. Without one it goes to the to-do list.
+        /// This handler runs when the user goes back. With a current folder it moves one level up
+        /// the tree. Without one it goes to the to-do list.
         /// </summary>
-        public async void OnPageAppearing()
+        protected override async void GoBack()
         {
             if (IsDeepLink)
             {
