@@ -112,6 +112,13 @@ namespace Field.Tests
         });
 
         [Fact]
+        public void AnActivityNamesItsAuthorsOrganization() => Run(phone =>
+        {
+            phone.Run("tap " + OpenLog);
+            Assert.Contains("\"ADDED BY: Demo User\" | \"(Demo Construction Co.)\"", phone.Run("tap Activity log"));
+        });
+
+        [Fact]
         public void ANoteOfAChosenTypeIsAdded() => Run(phone =>
         {
             phone.Run("tap " + OpenLog);

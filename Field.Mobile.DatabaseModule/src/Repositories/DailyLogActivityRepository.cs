@@ -103,8 +103,9 @@ namespace Field.Mobile.DatabaseModule.Repositories
         }
 
         /// <summary>
-        /// Both joins use UpdatedById, against Contact.GlobalUserId and Organization.Id. Because
-        /// they are LEFT JOINs an activity with no match is still returned, with null names.
+        /// UpdatedById is joined against Contact.GlobalUserId, and that contact's OrganizationId
+        /// against Organization.Id. Because they are LEFT JOINs an activity with no match is still
+        /// returned, with null names.
         /// </summary>
         public async Task<List<DailyLogActivity>> ReadActivityLogsForDailyLogJoined(ProjectItemIdentifier dailyLogIdentifier, CancellationToken token, bool includePendingDelete = false)
         {
@@ -112,7 +113,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
             var sql = @"SELECT dlA.*, c.Name as LastUpdatedUserName, org.OrganizationName as LastUpdatedOrgName
                          FROM DailyLogActivity dlA
                            LEFT JOIN Contact c ON c.GlobalUserId == dlA.UpdatedById
-                           LEFT JOIN Organization org ON org.Id == dlA.UpdatedById";
+                           LEFT JOIN Organization org ON org.Id == c.OrganizationId";
 
             sql += hasNeverSynced ? " WHERE DailyLogClientId == ?" : " WHERE DailyLogId == ?";
             if (!includePendingDelete)
