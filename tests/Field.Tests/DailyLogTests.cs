@@ -138,6 +138,13 @@ namespace Field.Tests
         });
 
         [Fact]
+        public void ANoteNamesItsAuthorsOrganization() => Run(phone =>
+        {
+            phone.Run("tap " + OpenLog);
+            Assert.Contains("\"ADDED BY: Demo User\" | \"(Demo Construction Co.)\"", phone.Run("tap Notes"));
+        });
+
+        [Fact]
         public void AWeatherObservationIsAddedBesideTheCapturedWeather() => Run(phone =>
         {
             phone.Run("tap " + OpenLog);

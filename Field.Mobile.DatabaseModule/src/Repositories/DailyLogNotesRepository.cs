@@ -93,7 +93,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
             var sql = @"SELECT dlN.*, c.Name as LastUpdatedUserName, org.OrganizationName as LastUpdatedOrgName
                          FROM DailyLogNote dlN
                             LEFT JOIN Contact c ON c.GlobalUserId == dlN.UpdatedById
-                            LEFT JOIN Organization org ON org.Id == dlN.UpdatedById
+                            LEFT JOIN Organization org ON org.Id == c.OrganizationId
                                 WHERE dlN.ClientId == ?";
 
             var results = await Query<JoinedDailyLogNote>(sql, token, noteClientId).ConfigureAwait(false);
@@ -133,7 +133,7 @@ namespace Field.Mobile.DatabaseModule.Repositories
             var sql = @"SELECT dlN.*, c.Name as LastUpdatedUserName, org.OrganizationName as LastUpdatedOrgName
                          FROM DailyLogNote dlN
                             LEFT JOIN Contact c ON c.GlobalUserId == dlN.UpdatedById
-                            LEFT JOIN Organization org ON org.Id == dlN.UpdatedById";
+                            LEFT JOIN Organization org ON org.Id == c.OrganizationId";
             // The filter columns are left unprefixed here; DailyLogId, DailyLogClientId and
             // IsPendingDelete resolve to the note table in this join.
             sql += hasNeverSynced ? " WHERE DailyLogClientId == ?" : " WHERE DailyLogId == ?";
