@@ -209,7 +209,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
 		/// <summary>
 		/// Links the new attachments both to the daily log task and to the given entity. When
-		/// entityType is DailyLogTask, the second dictionary entry overwrites the first with
+		/// entityType is DailyLog, the second dictionary entry overwrites the first with
 		/// entityId.
 		/// </summary>
 		protected async Task AddAttachment(AttachmentEntityType entityType, long entityId, Guid entityClientId)
@@ -221,8 +221,8 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 																				entityType,
 																				new Dictionary<AttachmentEntityType, string>
 						  {
-								{ AttachmentEntityType.DailyLog, _dailyLogIdentifier.ItemId.ToString() },
-								{ entityType, entityId.ToString() }
+								[AttachmentEntityType.DailyLog] = _dailyLogIdentifier.ItemId.ToString(),
+								[entityType] = entityId.ToString()
 						  });
 			// A null result is treated like an empty one, which means nothing is added or flagged.
 			var attachments = createdAttachments ?? new List<Attachment>();
