@@ -214,6 +214,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 		{
 			base.Initialize(parameters);
 
+			bool restoredState = false;
 			if (parameters.ShouldRestoreState())
 			{
 				// The key "CreateDailyLogData" must match the one written in OnAppSuspending, or
@@ -224,12 +225,15 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 					// The restored values are queued to the main thread, so they are applied after
 					// this method continues past this point.
 					SetViewModelProperties(dailyLogRestore);
+					restoredState = true;
 				}
 			}
 
 			ProjectIdentifier = parameters.GetProjectIdentifierFromParams();
-			// Defaults the responsible person to the current user's own person assignment.
-			SelectedToAssignment = await AssignmentService.GetAssignment(AppSettingService?.CurrentUserGlobalUserId, AssignmentType.User);
+			// Defaults the responsible person to the current user's own person assignment, unless
+			// a restored one is being applied.
+			if (!restoredState)
+				SelectedToAssignment = await AssignmentService.GetAssignment(AppSettingService?.CurrentUserGlobalUserId, AssignmentType.User);
 			// This instance is kept only for telemetry. Its ClientId is copied onto the log that
 			// is actually created, so the "CreatingDailyLog" and "CreatedDailyLog" events refer to
 			// the same client id.
