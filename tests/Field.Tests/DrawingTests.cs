@@ -205,6 +205,27 @@ namespace Field.Tests
         }
 
         [Fact]
+        public void ASaveThatReadsNoMarkupStillLetsTheViewerBeLeft()
+        {
+            var phone = OpenDrawings();
+            try
+            {
+                // The demo revision holds no markup, so the save reads none and stops.
+                phone.Run("tap A-580");
+                phone.Run("tap DrawingAddAnnotation");
+                phone.Run("tap AddCloudAnnotation");
+                phone.Run("tap CustomNavBar_SecondaryRightButton");
+                phone.Run("tap CustomNavBar_BackButton");
+                phone.Run("tap Discard Changes");
+                Assert.IsType<DrawingExplorer>(phone.Show().Page);
+            }
+            finally
+            {
+                SignOut();
+            }
+        }
+
+        [Fact]
         public void AnRfiLinkedFromTheMarkupToolsShowsInTheRelatedSlideUpWhichOpensIt()
         {
             var phone = OpenDrawings();

@@ -2307,11 +2307,12 @@ namespace Field.Mobile.DrawingModule.ViewModels
             AutoCommitMarkupsInProgress();
 
             // PdfAnnotations is read right after this command runs. A null Annotations list ends
-            // the save here.
+            // the save here and clears IsFetching.
             GetAnnotationsFromPdfCommand.Execute(null);
 
             if (PdfAnnotations?.Annotations == null)
             {
+                IsFetching = false;
                 return;
             }
 
