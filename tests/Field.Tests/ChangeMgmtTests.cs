@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using Common.Events;
 using Field.Host;
 using Field.Mobile.ChangeMgmtModule.Helpers.Interface;
@@ -397,6 +401,30 @@ namespace Field.Tests
                 Assert.True(kept.HasSendError);
                 Assert.Equal(Guid.Empty, kept.Id);
             }
+        }
+
+        [Fact]
+        public void ATransferToERPTheServerAnswersWithoutABodyFails()
+        {
+            _app.Run(() => _app.Resolve<IPCOSyncProcessor>().Pull(true, LiveApp.Riverside, CancellationToken.None));
+            _app.Run(() => _app.Resolve<IPCOSyncProcessor>().PullItem(new ProjectItemIdentifier(0, LivePco, Field.DTOs.Enums.WorkItemEntityType.PCO, LiveApp.Riverside), true, CancellationToken.None));
+            // The server answers 404 with an empty body, which the REST service gives back as null.
+            var client = typeof(Field.Mobile.Common.Services.RestService).GetField("_httpClient", BindingFlags.Static | BindingFlags.NonPublic);
+            client.SetValue(null, new HttpClient(new NotFoundWithoutBody()));
+            try
+            {
+                Assert.False(_app.Run(() => _app.Resolve<IPCOService>().TransferToERP(LiveApp.Riverside, LivePco, CancellationToken.None)));
+            }
+            finally
+            {
+                client.SetValue(null, null);
+            }
+        }
+
+        class NotFoundWithoutBody : HttpMessageHandler
+        {
+            protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken) =>
+                Task.FromResult(new HttpResponseMessage(HttpStatusCode.NotFound) { RequestMessage = request });
         }
     }
 }

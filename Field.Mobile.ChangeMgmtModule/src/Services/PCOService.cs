@@ -1018,9 +1018,9 @@ namespace Field.Mobile.ChangeMgmtModule.Services
                 string requestUri = RequestUriBuilder.BuildEndpoint(projectIdentifier, $"Change/ChangeOrders/{pco.Id}/TransferToERP");
 
                 MobileResponse<object> result = await RestService.Post<object, MobileResponse<object>>(requestUri, null, token).ConfigureAwait(false);
-                // A null result throws NullReferenceException. Only ServerErrorException is caught
+                // A null result counts as a failed transfer. Only ServerErrorException is caught
                 // below, so other failures propagate to the caller.
-                if (!result.HasError)
+                if (result != null && !result.HasError)
                 {
                     isSuccessful = true;
                     // Source is changed locally only after the server accepts the transfer. Once
