@@ -228,6 +228,18 @@ namespace Field.Tests
         });
 
         [Fact]
+        public void ADateSpanFilterLeftAtTodayIsApplied() => OnTheDemoPCO(phone =>
+        {
+            foreach (var line in new[] { "tap CustomNavBar_BackButton", "tap Filter", "tap Origination Date" })
+            {
+                phone.Run(line);
+            }
+            var log = phone.Run("tap CustomNavBar_RightButton");
+            Assert.IsType<PCOLog>(phone.Show().Page);
+            Assert.Contains($"Between {DateTime.Now:MM/dd/yyyy} and {DateTime.Now:MM/dd/yyyy}", log);
+        });
+
+        [Fact]
         public void APercentAddOnIsItsShareOfItsBasisAndAFixedOneKeepsItsAmount()
         {
             TestApp.Start();

@@ -201,6 +201,7 @@ namespace Field.Mobile.ChangeMgmtModule.ViewModels
                 RaisePropertyChanged(nameof(ClearDateSelectionCommand));
                 RaisePropertyChanged(nameof(ClearTypeSelectionCommand));
                 RaisePropertyChanged(nameof(SelectedDateFilterType));
+                UpdateCanApply();
             }
         }
 
