@@ -58,14 +58,16 @@ namespace Field.Mobile.DatabaseModule.Repositories
                                         FROM ActivityLogProperty alp JOIN ActivityLog al 
                                           ON alp.ActivityLogId = al.Id
                                         WHERE EntityId = ?";
+            var args = new List<object> { entityId };
             if (!entityTypes.IsNullOrEmpty())
             {
-                activityLogPropSql += $" AND al.EntityTypeId IN ({string.Join(",", entityTypes.Select(x => (int)x))})";
+                activityLogPropSql += $" AND al.EntityTypeId IN ({string.Join(",", entityTypes.Select(x => "?"))})";
+                args.AddRange(entityTypes.Select(x => (object)(int)x));
             }
             // The fallback runs only when transaction is null; a non-null connection returning
             // null would go on to the Select below.
-            var activityLogProperties = transaction?.Query<ActivityLogProperty>(activityLogPropSql, entityId)
-                ?? await Query<ActivityLogProperty>(activityLogPropSql, token, entityId).ConfigureAwait(false);
+            var activityLogProperties = transaction?.Query<ActivityLogProperty>(activityLogPropSql, args.ToArray())
+                ?? await Query<ActivityLogProperty>(activityLogPropSql, token, args.ToArray()).ConfigureAwait(false);
             var logIds = activityLogProperties.Select(x => (object)x.Id).ToArray();
             // One "?" per id, so three properties give "IN (?,?,?)"; when no rows match the clause
             // becomes "IN ()".

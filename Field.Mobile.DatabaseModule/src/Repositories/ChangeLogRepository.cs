@@ -43,15 +43,17 @@ namespace Field.Mobile.DatabaseModule.Repositories
                                   FROM ChangeLog cl JOIN ActivityLog al 
                                     ON cl.ActivityLogId = al.Id
                                   WHERE EntityId = ?";
+            var args = new List<object> { entityId };
             if (!entityTypes.IsNullOrEmpty())
             {
-                changeLogSql += $" AND al.EntityTypeId IN ({string.Join(",", entityTypes.Select(x => (int)x))})";
+                changeLogSql += $" AND al.EntityTypeId IN ({string.Join(",", entityTypes.Select(x => "?"))})";
+                args.AddRange(entityTypes.Select(x => (object)(int)x));
             }
 
             // The fallback runs only when no connection was passed; each change log's Id comes
             // from this query.
-            List<ChangeLog> changeLogs = transaction?.Query<ChangeLog>(changeLogSql, entityId)
-                                         ?? await Query<ChangeLog>(changeLogSql, token, entityId).ConfigureAwait(false);
+            List<ChangeLog> changeLogs = transaction?.Query<ChangeLog>(changeLogSql, args.ToArray())
+                                         ?? await Query<ChangeLog>(changeLogSql, token, args.ToArray()).ConfigureAwait(false);
 
             List<int> logIds = changeLogs.Select(x => x.Id).ToList();
             // One "?" per Id, so the IN list is parameterised; three ids give "?,?,?".
