@@ -25,6 +25,7 @@ using Field.Models;
 using Moq;
 using Newtonsoft.Json;
 using Prism.Events;
+using Prism.Ioc;
 using Prism.Navigation;
 using Unity;
 using Xunit;
@@ -181,6 +182,31 @@ namespace Field.Tests
             Assert.Equal(PushResultType.Failed, result.PushResultType);
             Assert.Empty(Server.Requests);
             repository.Verify(r => r.UpdateFromServer(It.IsAny<Attachment>(), It.IsAny<CancellationToken>()), Times.Never);
+        }
+
+        [Fact]
+        public void EveryErrorStoredForOneFailedRecordIsKept()
+        {
+            TestApp.StartDemo();
+            try
+            {
+                var teamErrors = ContainerLocator.Container.Resolve<ITeamErrorRepository>();
+                var pcoClientId = Guid.NewGuid();
+                // Off the main thread, as the sync runs, so waiting here blocks no continuation.
+                Task.Run(() => teamErrors.UpsertItemTeamErrors(new List<TeamError>
+                {
+                    new TeamError { ClientId = Guid.NewGuid(), ItemClientId = pcoClientId, Message = "Cost could not be saved" },
+                    new TeamError { ClientId = Guid.NewGuid(), ItemClientId = pcoClientId, Message = "Markup could not be saved" }
+                }, CancellationToken.None)).GetAwaiter().GetResult();
+
+                var stored = Task.Run(() => teamErrors.GetItemTeamErrors(pcoClientId, CancellationToken.None)).GetAwaiter().GetResult();
+
+                Assert.Equal(new[] { "Cost could not be saved", "Markup could not be saved" }, stored.Select(e => e.Message).OrderBy(m => m));
+            }
+            finally
+            {
+                TestApp.SignOut();
+            }
         }
 
         private static Attachment PendingAttachment()

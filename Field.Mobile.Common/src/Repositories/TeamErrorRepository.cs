@@ -49,17 +49,17 @@ namespace Field.Mobile.Common.Repositories
         }
 
         /// <summary>
-        /// Errors are matched by ItemClientId, so an upsert overwrites the single row found for
-        /// that item rather than adding another.
+        /// Errors are matched by their own ClientId, so an upsert replaces only the same error and
+        /// several errors of one item are all kept.
         /// </summary>
         protected override Expression<Func<TeamError, bool>> FindQuery(TeamError item)
         {
-            return FindQueryById(item.ItemClientId);
+            return FindQueryById(item.ClientId);
         }
 
         protected override Expression<Func<TeamError, bool>> FindQueryById(Guid id)
         {
-            return te => te.ItemClientId == id;
+            return te => te.ClientId == id;
         }
     }
 }
