@@ -372,6 +372,19 @@ namespace Field.Tests
         }
 
         [Fact]
+        public void RemovingTheStateRestoreParameterKeepsTheOthers()
+        {
+            var identifier = new ProjectItemIdentifier(12, Guid.NewGuid(), WorkItemEntityType.Rfi, new ProjectIdentifier(3, 40000000001, 77));
+            var stackItem = new NavigationStackItem(CommonViews.HistoryPage, new NavigationParameters { { NavParams.ShouldRestoreState, true } }.AddProjectItemIdentifierParameters(identifier));
+
+            stackItem.RemoveStateRestoreParam();
+
+            var restored = new NavigationParameters(stackItem.QueryParams);
+            Assert.False(restored.ShouldRestoreState());
+            Assert.Equal(identifier, restored.GetProjectItemIdentifierFromParams(WorkItemEntityType.Rfi));
+        }
+
+        [Fact]
         public void AMissingOrUnreadableValueFailsOrFallsBack()
         {
             var parameters = new NavigationParameters { { "Number", "five" }, { "Blank", "" } };

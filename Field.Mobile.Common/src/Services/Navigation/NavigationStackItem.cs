@@ -39,8 +39,9 @@ namespace Field.Mobile.Common.Services.Navigation
                 foreach (var param in parameters)
                 {
                     // The navigation mode Prism sets for the current navigation is left out, so
-                    // replaying this entry doesn't carry a stale mode.
-                    if (param.Key != "__NavigationMode")
+                    // replaying this entry doesn't carry a stale mode; so is the state-restore
+                    // flag when removeStateRestore is set.
+                    if (param.Key != "__NavigationMode" && !(removeStateRestore && param.Key == NavParams.ShouldRestoreState))
                     {
                         newParams.Add(param.Key, param.Value);
                     }
@@ -59,8 +60,8 @@ namespace Field.Mobile.Common.Services.Navigation
         }
 
         /// <summary>
-        /// Round-trips QueryParams through NavigationParameters and rebuilds it. The
-        /// removeStateRestore flag is not read by UpdateQueryParams.
+        /// Round-trips QueryParams through NavigationParameters and rebuilds it without the
+        /// state-restore parameter.
         /// </summary>
         public void RemoveStateRestoreParam()
         {
