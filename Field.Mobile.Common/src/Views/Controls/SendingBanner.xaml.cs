@@ -47,6 +47,9 @@ namespace Field.Mobile.Common.Views.Controls
             // units down. Both take 1000 ms.
             if ((bool)newvalue)
             {
+                // Shown before the slide-in so the motion is seen, and again after it in case a
+                // slide-out that this one cut short has hidden it meanwhile.
+                control.IsVisible = true;
                 await Task.WhenAll(
                     control.TranslateTo(0, 0, 1000));
                 control.IsVisible = true;
