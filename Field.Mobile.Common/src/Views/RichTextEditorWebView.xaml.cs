@@ -37,10 +37,11 @@ namespace Field.Mobile.Common.Views
                         return;
 
                     var uri = new Uri(e.Url);
-                    await Launcher.TryOpenAsync(uri);
                     // Any http link is opened outside the app and never loaded inside the editor
-                    // view.
+                    // view; the load is cancelled before the await, while the event is still
+                    // being raised.
                     e.Cancel = true;
+                    await Launcher.TryOpenAsync(uri);
                 };
             });
         }
