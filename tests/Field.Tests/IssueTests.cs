@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using Field.Host;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Repositories;
@@ -13,6 +14,7 @@ using Field.Mobile.IssueModule.Sync.Interfaces;
 using Field.Mobile.IssueModule.Views;
 using Field.Models;
 using Field.Models.Enums;
+using Prism.Ioc;
 using Xamarin.Forms;
 using Xunit;
 
@@ -92,6 +94,23 @@ namespace Field.Tests
 
             var detail = phone.Run("tap Cracked tile at lobby");
             Assert.Contains("\"RESPONSIBLE PARTY\" | \"James Carter\" | \"ASSIGNED TO\" | \"Maria Lopez\" | \"TYPE\" | \"Safety\"", detail);
+        });
+
+        [Fact]
+        public void ANewIssueCreatedAfterOpeningAnotherCannotTakeItsNumber() => RunDemo(phone =>
+        {
+            var settings = ContainerLocator.Container.Resolve<IIssueProjectSettingsRepository>();
+            var numbering = Task.Run(() => settings.ReadIssueSettingsForProject(101, CancellationToken.None)).GetAwaiter().GetResult();
+            numbering.AutoNumberingType = null;
+            Task.Run(() => settings.Update(numbering, CancellationToken.None)).GetAwaiter().GetResult();
+            phone.Run("tap 002");
+            phone.Run("back");
+            phone.Run("tap CustomNavBar_RightButton");
+            phone.Run("type issueCreateEdit_titleEntry Fire caulk again");
+            phone.Run("type issueCreateEdit_numberEntry 002");
+            phone.Run("tap CustomNavBar_RightButton");
+
+            Assert.IsType<CreateEditIssue>(phone.Show().Page);
         });
 
         [Fact]

@@ -273,8 +273,7 @@ namespace Field.Mobile.IssueModule.ViewModels
             if (issue != null || RuntimePlatformService.ShouldUseMasterDetailPage())
             {
                 var issueIdentifier = issue == null ? ProjectItemIdentifier.Empty : new ProjectItemIdentifier(issue);
-                // The identifier is kept so that a later create form opens with the ClientId of
-                // the last item opened.
+                // The last opened identifier is kept here.
                 _issueIdentifier = issueIdentifier;
 
                 if (NavigateToDetailCommand != null)
@@ -301,9 +300,8 @@ namespace Field.Mobile.IssueModule.ViewModels
             if (CanCreateEntity)
             {
                 CanCreateEntity = false;
-                // Before any detail has been opened, _issueIdentifier still holds its default
-                // value, so the ItemClientId comes from that default.
-                var issueIdentifier = new ProjectItemIdentifier { ItemClientId = _issueIdentifier.ItemClientId, ProjectIdentifier = ProjectIdentifier };
+                // A new issue starts with an empty client id, not that of the last opened one.
+                var issueIdentifier = new ProjectItemIdentifier { ItemClientId = Guid.Empty, ProjectIdentifier = ProjectIdentifier };
                 await TeamNavigationService.PushCreateEdit(issueIdentifier, CreateEditMode.Create);
             }
         }
