@@ -139,11 +139,12 @@ namespace Field.Mobile.Droid.Renderers
                     foreach (var item in fillableFields)
                     {
                         var field = _pdfDoc.GetField(item.Key);
-                        // Null values are skipped, so a null entry leaves the existing field value
-                        // unchanged. Every non-null value is cast to string.
-                        if (item.Value != null)
+                        // Keys that name no field in the document, and null values, are skipped,
+                        // so a null entry leaves the existing field value unchanged. Every
+                        // non-null value is set as its text.
+                        if (field != null && item.Value != null)
                         {
-                            field.SetValue((string)item.Value);
+                            field.SetValue(item.Value.ToString());
                             // Regenerates the field's appearance so the new value is drawn on the
                             // page.
                             field.RefreshAppearance();
