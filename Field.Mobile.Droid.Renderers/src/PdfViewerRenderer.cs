@@ -240,9 +240,9 @@ namespace Field.Mobile.Droid.Renderers
 
         public void LoadFile(string path)
         {
-            // An empty path disposes the current document, but execution falls through. The PDFDoc
-            // constructor below then runs with that same path.
-            if (string.IsNullOrWhiteSpace(path))
+            // An empty path, or a document already loaded, disposes the current document, but
+            // execution falls through. The PDFDoc constructor below then runs with that same path.
+            if (string.IsNullOrWhiteSpace(path) || _pdfDoc != null)
             {
                 DisposeDocument();
             }
