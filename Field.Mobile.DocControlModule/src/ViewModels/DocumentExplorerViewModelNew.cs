@@ -331,9 +331,9 @@ namespace Field.Mobile.DocControlModule.ViewModels
                         return;
                     }
 
-                    // SyncDocumentsExplorer is async void, so this Task completes once the method
-                    // reaches its first await, not when the pull finishes. The call passes
-                    // userRequested and shouldPush as true.
+                    // SyncDocumentsExplorer returns a Task, so this waits until the pull is started
+                    // and its failures reach the catch below. The call passes userRequested and
+                    // shouldPush as true.
                     await Task
                         .Run(() => SyncDocumentsExplorer(true, true, false))
                         .ConfigureAwait(false);
@@ -351,7 +351,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
             }
         }
 
-        private async void SyncDocumentsExplorer(
+        private async Task SyncDocumentsExplorer(
             bool userRequested = false,
             bool shouldPush = false,
             bool isDeepLink = false)
