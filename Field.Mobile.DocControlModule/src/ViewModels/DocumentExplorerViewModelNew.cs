@@ -348,6 +348,9 @@ namespace Field.Mobile.DocControlModule.ViewModels
             }
             catch (Exception ex)
             {
+                Logger.Log($"[EXCEPTION] : [DocumentExplorerViewModelNew].[Initialize] : {ex.Message}");
+
+                SetFinishedState();
             }
         }
 
