@@ -87,6 +87,9 @@ namespace Field.Tests
 
                 phone.Run("tap ActionsEllipsisButton");
                 phone.Run("tap Edit");
+                // The folder edited is given the root as its parent, by id and by client id alike.
+                var edit = Assert.IsType<CreateEditFolderViewModel>(phone.Show().Page.BindingContext);
+                Assert.Equal((9000L, Guid.Parse("de300000-0000-4000-8000-000000009000")), (edit.ParentId, edit.ParentClientId));
                 phone.Run("type FolderNameField Field Reports 2026");
                 phone.Run("tap CustomNavBar_RightButton");
                 Assert.Equal(new[] { "Field Reports 2026", "Inspections", "Specifications", "Site logistics plan.pdf" }, Rows(phone.Show()));

@@ -388,8 +388,7 @@ namespace Field.Mobile.DocControlModule.Services
             {
                 navigationParameters.Add(DocumentNavParams.FolderForEdit, folderContentItem);
                 navigationParameters.Add(DocumentNavParams.ParentId, folderContentItem.ParentId);
-                // ClientId comes from the same item in both branches.
-                navigationParameters.Add(DocumentNavParams.ParentClientId, folderContentItem.ClientId);
+                navigationParameters.Add(DocumentNavParams.ParentClientId, folderContentItem.ParentClientId);
                 navigationParameters.Add(DocumentNavParams.ParentFolderType, folderContentItem.FolderType);
                 navigationParameters.Add(DocumentNavParams.IsEdit, isEdit);
                 navigationParameters.Add(DocumentNavParams.IsRoot, isRoot);
