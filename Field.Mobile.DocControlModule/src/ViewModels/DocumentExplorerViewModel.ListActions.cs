@@ -336,7 +336,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
 
             if (CurrentNavigationItem == null)
             {
-                this.SetEffectivePermissions<FolderAuthorizationType>(RootFolderMetaData, FolderAuthorizationType.CanCreateDocuments);
+                this.SetEffectivePermissions<FolderAuthorizationType>(RootFolderMetaData, FolderAuthorizationType.CanCreateChildren);
             }
             else
             {
