@@ -243,7 +243,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
 
                 // Items waiting to be deleted are left out of the error count, so a failed item
                 // the user has already deleted does not add to the badge.
-                var validDocs = localDocs.Where(x => !x.IsPendingDelete).ToList();
+                var validDocs = localDocs?.Where(x => !x.IsPendingDelete).ToList() ?? new List<FolderContentItem>();
                 SyncErrorCount = validDocs.Count(x => x.HasSendError);
                 LastSyncDate = await SyncManager.GetLastSyncDate<FolderContentItem>(itemIdentifier);
             }

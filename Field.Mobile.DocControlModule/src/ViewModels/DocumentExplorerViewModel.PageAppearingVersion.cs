@@ -148,7 +148,7 @@ namespace Field.Mobile.DocControlModule.ViewModels
             var projectId = new ProjectItemIdentifier(RootFolderMetaData, CurrentNavigationItem);
 
             // errors are displayed to the user if they exist
-            var curDocs = localDocs.Where(x => !x.IsPendingDelete).ToList();
+            var curDocs = localDocs?.Where(x => !x.IsPendingDelete).ToList() ?? new List<FolderContentItem>();
             SyncErrorCount = curDocs.Count(x => x.HasSendError);
 
             LastSyncDate = await SyncManager.GetLastSyncDate<FolderContentItem>(projectId);
