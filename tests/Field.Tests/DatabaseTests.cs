@@ -296,5 +296,19 @@ namespace Field.Tests
             var read = thumbnails.GetThumbnailsByEntityTypeForEntityIds(EntityType.Photo, photos, None).GetAwaiter().GetResult();
             Assert.Equal(new DateTimeOffset?[] { seen, seen }, read.Select(thumbnail => thumbnail.LastViewedDateTime));
         }
+
+        [Fact]
+        public void TheServersReplyForAVersionMadeHereIsAppliedToItsRow()
+        {
+            var versions = _demo.Resolve<IDrawingVersionRepository>();
+            var local = new Field.Models.Drawings.DrawingVersion { ProjectId = 993, DrawingId = 993901, IsPendingSend = true };
+            versions.Create(local, None).GetAwaiter().GetResult();
+
+            versions.UpdateFromServer(new Field.Models.Drawings.DrawingVersion { ClientId = local.ClientId, Id = 993902, ProjectId = 993, DrawingId = 993901 }, None).GetAwaiter().GetResult();
+
+            var stored = Assert.Single(versions.GetDrawingVersionsByDrawingId(993901, None).GetAwaiter().GetResult());
+            Assert.Equal(993902, stored.Id);
+            Assert.False(stored.IsPendingSend);
+        }
     }
 }

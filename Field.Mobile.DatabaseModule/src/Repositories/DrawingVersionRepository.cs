@@ -195,14 +195,14 @@ namespace Field.Mobile.DatabaseModule.Repositories
         }
 
         /// <summary>
-        /// Looks the row up by Id; a server reply for a row not found locally is ignored. After
-        /// copying, annotations are cleared and the row is marked sent.
+        /// Looks the row up by ClientId, then by a non-zero Id; a server reply for a row not found
+        /// locally is ignored. After copying, annotations are cleared and the row is marked sent.
         /// </summary>
         public async Task UpdateFromServer(DrawingVersion version, CancellationToken token)
         {
             await RunInTransaction(trans =>
                 {
-                    var dbVersion = trans.Find<DrawingVersion>(record => record.Id.Equals(version.Id));
+                    var dbVersion = trans.Find<DrawingVersion>(record => record.ClientId.Equals(version.ClientId));
 
                     if (dbVersion == null && version.Id != 0)
                     {
