@@ -18,6 +18,7 @@ using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Services;
 using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Services.Navigation;
+using Field.Mobile.Common.Settings;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.Sync.Interfaces;
 using Field.Mobile.Common.Sync.Processors;
@@ -202,6 +203,42 @@ namespace Field.Tests
                 var stored = Task.Run(() => teamErrors.GetItemTeamErrors(pcoClientId, CancellationToken.None)).GetAwaiter().GetResult();
 
                 Assert.Equal(new[] { "Cost could not be saved", "Markup could not be saved" }, stored.Select(e => e.Message).OrderBy(m => m));
+            }
+            finally
+            {
+                TestApp.SignOut();
+            }
+        }
+
+        [Fact]
+        public void EveryMetricsItemTheServerSendsForTheProjectIsKept()
+        {
+            TestApp.StartDemo();
+            try
+            {
+                var settings = new Mock<IAppSettingService>();
+                settings.Setup(s => s.SyncDelay).Returns(new SyncDelay());
+                var processor = new ProjectEntityMetricsSyncProcessor
+                {
+                    Repository = ContainerLocator.Container.Resolve<IProjectEntityMetricsRepository>(),
+                    SubMetricsRepository = ContainerLocator.Container.Resolve<IProjectEntitySubMetricsRepository>(),
+                    SyncInfoService = new Mock<ISyncInfoService>().Object,
+                    AppSettingService = settings.Object,
+                    RestService = _processor.RestService,
+                    TeamConnectionService = _processor.TeamConnectionService,
+                    EventAggregator = _processor.EventAggregator,
+                    Logger = _processor.Logger
+                };
+                ProjectMetricsDto Item(WorkItemEntityType type) => new ProjectMetricsDto { ProjectId = 77, Metrics = new List<ProjectEntityMetricsDto>
+                {
+                    new ProjectEntityMetricsDto { ProjectId = 77, EntityTypeId = type, NumByState = new List<ProjectEntitySubMetricDto>(), NumByOrganization = new List<ProjectEntitySubMetricDto>(), NumByImpact = new List<ProjectEntitySubMetricDto>() }
+                } };
+                Server.Respond = request => FakeServer.Json(HttpStatusCode.OK, new MobileResponse<List<ProjectMetricsDto>> { Result = new List<ProjectMetricsDto> { Item(WorkItemEntityType.Rfi), Item(WorkItemEntityType.Issue) } });
+
+                Task.Run(() => processor.Pull(true, new ProjectIdentifier(7, 40000000001, 77), CancellationToken.None)).GetAwaiter().GetResult();
+
+                var stored = Task.Run(() => processor.Repository.ReadMetricsForProject(77, CancellationToken.None)).GetAwaiter().GetResult();
+                Assert.Equal(new[] { WorkItemEntityType.Rfi, WorkItemEntityType.Issue }.OrderBy(t => t), stored.Select(m => m.EntityType).OrderBy(t => t));
             }
             finally
             {

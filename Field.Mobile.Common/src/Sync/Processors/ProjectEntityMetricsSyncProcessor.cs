@@ -35,8 +35,12 @@ namespace Field.Mobile.Common.Sync.Processors
 			if (resultFromRemote != null)
 			{
 				// Deletion is keyed on the requested project, not on the ProjectId carried by each
-				// DTO, so every returned item clears that same project's rows.
+				// DTO, so every returned item clears the rows that project had before this pull.
 				var projectIdentifier = (ProjectIdentifier)identifier;
+				var currentMetrics =
+					await Repository.ReadMetricsForProject(projectIdentifier.ProjectId, token).ConfigureAwait(false);
+				var currentSubMetrics = await SubMetricsRepository.ReadSubMetricsForProject(projectIdentifier.ProjectId, token)
+					.ConfigureAwait(false);
 
 				foreach (var projectMetrics in resultFromRemote)
 				{
@@ -68,13 +72,8 @@ namespace Field.Mobile.Common.Sync.Processors
 							ProjectEntitySubMetrics.MapFromDto(x, projectId, ProjectMetricType.ByImpact, entityType)));
 					}
 
-					var currentMetrics =
-						await Repository.ReadMetricsForProject(projectIdentifier.ProjectId, token).ConfigureAwait(false);
-					var currentSubMetrics = await SubMetricsRepository.ReadSubMetricsForProject(projectIdentifier.ProjectId, token)
-						.ConfigureAwait(false);
-
-					// Old rows are deleted before the new ones are created. If the server sends
-					// two items, the second one's delete removes the first one's rows.
+					// Old rows are deleted before the new ones are created. They are read once before
+					// the loop, so a second item's delete does not remove the first one's rows.
 					await Repository.DeleteMany(currentMetrics, token).ConfigureAwait(false);
 					await SubMetricsRepository.DeleteMany(currentSubMetrics, token).ConfigureAwait(false);
 
