@@ -246,6 +246,29 @@ namespace Field.Tests
             }
         }
 
+        [Fact]
+        public void DeletingALinkToARecordNotYetSentMarksOnlyThatRecordsLinkBack()
+        {
+            TestApp.StartDemo();
+            try
+            {
+                var repository = ContainerLocator.Container.Resolve<IRelatedRecordRepository>();
+                var issue = Guid.NewGuid();
+                RelatedRecord IssueLink(string otherId, WorkItemEntityType otherType) => new RelatedRecord { EntityClientId = issue, EntityTypeId = (int)WorkItemEntityType.Issue, OtherEntityId = otherId, OtherEntityTypeId = (int)otherType, RelationType = "PEER" };
+                var link = new RelatedRecord { EntityId = "5", EntityTypeId = (int)WorkItemEntityType.Rfi, OtherEntityClientId = issue, OtherEntityTypeId = (int)WorkItemEntityType.Issue, RelationType = "PEER" };
+                Task.Run(() => repository.CreateAll(new List<RelatedRecord> { IssueLink("9", WorkItemEntityType.Submittal), IssueLink("5", WorkItemEntityType.Rfi), link }, CancellationToken.None)).GetAwaiter().GetResult();
+
+                Assert.True(Task.Run(() => ContainerLocator.Container.Resolve<IRelatedRecordService>().DeleteRelatedRecord(link, CancellationToken.None)).GetAwaiter().GetResult());
+
+                var issueLinks = Task.Run(() => repository.ReadRelatedRecordsForEntityByClientId(issue, WorkItemEntityType.Issue, true, CancellationToken.None)).GetAwaiter().GetResult();
+                Assert.Equal(new[] { "5" }, issueLinks.Where(r => r.IsPendingDelete).Select(r => r.OtherEntityId));
+            }
+            finally
+            {
+                TestApp.SignOut();
+            }
+        }
+
         private static Attachment PendingAttachment()
         {
             var attachment = new Attachment { ClientId = Guid.NewGuid(), EnterpriseId = 7, BusinessUnitId = 40000000001, ProjectId = 77, FileName = "site.jpg", FileType = "jpg", EntityType = AttachmentEntityType.Rfi };

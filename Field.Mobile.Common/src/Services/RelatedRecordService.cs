@@ -710,7 +710,10 @@ namespace Field.Mobile.Common.Services
             //Check if the relationship was with a new entity.  id.EntityId will be zero in this case
             if (otherRelatedRecord == null && relatedRecord.OtherEntityClientId != Guid.Empty)
             {
-                otherRelatedRecord = await RelatedRecordRepository.ReadRelatedRecordByEntityClientId(relatedRecord.OtherEntityClientId, token).ConfigureAwait(false);
+                // Of the other entity's links, only the one pointing back at this entity is taken.
+                List<RelatedRecord> otherEntityRecords = await RelatedRecordRepository.ReadRelatedRecordsForEntityByClientId(relatedRecord.OtherEntityClientId, otherEntityType, true, token).ConfigureAwait(false);
+                otherRelatedRecord = otherEntityRecords.FirstOrDefault(r => r.OtherEntityTypeId == relatedRecord.EntityTypeId
+                    && (r.OtherEntityId == relatedRecord.EntityId || (r.OtherEntityClientId != Guid.Empty && r.OtherEntityClientId == relatedRecord.EntityClientId)));
             }
 
             return otherRelatedRecord;
