@@ -88,17 +88,8 @@ namespace Field.Models.PhotoManagement
 
         public override int GetHashCode()
         {
-            var hashCode = 1383618603;
-            hashCode = (hashCode * -1521134295) + Id.GetHashCode();
-            hashCode = (hashCode * -1521134295) + EnterpriseId.GetHashCode();
-            hashCode = (hashCode * -1521134295) + BusinessUnitId.GetHashCode();
-            hashCode = (hashCode * -1521134295) + ProjectId.GetHashCode();
-            hashCode = (hashCode * -1521134295) + ActionAuthorization.GetHashCode();
-            hashCode = (hashCode * -1521134295) + ParentId.GetHashCode();
-            hashCode = (hashCode * -1521134295) + BlobId.GetHashCode();
-            // A null Name hashes to zero here rather than throwing.
-            hashCode = (hashCode * -1521134295) + EqualityComparer<string>.Default.GetHashCode(Name);
-            return hashCode;
+            // Hashes the ClientId alone, as Equals compares it alone.
+            return ClientId.GetHashCode();
         }
 
         /// <summary>
