@@ -10,7 +10,9 @@ using Field.Mobile.Common.Sync.Interfaces;
 using Field.Mobile.Common.Views;
 using Field.Mobile.DrawingModule.Services.Interfaces;
 using Field.Mobile.DrawingModule.Sync.Processors;
+using Field.Mobile.DrawingModule.ViewModels;
 using Field.Mobile.DrawingModule.Views;
+using Field.Models;
 using Field.Models.Drawings;
 using Xunit;
 
@@ -167,6 +169,31 @@ namespace Field.Tests
                 var viewer = phone.Show();
                 Assert.Contains(viewer.Items, item => item.AutomationId == "Drawing_PreviousRevisionWarning");
                 Assert.DoesNotContain(viewer.Items, item => item.AutomationId == "DrawingAddAnnotation");
+            }
+            finally
+            {
+                SignOut();
+            }
+        }
+
+        [Fact]
+        public void AUserWithoutMarkupRightsStaysReadOnlyAfterSwitchingBackToTheLatestRevision()
+        {
+            var phone = OpenDrawings();
+            try
+            {
+                phone.Run("tap A-580");
+                var viewer = Assert.IsType<DrawingPdfViewerViewModel>(((DrawingPdfViewerCarouselPageViewModel)phone.Show().Page.BindingContext).CurrentItem);
+                // Rights to view the sheet, without the markup bit (8).
+                viewer.CurrentDrawingItem.ActionAuthorization = 1;
+                phone.Run("tap CustomNavBar_RightButton");
+                phone.Run("tap View Revisions");
+                phone.Run("tap Revision IFC");
+                phone.Run("tap CustomNavBar_RightButton");
+                phone.Run("tap View Revisions");
+                phone.Run("tap Revision ASI-01");
+                Assert.False(viewer.IsOlderRevision);
+                Assert.Equal(PdfViewerState.Readonly, viewer.CurrentViewerState);
             }
             finally
             {

@@ -2771,9 +2771,11 @@ namespace Field.Mobile.DrawingModule.ViewModels
 
                     InMeasureMode = false;
                     ShowAddButton = MarkUpEnabled && HasAccess() && !IsOlderRevision;
-                    // Leaving measure or edit mode returns to Edit, which the CurrentViewerState
-                    // setter refuses when markup is disabled.
-                    CurrentViewerState = PdfViewerState.EditMode;
+                    // Leaving measure or edit mode returns to Edit only when markup is enabled,
+                    // HasAccess passes and the sheet is the latest revision; otherwise to View.
+                    CurrentViewerState = (MarkUpEnabled && HasAccess() && !IsOlderRevision)
+                        ? PdfViewerState.EditMode
+                        : PdfViewerState.Readonly;
 
                     ResetPdfToolBar();
                 }
