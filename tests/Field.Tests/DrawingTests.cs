@@ -4,6 +4,7 @@ using System.Linq;
 using BRITETEC.DrawingMgmt.Parsing.Models;
 using Field.Host;
 using Field.Mobile.Common.Repositories;
+using Field.Mobile.Common.Services.Interfaces;
 using Field.Mobile.Common.Settings;
 using Field.Mobile.Common.Sync;
 using Field.Mobile.Common.Sync.Interfaces;
@@ -14,6 +15,7 @@ using Field.Mobile.DrawingModule.ViewModels;
 using Field.Mobile.DrawingModule.Views;
 using Field.Models;
 using Field.Models.Drawings;
+using Prism.Ioc;
 using Xunit;
 
 namespace Field.Tests
@@ -194,6 +196,25 @@ namespace Field.Tests
                 phone.Run("tap Revision ASI-01");
                 Assert.False(viewer.IsOlderRevision);
                 Assert.Equal(PdfViewerState.Readonly, viewer.CurrentViewerState);
+            }
+            finally
+            {
+                SignOut();
+            }
+        }
+
+        [Fact]
+        public void ADeepLinkToAnotherSheetClosesTheOpenSheetAndOpensTheLinkedOne()
+        {
+            var phone = OpenDrawings();
+            try
+            {
+                phone.Run("tap A-580");
+                _ = ContainerLocator.Container.Resolve<IHandleAppLifecycle>().OnAppLinkRequestReceived(new Uri("https://team.example/vo/drawing-mgmt/1000/project/101/8200/8200;buid=2000"));
+                phone.Run("wait 3");
+                var viewer = phone.Show();
+                Assert.IsType<DrawingPdfViewerCarouselPage>(viewer.Page);
+                Assert.Equal("A-101 FIRST FLOOR PLAN", Sheet(viewer));
             }
             finally
             {

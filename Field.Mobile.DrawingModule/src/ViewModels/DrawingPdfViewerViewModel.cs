@@ -2629,6 +2629,9 @@ namespace Field.Mobile.DrawingModule.ViewModels
 				}
 				else
 				{
+					// The sheet is closing, so it is no longer viewed; CanDeepLinkNavigateAsync
+					// reads View here as the close having gone through.
+					CurrentViewerState = PdfViewerState.Readonly;
 					EventAggregator.GetEvent<ExitCarouselEvent>().Publish();
 					Device.BeginInvokeOnMainThread(async () =>
 					{
