@@ -252,7 +252,7 @@ namespace Field.Mobile.Droid.Renderers
                             // Fields not found in the document, and null values, are skipped.
                             if (fdfToRender != null && field.Value != null)
                             {
-                                fdfToRender.SetValue((String)field.Value);
+                                fdfToRender.SetValue(field.Value.ToString());
                                 fdfToRender.RefreshAppearance();
                             }
                         }
@@ -624,7 +624,7 @@ namespace Field.Mobile.Droid.Renderers
 
         public void LoadFile(string path)
         {
-            if (string.IsNullOrWhiteSpace(path))
+            if (string.IsNullOrWhiteSpace(path) || _pdfDoc != null)
             {
                 DisposeDocument();
             }
