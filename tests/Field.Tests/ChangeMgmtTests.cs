@@ -12,6 +12,7 @@ using Field.Mobile.ChangeMgmtModule.Helpers.Interface;
 using Field.Mobile.ChangeMgmtModule.Services.Interfaces;
 using Field.Mobile.ChangeMgmtModule.Sync.Interface;
 using Field.Mobile.ChangeMgmtModule.Views;
+using Field.Mobile.Common.Events;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Sync;
 using Field.Models;
@@ -213,6 +214,22 @@ namespace Field.Tests
             var log = phone.Run("tap PCOs");
             Assert.Contains("\"First curb\"", log);
             Assert.Contains("\"Second gate\"", log);
+        });
+
+        [Fact]
+        public void AnUnsentPCOsRemovalIsPublishedWithItsClientId() => OnTheDemoPCO(phone =>
+        {
+            foreach (var line in new[] { "tap CustomNavBar_BackButton", "tap CustomNavBar_RightButton", "type PCOCreateEdit_TitleEntry Curb to remove", "tap TYPE", "tap Field Condition", "tap CustomNavBar_RightButton" })
+            {
+                phone.Run(line);
+            }
+            var views = ContainerLocator.Container.Resolve<IPCOViewRepository>();
+            var unsent = Task.Run(() => views.ReadAllByProjectId(101, CancellationToken.None)).GetAwaiter().GetResult().Single(x => x.Title == "Curb to remove");
+            // The open PCO's page knows it by its client id, the only id an unsent PCO has.
+            var removed = new List<Guid>();
+            ContainerLocator.Container.Resolve<IEventAggregator>().GetEvent<PCODeleteEvent>().Subscribe(x => removed.Add(x.PCOId), true);
+            Task.Run(() => ContainerLocator.Container.Resolve<IPCOService>().RemovePCO(unsent)).GetAwaiter().GetResult();
+            Assert.Equal(new[] { unsent.ClientId }, removed);
         });
 
         [Fact]

@@ -671,7 +671,7 @@ namespace Field.Mobile.ChangeMgmtModule.Services
                     }
 
                     EventAggregator.GetEvent<PCODeleteEvent>()
-                        .Publish(new ChangePostStateChanged(pcoView.Id, true, false, ChangeEventType.PCO));
+                        .Publish(new ChangePostStateChanged(pcoView.ClientId, true, false, ChangeEventType.PCO));
                 }
                 catch
                 {
