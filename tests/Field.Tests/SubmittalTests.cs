@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using Field.Host;
 using Field.Mobile.Common.Models;
 using Field.Mobile.Common.Repositories;
@@ -182,6 +183,34 @@ namespace Field.Tests
             }
             finally
             {
+                TestApp.SignOut();
+            }
+        }
+
+        [Fact]
+        public void EditFillsTheFormOfASubmittalWhoseSpecSectionIsNoLongerStored()
+        {
+            var phone = StartOnSubmittals();
+            var submittals = ContainerLocator.Container.Resolve<ISubmittalRepository>();
+            void SetSpecSection(long id)
+            {
+                var switchboard = Task.Run(() => submittals.ReadByClientId(Guid.Parse("de300000-0000-4000-8000-000000005002"))).GetAwaiter().GetResult();
+                switchboard.SpecSectionId = id;
+                Task.Run(() => submittals.Update(switchboard, CancellationToken.None)).GetAwaiter().GetResult();
+            }
+            try
+            {
+                // No spec section has id 2299; the fields after it, such as the type, still fill in.
+                SetSpecSection(2299);
+                phone.Run("tap 26 24 13-001");
+                phone.Run("tap CustomNavBar_RightButton");
+                var form = ShownWith(phone, "\"Shop Drawing\"");
+                Assert.IsType<SubmittalCreateEdit>(phone.Show().Page);
+                Assert.Contains("\"Shop Drawing\"", form);
+            }
+            finally
+            {
+                SetSpecSection(2201);
                 TestApp.SignOut();
             }
         }

@@ -1310,9 +1310,9 @@ namespace Field.Mobile.SubmittalModule.ViewModels
             if (submittal.SpecSectionId != null)
             {
                 SelectedSpecSection = await ProjectService.GetSpecSectionById(submittal.SpecSectionId);
-                // This assumes the lookup returned an object. A spec section id that cannot be
-                // found throws here.
-                SelectedSpecSection.LargeText = false;
+                // A spec section id that cannot be found leaves the spec section unset.
+                if (SelectedSpecSection != null)
+                    SelectedSpecSection.LargeText = false;
             }
                 
             if (submittal.DocumentTypeId != null)
