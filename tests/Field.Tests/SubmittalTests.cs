@@ -215,6 +215,26 @@ namespace Field.Tests
             }
         }
 
+        /// <summary>
+        /// A workflow action push cancelled while it reads its queue leaves the next push free to run.
+        /// </summary>
+        [Fact]
+        public void AWorkflowActionPushCancelledWhileReadingItsQueueDoesNotBlockTheNext()
+        {
+            TestApp.StartDemo();
+            try
+            {
+                var processor = ContainerLocator.Container.Resolve<ISubmittalWorkflowActionSyncProcessor>();
+                Assert.ThrowsAny<OperationCanceledException>(() => Task.Run(() => processor.Push(new CancellationToken(true))).GetAwaiter().GetResult());
+                var next = Task.Run(() => processor.Push(CancellationToken.None)).GetAwaiter().GetResult();
+                Assert.DoesNotContain("Push already running", next.Message);
+            }
+            finally
+            {
+                TestApp.SignOut();
+            }
+        }
+
         [Fact]
         public void TheFormsPackageAndSubmitterListsOfferTheirRecordsAndThePicksShow()
         {

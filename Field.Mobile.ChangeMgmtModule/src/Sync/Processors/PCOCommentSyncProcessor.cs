@@ -53,7 +53,7 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
             // None straight away instead of waiting.
             bool pushLockObtained = TryGetPushLock();
             if (pushLockObtained)
-                return await StartPushAsync(token);
+                return await ReleasePushLockOnException(() => StartPushAsync(token)).ConfigureAwait(false);
             else
                 return FinishPush(PushResultType.None, "[PCO.PUSH] Push already running. Ignoring new push request.");
         }

@@ -67,7 +67,7 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
             var pushLockObtained = TryGetPushLock();
             if (pushLockObtained)
             {
-                return await StartPushAsync(token);
+                return await ReleasePushLockOnException(() => StartPushAsync(token)).ConfigureAwait(false);
             }
             return FinishPush(PushResultType.Skipped, "[PCOCost.PUSH] Push already running. Ignoring new push request.");
         }

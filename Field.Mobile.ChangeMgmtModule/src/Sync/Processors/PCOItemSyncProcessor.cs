@@ -69,7 +69,7 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
             // Only one push runs at a time; a request that arrives meanwhile is skipped.
             if (TryGetPushLock())
             {
-                return await StartPushAsync(token);
+                return await ReleasePushLockOnException(() => StartPushAsync(token)).ConfigureAwait(false);
             }
             return FinishPush(PushResultType.NothingToPush, "[PCOItem.PUSH] Push already running. Ignoring new push request.");
         }

@@ -72,7 +72,7 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
             bool pushLockObtained = TryGetPushLock();
             if (pushLockObtained)
             {
-                return await StartPushAsync(token); ;
+                return await ReleasePushLockOnException(() => StartPushAsync(token)).ConfigureAwait(false);
             }
             else
             {

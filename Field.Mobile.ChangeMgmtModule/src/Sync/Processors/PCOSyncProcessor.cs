@@ -435,7 +435,7 @@ namespace Field.Mobile.ChangeMgmtModule.Sync.Processors
 
 			if (pushLockObtained)
 			{
-				return await StartPushAsync(token);
+				return await ReleasePushLockOnException(() => StartPushAsync(token)).ConfigureAwait(false);
 			}
 			else
 			{

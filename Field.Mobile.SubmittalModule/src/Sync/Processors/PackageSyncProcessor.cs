@@ -151,7 +151,7 @@ namespace Field.Mobile.SubmittalModule.Sync.Processors
             // of waiting.
             if (pushLockObtained)
             {
-                return await StartPushAsync(token);
+                return await ReleasePushLockOnException(() => StartPushAsync(token)).ConfigureAwait(false);
             }
 
             return FinishPush(PushResultType.Incomplete, "[PACKAGE.PUSH] Push already running. Ignoring new push request.");

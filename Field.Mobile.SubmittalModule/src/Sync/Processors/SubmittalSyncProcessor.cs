@@ -107,7 +107,7 @@ namespace Field.Mobile.SubmittalModule.Sync.Processors
 
             if (pushLockObtained)
             {
-                return await StartPushAsync(token);
+                return await ReleasePushLockOnException(() => StartPushAsync(token)).ConfigureAwait(false);
             }
 
             return FinishPush(PushResultType.NoPush,"[SUBMITTAL.PUSH] Push already running. Ignoring new push request.");

@@ -81,21 +81,24 @@ namespace Field.Mobile.SubmittalModule.Sync.Processors
 
             if (pushLockObtained)
             {
-                List<SubmittalWorkflowAction> pendingSend = await Repository.GetPendingSend(token).ConfigureAwait(false);
-                if (!pendingSend.Any())
+                return await ReleasePushLockOnException(async () =>
                 {
-                    return FinishPush(PushResultType.None, "[SubmittalWorkflowAction.PUSH] No dirty comments to push");
-                }
+                    List<SubmittalWorkflowAction> pendingSend = await Repository.GetPendingSend(token).ConfigureAwait(false);
+                    if (!pendingSend.Any())
+                    {
+                        return FinishPush(PushResultType.None, "[SubmittalWorkflowAction.PUSH] No dirty comments to push");
+                    }
 
-                // The connection check uses CancellationToken.None, so cancelling the push token
-                // does not cut this check short.
-                bool isOnline = TeamConnectionService.CheckConnection(CancellationToken.None);
-                if (!isOnline)
-                {
-                    return FinishPush(PushResultType.None, "[SubmittalWorkflowAction.PUSH] Offline. Push aborted.");
-                }
+                    // The connection check uses CancellationToken.None, so cancelling the push token
+                    // does not cut this check short.
+                    bool isOnline = TeamConnectionService.CheckConnection(CancellationToken.None);
+                    if (!isOnline)
+                    {
+                        return FinishPush(PushResultType.None, "[SubmittalWorkflowAction.PUSH] Offline. Push aborted.");
+                    }
 
-                return await StartPushAsync(pendingSend, token);
+                    return await StartPushAsync(pendingSend, token);
+                }).ConfigureAwait(false);
             }
 
             return FinishPush(PushResultType.None, "[SubmittalWorkflowAction.PUSH] Push already running. Ignoring new push request.");
