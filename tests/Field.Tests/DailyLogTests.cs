@@ -77,6 +77,14 @@ namespace Field.Tests
         });
 
         [Fact]
+        public void ANewLogClosedUneditedClosesWithoutAsking() => Run(phone =>
+        {
+            phone.Run("tap CustomNavBar_RightButton");
+            Assert.DoesNotContain("You have unsaved changes.", phone.Run("tap CustomNavBar_CloseButton"));
+            Assert.IsType<DailyLog>(phone.Show().Page);
+        });
+
+        [Fact]
         public void TheSummaryIsEditedInTheRichTextEditor() => Run(phone =>
         {
             phone.Run("tap " + OpenLog);

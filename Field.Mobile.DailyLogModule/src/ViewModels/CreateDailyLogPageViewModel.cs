@@ -42,6 +42,8 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
 		Assignment _selectedToAssignment;
 
+		Assignment _defaultToAssignment;
+
 		DateTime _assignedDate = DateTime.Now.Date;
 
 		DailyLogConfigurationType _dailyLogConfigurationType = DailyLogConfigurationType.CompanyLog;
@@ -233,7 +235,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 			// Defaults the responsible person to the current user's own person assignment, unless
 			// a restored one is being applied.
 			if (!restoredState)
-				SelectedToAssignment = await AssignmentService.GetAssignment(AppSettingService?.CurrentUserGlobalUserId, AssignmentType.User);
+				SelectedToAssignment = _defaultToAssignment = await AssignmentService.GetAssignment(AppSettingService?.CurrentUserGlobalUserId, AssignmentType.User);
 			// This instance is kept only for telemetry. Its ClientId is copied onto the log that
 			// is actually created, so the "CreatingDailyLog" and "CreatedDailyLog" events refer to
 			// the same client id.
@@ -445,10 +447,11 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 		{
 			// Any non-null title counts as a change, including an empty one. The date is compared
 			// with today at call time, so a form opened before midnight reads as changed after it.
+			// The responsible person counts only when it differs from the default set in Initialize.
 			return (Title != null ||
 					DailyLogConfigurationType != DailyLogConfigurationType.CompanyLog ||
 					AssignedDate != DateTime.Now.Date ||
-					SelectedToAssignment != null ||
+					!Equals(SelectedToAssignment, _defaultToAssignment) ||
 					AdditionalContributorsAssignmentList.Any());
 		}
 
