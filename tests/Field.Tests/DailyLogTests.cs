@@ -85,6 +85,17 @@ namespace Field.Tests
         });
 
         [Fact]
+        public void ALogReturnedToFromASectionIsNoLongerLoading() => Run(phone =>
+        {
+            phone.Run("tap " + OpenLog);
+            phone.Run("tap Work log");
+            phone.Run("tap CustomNavBar_BackButton");
+            var detail = phone.Show().Page;
+            Assert.IsType<DetailPage>(detail);
+            Assert.False(((Mobile.DailyLogModule.ViewModels.DetailPageViewModel)detail.BindingContext).IsLoading);
+        });
+
+        [Fact]
         public void TheSummaryIsEditedInTheRichTextEditor() => Run(phone =>
         {
             phone.Run("tap " + OpenLog);

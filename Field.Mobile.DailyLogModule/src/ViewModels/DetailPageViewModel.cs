@@ -943,6 +943,8 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                     }
                 }
             }
+
+            IsLoading = false;
         }
 
         /// <summary>
