@@ -153,6 +153,20 @@ namespace Field.Tests
         });
 
         [Fact]
+        public void ARemovedDueDateFilterIsNoLongerListedBesideTheOthers() => Run(phone =>
+        {
+            foreach (var line in new[] { "tap Filter", "tap State", "tap Closed", "tap CustomNavBar_BackButton", "tap Date Due By", "tap On", "tap Apply",
+                "tap Filter", "tap Date Due By", "tap All", "tap State: Closed", "tap Closed", "tap Answer Marked", "tap CustomNavBar_BackButton", "tap Apply" })
+            {
+                phone.Run(line);
+            }
+
+            var log = phone.Run("wait 1");
+            Assert.Contains("\"Answer Marked\"", log);
+            Assert.DoesNotContain("Date Due By:", log);
+        });
+
+        [Fact]
         public void OnATabletTheLogAndTheChosenRfiShareTheSplitView()
         {
             HostPlatform.Init();

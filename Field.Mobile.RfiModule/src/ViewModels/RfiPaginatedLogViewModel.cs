@@ -274,6 +274,7 @@ namespace Field.Mobile.RfiModule.ViewModels
         {
             CurrentTypeFilterDisplays = new List<string>();
             CurrentOrganizationFilterDisplays = new List<string>();
+            CurrentDateFilterDisplays = new List<string>();
 
             var workflowStateConverter = new WorkflowStateToStringConverter()
                                         {
@@ -281,14 +282,14 @@ namespace Field.Mobile.RfiModule.ViewModels
                                         };
 
             // If there is no filter or it has no states, this stays null rather than an empty
-            // list. The type and organization lists, by contrast, always start out empty.
+            // list. The type, organization and date lists, by contrast, always start out empty.
             CurrentStateFilterDisplays = CurrentFilter?.States?.Select((state) => workflowStateConverter.Convert(state, typeof(string), null, CultureInfo.CurrentCulture)?.ToString()).ToList();
 
             if (CurrentFilter?.DueDate != null)
             {
                 var dateConverter = new DateFilterToDisplayConverter();
-                // The date summary is only set when a due date is present. It is not cleared
-                // otherwise, so an earlier value stays in place.
+                // The date summary is only set when a due date is present. Otherwise it stays
+                // empty, so a removed date filter is no longer shown.
                 CurrentDateFilterDisplays = new List<string>() {(string) dateConverter.Convert(CurrentFilter.DueDate, typeof(string), null, CultureInfo.CurrentCulture) };
             }
 
