@@ -348,7 +348,7 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
         private async Task OnDailyLogSynced(DailyLogSyncIdentifierAndKey dailyLogSyncIdentifierAndKey)
         {
-            // Only syncs with the TimeLogs key for this same daily log trigger a reload. Syncs for
+            // Only syncs with the ActivityLogs key for this same daily log trigger a reload. Syncs for
             // other logs or other keys are ignored.
             if (dailyLogSyncIdentifierAndKey.SyncKey == DailyLogSyncKey.ActivityLogs &&
                 dailyLogSyncIdentifierAndKey.ItemIdentifier.MatchesIdentifier(_dailyLogIdentifier))
