@@ -136,10 +136,11 @@ namespace Field.Mobile.Common.Views.Controls
             // strings, so renaming those members breaks the bindings without a compile error.
             return new DataTemplate(() =>
             {
-                // The Resources lookups below use this view's own resource dictionary. A missing
-                // key throws at the indexer, and an entry of the wrong type makes the Color or
-                // string cast throw when an item is built. The Style lookups use "as" and give
-                // null on a type mismatch, but a missing key still throws.
+                // The Resources lookups below use the app's resource dictionary, where these keys
+                // are defined; this view's own dictionary has none of them. A missing key throws
+                // at the indexer, and an entry of the wrong type makes the Color or string cast
+                // throw when an item is built. The Style lookups use "as" and give null on a type
+                // mismatch, but a missing key still throws.
                 return new StackLayout()
                 {
                     Margin = new Thickness(10, 5, 10, 5),
@@ -161,9 +162,9 @@ namespace Field.Mobile.Common.Views.Controls
                                     VerticalTextAlignment= TextAlignment.Center,
                                     HorizontalTextAlignment = TextAlignment.Start,
                                     HorizontalOptions = LayoutOptions.Start,
-                                    Style = Resources["SecondaryTextStyle"]as Xamarin.Forms.Style,
-                                    FontFamily = (string) Resources["FiraSansBold"],
-                                    TextColor = (Color)Resources["BritetecGravelDark"]
+                                    Style = Application.Current.Resources["SecondaryTextStyle"]as Xamarin.Forms.Style,
+                                    FontFamily = (string) Application.Current.Resources["FiraSansBold"],
+                                    TextColor = (Color)Application.Current.Resources["BritetecGravelDark"]
                                 },
 
                                 new Label
@@ -171,10 +172,10 @@ namespace Field.Mobile.Common.Views.Controls
                                     VerticalTextAlignment= TextAlignment.End,
                                     LineBreakMode = LineBreakMode.WordWrap,
                                     HorizontalOptions = LayoutOptions.Start,
-                                    Style = Resources["SecondaryTextStyle"]as Xamarin.Forms.Style,
-                                    TextColor = (Color)Resources["BritetecGravelLight"],
+                                    Style = Application.Current.Resources["SecondaryTextStyle"]as Xamarin.Forms.Style,
+                                    TextColor = (Color)Application.Current.Resources["BritetecGravelLight"],
                                 }.Bind(Label.TextProperty, "FieldName",
-                                    converter: (IValueConverter)Resources["StringActionNameToStringStateConverter"],
+                                    converter: (IValueConverter)Application.Current.Resources["StringActionNameToStringStateConverter"],
                                     converterParameter: "Field")
                             }
                         },
@@ -193,17 +194,17 @@ namespace Field.Mobile.Common.Views.Controls
                                     VerticalTextAlignment= TextAlignment.Center,
                                     HorizontalOptions = LayoutOptions.Start,
                                     HorizontalTextAlignment = TextAlignment.Start,
-                                    Style = Resources["SecondaryTextStyle"]as Xamarin.Forms.Style,
-                                    FontFamily = (string) Resources["FiraSansBold"],
-                                    TextColor = (Color)Resources["BritetecGravelDark"]
+                                    Style = Application.Current.Resources["SecondaryTextStyle"]as Xamarin.Forms.Style,
+                                    FontFamily = (string) Application.Current.Resources["FiraSansBold"],
+                                    TextColor = (Color)Application.Current.Resources["BritetecGravelDark"]
                                 },
                                 new Label
                                 {
                                     LineBreakMode = LineBreakMode.WordWrap,
                                     VerticalTextAlignment= TextAlignment.End,
                                     HorizontalOptions = LayoutOptions.Start,
-                                    Style = Resources["SecondaryTextStyle"]as Xamarin.Forms.Style,
-                                    TextColor = (Color)Resources["BritetecGravelLight"],
+                                    Style = Application.Current.Resources["SecondaryTextStyle"]as Xamarin.Forms.Style,
+                                    TextColor = (Color)Application.Current.Resources["BritetecGravelLight"],
                                 }.Bind(Label.TextProperty, "OldValue")
                             }
                         },
@@ -222,18 +223,18 @@ namespace Field.Mobile.Common.Views.Controls
                                     MinimumWidthRequest = 30,
                                     VerticalTextAlignment= TextAlignment.Center,
                                     HorizontalOptions = LayoutOptions.Start,
-                                    Style = Resources["SecondaryTextStyle"]as Xamarin.Forms.Style,
+                                    Style = Application.Current.Resources["SecondaryTextStyle"]as Xamarin.Forms.Style,
                                     HorizontalTextAlignment = TextAlignment.Start,
-                                    FontFamily = (string) Resources["FiraSansBold"],
-                                    TextColor = (Color)Resources["BritetecGravelDark"]
+                                    FontFamily = (string) Application.Current.Resources["FiraSansBold"],
+                                    TextColor = (Color)Application.Current.Resources["BritetecGravelDark"]
                                 },
                                 new Label
                                 {
                                     LineBreakMode = LineBreakMode.WordWrap,
                                     VerticalTextAlignment= TextAlignment.End,
                                     HorizontalOptions = LayoutOptions.Start,
-                                    Style = Resources["SecondaryTextStyle"]as Xamarin.Forms.Style,
-                                    TextColor = (Color)Resources["BritetecGravelLight"],
+                                    Style = Application.Current.Resources["SecondaryTextStyle"]as Xamarin.Forms.Style,
+                                    TextColor = (Color)Application.Current.Resources["BritetecGravelLight"],
                                 }.Bind(Label.TextProperty, "NewValue")
                             }
                         },
