@@ -940,6 +940,8 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                     if (!SyncManager.IsSyncingItem<DailyLog>(_dailyLogIdentifier))
                     {
                         SyncManager.StartBackgroundPull<DailyLog, ProjectItemIdentifier>(_dailyLogIdentifier, false, true, true);
+                        // The log reload that follows this pull clears IsLoading.
+                        return;
                     }
                 }
             }
