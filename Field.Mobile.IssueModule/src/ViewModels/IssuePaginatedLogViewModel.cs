@@ -201,6 +201,7 @@ namespace Field.Mobile.IssueModule.ViewModels
         {
             CurrentTypeFilterDisplays = new List<string>();
             CurrentOrganizationFilterDisplays = new List<string>();
+            CurrentDateFilterDisplays = new List<string>();
             // The state names come from the filter itself. Type and organization names need
             // lookups against the project, so those lists start empty and are filled only when the
             // filter has ids for them.
@@ -208,8 +209,8 @@ namespace Field.Mobile.IssueModule.ViewModels
             if (CurrentFilter?.DueDate != null)
             {
                 var converter = new DateFilterToDisplayConverter();
-                // The date display is set only when the filter has a due date. Without one, the
-                // date display keeps whatever value it already had.
+                // The date display is set only when the filter has a due date. Without one, it
+                // stays empty, so a removed date filter is no longer shown.
                 CurrentDateFilterDisplays = new List<string> { (string)converter.Convert(CurrentFilter.DueDate,typeof(string),null, System.Globalization.CultureInfo.CurrentCulture) };
             }
             if (CurrentFilter?.Types != null && CurrentFilter.Types.Any())

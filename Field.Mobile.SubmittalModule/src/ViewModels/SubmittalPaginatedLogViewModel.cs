@@ -198,15 +198,15 @@ namespace Field.Mobile.SubmittalModule.ViewModels
 
         protected async Task SetFilterDisplayStrings()
         {
-            // Type and organization displays are reset to empty lists first, so displays from a
-            // previous filter do not remain when the new one has no such criteria.
+            // Type, organization and date displays are reset to empty lists first, so displays from
+            // a previous filter do not remain when the new one has no such criteria.
             CurrentTypeFilterDisplays = new List<string>();
             CurrentOrganizationFilterDisplays = new List<string>();
+            CurrentDateFilterDisplays = new List<string>();
             // This is null when there is no filter or no states.
             CurrentStateFilterDisplays = CurrentFilter?.States?.Select(x => x.ToString()).ToList();
 
-            // The date display is only assigned when a due date is set. Otherwise the previous
-            // value stays as it is.
+            // The date display is only assigned when a due date is set. Otherwise it stays empty.
             if (CurrentFilter?.DueDate != null)
             {
                 var dateFilterToDisplayConverter = new DateFilterToDisplayConverter();
