@@ -2774,11 +2774,9 @@ namespace Field.Mobile.DrawingModule.ViewModels
 
                     InMeasureMode = false;
                     ShowAddButton = MarkUpEnabled && HasAccess() && !IsOlderRevision;
-                    // Leaving measure or edit mode returns to Edit only when markup is enabled,
-                    // HasAccess passes and the sheet is the latest revision; otherwise to View.
-                    CurrentViewerState = (MarkUpEnabled && HasAccess() && !IsOlderRevision)
-                        ? PdfViewerState.EditMode
-                        : PdfViewerState.Readonly;
+                    // Leaving measure or edit mode returns to Edit only where the add button shows
+                    // (markup enabled, HasAccess, latest revision); otherwise to View.
+                    CurrentViewerState = ShowAddButton ? PdfViewerState.EditMode : PdfViewerState.Readonly;
 
                     ResetPdfToolBar();
                 }
