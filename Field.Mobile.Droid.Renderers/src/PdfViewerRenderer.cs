@@ -136,20 +136,23 @@ namespace Field.Mobile.Droid.Renderers
                         fillableFields = XmlHelper.ParseFillableFields(Element.FillableFields["xfdf"].ToString());
                     }
                     
-                    foreach (var item in fillableFields)
+                    this.ProcessWithDocLock(() =>
                     {
-                        var field = _pdfDoc.GetField(item.Key);
-                        // Keys that name no field in the document, and null values, are skipped,
-                        // so a null entry leaves the existing field value unchanged. Every
-                        // non-null value is set as its text.
-                        if (field != null && item.Value != null)
+                        foreach (var item in fillableFields)
                         {
-                            field.SetValue(item.Value.ToString());
-                            // Regenerates the field's appearance so the new value is drawn on the
-                            // page.
-                            field.RefreshAppearance();
+                            var field = _pdfDoc.GetField(item.Key);
+                            // Keys that name no field in the document, and null values, are skipped,
+                            // so a null entry leaves the existing field value unchanged. Every
+                            // non-null value is set as its text.
+                            if (field != null && item.Value != null)
+                            {
+                                field.SetValue(item.Value.ToString());
+                                // Regenerates the field's appearance so the new value is drawn on the
+                                // page.
+                                field.RefreshAppearance();
+                            }
                         }
-                    }
+                    });
                 }
             }
 
