@@ -105,7 +105,7 @@ namespace Field.Mobile.Droid.Renderers
                     {
                         Element.IsPdfDisplaying = IsDisplayingPdf;
                     }
-                    _pdfView.RequestRendering();
+                    _pdfView?.RequestRendering();
                 }
                 else
                 {
