@@ -373,15 +373,15 @@ namespace Field.Mobile.Droid.Renderers
             // the first pass, and again whenever the zoom still equals the zoom recorded then.
             // Once the user zooms, later passes only refresh drawable state, so the user's zoom is
             // not reset.
-            if (_initialZoom == -100 || _pdfView.Zoom == _initialZoom)
+            if (_initialZoom == -100 || _pdfView?.Zoom == _initialZoom)
             {
                 int width = MeasureSpec.MakeMeasureSpec(r - l, MeasureSpecMode.Exactly);
                 int height = MeasureSpec.MakeMeasureSpec(b - t, MeasureSpecMode.Exactly);
                 _view?.Measure(width, height);
                 _view?.Layout(0, 0, r - l, b - t);
-                // Records the zoom right after the first layout. The check above compares against
-                // this value on later layout passes.
-                _initialZoom = _pdfView.Zoom;
+                // Records the zoom right after the first layout, or keeps the mark while there is no
+                // view. The check above compares against this value on later layout passes.
+                _initialZoom = _pdfView?.Zoom ?? _initialZoom;
             }
             else
             {
