@@ -215,6 +215,43 @@ namespace Field.Tests
             }
         }
 
+        [Fact]
+        public void ADueOnSiteDateBackSchedulesTheDueDatesWhenOneReviewDayCountIsUnset()
+        {
+            var phone = StartOnSubmittals();
+            var settings = ContainerLocator.Container.Resolve<ISubmittalProjectSettingsRepository>();
+            void SetReviewedCount(int? count)
+            {
+                var project = Task.Run(() => settings.ReadSubmittalProjectSettingsForProject(101, CancellationToken.None)).GetAwaiter().GetResult();
+                project.ReviewedByDateReviewDayCount = count;
+                Task.Run(() => settings.Update(project, CancellationToken.None)).GetAwaiter().GetResult();
+            }
+            try
+            {
+                // Submitted 14, reviewed unset, approved 10, lead 0: due on site June 30.
+                SetReviewedCount(null);
+                phone.Run("tap CustomNavBar_RightButton");
+                int After(string label)
+                {
+                    var items = phone.Show().Items;
+                    return items[items.FindIndex(x => x.Texts.Contains(label)) + 1].Index;
+                }
+                phone.Run("tap @" + After("DUE ON SITE BY"));
+                phone.Run("type @" + After("DUE ON SITE BY") + " 06/30/2027");
+
+                var form = Assert.IsType<SubmittalCreateEditViewModel>(phone.Show().Page.BindingContext);
+                Assert.Equal(new DateTime(2027, 6, 6), form.DueToSubmitterSelectedDate);
+                Assert.Equal(new DateTime(2027, 6, 20), form.DueFromSubmitterSelectedDate);
+                Assert.Equal(new DateTime(2027, 6, 20), form.DueToApproverSelectedDate);
+                Assert.Equal(new DateTime(2027, 6, 30), form.DueFromApproverSelectedDate);
+            }
+            finally
+            {
+                SetReviewedCount(7);
+                TestApp.SignOut();
+            }
+        }
+
         /// <summary>
         /// A workflow action push cancelled while it reads its queue leaves the next push free to run.
         /// </summary>

@@ -2184,21 +2184,21 @@ namespace Field.Mobile.SubmittalModule.ViewModels
                 // The day counts are summed as positive spans and then negated, so AddDays moves
                 // each date back from the due-on-site date.
                 var negativity = -1; //for making things additive subtractive
-                // Adding a null short? gives null. If any of these counts or LeadDays is null, the
-                // whole sum is null, GetValueOrDefault turns it into 0, and that date falls on the
-                // due-on-site date itself.
+                // An unset review day count adds 0, as in SetupReviewDays. Adding a null short?
+                // gives null, so if LeadDays is null the whole sum is null, GetValueOrDefault turns
+                // it into 0, and that date falls on the due-on-site date itself.
                 var netWorkDaysToDueToSubmitter =
                     negativity *
-                    (SubmittalProjectSettings.SubmittedByDateReviewDayCount +
-                     SubmittalProjectSettings.ReviewedByDateReviewDayCount +
-                     SubmittalProjectSettings.ApprovedByDateReviewDayCount + LeadDays);
+                    (SubmittalProjectSettings.SubmittedByDateReviewDayCount.GetValueOrDefault() +
+                     SubmittalProjectSettings.ReviewedByDateReviewDayCount.GetValueOrDefault() +
+                     SubmittalProjectSettings.ApprovedByDateReviewDayCount.GetValueOrDefault() + LeadDays);
                 var netWorkDaysToDueFromSubmitter =
                     negativity *
-                    (SubmittalProjectSettings.ReviewedByDateReviewDayCount +
-                     SubmittalProjectSettings.ApprovedByDateReviewDayCount + LeadDays);
+                    (SubmittalProjectSettings.ReviewedByDateReviewDayCount.GetValueOrDefault() +
+                     SubmittalProjectSettings.ApprovedByDateReviewDayCount.GetValueOrDefault() + LeadDays);
 
                 var netWorkDaysToDueToApprover = negativity *
-                                                 (SubmittalProjectSettings.ApprovedByDateReviewDayCount + LeadDays);
+                                                 (SubmittalProjectSettings.ApprovedByDateReviewDayCount.GetValueOrDefault() + LeadDays);
 
                 // When LeadDays is null this date also falls on the due-on-site date.
                 var netWorkDaysToDueFromApprover = negativity * LeadDays;
