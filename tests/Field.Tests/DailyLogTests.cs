@@ -1,11 +1,13 @@
 using System;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using Field.Host;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.Common.Views;
 using Field.Mobile.DailyLogModule.Sync.Interfaces;
 using Field.Mobile.DailyLogModule.Views;
+using Prism.Ioc;
 using Xunit;
 
 namespace Field.Tests
@@ -363,6 +365,33 @@ namespace Field.Tests
 
                     Assert.IsType<EquipmentList>(phone.Show().Page);
                     Assert.Contains("\"Scissor Lift\" | \"2\" | \"12\" | \"Work hours\" | \"Scissor lift for overhead conduit\"", equipment);
+                });
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("FIELD_DATA_DIR", dataDirectory);
+            }
+        }
+
+        [Fact]
+        public void AnUnsentLogWhoseOnlyEntriesAreActivitiesOpensAsOpen()
+        {
+            // On records of its own: the open log made Unsent, with its activity and weather and no other entries.
+            var dataDirectory = Environment.GetEnvironmentVariable("FIELD_DATA_DIR");
+            Environment.SetEnvironmentVariable("FIELD_DATA_DIR", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "field-tests-" + Guid.NewGuid().ToString("N")));
+            try
+            {
+                Run(phone =>
+                {
+                    var logs = ContainerLocator.Container.Resolve<IDailyLogRepository>();
+                    foreach (var sql in new[] { "UPDATE DailyLog SET State = 0 WHERE Id = 3001", "DELETE FROM DailyLogWork WHERE DailyLogId = 3001",
+                        "DELETE FROM DailyLogEquipment WHERE DailyLogId = 3001", "DELETE FROM DailyLogNote WHERE DailyLogId = 3001", "DELETE FROM DailyLogCallLog WHERE DailyLogId = 3001" })
+                    {
+                        Task.Run(() => logs.Execute(sql, CancellationToken.None)).GetAwaiter().GetResult();
+                    }
+                    phone.Run("tap " + OpenLog);
+
+                    Assert.Equal(Models.DailyLogState.Opened, Task.Run(() => logs.ReadDailyLogById(3001)).GetAwaiter().GetResult().State);
                 });
             }
             finally

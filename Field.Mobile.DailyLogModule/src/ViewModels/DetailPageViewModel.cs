@@ -1336,16 +1336,16 @@ namespace Field.Mobile.DailyLogModule.ViewModels
 
                 // Entries waiting for deletion are left out of counts, flags and error state.
                 var validLogs = activityLogs.Where(x => !x.IsPendingDelete).ToList();
+                HasActivityLogs = validLogs.Any();
                 
                 Device.BeginInvokeOnMainThread(() =>
                 {
-                    HasActivityLogs = validLogs.Any();
                     HasActivityError = validLogs.Any(x => x.HasSendError);
                     ActivityCount = validLogs.Count;
                 });
 
-                // Runs before the main-thread callback above sets HasActivityLogs, so the button
-                // can reflect the previous flag until another update runs.
+                // HasActivityLogs is set before the main-thread callback above, so the button and
+                // the Open check below read the new flag.
                 UpdatePostButton();
             }
 
@@ -1364,10 +1364,10 @@ namespace Field.Mobile.DailyLogModule.ViewModels
                 .GetChildren(_dailyLogIdentifier, Cts.Token, false) as List<DailyLogNote>;
 
                 var validNotes = noteLogs.Where(x => !x.IsPendingDelete).ToList();
+                HasNotes = validNotes.Any();
 
                 Device.BeginInvokeOnMainThread(() =>
                 {
-                    HasNotes = validNotes.Any();
                     HasNoteError = validNotes.Any(x => x.HasSendError);
                     NoteCount = validNotes.Count;
                 });
