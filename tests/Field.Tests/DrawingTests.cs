@@ -300,6 +300,32 @@ namespace Field.Tests
                 SignOut();
             }
         }
+
+        [Fact]
+        public void AnIssueCreatedFromTheMarkupToolsReselectsItsMarkupOnTheMainThread()
+        {
+            var phone = OpenDrawings();
+            try
+            {
+                phone.Run("tap A-580");
+                var viewer = Assert.IsType<DrawingPdfViewerViewModel>(((DrawingPdfViewerCarouselPageViewModel)phone.Show().Page.BindingContext).CurrentItem);
+                var onMainThread = new List<bool>();
+                viewer.PropertyChanged += (sender, args) =>
+                {
+                    if (args.PropertyName == nameof(DrawingPdfViewerViewModel.ReselectAnnotations)) onMainThread.Add(HostPlatform.MainThread.IsMainThread);
+                };
+                phone.Run("tap DrawingAddAnnotation");
+                phone.Run("tap AddIssueAnnotation");
+                phone.Run("tap Create New Item");
+                phone.Run("type issueCreateEdit_titleEntry Cracked tile at lobby");
+                phone.Run("tap CustomNavBar_RightButton");
+                Assert.Equal(new[] { true }, onMainThread);
+            }
+            finally
+            {
+                SignOut();
+            }
+        }
     }
 
     /// <summary>
