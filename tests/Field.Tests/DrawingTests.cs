@@ -326,6 +326,36 @@ namespace Field.Tests
                 SignOut();
             }
         }
+
+        [Fact]
+        public void AnIssueCreatedFromTheMarkupToolsAfterAnotherMarkupsLinkGetsAMarkupOfItsOwn()
+        {
+            var phone = OpenDrawings();
+            try
+            {
+                phone.Run("tap A-580");
+                var viewer = Assert.IsType<DrawingPdfViewerViewModel>(((DrawingPdfViewerCarouselPageViewModel)phone.Show().Page.BindingContext).CurrentItem);
+                var linked = new List<Guid?>();
+                viewer.PropertyChanged += (sender, args) =>
+                {
+                    if (args.PropertyName == nameof(DrawingPdfViewerViewModel.LinkedItem) && viewer.LinkedItem != null) linked.Add(viewer.LinkedItem.AnnotationId);
+                };
+                // The link button of a markup drawn before (the Android viewer's), then closed unlinked.
+                var markup = Guid.NewGuid();
+                viewer.NavigateToRelateRecordPage(markup.ToString());
+                phone.Run("tap CustomNavBar_CloseButton");
+                phone.Run("tap DrawingAddAnnotation");
+                phone.Run("tap AddIssueAnnotation");
+                phone.Run("tap Create New Item");
+                phone.Run("type issueCreateEdit_titleEntry Cracked tile at lobby");
+                phone.Run("tap CustomNavBar_RightButton");
+                Assert.NotEqual(markup, Assert.Single(linked));
+            }
+            finally
+            {
+                SignOut();
+            }
+        }
     }
 
     /// <summary>

@@ -1308,6 +1308,9 @@ namespace Field.Mobile.DrawingModule.ViewModels
 			// HidePanel runs before InLinkFlow becomes true, so it removes only a placeholder left
 			// by an earlier link flow and not the one placed below.
 			HidePanel();
+			// The record linked next goes to the new markup placed below, not to a markup whose
+			// link button set AnnotationId before.
+			AnnotationId = null;
 
 			// The link commands capture the chosen entity type, so the slide-up's link buttons act
 			// for the type picked here.
