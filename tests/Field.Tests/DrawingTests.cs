@@ -302,7 +302,7 @@ namespace Field.Tests
         }
 
         [Fact]
-        public void AnIssueCreatedFromTheMarkupToolsReselectsItsMarkupOnTheMainThread()
+        public void AMarkupLinkedToANewOrAnExistingRecordIsSetOnTheMainThread()
         {
             var phone = OpenDrawings();
             try
@@ -312,14 +312,21 @@ namespace Field.Tests
                 var onMainThread = new List<bool>();
                 viewer.PropertyChanged += (sender, args) =>
                 {
-                    if (args.PropertyName == nameof(DrawingPdfViewerViewModel.ReselectAnnotations)) onMainThread.Add(HostPlatform.MainThread.IsMainThread);
+                    if (args.PropertyName is nameof(DrawingPdfViewerViewModel.ReselectAnnotations) or nameof(DrawingPdfViewerViewModel.LinkedItem)) onMainThread.Add(HostPlatform.MainThread.IsMainThread);
                 };
                 phone.Run("tap DrawingAddAnnotation");
                 phone.Run("tap AddIssueAnnotation");
                 phone.Run("tap Create New Item");
                 phone.Run("type issueCreateEdit_titleEntry Cracked tile at lobby");
                 phone.Run("tap CustomNavBar_RightButton");
-                Assert.Equal(new[] { true }, onMainThread);
+                phone.Run("tap DrawingAddAnnotation");
+                phone.Run("tap AddRFIAnnotation");
+                phone.Run("tap Link Existing Item");
+                phone.Run("tap Request for Information_Roof drain locations_003");
+                phone.Run("tap CustomNavBar_CloseButton");
+                phone.Run("tap Apply");
+                Assert.NotEmpty(onMainThread);
+                Assert.All(onMainThread, Assert.True);
             }
             finally
             {

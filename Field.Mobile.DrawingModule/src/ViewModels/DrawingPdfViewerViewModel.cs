@@ -1514,7 +1514,7 @@ namespace Field.Mobile.DrawingModule.ViewModels
                
 					if (SlideUpVM.EntityTypeHasSlideUp((WorkItemEntityType)relatedRecord.OtherEntityTypeId))
 					{
-						await SlideUpVM.SetRelatedItem(relatedRecord, _currentItem.ProjectIdentifier).ConfigureAwait(false);
+						await SlideUpVM.SetRelatedItem(relatedRecord, _currentItem.ProjectIdentifier);
 						ShowPanel();
 						RaisePropertyChanged(nameof(SlideUpVM));
 					}
