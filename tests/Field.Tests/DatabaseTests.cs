@@ -298,6 +298,22 @@ namespace Field.Tests
         }
 
         [Fact]
+        public void TheTakenByOfAProjectAreTheContactsWhoTookItsPhotos()
+        {
+            var photographer = new Contact { GlobalUserId = Guid.NewGuid(), Name = "Pat Photographer" };
+            _demo.Resolve<IContactRepository>().Create(photographer, None).GetAwaiter().GetResult();
+            var photos = _demo.Resolve<IPhotoRepository>();
+            foreach (var name in new[] { "north.jpg", "south.jpg" })
+            {
+                photos.Create(new Field.Models.PhotoManagement.Photo { ProjectId = 995, Name = name, CreatedByGlobalUserId = photographer.GlobalUserId }, None).GetAwaiter().GetResult();
+            }
+
+            var takenBy = photos.GetTakenByProjectId(995, None).GetAwaiter().GetResult();
+
+            Assert.Equal(photographer.GlobalUserId, Assert.Single(takenBy).GlobalUserId);
+        }
+
+        [Fact]
         public void TheServersReplyForAVersionMadeHereIsAppliedToItsRow()
         {
             var versions = _demo.Resolve<IDrawingVersionRepository>();

@@ -252,9 +252,10 @@ namespace Field.Mobile.DatabaseModule.Repositories
         public async Task<List<Contact>> GetTakenByProjectId(int projectId, CancellationToken token = default)
         {
 
-            var sql = @"SELECT * 
-                      FROM Photo 
-                      WHERE ProjectId == ?";
+            var sql = @"SELECT DISTINCT Contact.* 
+                      FROM Contact 
+                      INNER JOIN Photo ON Photo.CreatedByGlobalUserId == Contact.GlobalUserId 
+                      WHERE Photo.ProjectId == ?";
 
             return await Query<Contact>(sql, token, projectId).ConfigureAwait(false);
         }
