@@ -1,13 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using Common.Events;
 using Field.Host;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.PhotoModule.Services.Interfaces;
 using Field.Mobile.PhotoModule.Sync.Interfaces;
 using Field.Mobile.PhotoModule.Views;
 using Field.Models.PhotoManagement;
+using Prism.Events;
 using Xamarin.Forms;
 using Xunit;
 
@@ -304,6 +307,33 @@ namespace Field.Tests
             var refused = Stored(name => name == "refused.jpg");
             Assert.True(refused.HasSendError && !refused.IsPendingSend);
             Assert.Contains(_app.Run(() => _app.Resolve<IPhotoRepository>().GetRecordsWithSendErrorAsync(CancellationToken.None)), photo => photo.ClientId == refused.ClientId);
+        }
+
+        [Fact]
+        public void OnlyTheNewPhotoTheServerRefusedIsReportedAsFailed()
+        {
+            var camera = PhotoTests.CameraFolder();
+            var photos = _app.Resolve<IPhotoService>();
+            var sent = _app.Run(() => photos.CreatePhoto(new AlbumContent { Id = 1015, EnterpriseId = 1, BusinessUnitId = 10, ProjectId = LiveApp.Riverside.ProjectId }, "sent-beside-refused.png", 10));
+            using (var file = File.OpenRead(Path.Combine(camera, "shot.png")))
+            {
+                _app.Run(() => _app.Resolve<IPhotoCacheService>().Add(sent, file));
+            }
+            var refused = _app.Run(() => photos.CreatePhoto(new AlbumContent { Id = 999, EnterpriseId = 1, BusinessUnitId = 10, ProjectId = LiveApp.Riverside.ProjectId }, "refused-beside-sent.jpg", 10));
+            var failed = new List<Guid>();
+            var subscription = _app.Resolve<IEventAggregator>().GetEvent<PhotoPushFailedEvent>().Subscribe(ids => failed.AddRange(ids), true);
+            try
+            {
+                _app.Run(() => _app.Resolve<IPhotoSyncProcessor>().Push(CancellationToken.None));
+            }
+            finally
+            {
+                subscription.Dispose();
+                Directory.Delete(camera, true);
+            }
+
+            Assert.True(Stored(name => name == "sent-beside-refused.png").Id > 0);
+            Assert.Equal(new[] { refused.ClientId }, failed);
         }
     }
 

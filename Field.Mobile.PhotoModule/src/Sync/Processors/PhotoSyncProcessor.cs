@@ -323,6 +323,7 @@ namespace Field.Mobile.PhotoModule.Sync.Processors
 				Message = "Push complete"
 			};
 			var groupedRecords = newPhotos.GroupBy(d => new ProjectIdentifier(d));
+			var failedIds = new List<Guid>();
  
 			foreach (var projectGroup in groupedRecords)
 			{
@@ -338,10 +339,12 @@ namespace Field.Mobile.PhotoModule.Sync.Processors
 
 				}
 
+				// The tasks are in the group's order, so each result belongs to the photo at its index.
+				failedIds.AddRange(projectGroup.Where((photo, index) => tasksArray[index].Result.PushResultType != PushResultType.Success).Select(x => x.ClientId));
 			}
 
-			// Success events carry every new photo's ClientId. The failure event likewise lists
-			// all of them, even when only some failed.
+			// Success events carry every new photo's ClientId. The failure event lists only the
+			// photos whose own push did not succeed.
 			if (finalResult.PushResultType == PushResultType.Success)
 			{
 				var successIds = newPhotos.Select(x => x.ClientId).ToList();
@@ -365,7 +368,6 @@ namespace Field.Mobile.PhotoModule.Sync.Processors
 			}
 			else if (finalResult.PushResultType == PushResultType.AllFailed || finalResult.PushResultType == PushResultType.SomeFailed)
 			{
-				var failedIds = newPhotos.Select(x => x.ClientId).ToList();
 				EventAggregator.GetEvent<PhotoPushFailedEvent>().Publish(failedIds);
 			}
 
