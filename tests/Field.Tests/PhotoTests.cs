@@ -8,6 +8,7 @@ using Field.Host;
 using Field.Mobile.Common.Repositories;
 using Field.Mobile.PhotoModule.Services.Interfaces;
 using Field.Mobile.PhotoModule.Sync.Interfaces;
+using Field.Mobile.PhotoModule.ViewModels;
 using Field.Mobile.PhotoModule.Views;
 using Field.Models.PhotoManagement;
 using Prism.Events;
@@ -334,6 +335,20 @@ namespace Field.Tests
 
             Assert.True(Stored(name => name == "sent-beside-refused.png").Id > 0);
             Assert.Equal(new[] { refused.ClientId }, failed);
+        }
+
+        [Fact]
+        public void TheTimelineAtItsEndPagesInThePhotosTheServerHoldsBeyondStorage()
+        {
+            _app.Phone.Run("tap CustomNavBar_SecondaryRightButton");
+            var timeline = Assert.IsType<PhotoTimelineViewModel>(_app.Phone.Show().Page.BindingContext);
+            // Storage now holds fewer photos than the server: none of the project's.
+            _app.Run(() => _app.Resolve<IPhotoRepository>().DeleteByProjectId(LiveApp.Riverside.ProjectId));
+
+            _app.Run(() => timeline.LoadMoreData());
+            _app.Phone.Run("tap CustomNavBar_BackButton");
+
+            Assert.NotNull(Stored(name => name == "footing.png"));
         }
     }
 

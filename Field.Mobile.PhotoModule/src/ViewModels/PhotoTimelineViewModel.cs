@@ -600,11 +600,13 @@ namespace Field.Mobile.PhotoModule.ViewModels
         }
 
         /*
-         * Pulls the remote photos, then starts a background pull for the tags needed for filtering.
+         * Pulls the remote photos and the server's photo count, which LoadMoreData compares with
+         * the local count, then starts a background pull for the tags needed for filtering.
          * */
         public async System.Threading.Tasks.Task SyncPhotos(bool userRequested = false, bool shouldPush = false)
         {
             await PhotoService.GetRemotePhotosAsync(ProjectIdentifier, Cts.Token).ConfigureAwait(false);
+            RemoteItemCount = await PhotoService.GetRemotePhotosCountAsync(ProjectIdentifier, Cts.Token).ConfigureAwait(false);
 
             // This check stops a second tag pull from starting while one is already running for
             // Tag.
